@@ -1,0 +1,1550 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+
+internal partial class Module1
+{
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void delete(void* pointer, ulong size);
+
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void delete(void* pointer);
+
+    /// <summary>
+    /// Iterator wrappers in this file hold a single 8-byte field. Initialising one stores the
+    /// container's address, not its data pointer, so the container must outlive the iterator.
+    /// </summary>
+    internal static unsafe std.Block05.NativeBlock05* InitRawIterator(std.Block05.NativeBlock05* iterator, std.GeneStringBuffer* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block05.NativeBlock05* result = iterator;
+        return result;
+    }
+
+    internal static unsafe void ReleaseRawBuffer(std.GeneStringBuffer* buffer)
+    {
+        fdz(buffer);
+    }
+
+    internal static unsafe StringVariant* GetStringVariantAt2(std.StringVariantBuffer* buffer, ulong _Pos)
+    {
+        // Each buffer stores its data pointer in its first 8 bytes, and element _Pos lies _Pos *
+        // stride bytes past it. With a stride of 24, _Pos = 3 gives base + 72. No bounds check is
+        // made here, so callers must keep _Pos below the element count.
+        long result = (long)(_Pos * 24uL) + *(long*)buffer;
+        return (StringVariant*)result;
+    }
+
+    internal static unsafe StringVariant* CopyStringVariantsN(std.Block09.NativeBlock09* iterator, StringVariant* _Dest, ulong _Count)
+    {
+        // The iterator's only field is the buffer address, which is then read back as the
+        // allocator for the copy.
+        std.StringVariantBuffer* buffer = (std.StringVariantBuffer*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        StringVariant* result = fgm(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block09.NativeBlock09* InitStringVariantIterator(std.Block09.NativeBlock09* iterator, std.StringVariantBuffer* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block09.NativeBlock09* result = iterator;
+        return result;
+    }
+
+    internal static unsafe int* GetIntAt2(std.IntBuffer* buffer, ulong _Pos)
+    {
+        // Element size 4: for example, _Pos = 5 gives base + 20.
+        long result = (long)(_Pos * 4uL) + *(long*)buffer;
+        return (int*)result;
+    }
+
+    /// <summary>
+    /// Copies the buffer's leading data pointer into the iterator, so the iterator points at
+    /// element 0 rather than at the buffer.
+    /// </summary>
+    internal static unsafe std.IntIterator* CopyIntBufferIterator(std.IntBuffer* buffer, std.IntIterator* iterator)
+    {
+        *(long*)iterator = *(long*)buffer;
+        std.IntIterator* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.IntConstIterator* CopyIntBufferConstIterator(std.IntBuffer* buffer, std.IntConstIterator* iterator)
+    {
+        *(long*)iterator = *(long*)buffer;
+        std.IntConstIterator* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.ao.__l2.aml* InitIntBufferIterator(std.ao.__l2.aml* iterator, std.IntBuffer* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.ao.__l2.aml* result = iterator;
+        return result;
+    }
+
+    internal static unsafe uint* GetUIntAt(std.gm* buffer, ulong _Pos)
+    {
+        long result = (long)(_Pos * 4uL) + *(long*)buffer;
+        return (uint*)result;
+    }
+
+    internal static unsafe GeneString** AsGeneStringPointerPointer(std.iv* allocator)
+    {
+        GeneString** result = (GeneString**)allocator;
+        return result;
+    }
+
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocator(std.iv* allocator)
+    {
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        return result;
+    }
+
+    internal static unsafe GeneString* CopyGeneStrings(std.GeneStringBuffer* buffer, GeneString* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        GeneString* result = fgl(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
+        return result;
+    }
+
+    internal static unsafe StringVariant** AsStringVariantPointerPointer(std.StringVariantAllocator* allocator)
+    {
+        StringVariant** result = (StringVariant**)allocator;
+        return result;
+    }
+
+    internal static unsafe StringVariant* CopyStringVariants(std.StringVariantBuffer* buffer, StringVariant* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        StringVariant* result = fgm(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
+        return result;
+    }
+
+    internal static unsafe std.IntIterator* AdvanceIntIterator(std.IntIterator* iterator, long _Off)
+    {
+        *(long*)iterator = *(long*)iterator + _Off * 4L;
+        std.IntIterator* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.IntIterator* InitIntIterator(std.IntIterator* iterator, int* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)iterator = (long)_Parg;
+        std.IntIterator* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.IntConstIterator* AdvanceIntConstIterator(std.IntConstIterator* iterator, long _Off)
+    {
+        *(long*)iterator = *(long*)iterator + _Off * 4L;
+        std.IntConstIterator* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.IntConstIterator* InitIntConstIterator(std.IntConstIterator* iterator, int* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)iterator = (long)_Parg;
+        std.IntConstIterator* result = iterator;
+        return result;
+    }
+
+    internal static unsafe uint** AsUIntPointerPointer(std.jw* allocator)
+    {
+        uint** result = (uint**)allocator;
+        return result;
+    }
+
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromKo(std.Block24AV* allocator)
+    {
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.kp* AsBufferBase(std.iv* allocator)
+    {
+        std.kp* result = (std.kp*)allocator;
+        return result;
+    }
+
+    internal static unsafe void ResetGeneStringAllocator(std.iv* allocator)
+    {
+    }
+
+    internal static unsafe void DeallocateGeneStrings(std.GeneStringAllocator* allocator, GeneString* _Ptr, ulong _Count)
+    {
+        // Release must pass the same count and 24-byte element size that were used at allocation.
+        enw(_Ptr, _Count, 24uL);
+    }
+
+    internal static unsafe std.kq* AsStringVariantBase(std.StringVariantAllocator* allocator)
+    {
+        std.kq* result = (std.kq*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocator(std.StringVariantAllocator* allocator)
+    {
+        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.lh* AsUIntAllocator(std.jw* allocator)
+    {
+        std.lh* result = (std.lh*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.kp* AsBufferBaseFromKo(std.Block24AV* allocator)
+    {
+        std.kp* result = (std.kp*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.kq* AsStringVariantBaseFromMb(std.Block24AL* allocator)
+    {
+        std.kq* result = (std.kq*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromMb(std.Block24AL* allocator)
+    {
+        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.lh* AsUIntAllocatorFromLg(std.lg* allocator)
+    {
+        std.lh* result = (std.lh*)allocator;
+        return result;
+    }
+
+    /// <summary>
+    /// Writes its result through the first argument and returns that same pointer, so callers can
+    /// chain on it.
+    /// </summary>
+    internal static unsafe std.IntConstIterator* CopyIntRange(std.IntConstIterator* iterator, std.IntIterator _First, std.IntIterator _Last, std.IntConstIterator _Dest)
+    {
+        fgj(iterator, _First, _Last, _Dest);
+        std.IntConstIterator* result = iterator;
+        return result;
+    }
+
+    internal static void ResetTag(std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe std.kv* ForwardValue(std.kv* _Val)
+    {
+        std.kv* result = _Val;
+        return result;
+    }
+
+    internal static unsafe std.kv* ForwardValueOther(std.kv* _Val)
+    {
+        std.kv* result = _Val;
+        return result;
+    }
+
+    internal static unsafe GeneString* FillGeneStrings(GeneString* _First, ulong _Count, std.GeneStringAllocator* _Al)
+    {
+        std.AllocatorTag tag = default;
+        GeneString* result = fgl(_First, _Count, _Al, tag);
+        return result;
+    }
+
+    internal static unsafe StringVariant* FillStringVariants(StringVariant* _First, ulong _Count, std.StringVariantAllocatorBase* _Al)
+    {
+        std.AllocatorTag tag = default;
+        StringVariant* result = fgm(_First, _Count, _Al, tag);
+        return result;
+    }
+
+    /// <summary>
+    /// Construction of trivial ranges is a no-op here, so new elements keep whatever bytes the
+    /// allocator returned.
+    /// </summary>
+    internal static unsafe void ConstructGeneStringRange(std.GeneStringBuffer* buffer, GeneString* first, GeneString* last)
+    {
+    }
+
+    internal static unsafe void CopyGeneStringRange(std.GeneStringBuffer* buffer, GeneString* _First, GeneString* _Last, GeneString* _Dest)
+    {
+        fgq(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
+    }
+
+    internal static unsafe ulong GetGeneStringMaxSize(std.GeneStringBuffer* buffer)
+    {
+        // A fixed maximum element count that does not depend on the buffer's contents. Requests
+        // above it must be rejected before any allocation is made.
+        ulong result = 768614336404564650uL;
+        return result;
+    }
+
+    internal static unsafe GeneString* AllocateGeneStrings(std.GeneStringAllocator* allocator, ulong _Count)
+    {
+        // Allocates _Count elements of 24 bytes each. The element size here must match the one
+        // passed to enw on release, and the 24-byte stride used when indexing.
+        GeneString* @new = (GeneString*)env(_Count, 24uL, true);
+        GeneString* result = @new;
+        return result;
+    }
+
+    internal static unsafe std.GeneStringAllocator* ForwardGeneStringAllocator(std.GeneStringAllocator* allocator)
+    {
+        std.GeneStringAllocator* result = allocator;
+        return result;
+    }
+
+    internal static unsafe void ConstructStringVariantRange(std.StringVariantBuffer* buffer, StringVariant* first, StringVariant* last)
+    {
+    }
+
+    internal static unsafe void CopyStringVariantRange(std.StringVariantBuffer* buffer, StringVariant* _First, StringVariant* _Last, StringVariant* _Dest)
+    {
+        fgr(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
+    }
+
+    internal static unsafe ulong GetStringVariantMaxSize(std.StringVariantBuffer* buffer)
+    {
+        ulong result = 768614336404564650uL;
+        return result;
+    }
+
+    internal static unsafe StringVariant* AllocateStringVariants(std.StringVariantAllocatorBase* allocator, ulong _Count)
+    {
+        StringVariant* @new = (StringVariant*)env(_Count, 24uL, true);
+        StringVariant* result = @new;
+        return result;
+    }
+
+    internal static unsafe void DeallocateStringVariants(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 24uL);
+    }
+
+    internal static unsafe void ConstructIntRange(std.IntBuffer* buffer, int* first, int* last)
+    {
+    }
+
+    internal static unsafe ulong GetGeneStringMaxSizeAlt(std.GeneStringAllocator* allocator)
+    {
+        ulong result = 768614336404564650uL;
+        return result;
+    }
+
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.iv* allocator)
+    {
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        return result;
+    }
+
+    internal static unsafe void CopyGeneStringRangeTagged(std.GeneStringBuffer* buffer, GeneString* _First, GeneString* _Last, GeneString* _Dest, std.DefaultTagSuffix tag)
+    {
+        fgq(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
+    }
+
+    internal static unsafe ulong GetStringVariantMaxSizeAlt(std.StringVariantAllocatorBase* allocator)
+    {
+        ulong result = 768614336404564650uL;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorAlt(std.StringVariantAllocator* allocator)
+    {
+        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe void ResetStringVariantAllocator(std.StringVariantAllocator* allocator)
+    {
+    }
+
+    internal static unsafe void CopyStringVariantRangeTagged(std.StringVariantBuffer* buffer, StringVariant* _First, StringVariant* _Last, StringVariant* _Dest, std.DefaultTagSuffix tag)
+    {
+        fgr(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
+    }
+
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromKoAlt(std.Block24AV* allocator)
+    {
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromMbAlt(std.Block24AL* allocator)
+    {
+        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe GeneString* ForwardGeneString(GeneString* _Ptr)
+    {
+        GeneString* result = _Ptr;
+        return result;
+    }
+
+    internal static unsafe StringVariant* ForwardStringVariant(StringVariant* _Ptr)
+    {
+        StringVariant* result = _Ptr;
+        return result;
+    }
+
+    internal static unsafe int* DerefIntIterator(std.IntIterator* _Iter)
+    {
+        int* result = (int*)*(long*)_Iter;
+        return result;
+    }
+
+    internal static unsafe int* DerefIntConstIterator(std.IntConstIterator* _Iter)
+    {
+        int* result = (int*)*(long*)_Iter;
+        return result;
+    }
+
+    internal static unsafe std.IntConstIterator* AssignIntConstIterator(std.IntConstIterator* _Iter, int* _Right)
+    {
+        *(long*)_Iter = (long)_Right;
+        std.IntConstIterator* result = _Iter;
+        return result;
+    }
+
+    internal static unsafe void DestroyGeneString(std.GeneStringAllocator* allocator, GeneString* _Ptr)
+    {
+        // A GeneString is destroyed through the StringVariantBuffer routine, so both must keep the
+        // same layout at the start.
+        fhw((std.StringVariantBuffer*)_Ptr);
+    }
+
+    internal static unsafe GeneString* ForwardGeneStringPtr(GeneString* _Src)
+    {
+        GeneString* result = _Src;
+        return result;
+    }
+
+    internal static unsafe std._Unused_parameter* ForwardUnusedParameter(std._Unused_parameter* parameter, std.DefaultTagSuffix* tag)
+    {
+        std._Unused_parameter* result = parameter;
+        return result;
+    }
+
+    internal static unsafe GeneString** AssignGeneStringPointer(GeneString** _Dest, GeneString* _Src)
+    {
+        *(long*)_Dest = (long)_Src;
+        GeneString** result = _Dest;
+        return result;
+    }
+
+    internal static unsafe StringVariant* ForwardStringVariantPtr(StringVariant* _Src)
+    {
+        StringVariant* result = _Src;
+        return result;
+    }
+
+    internal static unsafe StringVariant** AssignStringVariantPointer(StringVariant** _Dest, StringVariant* _Src)
+    {
+        *(long*)_Dest = (long)_Src;
+        StringVariant** result = _Dest;
+        return result;
+    }
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTag(std._Really_trivial_ptr_iterator_tag* tag, int** first, int** last)
+    {
+        std._Really_trivial_ptr_iterator_tag* result = tag;
+        return result;
+    }
+
+    /// <summary>
+    /// Scalar-deleting destructor pattern. The element is always destroyed first; only when bit 0
+    /// of flags is set is its 24-byte block also freed. The original pointer is returned either
+    /// way, so after a freeing call it must not be dereferenced.
+    /// </summary>
+    internal static unsafe void* DeleteGeneString(GeneString* value, uint flags)
+    {
+        fhw((std.StringVariantBuffer*)value);
+        if ((flags & 1) != 0)
+        {
+            delete(value, 24uL);
+        }
+
+        void* result = value;
+        return result;
+    }
+
+    internal static unsafe void DestroyGeneStringValue(GeneString* value)
+    {
+        fhw((std.StringVariantBuffer*)value);
+    }
+
+    internal static unsafe void DestroyStringVariantBuffer(std.StringVariantBuffer* buffer)
+    {
+        fhw(buffer);
+    }
+
+    internal static unsafe GeneString* ForwardGeneStringArg(GeneString* _Arg)
+    {
+        GeneString* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe StringVariant* ForwardStringVariantArg(StringVariant* _Arg)
+    {
+        StringVariant* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTagAlt(std._Really_trivial_ptr_iterator_tag* tag, int** first, int** last)
+    {
+        std._Really_trivial_ptr_iterator_tag* result = tag;
+        return result;
+    }
+
+    internal static unsafe void DestroyStringVariant(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr)
+    {
+        // StringVariant destruction reinterprets the element as an IntBuffer, so the two must
+        // share a leading layout.
+        erp((std.IntBuffer*)_Ptr);
+    }
+
+    internal static unsafe void MoveGeneString(std.GeneStringAllocator* allocator, GeneString* _Ptr, GeneString* source)
+    {
+        // Moving a GeneString reuses the StringVariantBuffer move, relying on the same shared
+        // layout.
+        fhu((std.StringVariantBuffer*)_Ptr, (std.StringVariantBuffer*)source);
+    }
+
+    internal static unsafe void MoveStringVariant(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, StringVariant* source)
+    {
+        ise((std.IntBuffer*)_Ptr, (std.IntBuffer*)source);
+    }
+
+    /// <summary>
+    /// Same destroy-then-optionally-free pattern for a 24-byte StringVariant. Only bit 0 of flags
+    /// is tested; other bits are ignored.
+    /// </summary>
+    internal static unsafe void* DeleteStringVariant(StringVariant* value, uint flags)
+    {
+        erp((std.IntBuffer*)value);
+        if ((flags & 1) != 0)
+        {
+            delete(value, 24uL);
+        }
+
+        void* result = value;
+        return result;
+    }
+
+    /// <summary>
+    /// Assignment writes through target and returns target, so self-chaining works the same way as
+    /// with a reference return.
+    /// </summary>
+    internal static unsafe GeneString* AssignGeneString(GeneString* target, GeneString* source)
+    {
+        fhu((std.StringVariantBuffer*)target, (std.StringVariantBuffer*)source);
+        GeneString* result = target;
+        return result;
+    }
+
+    internal static unsafe StringVariant* AssignStringVariant(StringVariant* target, StringVariant* source)
+    {
+        ise((std.IntBuffer*)target, (std.IntBuffer*)source);
+        StringVariant* result = target;
+        return result;
+    }
+
+    internal static unsafe void DestroyStringVariantRef(StringVariant* value)
+    {
+        erp((std.IntBuffer*)value);
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* ForwardStringVariantAllocator(std.StringVariantAllocatorBase* allocator)
+    {
+        std.StringVariantAllocatorBase* result = allocator;
+        return result;
+    }
+
+    internal static unsafe std.IntPtrTag* ForwardJdValue(std.IntPtrTag* value)
+    {
+        std.IntPtrTag* result = value;
+        return result;
+    }
+
+    internal static unsafe void SwapStringVariantAllocator(std.StringVariantAllocator* allocator, std.StringVariantAllocator* _Right)
+    {
+    }
+
+    internal static unsafe void SwapJe(std.je* value, std.je* _Right)
+    {
+    }
+
+    internal static unsafe GeneString* ForwardGeneStringRef(GeneString* _Arg)
+    {
+        GeneString* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe StringVariant* ForwardStringVariantRef(StringVariant* _Arg)
+    {
+        StringVariant* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* ForwardAllocatorRef(std.StringVariantAllocatorBase* _Arg)
+    {
+        std.StringVariantAllocatorBase* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantBuffer* ForwardBufferRef(std.StringVariantBuffer* _Arg)
+    {
+        std.StringVariantBuffer* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std.IntPtrTag* ForwardJdRef(std.IntPtrTag* _Arg)
+    {
+        std.IntPtrTag* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std.IntBuffer* ForwardIntBufferRef(std.IntBuffer* _Arg)
+    {
+        std.IntBuffer* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std.StringVariantAllocatorBase* ForwardAllocatorRefAlt(std.StringVariantAllocatorBase* _Arg)
+    {
+        std.StringVariantAllocatorBase* result = _Arg;
+        return result;
+    }
+
+    /// <summary>
+    /// Reads the first 4 bytes of the population as its size, so the count must stay the leading
+    /// field of the population layout.
+    /// </summary>
+    internal static unsafe uint GetPopulationSize(GAPopulation* population)
+    {
+        return *(uint*)population;
+    }
+
+    /// <summary>
+    /// Destroys the individual and frees its 88-byte block only when bit 0 of flags is set. The
+    /// size passed to delete must match the allocation size of the object.
+    /// </summary>
+    internal static unsafe void* DeleteIndividual(GAIndividual* individual, uint flags)
+    {
+        fcw(individual);
+        if ((flags & 1) != 0)
+        {
+            delete(individual, 88uL);
+        }
+
+        void* result = individual;
+        return result;
+    }
+
+    /// <summary>
+    /// Destroys the population and frees 112 bytes only when bit 0 of flags is set. The returned
+    /// pointer is the argument unchanged.
+    /// </summary>
+    internal static unsafe void* DeletePopulation(GAPopulation* population, uint flags)
+    {
+        fml(population);
+        if ((flags & 1) != 0)
+        {
+            delete(population, 112uL);
+        }
+
+        void* result = population;
+        return result;
+    }
+
+    internal static unsafe void ClearUIntBuffer(std.gm* buffer)
+    {
+        fka(buffer);
+    }
+
+    internal static unsafe std.AllocatorRefBase* ForwardUIntAllocator(std.AllocatorRefBase* allocator, std.AllocatorRefBase* _Al)
+    {
+        std.AllocatorRefBase* result = allocator;
+        return result;
+    }
+
+    internal static unsafe uint** AsUIntPointerPointerAlt(std.jw* allocator)
+    {
+        uint** result = (uint**)allocator;
+        return result;
+    }
+
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorAlt(std.jw* allocator)
+    {
+        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromLgAlt(std.lg* allocator)
+    {
+        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.lh* AsLhFromJw(std.jw* allocator)
+    {
+        std.lh* result = (std.lh*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromJw(std.jw* allocator)
+    {
+        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe void ResetUIntAllocator(std.jw* allocator)
+    {
+    }
+
+    internal static unsafe void ConstructUIntRange(std.gm* buffer, uint* _First, uint* _Last)
+    {
+    }
+
+    internal static unsafe ulong GetUIntMaxSize(std.gm* buffer)
+    {
+        // Fixed maximum count for 4-byte elements. Like the 24-byte limits, it is not derived from
+        // the buffer at run time.
+        ulong result = 4611686018427387903uL;
+        return result;
+    }
+
+    internal static unsafe uint* AllocateUInts(std.AllocatorRefBase* allocator, ulong _Count)
+    {
+        // Allocates _Count elements of 4 bytes each. The same count and size must be passed to
+        // DeallocateUInts.
+        uint* @new = (uint*)env(_Count, 4uL, true);
+        uint* result = @new;
+        return result;
+    }
+
+    internal static unsafe void DeallocateUInts(std.AllocatorRefBase* allocator, uint* _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 4uL);
+    }
+
+    internal static unsafe std.lh* AsLhFromLg(std.lg* allocator)
+    {
+        std.lh* result = (std.lh*)allocator;
+        return result;
+    }
+
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromLgBase(std.lg* allocator)
+    {
+        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        return result;
+    }
+
+    internal static unsafe ulong GetUIntAllocatorMaxSize(std.AllocatorRefBase* allocator)
+    {
+        ulong result = 4611686018427387903uL;
+        return result;
+    }
+
+    internal static unsafe void ConstructUIntRangeWithAllocator(uint* _First, uint* _Last, std.AllocatorRefBase* _Al)
+    {
+    }
+
+    internal static unsafe GAIndividual** ForwardIndividualPointer(GAIndividual** _Src)
+    {
+        GAIndividual** result = _Src;
+        return result;
+    }
+
+    internal static unsafe uint* ForwardUIntPointer(uint* _Src)
+    {
+        uint* result = _Src;
+        return result;
+    }
+
+    internal static unsafe std.AllocatorRefBase* ForwardUIntAllocatorRef(std.AllocatorRefBase* _Arg)
+    {
+        std.AllocatorRefBase* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe void ConstructUIntRangeTagged(uint* first, uint* last, std.AllocatorRefBase* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTagUInt(std._Really_trivial_ptr_iterator_tag* tag, uint** first, uint** last)
+    {
+        std._Really_trivial_ptr_iterator_tag* result = tag;
+        return result;
+    }
+
+    internal static unsafe uint** AssignUIntPointer(uint** _Dest, uint* _Src)
+    {
+        *(long*)_Dest = (long)_Src;
+        uint** result = _Dest;
+        return result;
+    }
+
+    internal static unsafe void SwapIndividualPointers(GAIndividual** _Left, GAIndividual** _Right)
+    {
+        // Only the two pointers are exchanged; the individuals they refer to are never moved or
+        // copied.
+        long num = *(long*)_Left;
+        *(long*)_Left = *(long*)_Right;
+        *(long*)_Right = num;
+    }
+
+    internal static unsafe GAIndividual** ForwardIndividualPointerRef(GAIndividual** _Arg)
+    {
+        GAIndividual** result = _Arg;
+        return result;
+    }
+
+    internal static unsafe void SwapIndividualPointersAlt(GAIndividual** _Left, GAIndividual** _Right)
+    {
+        long num = *(long*)_Left;
+        *(long*)_Left = *(long*)_Right;
+        *(long*)_Right = num;
+    }
+
+    internal static unsafe GAIndividual*** ForwardIndividualPointerPointer(GAIndividual*** _Arg)
+    {
+        GAIndividual*** result = _Arg;
+        return result;
+    }
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTagIndividual(std._Really_trivial_ptr_iterator_tag* tag, GAIndividual*** first, GAIndividual*** last)
+    {
+        std._Really_trivial_ptr_iterator_tag* result = tag;
+        return result;
+    }
+
+    /// <summary>
+    /// Returns the pointer to the smaller int. On a tie the left pointer is returned, because the
+    /// test is _Right &gt;= _Left.
+    /// </summary>
+    internal static unsafe int* MinIntPointer(int* _Left, int* _Right)
+    {
+        int* result = (*_Right >= *_Left) ? _Left : _Right;
+        return result;
+    }
+
+    /// <summary>
+    /// Returns the pointer to the larger int. On a tie the left pointer is returned as well. Both
+    /// operands are dereferenced, so neither may be null.
+    /// </summary>
+    internal static unsafe int* MaxIntPointer(int* _Left, int* _Right)
+    {
+        int* result = (*_Left >= *_Right) ? _Left : _Right;
+        return result;
+    }
+
+    internal static unsafe long GetCurrentTime(long* _Time)
+    {
+        // Returns seconds as a 64-bit time value. A non-null _Time also receives the value.
+        long result = _time64(_Time);
+        return result;
+    }
+
+    internal static unsafe void SeedRandom(std.nb* engine, ulong _X0)
+    {
+        // Seeds the engine through fnb with the fixed multiplier constant. The same _X0 therefore
+        // reproduces the same sequence, which keeps a genetic search run repeatable.
+        fnb((std.ns*)engine, _X0, 6364136223846793005uL);
+    }
+
+    /// <summary>
+    /// Destroys a multi-span beam and frees 4832 bytes when bit 0 is set. This size must stay equal
+    /// to the stride used by GetMultiSpanBeamAt.
+    /// </summary>
+    internal static unsafe void* DeleteMultiSpanBeam(SgEngine.MultiSpanCompositeBeam* beam, uint flags)
+    {
+        hlo(beam);
+        if ((flags & 1) != 0)
+        {
+            delete(beam, 4832uL);
+        }
+
+        void* result = beam;
+        return result;
+    }
+
+    /// <summary>
+    /// Placement delete does nothing, because the storage is owned elsewhere.
+    /// </summary>
+    internal static unsafe void delete(void* pointer, void* place)
+    {
+    }
+
+    internal static ulong ForwardLength(ulong _Len)
+    {
+        ulong result = _Len;
+        return result;
+    }
+
+    internal static unsafe SgEngine.TopfloorType* GetTopfloorAt(SgEngine.SgTopfloorList* list, int index)
+    {
+        // Index is an int and the top-floor stride is 72 bytes, so index 2 gives base + 144. The
+        // multiply is done in long, so large indices do not overflow 32 bits.
+        long result = index * 72L + *(long*)list;
+        return (SgEngine.TopfloorType*)result;
+    }
+
+    internal static unsafe SgEngine.SlabType* GetSlabAt(SgEngine.SgCompositeSlabList* list, int index)
+    {
+        // Slab stride is 112 bytes: index 3 gives base + 336.
+        long result = index * 112L + *(long*)list;
+        return (SgEngine.SlabType*)result;
+    }
+
+    /// <summary>
+    /// These three defaults always return 0, whatever the tables contain.
+    /// </summary>
+    internal static unsafe int GetDefaultCodeValueA(SgEngine.CodeTables* tables)
+    {
+        return 0;
+    }
+
+    internal static unsafe int GetDefaultCodeValueB(SgEngine.CodeTables* tables)
+    {
+        return 0;
+    }
+
+    internal static unsafe int GetDefaultCodeValueC(SgEngine.CodeTables* tables)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// Reinterprets the code tables as the steel profile list, which relies on the list being their
+    /// first member.
+    /// </summary>
+    internal static unsafe SgEngine.SgSteelProfileList* AsSteelProfileList(SgEngine.CodeTables* tables)
+    {
+        SgEngine.SgSteelProfileList* result = (SgEngine.SgSteelProfileList*)tables;
+        return result;
+    }
+
+    internal static unsafe void SetBeamCodeTables(SgEngine.MultiSpanCompositeBeam* beam, SgEngine.CodeTables* tables)
+    {
+        *(long*)beam = (long)tables;
+    }
+
+    /// <summary>
+    /// Picks a buckling imperfection factor from the height-to-width ratio h / b and the steel
+    /// grade fyk. Ratios above 1.2 take the lower pair (0.21 / 0.13), ratios at or below 1.2 the
+    /// higher pair (0.34 / 0.21). Within each pair only fyk exactly equal to 460.0 takes the
+    /// smaller value. For example, h = 300, b = 150 gives 2.0 &gt; 1.2, so fyk 355 yields 0.21 and
+    /// fyk 460 yields 0.13.
+    /// </summary>
+    internal static double GetShearFactor(double h, double b, double fyk)
+    {
+        // fyk is compared for exact equality, so a grade such as 460.0000001 falls to the non-460
+        // value. b = 0 makes h / b infinite (or NaN when h is also 0). Infinity counts as above
+        // 1.2, while NaN fails the comparison and takes the at-or-below branch.
+        double result = (!(h / b > 1.2)) ? ((!(fyk == 460.0)) ? 0.34 : 0.21) : ((!(fyk == 460.0)) ? 0.21 : 0.13);
+        return result;
+    }
+
+    /// <summary>
+    /// Same shape as GetShearFactor, but the factors are 0.49 / 0.34 / 0.21 / 0.13 stored as
+    /// widened single-precision values. At or below the limit, non-460 gives 0.49 and 460 gives
+    /// 0.21. Above it, non-460 gives 0.34 and 460 gives 0.13.
+    /// </summary>
+    internal static double GetShearFactorSingle(double h, double b, double fyk)
+    {
+        // The limit is the float 1.2 widened to double (1.2000000476837158), slightly above the
+        // double 1.2. A ratio of exactly 1.2, or one a hair above it, therefore stays in the first
+        // branch here too. For example, h = 240, b = 200 gives 1.2 and returns 0.49 for fyk 355.
+        double result = (!(h / b > (double)1.2000000476837158f)) ? ((!(fyk == 460.0)) ? 0.49000000953674316 : 0.20999999344348907)
+            : ((!(fyk == 460.0)) ? 0.3400000035762787 : 0.12999999523162842);
+        return result;
+    }
+
+    /// <summary>
+    /// Two-way choice with no grade input: a ratio above 2.0 gives 0.34, otherwise 0.21. For
+    /// example, h = 500, b = 200 gives 2.5 and returns 0.34; h = 400, b = 200 gives exactly 2.0 and
+    /// returns 0.21.
+    /// </summary>
+    internal static double GetSimpleShearFactor(double h, double b)
+    {
+        double result = (!(h / b > 2.0)) ? 0.20999999344348907 : 0.3400000035762787;
+        return result;
+    }
+
+    internal static unsafe void ResetBuildingDecoder(SgEngine.SgBuildingDecoder* decoder)
+    {
+    }
+
+    internal static unsafe void ReleaseTopfloorList(std.gb* list)
+    {
+        fss(list);
+    }
+
+    internal static unsafe void ReleaseSlabList(std.ColumnDesignValueAllocBase* list)
+    {
+        ftb(list);
+    }
+
+    internal static unsafe std.ColumnDesignValueAllocator* ForwardColumnDesignValue(std.ColumnDesignValueAllocator* value)
+    {
+        std.ColumnDesignValueAllocator* result = value;
+        return result;
+    }
+
+    internal static unsafe SgEngine.GeoBar* CopyGeoBars(std.Block06.NativeBlock06* iterator, SgEngine.GeoBar* _Dest, ulong _Count)
+    {
+        std.gd* list = (std.gd*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        SgEngine.GeoBar* result = ggg(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block06.NativeBlock06* InitGeoBarIterator(std.Block06.NativeBlock06* iterator, std.gd* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block06.NativeBlock06* result = iterator;
+        return result;
+    }
+
+    internal static unsafe void ReleaseGeoBarList(std.gd* list)
+    {
+        ftf(list);
+    }
+
+    internal static unsafe SgEngine.FloorType* GetFloorTypeAt(std.ang* list, ulong _Pos)
+    {
+        long result = (long)(_Pos * 4uL) + *(long*)list;
+        return (SgEngine.FloorType*)result;
+    }
+
+    internal static unsafe std.Block16.NativeBlock16* InitFloorTypeIterator(std.Block16.NativeBlock16* iterator, std.ang* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block16.NativeBlock16* result = iterator;
+        return result;
+    }
+
+    internal static unsafe void ReleaseFloorTypes(std.ang* list)
+    {
+        ftl(list);
+    }
+
+    internal static unsafe SgEngine.GeoBarVariant* CopyGeoBarVariants(std.Block07.NativeBlock07* iterator, SgEngine.GeoBarVariant* _Dest, ulong _Count)
+    {
+        std.ge* list = (std.ge*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        SgEngine.GeoBarVariant* result = ggj(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block07.NativeBlock07* InitGeoBarVariantIterator(std.Block07.NativeBlock07* iterator, std.ge* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block07.NativeBlock07* result = iterator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.SteelColumn* GetSteelColumnAt(std.anh* list, ulong _Pos)
+    {
+        // Steel column stride is 136 bytes: _Pos = 2 gives base + 272.
+        long result = (long)(_Pos * 136uL) + *(long*)list;
+        return (SgEngine.SteelColumn*)result;
+    }
+
+    internal static unsafe SgEngine.SteelColumn* CopySteelColumns(std.Block15.NativeBlock15* iterator, SgEngine.SteelColumn* _Dest, ulong _Count)
+    {
+        std.anh* list = (std.anh*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        SgEngine.SteelColumn* result = ggk(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block15.NativeBlock15* InitSteelColumnIterator(std.Block15.NativeBlock15* iterator, std.anh* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block15.NativeBlock15* result = iterator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.MultiSpanCompositeBeam* GetMultiSpanBeamAt(std.ani* list, ulong _Pos)
+    {
+        // Multi-span beam stride is 4832 bytes, the same size DeleteMultiSpanBeam frees.
+        long result = (long)(_Pos * 4832uL) + *(long*)list;
+        return (SgEngine.MultiSpanCompositeBeam*)result;
+    }
+
+    internal static unsafe SgEngine.MultiSpanCompositeBeam* CopyMultiSpanBeams(std.Block13.NativeBlock13* iterator, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
+    {
+        std.ani* list = (std.ani*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        SgEngine.MultiSpanCompositeBeam* result = ggl(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block13.NativeBlock13* InitMultiSpanBeamIterator(std.Block13.NativeBlock13* iterator, std.ani* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block13.NativeBlock13* result = iterator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.SingleSpanCompositeBeam* GetSingleSpanBeamAt(std.anj* list, ulong _Pos)
+    {
+        // Single-span beam stride is 872 bytes: _Pos = 1 gives base + 872.
+        long result = (long)(_Pos * 872uL) + *(long*)list;
+        return (SgEngine.SingleSpanCompositeBeam*)result;
+    }
+
+    internal static unsafe SgEngine.SingleSpanCompositeBeam* CopySingleSpanBeams(std.Block14.NativeBlock14* iterator, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
+    {
+        std.anj* list = (std.anj*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        SgEngine.SingleSpanCompositeBeam* result = ggn(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block14.NativeBlock14* InitSingleSpanBeamIterator(std.Block14.NativeBlock14* iterator, std.anj* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block14.NativeBlock14* result = iterator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.IntMinMax* GetIntMinMaxAt(std.ank* list, ulong _Pos)
+    {
+        // IntMinMax stride is 8 bytes, which holds a pair of ints.
+        long result = (long)(_Pos * 8uL) + *(long*)list;
+        return (SgEngine.IntMinMax*)result;
+    }
+
+    internal static unsafe SgEngine.IntMinMax* CopyIntMinMaxs(std.Block08.NativeBlock08* iterator, SgEngine.IntMinMax* _Dest, ulong _Count)
+    {
+        std.ank* list = (std.ank*)*(long*)iterator;
+        std.AllocatorTag tag = default;
+        SgEngine.IntMinMax* result = ggp(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe std.Block08.NativeBlock08* InitIntMinMaxIterator(std.Block08.NativeBlock08* iterator, std.ank* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block08.NativeBlock08* result = iterator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.BeamDirection* GetBeamDirectionAt(std.anl* list, ulong _Pos)
+    {
+        long result = (long)(_Pos * 4uL) + *(long*)list;
+        return (SgEngine.BeamDirection*)result;
+    }
+
+    internal static unsafe void AddBeamDirection(std.anl* list, SgEngine.BeamDirection* _Val)
+    {
+        // Appends a copy of *_Val. This may reallocate the buffer, so pointers obtained from
+        // GetBeamDirectionAt must be fetched again afterwards.
+        fra(list, _Val);
+    }
+
+    internal static unsafe void AddIntValue(std.IntBuffer* buffer, int* _Val)
+    {
+        // Appends an int. A reallocation can invalidate earlier element pointers and iterators.
+        frd(buffer, _Val);
+    }
+
+    internal static unsafe std.Block02.NativeBlock02* InitAvIterator(std.Block02.NativeBlock02* iterator, std.gg* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block02.NativeBlock02* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.at.__l2.amz* InitAtIterator(std.at.__l2.amz* iterator, std.gh* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.at.__l2.amz* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.Block01.NativeBlock01* InitAuIterator(std.Block01.NativeBlock01* iterator, std.gi* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block01.NativeBlock01* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.Block04.NativeBlock04* InitAxIterator(std.Block04.NativeBlock04* iterator, std.gj* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block04.NativeBlock04* result = iterator;
+        return result;
+    }
+
+    internal static unsafe std.Block03.NativeBlock03* InitAwIterator(std.Block03.NativeBlock03* iterator, std.gk* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.Block03.NativeBlock03* result = iterator;
+        return result;
+    }
+
+    internal static unsafe uint* GetUIntAtAlt(std.gm* buffer, ulong _Pos)
+    {
+        long result = (long)(_Pos * 4uL) + *(long*)buffer;
+        return (uint*)result;
+    }
+
+    internal static unsafe std.aq.__l2.ane* InitAqIterator(std.aq.__l2.ane* iterator, std.gm* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.aq.__l2.ane* result = iterator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.SlabType* GetSlabTypeAt(std.gx* list, ulong _Pos)
+    {
+        // Repeats the 112-byte slab stride used by GetSlabAt.
+        long result = (long)(_Pos * 112uL) + *(long*)list;
+        return (SgEngine.SlabType*)result;
+    }
+
+    internal static unsafe SgEngine.TopfloorType* GetTopfloorTypeAt(std.gy* list, ulong _Pos)
+    {
+        // Repeats the 72-byte top-floor stride used by GetTopfloorAt, so both must change
+        // together.
+        long result = (long)(_Pos * 72uL) + *(long*)list;
+        return (SgEngine.TopfloorType*)result;
+    }
+
+    internal static unsafe SgEngine.ProfileType* GetProfileTypeAt(std.hc* list, ulong _Pos)
+    {
+        // Profile stride is 320 bytes: _Pos = 2 gives base + 640.
+        long result = (long)(_Pos * 320uL) + *(long*)list;
+        return (SgEngine.ProfileType*)result;
+    }
+
+    internal static unsafe std.ar.__l2.cu* InitCuIterator(std.ar.__l2.cu* iterator, std.he* _This)
+    {
+        *(long*)iterator = (long)_This;
+        std.ar.__l2.cu* result = iterator;
+        return result;
+    }
+
+    internal static unsafe void ReleaseDoubleList(std.he* list)
+    {
+        fvm(list);
+    }
+
+    internal static unsafe std.DoubleAllocator* ForwardLkRef(std.DoubleAllocator* allocator)
+    {
+        std.DoubleAllocator* result = allocator;
+        return result;
+    }
+
+    internal static unsafe SgEngine.SteelType* GetSteelTypeAt(std.hf* list, ulong _Pos)
+    {
+        // Steel type stride is 48 bytes.
+        long result = (long)(_Pos * 48uL) + *(long*)list;
+        return (SgEngine.SteelType*)result;
+    }
+
+    internal static unsafe std.ColumnDesignAllocRebind* AsAnmPointer(std.iz* buffer)
+    {
+        std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
+        return result;
+    }
+
+    internal static unsafe void ResetIzBuffer(std.iz* buffer)
+    {
+    }
+
+    internal static unsafe std.ColumnDesignValueAllocBase* FillSlabs(std.gb* list, std.ColumnDesignValueAllocBase* _Dest, ulong _Count, std.ColumnDesignValueAllocBase* _Val)
+    {
+        std.AllocatorTag tag = default;
+        // Fills _Count slots with copies of *_Val, using the list as the allocator.
+        std.ColumnDesignValueAllocBase* result = gge(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
+        return result;
+    }
+
+    internal static unsafe ulong GetSlabMaxSize(std.gb* list)
+    {
+        ulong result = 768614336404564650uL;
+        return result;
+    }
+
+    internal static unsafe void DeallocateSlabs(std.ColumnDesignAllocRebind* allocator, std.ColumnDesignValueAllocBase* _Ptr, ulong _Count)
+    {
+        // These elements are 24 bytes each, matching AllocateSlabs.
+        enw(_Ptr, _Count, 24uL);
+    }
+
+    internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueAllocBase* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.ColumnDesignValue* result = ggf(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.GeoBar* CopyGeoBarsAlt(std.gd* list, SgEngine.GeoBar* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.GeoBar* result = ggg(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointer(std.ann* buffer)
+    {
+        SgEngine.FloorType** result = (SgEngine.FloorType**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointerAlt(std.ann* buffer)
+    {
+        SgEngine.FloorType** result = (SgEngine.FloorType**)buffer;
+        return result;
+    }
+
+    internal static unsafe void ResetFloorTypeBuffer(std.ann* buffer)
+    {
+    }
+
+    internal static unsafe void ConstructFloorTypeRange(std.ang* list, SgEngine.FloorType* _First, SgEngine.FloorType* _Last)
+    {
+    }
+
+    internal static unsafe SgEngine.GeoBarVariant* FillGeoBarVariants(std.ge* list, SgEngine.GeoBarVariant* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.GeoBarVariant* result = ggj(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.SteelColumn** AsSteelColumnPointerPointer(std.ano* buffer)
+    {
+        SgEngine.SteelColumn** result = (SgEngine.SteelColumn**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.anh* list, SgEngine.SteelColumn* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.SteelColumn* result = ggk(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointer(std.anp* buffer)
+    {
+        SgEngine.MultiSpanCompositeBeam** result = (SgEngine.MultiSpanCompositeBeam**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointerAlt(std.anp* buffer)
+    {
+        SgEngine.MultiSpanCompositeBeam** result = (SgEngine.MultiSpanCompositeBeam**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.ani* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.MultiSpanCompositeBeam* result = ggl(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.SingleSpanCompositeBeam** AsSingleSpanBeamPointerPointer(std.anq* buffer)
+    {
+        SgEngine.SingleSpanCompositeBeam** result = (SgEngine.SingleSpanCompositeBeam**)buffer;
+        return result;
+    }
+
+    internal static unsafe void ResetSingleSpanBuffer(std.anq* buffer)
+    {
+    }
+
+    internal static unsafe SgEngine.SingleSpanCompositeBeam* FillSingleSpanBeams(std.anj* list, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.SingleSpanCompositeBeam* result = ggn(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe ulong GetSingleSpanMaxSize(std.anj* list)
+    {
+        // A fixed maximum count for single-span beams. It is smaller than the other limits because
+        // each element is larger.
+        ulong result = 21154523020309118uL;
+        return result;
+    }
+
+    internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointer(std.anr* buffer)
+    {
+        SgEngine.IntMinMax** result = (SgEngine.IntMinMax**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointerAlt(std.anr* buffer)
+    {
+        SgEngine.IntMinMax** result = (SgEngine.IntMinMax**)buffer;
+        return result;
+    }
+
+    internal static unsafe void ResetIntMinMaxBuffer(std.anr* buffer)
+    {
+    }
+
+    internal static unsafe void ConstructIntMinMaxRange(std.ank* list, SgEngine.IntMinMax* _First, SgEngine.IntMinMax* _Last)
+    {
+    }
+
+    internal static unsafe SgEngine.IntMinMax* FillIntMinMaxs(std.ank* list, SgEngine.IntMinMax* _Dest, ulong _Count)
+    {
+        std.AllocatorTag tag = default;
+        SgEngine.IntMinMax* result = ggp(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointer(std.ans* buffer)
+    {
+        SgEngine.BeamDirection** result = (SgEngine.BeamDirection**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointerAlt(std.ans* buffer)
+    {
+        SgEngine.BeamDirection** result = (SgEngine.BeamDirection**)buffer;
+        return result;
+    }
+
+    internal static unsafe std.BeamDirectionAllocator* AsBeamDirectionAllocator(std.ans* buffer)
+    {
+        std.BeamDirectionAllocator* result = (std.BeamDirectionAllocator*)buffer;
+        return result;
+    }
+
+    internal static unsafe void ResetBeamDirectionBuffer(std.ans* buffer)
+    {
+    }
+
+    internal static unsafe void ConstructBeamDirectionRange(std.anl* list, SgEngine.BeamDirection* _First, SgEngine.BeamDirection* _Last)
+    {
+    }
+
+    internal static unsafe ulong GetBeamDirectionMaxSize(std.anl* list)
+    {
+        ulong result = 4611686018427387903uL;
+        return result;
+    }
+
+    internal static unsafe SgEngine.BeamDirection* AllocateBeamDirections(std.BeamDirectionAllocator* allocator, ulong _Count)
+    {
+        // Beam directions are stored as 4-byte elements. Allocation and release must use the same
+        // count and size.
+        SgEngine.BeamDirection* @new = (SgEngine.BeamDirection*)env(_Count, 4uL, true);
+        SgEngine.BeamDirection* result = @new;
+        return result;
+    }
+
+    internal static unsafe void DeallocateBeamDirections(std.BeamDirectionAllocator* allocator, SgEngine.BeamDirection* _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 4uL);
+    }
+
+    internal static unsafe std.he** AsHePointerPointer(std.jy* buffer)
+    {
+        std.he** result = (std.he**)buffer;
+        return result;
+    }
+
+    internal static unsafe double** AsDoublePointerPointer(std.ka* buffer)
+    {
+        double** result = (double**)buffer;
+        return result;
+    }
+
+    internal static unsafe void ResetDoubleBuffer(std.ka* buffer)
+    {
+    }
+
+    internal static unsafe SgEngine.SlabType** AsSlabTypePointerPointer(std.kc* buffer)
+    {
+        SgEngine.SlabType** result = (SgEngine.SlabType**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.TopfloorType** AsTopfloorTypePointerPointer(std.kd* buffer)
+    {
+        SgEngine.TopfloorType** result = (SgEngine.TopfloorType**)buffer;
+        return result;
+    }
+
+    internal static unsafe SgEngine.ProfileType** AsProfileTypePointerPointer(std.kf* buffer)
+    {
+        SgEngine.ProfileType** result = (SgEngine.ProfileType**)buffer;
+        return result;
+    }
+
+    internal static unsafe void ConstructDoubleRange(std.he* list, double* _First, double* _Last)
+    {
+    }
+
+    internal static unsafe double* FillDoubles(std.he* list, double* _Dest, ulong _Count, double* _Val)
+    {
+        std.AllocatorTag tag = default;
+        double* result = ggy(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
+        return result;
+    }
+
+    internal static unsafe SgEngine.SteelType** AsSteelTypePointerPointer(std.kg* buffer)
+    {
+        SgEngine.SteelType** result = (SgEngine.SteelType**)buffer;
+        return result;
+    }
+
+    internal static unsafe std.ColumnDesignValueAllocator* AsColumnDesignValuePointer(std.ColumnDesignValuePtrAllocator* allocator)
+    {
+        std.ColumnDesignValueAllocator* result = (std.ColumnDesignValueAllocator*)allocator;
+        return result;
+    }
+
+    internal static unsafe void ResetColumnDesignBuffer(std.ColumnDesignValuePtrAllocator* allocator)
+    {
+    }
+
+    internal static unsafe std.ColumnDesignAllocRebind* AsAnmFromMc(std.Block24AS* allocator)
+    {
+        std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)allocator;
+        return result;
+    }
+
+    internal static unsafe ulong GetSlabMaxSizeAlt(std.ColumnDesignAllocRebind* allocator)
+    {
+        ulong result = 768614336404564650uL;
+        return result;
+    }
+
+    internal static unsafe std.ColumnDesignValueAllocBase** AsSlabPointerPointer(std.iz* buffer)
+    {
+        std.ColumnDesignValueAllocBase** result = (std.ColumnDesignValueAllocBase**)buffer;
+        return result;
+    }
+
+    internal static unsafe std.ColumnDesignAllocRebind* AsAnmFromIz(std.iz* buffer)
+    {
+        std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
+        return result;
+    }
+
+    internal static unsafe std.ColumnDesignValueAllocBase* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
+    {
+        std.ColumnDesignValueAllocBase* @new = (std.ColumnDesignValueAllocBase*)env(_Count, 24uL, true);
+        std.ColumnDesignValueAllocBase* result = @new;
+        return result;
+    }
+
+    internal static unsafe void ConstructColumnDesignRange(std.ColumnDesignValueAllocBase* list, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
+    {
+    }
+}

@@ -1,0 +1,1300 @@
+internal partial class Module1
+{
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughBeamIterator(std._Really_trivial_ptr_iterator_tag* tag, SgEngine.SingleSpanCompositeBeam*** first, SgEngine.SingleSpanCompositeBeam*** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughSteelIterator(std._Really_trivial_ptr_iterator_tag* tag, SgEngine.SteelType*** first, SgEngine.SteelType*** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughProfileIterator(std._Really_trivial_ptr_iterator_tag* tag, SgEngine.ProfileType*** first, SgEngine.ProfileType*** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughUintIterator(std._Really_trivial_ptr_iterator_tag* tag, uint** first, uint** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe double* IdentityDoublePtr(double* _Src)
+    {
+    	return (_Src);
+    }
+    
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughDoubleIterator(std._Really_trivial_ptr_iterator_tag* tag, double** first, double** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe double** AssignDoublePointer(double** _Dest, double* _Src)
+    {
+    	*_Dest = _Src;
+    	return (_Dest);
+    }
+    
+    internal static unsafe ColumnDesignValueAllocBase* IdentityGcPointer(ColumnDesignValueAllocBase* _Val)
+    {
+    	return (_Val);
+    }
+    
+    internal static unsafe void CopyColumnRange(ColumnDesignValueAllocBase* self, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
+    {
+        std.forward_iterator_tag ignored = default(std.forward_iterator_tag);
+        gnl(self, _First, _Last, ignored);
+    }
+    
+    internal static unsafe void NoOpAnfSwap(ColumnDesignValueAllocator* _Left, ColumnDesignValueAllocator* _Right)
+    {
+    }
+    
+    internal static unsafe void* DestroyGcScalar(ColumnDesignValueAllocBase* self, uint flags)
+    {
+    	ftb(self);
+    	if ((flags & 1) != 0)
+    		delete((void*)self, 24ul);
+        return self; 
+    }
+    
+    internal static unsafe void* DestroySingleSpanBeam(SgEngine.SingleSpanCompositeBeam* self, uint flags)
+    {
+    	hlq(self);
+    	if ((flags & 1) != 0)
+    		delete((void*)self, 872ul);
+        return self; 
+    }
+    
+    internal static unsafe void* DestroyGeoBar(SgEngine.GeoBar* self, uint flags)
+    {
+        gli(self);
+        if ((flags & 1) != 0)
+            delete((void*)self, 456ul);
+        return self; 
+    }
+    
+    internal static unsafe void ReleaseGe(std.ge* self)
+    {
+    	gma(self);
+    }
+    
+    internal static unsafe void ReleaseAnh(std.anh* self)
+    {
+    	gmc(self);
+    }
+    
+    internal static unsafe void ReleaseAni(std.ani* self)
+    {
+    	gme(self);
+    }
+    
+    internal static unsafe void ReleaseAnj(std.anj* self)
+    {
+    	gmg(self);
+    }
+    
+    internal static unsafe void ReleaseAnk(std.ank* self)
+    {
+    	gmi(self);
+    }
+    
+    internal static unsafe void ReleaseAnl(std.anl* self)
+    {
+    	gmk(self);
+    }
+    
+    internal static unsafe void ReleaseGn(std.gn* self)
+    {
+    	fka((std.gm*)(self));
+    }
+    
+    internal static unsafe ColumnDesignValueAllocator* PassThroughAnfAllocator(ColumnDesignValueAllocator* self, ColumnDesignValueAllocator* _Al)
+    {
+    	return (self);
+    }
+    
+    internal static unsafe void ReleaseAox(std.aox* self)
+    {
+    	fka((std.gm*)(self));
+    }
+    
+    internal static unsafe void NoOpAoxCleanup(std.aox* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe void NoOpAoxReset(std.aox* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe SgEngine.GeoBar* IdentityGeoBar(SgEngine.GeoBar* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SgEngine.GeoBarVariant* IdentityGeoBarVariant(SgEngine.GeoBarVariant* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe ColumnDesignValueAllocBase* IdentityGc(ColumnDesignValueAllocBase* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe double* IdentityDouble(double* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SgEngine.SingleSpanCompositeBeam* IdentitySingleSpanBeam(SgEngine.SingleSpanCompositeBeam* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe void DestroyGeoBarVariant(GeoBarVariantAllocator* allocator, SgEngine.GeoBarVariant* _Ptr)
+    {// destroy a GeoBarVariant
+    	epp(_Ptr);
+    }
+    
+    internal static unsafe void DestroySteelColumn(SteelColumnAllocator* allocator, SgEngine.SteelColumn* _Ptr)
+    {// destroy a SteelColumn
+    	hlp(_Ptr);
+    }
+    
+    internal static unsafe void DestroyMultiSpanBeam(MultiSpanBeamAllocator* allocator, SgEngine.MultiSpanCompositeBeam* _Ptr)
+    {// destroy a MultiSpanCompositeBeam
+    	hlo(_Ptr);
+    }
+    
+    internal static unsafe void CopyGeoBarRange(GeoBarAllocator* allocator, SgEngine.GeoBar* _Ptr, SgEngine.GeoBar* source)
+    {// construct a GeoBar from source
+    	gle(_Ptr, source);
+    }
+    
+    internal static unsafe void CopyGeoBarVariantRange(GeoBarVariantAllocator* allocator, SgEngine.GeoBarVariant* _Ptr, SgEngine.GeoBarVariant* source)
+    {// construct a GeoBarVariant from source
+    	isa(_Ptr, source);
+    }
+    
+    internal static unsafe void CopySteelColumnRange(SteelColumnAllocator* allocator, SgEngine.SteelColumn* _Ptr, SgEngine.SteelColumn* source)
+    {// construct a SteelColumn from source
+    	SgEngine.SteelColumn* p = _Ptr;
+    	try
+    	{ 
+    		goc(_Ptr, source);
+    	}
+    	catch
+    	{	// release partially constructed object, and rethrow exception
+    		delete((void*)p, (void*)_Ptr);
+    		throw;
+    	}
+    }
+    
+    internal static unsafe void CopyMultiSpanBeamRange(MultiSpanBeamAllocator* allocator, SgEngine.MultiSpanCompositeBeam* _Ptr, SgEngine.MultiSpanCompositeBeam* source)
+    {// construct a MultiSpanCompositeBeam from source
+    	SgEngine.MultiSpanCompositeBeam* p = _Ptr;
+    	try
+    	{ 
+    		god(_Ptr, source);
+    	}
+    	catch
+    	{// release partially constructed object, and rethrow exception
+    		delete((void*)p, (void*)_Ptr);
+    		throw;
+    	}
+    }
+    
+    internal static unsafe SgEngine.ColumnDesignValue* IdentityColumnDesignValue(SgEngine.ColumnDesignValue* _Src)
+    {	// convert pointer to _Src
+    	return (_Src);
+    }
+    
+    internal static unsafe void NoOpAnfSwapWithTag(ColumnDesignValueAllocator* left, ColumnDesignValueAllocator* right, AllocatorTag tag)
+    {
+    }
+    
+    internal static unsafe void* DeleteGeoBarVariant(SgEngine.GeoBarVariant* self, uint flags)
+    {
+        epp(self);
+        if ((flags & 1) != 0)
+            delete((void*)self, 272ul);
+        return self; 
+    }
+    
+    internal static unsafe void* DeleteSteelColumn(SgEngine.SteelColumn* self, uint flags)
+    {
+    	hlp(self);
+    	if ((flags & 1) != 0)
+    		delete((void*)self, 136ul);
+        return self; 
+    }
+    
+    internal static unsafe GeoBarVariantAllocator* IdentityAny(GeoBarVariantAllocator* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe SteelColumnAllocator* IdentityAoa(SteelColumnAllocator* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe MultiSpanBeamAllocator* IdentityAoc(MultiSpanBeamAllocator* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe SingleSpanBeamAllocator* IdentityAoe(SingleSpanBeamAllocator* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe IntMinMaxAllocator* IdentityAoh(IntMinMaxAllocator* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe BeamDirectionAllocator* IdentityAnt(BeamDirectionAllocator* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe std.jg* IdentityJg(std.jg* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe std.jj* IdentityJj(std.jj* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe std.jm* IdentityJm(std.jm* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe std.jp* IdentityJp(std.jp* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe std.js* IdentityJs(std.js* self)
+    {// return pointer for operator->
+    	return (self);
+    }
+    
+    internal static unsafe void DestroyHd(std.hd* self)
+    {
+    	gpn(self);
+    }
+    
+    internal static unsafe std.aoz* PassThroughAozAllocator(std.aoz* self, std.aoz* _Al)
+    {
+    	return (self);
+    }
+    
+    internal static unsafe std.he** ReinterpretJyAsHe(std.jy* self)
+    {
+        return (std.he**)((std.aoz*)self);
+    }
+    
+    internal static unsafe std.aoz* ReinterpretJyAsAoz(std.jy* self)
+    {
+    	return ((std.aoz*)(self));
+    }
+    
+    internal static unsafe DoubleAllocator* PassThroughLkAllocator(DoubleAllocator* self, DoubleAllocator* _Al)
+    {
+    	return (self);
+    }
+    
+    internal static unsafe void NoOpJbAssign(std.jb* self, std.jb* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpAnoAssign(std.ano* self, std.ano* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpAnpAssign(std.anp* self, std.anp* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpAnqAssign(std.anq* self, std.anq* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpAnrAssign(std.anr* self, std.anr* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpAnsAssign(std.ans* self, std.ans* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpJhAssign(std.jh* self, std.jh* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpJkAssign(std.jk* self, std.jk* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpJnAssign(std.jn* self, std.jn* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpJqAssign(std.jq* self, std.jq* _Right)
+    {
+    }
+    
+    internal static unsafe void NoOpJtAssign(std.jt* self, std.jt* _Right)
+    {
+    }
+    
+    internal static unsafe std.aoz* ReinterpretMgAsAoz(Block24AT* self)
+    {
+    	return ((std.aoz*)(self));
+    }
+    
+    internal static unsafe std.li* ReinterpretJyAsLi(std.jy* self)
+    {
+        return (std.li*)((std.aoz*)self);
+    }
+    
+    internal static unsafe std.aoz* ReinterpretJyAsAozView(std.jy* self)
+    {
+        return ((std.aoz*)(self));
+    }
+    
+    internal static unsafe void NoOpJyRelease(std.jy* self)
+    {
+    }
+    
+    internal static unsafe void NoOpKaAssign(std.ka* self, std.ka* _Right)
+    {
+    }
+    
+    internal static unsafe ulong MaxHdCount(std.hd* self)
+    {	// return maximum possible length of sequence
+    	return (768614336404564650UL);
+    }
+    
+    internal static unsafe std.he* AllocateHeBlock(std.aoz* self, ulong _Count)
+    {	// attempt to allocate storage for _Count elements
+    	return (std.he*)(env(_Count, 24ul, true));
+    }
+    
+    internal static unsafe void DeallocateHeBlock(std.aoz* self, std.he* _Ptr, ulong _Count)
+    {	// deallocate storage for _Count elements at _Ptr
+    	enw(_Ptr, _Count, 24ul);
+    }
+    
+    internal static unsafe std.li* ReinterpretMgAsLi(Block24AT* self)
+    {
+        return (std.li*)((std.aoz*)self);
+    }
+    
+    internal static unsafe std.aoz* ReinterpretMgAsAozView(Block24AT* self)
+    {
+        return ((std.aoz*)(self));
+    }
+    
+    internal static unsafe ulong MaxAozCount(std.aoz* allocator)
+    {	// return maximum possible length of sequence
+    	return (768614336404564650UL);
+    }
+    
+    internal static unsafe SgEngine.GeoBar* ForwardGeoBar(SgEngine.GeoBar* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SgEngine.GeoBarVariant* ForwardGeoBarVariant(SgEngine.GeoBarVariant* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SgEngine.SteelColumn* ForwardSteelColumn(SgEngine.SteelColumn* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SgEngine.MultiSpanCompositeBeam* ForwardMultiSpanBeam(SgEngine.MultiSpanCompositeBeam* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe ColumnDesignValueAllocator* ForwardAnf(ColumnDesignValueAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe GeoBarVariantAllocator* ForwardAny(GeoBarVariantAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.ge* ForwardGe(std.ge* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SteelColumnAllocator* ForwardAoa(SteelColumnAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.anh* ForwardAnh(std.anh* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe MultiSpanBeamAllocator* ForwardAoc(MultiSpanBeamAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.ani* ForwardAni(std.ani* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SingleSpanBeamAllocator* ForwardAoe(SingleSpanBeamAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.anj* ForwardAnj(std.anj* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe IntMinMaxAllocator* ForwardAoh(IntMinMaxAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.ank* ForwardAnk(std.ank* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe BeamDirectionAllocator* ForwardAnt(BeamDirectionAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.anl* ForwardAnl(std.anl* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.jg* ForwardJg(std.jg* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.gg* ForwardGg(std.gg* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.jj* ForwardJj(std.jj* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.gh* ForwardGh(std.gh* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.jm* ForwardJm(std.jm* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.gi* ForwardGi(std.gi* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.jp* ForwardJp(std.jp* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.gj* ForwardGj(std.gj* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.js* ForwardJs(std.js* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.gk* ForwardGk(std.gk* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.he* MoveHeRangeWithAlloc(std.hd* self, std.he* _First, std.he* _Last, std.he* _Dest)
+    {// copy [_First, _Last) to raw array at _Dest
+    	return (gta(_First, _Last, _Dest, (std.aoz*)self));
+    }
+    
+    internal static unsafe DoubleAllocator* ForwardLk(DoubleAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.he* ForwardHe(std.he* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe void AdvanceColumnPointer(SgEngine.ColumnDesignValue** _Where, long _Off)
+    {	// increment pointer by integer
+    	*_Where += _Off;
+    }
+    
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughColumnIterator(std._Really_trivial_ptr_iterator_tag* tag, SgEngine.ColumnDesignValue** first, SgEngine.ColumnDesignValue** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe SgEngine.ColumnDesignValue** AssignColumnPointer(SgEngine.ColumnDesignValue** _Dest, SgEngine.ColumnDesignValue* _Src)
+    {
+    	*_Dest = _Src;
+    	return (_Dest);
+    }
+    
+    internal static unsafe GeoBarVariantAllocator* ForwardAnyRef(GeoBarVariantAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SteelColumnAllocator* ForwardAoaRef(SteelColumnAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe MultiSpanBeamAllocator* ForwardAocRef(MultiSpanBeamAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe SingleSpanBeamAllocator* ForwardAoeRef(SingleSpanBeamAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe IntMinMaxAllocator* ForwardAohRef(IntMinMaxAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe BeamDirectionAllocator* ForwardAntRef(BeamDirectionAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.aoz* ForwardAozRef(std.aoz* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe DoubleAllocator* ForwardLkRef2(DoubleAllocator* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe void AdvanceColumnPointerTagged(SgEngine.ColumnDesignValue** _Where, long _Off, std.random_access_iterator_tag tag)
+    {	// increment pointer by integer
+    	*_Where += _Off;
+    }
+    
+    internal static unsafe std.he* ForwardHeSource(std.he* _Src)
+    {	// convert pointer to _Src
+    	return (_Src);
+    }
+    
+    internal static unsafe std.he* ForwardHePtr(std.he* _Ptr)
+    {// convert pointer to _Ptr
+    	return (_Ptr);
+    }
+    
+    internal static unsafe std.he** AssignHePointer(std.he** _Dest, std.he* _Src)
+    {
+    	*_Dest = _Src;
+    	return (_Dest);
+    }
+    
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* PassThroughDoubleCursor(std._Really_trivial_ptr_iterator_tag* tag, double** first, double** last)
+    {
+        return tag; 
+    }
+    
+    internal static unsafe void DestroyHeElement(std.aoz* allocator, std.he* _Ptr)
+    {// destroy a Value
+    	fvm(_Ptr);
+    }
+    
+    internal static unsafe void* DeleteHeBlock(std.he* self, uint flags)
+    {
+    	fvm(self);
+        if ((flags & 1) != 0)
+            delete((void*)self, 24ul);
+        return self; 
+    }
+    
+    internal static unsafe void CopyHeElements(std.aoz* allocator, std.he* _Ptr, std.he* source)
+    {// construct an element from source
+    	std.he* p = _Ptr;
+    	try
+    	{ 
+    		fsi(_Ptr, source);
+    	}
+    	catch
+    	{
+    		// release partially constructed object, and rethrow exception
+    		delete((void*)p, (void*)_Ptr);
+    		throw;
+    	}
+    }
+    
+    internal static unsafe std.he* ForwardHeTarget(std.he* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe void CopyWideChar(char* _Left, char* _Right)
+    {	// copy to _Left from _Right
+    	*_Left = *_Right;
+    }
+    
+    internal static unsafe sbyte* MoveBytes(sbyte* _First1, sbyte* _First2, ulong _Count)
+    {	// copy _Count bytes
+    	return ((sbyte*)(memmove(_First1, _First2, _Count)));
+    }
+    
+    internal static unsafe sbyte NarrowMetaToSbyte(int* _Meta)
+    {	// convert eof to char_type
+    	return ((sbyte)(*_Meta));
+    }
+    
+    internal static unsafe int ReadByteValue(sbyte* _Ch)
+    {	// convert char_type to int_type
+    	return ((byte)(*_Ch));
+    }
+    
+    internal static unsafe int ReadMetaOrEof(int* _Meta)
+    {	// convert eof to int_type
+    	int e = ((int)(*_Meta));
+    	int retval = (((e) == -1) ? (0) : (e));
+    	return (retval);
+    }
+    
+    internal static unsafe bool ReadByteFromFile(sbyte* _Byte, _iobuf* _File)
+    {	// get a byte from _File
+    	int _Meta = fgetc(_File);
+    	if (_Meta == -1)
+    		return (false);
+    	*_Byte = (sbyte)(_Meta);
+    	return (true);
+    }
+    
+    internal static unsafe bool WriteByteToFile(sbyte _Byte, _iobuf* _File)
+    {	// put a byte to _File
+    	return (fputc(_Byte, _File) != -1);
+    }
+    
+    internal static unsafe bool UngetByteFromFile(sbyte* _Byte, _iobuf* _File)
+    {	// put _Byte back to input
+    	return (ungetc((byte)(*_Byte), _File) != -1);
+    }
+    
+    internal static unsafe SgEngine.CodeTables* GetCodeTables(SgEngine.SgDatabase* self)
+    {// return pointer for operator->
+    	return (*(SgEngine.CodeTables**)self);
+    }
+    
+    internal static unsafe void SetCodeTables(SgEngine.SgBuildingDecoder* self, SgEngine.CodeTables* codeTables)
+    {
+        // store pointer to tables
+    	*(SgEngine.CodeTables**)self = codeTables;
+    }
+    
+    internal static unsafe tm* LocalTimeFromUnix(long* _Time)
+    {	// convert to calendar time and adjust to local
+    	return (_localtime64(_Time));
+    }
+    
+    internal static unsafe long CurrentUnixTime(long* _Time)
+    {	// get calendar time
+    	return (_time64(_Time));
+    }
+    
+    internal static unsafe void ShutdownGaMaster(GAMaster* self)
+    {
+        fjs(self);
+    }
+    
+    internal static unsafe uint ReadIndividualKey(GAIndividual* self)
+    {
+        return (uint)*(int*)self;
+    }
+    
+    internal static unsafe void ApplyCustomMaterialScore(GACustomOperation* self, SgEngine.MaterialScore* mat, c.ex* matScore)
+    {
+        hmt(3, mat, matScore);
+    }
+    
+    internal static unsafe void* DeleteSgDatabase(SgEngine.SgDatabase* self, uint flags)
+    {
+        DestroySgDatabaseContents(self);
+        if ((flags & 1) != 0)
+            delete((void*)self, 8ul);
+        return self;
+    }
+    
+    internal static unsafe void* DeleteGaMaster(GAMaster* self, uint flags)
+    {
+        fjm(self);
+        if ((flags & 1) != 0)
+            delete((void*)self, 192ul);
+        return self;
+    }
+    
+    internal static unsafe void* DeleteGaCustomOperation(GACustomOperation* self, uint flags)
+    {
+        epm(self);
+        if ((flags & 1) != 0)
+            delete((void*)self, 248ul);
+        return self;
+    }
+    
+    internal static unsafe bool GzEquals(std.gz* self, std.gz* _Right)
+    {	// check if *this == _Right
+    	return (*(long*)self == *(long*)_Right);
+    }
+    
+    internal static unsafe std.ha* NodeHeaderAddress(std.gz* self)
+    {	// return reference for operator*
+    	return ((std.ha*)(*(long*)self + 16));
+    }
+    
+    internal static unsafe std.gz* InsertKeyValue(std.hb* self, std.gz* _Where, std.em* _Keyval)
+    {	// insert and return insertion location
+    	gwo(self,_Where,_Keyval);
+    	return _Where;
+    }
+    
+    internal static unsafe void NoOpIhRelease(std.ih* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe void NoOpIlRelease(std.il* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe void NoOpIqRelease(std.iq* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe std.ha* ForwardHa(std.ha* _Val)
+    {	// return reference
+    	return (_Val);
+    }
+    
+    internal static unsafe std.ha* NodeHeaderOf(std.gz* self)
+    {	// return reference for operator*
+    	return ((std.ha*)(*(long*)self + 16));
+    }
+    
+    internal static unsafe std.gz* CopyKeNode(std.ke* self, std.gz* _Val)
+    {	// copy constructor
+    	*(long*)_Val = *(long*)self;
+    	return (_Val);
+    }
+    
+    internal static unsafe void NoOpBxtyRelease(std.iq._Bxty* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe std.iq* ReinterpretIhAsIq(std.ih* self)
+    {// return pointer for operator->
+    	return ((std.iq*)(self));
+    }
+    
+    internal static unsafe sbyte* ReadStringPointer(std.aqc* self)
+    {// return stored pointer
+    	return (*(sbyte**)self);
+    }
+    
+    internal static unsafe bool NotEqualsCz(std.cz* self, std.cz* _Right)
+    {	// check if *this != _Right
+    	return (*(long*)self != *(long*)_Right);
+    }
+    
+    internal static unsafe std.ha* NodeHeaderOfCz(std.cz* self)
+    {	// return reference for operator*
+    	return ((std.ha*)(*(long*)self + 16));
+    }
+    
+    internal static unsafe std.gz* SetNodeAndList(std.gz* to, std.lo* _Pnode, std.lp* _List)
+    {	// construct from node pointer and list pointer
+    	*(std.lo**)to = _Pnode;
+    	return to;
+    }
+    
+    internal static unsafe std.lo** ReinterpretLqAsLo(std.lq* self)
+    {// return reference to operator*
+    	return ((std.lo**)(self));
+    }
+    
+    internal static unsafe std.lp* ReinterpretLqAsLp(std.lq* self)
+    {// return pointer to operator->
+    	return ((std.lp*)self);
+    }
+    
+    internal static unsafe bool KeyNotEquals(std.ls* self, std.em* _Keyval1, std.em* _Keyval2)
+    {
+    	return (!haj(_Keyval1,_Keyval2));
+    }
+    
+    internal static unsafe std.iq* ReinterpretIlAsIq(std.il* self)
+    {// return pointer for operator->
+    	return ((std.iq*)(self));
+    }
+    
+    internal static unsafe std.lw* PassThroughLwAllocator(std.lw* self, std.lw* _Al)
+    {	// copy constructor
+    	return (self);
+    }
+    
+    internal static unsafe std.iq* ReinterpretIhAsIqAlt(std.ih* self)
+    {
+        return ((std.iq*)(self));
+    }
+    
+    internal static unsafe std.lw* ReinterpretIhAsLw(std.ih* self)
+    {
+        return ((std.lw*)(self));
+    }
+    
+    internal static unsafe std.lw* ReinterpretIhAsLwAlt(std.ih* self)
+    {
+        return ((std.lw*)(self));
+    }
+    
+    internal static unsafe void NoOpIhCleanup(std.ih* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe sbyte* ReadAphString(std.aph* self)
+    {	// return pointer to object
+    	return (*(sbyte**)self);
+    }
+    
+    internal static unsafe std.aqc* AssignAqcString(std.aqc* target, sbyte* _Parg, std._Container_base0* _Pstring)
+    {
+    	*(sbyte**)target = _Parg; // store reference to key value
+    	return (target);
+    }
+    
+    internal static unsafe void DeallocateWideBuffer(std.lw* to, char* _Ptr, ulong _Count)
+    {// deallocate storage for _Count elements
+    	enw(_Ptr, _Count, 2ul);
+    }
+    
+    internal static unsafe std.lp* ReinterpretMjAsLp(Block16D* self)
+    {// return pointer to operator->
+    	return (((std.lp*)self));
+    }
+    
+    internal static unsafe bool EqualsCz(std.cz* self, std.cz* _Right)
+    {	// check if *this == _Right
+    	return (*(long*)self == *(long*)_Right);
+    }
+    
+    internal static unsafe std.cz* SetCzNodeAndList(std.cz* to, std.lo* _Pnode, std.lp* _List)
+    {	// construct from node pointer and list pointer
+    	*(std.lo**)to = _Pnode;
+    	return to;
+    }
+    
+    internal static unsafe std.mk* ReinterpretLsAsMk(std.ls* self)
+    {
+    	return ((std.mk*)self);
+    }
+    
+    internal static unsafe ulong KeyHashOf(std.ls* self, std.em* _Keyval)
+    {
+    	return gzi((std.mr*)self, _Keyval);
+    }
+    
+    internal static unsafe bool KeyEqualsMk(std.mk* self, std.em* _Left, std.em* _Right)
+    {
+    	return (haj(_Left,_Right));
+    }
+    
+    internal static unsafe std.iq* ReinterpretIlAsIqAlt(std.il* self)
+    {
+        return (std.iq*)((std.ih*)self);
+    }
+    
+    internal static unsafe std.lw* ReinterpretIlAsLw(std.il* self)
+    {
+        return ((std.lw*)(self));
+    }
+    
+    internal static unsafe std.lw* ReinterpretIlAsLwAlt(std.il* self)
+    {
+        return ((std.lw*)(self));
+    }
+    
+    internal static unsafe std.aph* AssignAphPointer(std.aph* target, sbyte* _Parg, std._Container_base0* _Pstring)
+    {
+    	*(sbyte**)target = _Parg; // store reference to key value
+    	return (target);
+    }
+    
+    internal static unsafe ulong MaxHjCount(std.hj* self)
+    {	// return maximum possible length of sequence
+    	return (9223372036854775806UL);
+    }
+    
+    internal static unsafe char* AllocateWideChars(std.lw* to, ulong _Count)
+    {// allocate storage for _Count elements
+    	return ((char*)env(_Count, 2ul, true));
+    }
+    
+    internal static unsafe std.mo* NodeAtIndex(std.mn* self, ulong _Pos)
+    {// return pointer to node at given offset
+    	return (((std.mo*)(((long)(_Pos * 8) + *(long*)self))));
+    }
+    
+    internal static unsafe std.lr* SetLrNodeAndList(std.lr* to, std.lo* _Pnode, std.lp* _List)
+    {	// construct from node pointer and list pointer
+    	*(std.lo**)to = _Pnode;
+    	return to;
+    }
+    
+    internal static unsafe std.cz* CopyKeToCz(std.ke* self, std.cz* _Val)
+    {	// copy constructor
+    	*(long*)_Val = *(long*)self;
+    	return (_Val);
+    }
+    
+    internal static unsafe std.mq* ReinterpretMpAsMq(std.mp* self)
+    {// return pointer to operator->
+    	return (((std.mq*)self));
+    }
+    
+    internal static unsafe std.mk* ReinterpretMqAsMk(std.mq* self)
+    {// return pointer to operator->
+    	return (((std.mk*)self));
+    }
+    
+    internal static unsafe std.mr* ReinterpretLsAsMr(std.ls* self)
+    {// return pointer to operator->
+    	return (((std.mr*)self));
+    }
+    
+    internal static unsafe ulong MaxLwCount(std.lw* allocator)
+    {	// return maximum possible length of sequence
+    	return (9223372036854775807UL);
+    }
+    
+    internal static unsafe std.mo** ReinterpretMsAsMoPtr(std.ms* self)
+    {// return reference to operator*
+    	return ((std.mo**)(self));
+    }
+    
+    internal static unsafe std.mr* ReinterpretMpAsMr(std.mp* self)
+    {// return pointer to operator->
+    	return (((std.mr*)self));
+    }
+    
+    internal static unsafe std.mt* ReinterpretMsAsMt(std.ms* self)
+    {// return pointer to operator->
+    	return (((std.mt*)self));
+    }
+    
+    internal static unsafe std.mt* ReinterpretMuAsMt(Block24AQ* self)
+    {// return pointer to operator->
+    	return (((std.mt*)self));
+    }
+    
+    internal static void NoOpPlaceholder()
+    {// do nothing at all
+    }
+    
+    internal static unsafe std.ha* ForwardHaValue(std.ha* _Val)
+    {	// return reference
+    	return (_Val);
+    }
+    
+    internal static unsafe std.lp* ForwardLp(std.lp* _Val)
+    {	// return reference
+    	return (_Val);
+    }
+    
+    internal static unsafe std.em* CastHaToEm(std.ha* _Val)
+    {	// return reference
+    	return (((std.em*)_Val));
+    }
+    
+    internal static unsafe char* ForwardCharPtr(char* _Ptr)
+    {// convert pointer to _Ptr
+    	return (_Ptr);
+    }
+    
+    internal static unsafe char** ForwardCharPtrPtr(char** _Ptr)
+    {// convert pointer to _Ptr
+    	return (_Ptr);
+    }
+    
+    internal static unsafe void NoOpLwPtrAssign(std.lw* allocator, char** _Ptr)
+    {// destroy a char_type
+    }
+    
+    internal static unsafe std.ir* ForwardIr(std.ir* _Val)
+    {	// return reference
+    	return (_Val);
+    }
+    
+    internal static unsafe sbyte* ForwardSbytePtr(sbyte* _Ptr)
+    {	// convert pointer to _Ptr
+    	return (_Ptr);
+    }
+    
+    internal static unsafe void AssignCharPtr(std.lw* allocator, char** _Ptr, char** source)
+    {	// construct a value from source
+    	*_Ptr = *source;
+    }
+    
+    internal static unsafe bool KeyEqualsEm(std.em* _Normal, std.em* _Iterator)
+    {
+    	return (haj(_Normal,_Iterator));
+    }
+    
+    internal static unsafe std.kl* ForwardKl(std.kl* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.iq._Bxty* ForwardIqBxty(std.iq._Bxty* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe std.lw* ForwardLw(std.lw* _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe char** ForwardCharPtrArg(char** _Arg)
+    {// forward _Arg to overloaded function
+    	return (_Arg);
+    }
+    
+    internal static unsafe bool SbyteEquals(sbyte* _Left, sbyte* _Right)
+    {	// return true if *_Left == *_Right
+    	return (*_Left == *_Right);
+    }
+    
+    internal static unsafe SgEngine.SgDatabase* ClearSgDatabaseHandle(SgEngine.SgDatabase* self)
+    {	// initialize with null pointer
+    	*(long*)self = 0L;
+        return self;
+    }
+    
+    internal static unsafe void DestroySgDatabaseContents(SgEngine.SgDatabase* self)
+    {
+    	SgEngine.CodeTables* pointer;
+    	ulong num = (ulong)*(long*)self;
+    	if (num != 0L)
+    	{
+    		pointer = (SgEngine.CodeTables*)num;
+    		hnw(pointer);
+    		delete((void*)pointer, 520ul);
+    	}
+    }
+    
+    internal static unsafe void* DeleteCodeTables(SgEngine.CodeTables* self, uint flags)
+    {
+    	hnw(self);
+    	if ((flags & 1) != 0)
+    		delete((void*)self, 520ul);
+        return self;
+    }
+
+    internal static unsafe std.hd* NodeAtHd(std.are* self, ulong _Pos)
+    {// return reference to operator*
+    	return ((std.hd*)(((long)(_Pos * 24) + *(long*)self)));
+    }
+    
+    internal static unsafe std.hd* CopyHdRangeFromAqy(NativeBlock12* self, std.hd* _Ptr, ulong _Count)
+    {
+    	std.are* _This = *(std.are**)self;
+    	AllocatorTag d = new AllocatorTag();
+    	return hgf(_Ptr, _Count, (std.arl*)_This, d);
+    }
+    
+    internal static unsafe NativeBlock12* AssignAqyThis(NativeBlock12* self, std.are* _This)
+    {
+    	*(std.are**)self = _This;
+    	return self;
+    }
+    
+    internal static unsafe void ReleaseAre(std.are* self)
+    {
+        hcr(self);
+    }
+    
+    internal static unsafe std.em* EmAtPos(std.arf* self, ulong _Pos)
+    {// return reference to operator*
+    	return ((std.em*)(((long)(_Pos * 32) + *(long*)self)));
+    }
+    
+    internal static unsafe std.em* CopyEmRangeFromAqz(NativeBlock10* self, std.em* _Ptr, ulong _Count)
+    {
+    	std.arf* _This = *(std.arf**)self;
+    	AllocatorTag d = new AllocatorTag();
+    	return hgg(_Ptr, _Count, (std.arn*)_This, d);
+    }
+    
+    internal static unsafe NativeBlock10* AssignAqzThis(NativeBlock10* self, std.arf* _This)
+    {
+    	*(std.arf**)self = _This;
+    	return self;
+    }
+    
+    internal static unsafe void ReleaseArf(std.arf* self)
+    {
+        hct(self);
+    }
+    
+    internal static unsafe std.he* HeAtPos(std.hd* self, ulong _Pos)
+    {// return reference to operator*
+    	return ((std.he*)(((long)(_Pos * 24) + *(long*)self)));
+    }
+    
+    internal static unsafe std.he* CopyHeRangeFromArb(NativeBlock11* self, std.he* _Ptr, ulong _Count)
+    {
+    	std.hd* _This = *(std.hd**)self;
+    	AllocatorTag d = new AllocatorTag();
+    	return hgi(_Ptr, _Count, (std.aoz*)_This, d);
+    }
+    
+    internal static unsafe NativeBlock11* AssignArbThis(NativeBlock11* self, std.hd* _This)
+    {
+    	*(std.hd**)self = _This;
+    	return self;
+    }
+    
+    internal static unsafe void DestroySentry(std.ia.sentry* self)
+    {
+    	hda((std.ia._Sentry_base*)self);
+    }
+    
+    internal static unsafe sbyte* ForwardSbyteVal(sbyte* _Val)
+    {	// return reference
+    	return (_Val);
+    }
+    
+    internal static unsafe std.hd** ReinterpretAriAsHd(std.ari* self)
+    {
+    	return ((std.hd**)(self));
+    }
+    
+    internal static unsafe std.hd** ReinterpretAriAsHdAlt(std.ari* self)
+    {
+        return ((std.hd**)(self));
+    }
+    
+    internal static unsafe std.em** ReinterpretArjAsEm(std.arj* self)
+    {
+    	return ((std.em**)(self));
+    }
+    
+    internal static unsafe std.hd* CopyHdRange(std.are* self, std.hd* _Ptr, ulong _Count)
+    {	// copy _Count forward, return past end
+    	AllocatorTag d = new AllocatorTag();
+    	return hgf(_Ptr, _Count, (std.arl*)self, d);
+    }
+    
+    internal static unsafe std.em* CopyEmRange(std.arf* self, std.em* _Ptr, ulong _Count)
+    {	// copy _Count forward, return past end
+    	AllocatorTag d = new AllocatorTag();
+    	return hgg(_Ptr, _Count, (std.arn*)self, d);
+    }
+    
+    internal static unsafe std.he* FillHeRange(std.hd* self, std.he* _First, ulong _Count, std.he* _Val)
+    {	// copy _Val to [_First, _First + _Count)
+    	AllocatorTag d = new AllocatorTag();
+    	return hgh(_First, _Count, _Val, (std.aoz*)self, d);
+    }
+    
+    internal static unsafe std.he* CopyHeRangeFromHd(std.hd* self, std.he* _Ptr, ulong _Count)
+    {	// copy _Count forward, return past end
+    	AllocatorTag d = new AllocatorTag();
+    	return hgi(_Ptr,_Count,(std.aoz*)self,d);
+    }
+    
+    internal static unsafe std.em* AppendCharToEm(std.em* self, sbyte _Ch)
+    {
+    	hdw(self,_Ch);
+    	return (self);
+    }
+    
+    internal static unsafe std.ark* ReinterpretAriAsArk(std.ari* self)
+    {
+    	return ((std.ark*)(self));
+    }
+    
+    internal static unsafe std.ark* ReinterpretAriAsArkAlt(std.ari* self)
+    {
+        return ((std.ark*)(self));
+    }
+    
+    internal static unsafe std.arl* ReinterpretAriAsArl(std.ari* self)
+    {
+    	return ((std.arl*)(self));
+    }
+    
+    internal static unsafe void NoOpAriRelease(std.ari* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe std.arm* ReinterpretArjAsArm(std.arj* self)
+    {
+    	return ((std.arm*)(self));
+    }
+    
+    internal static unsafe std.arn* ReinterpretArjAsArn(std.arj* self)
+    {
+    	return ((std.arn*)(self));
+    }
+    
+    internal static unsafe void NoOpArjRelease(std.arj* self)
+    {// do nothing at all
+    }
+    
+    internal static unsafe void DeallocateHdBlock(std.arl* self, std.hd* _Ptr, ulong _Count)
+    {// deallocate storage for _Count elements
+    	enw(_Ptr, _Count, 24ul);
+    }
+    
+    internal static unsafe void DeallocateEmBlock(std.arn* self, std.em* _Ptr, ulong _Count)
+    {
+    	enw(_Ptr, _Count, 32ul);
+    }
+}

@@ -1,0 +1,840 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using SgEngine;
+
+internal partial class Module1
+{
+    internal static unsafe FloorShape* FloorShapeIdentity(FloorShape* self) => self;
+
+    internal static unsafe void ReleaseFloorShape(FloorShape* self)
+    {
+    }
+
+    /// <summary>
+    /// The pointer must not be used after this call unless it is reassigned.
+    /// </summary>
+    internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self)
+    {
+        __ExceptionPtrDestroy((void*)self);
+    }
+
+    /// <summary>
+    /// The copy is delegated to __ExceptionPtrCopy. Self is returned so that assignments can be
+    /// chained.
+    /// </summary>
+    [SpecialName]
+    internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs)
+    {
+        __ExceptionPtrCopy((void*)self, (void*)_Rhs);
+        return self;
+    }
+
+    internal static long MaxLongValue() => 9223372036854775807L;
+
+    /// <summary>
+    /// No memory is allocated here. The caller's storage at _Where is returned as is, and _Size is
+    /// ignored.
+    /// </summary>
+    internal static unsafe void* PlacementNew(ulong _Size, void* _Where) => _Where;
+
+    internal static unsafe void CopyByte(sbyte* _Left, sbyte* _Right)
+    {
+        *_Left = *_Right;
+    }
+
+    /// <summary>
+    /// The result is marshaled as a single byte, matching the one-byte native bool expected by
+    /// native callers.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool AreIntsEqual(int* _Left, int* _Right) => *_Left == *_Right ? true : false;
+
+    internal static int NegativeOneInt() => -1;
+
+    internal static unsafe void ReleaseContainerBase(std._Container_base0* self)
+    {
+    }
+
+    /// <summary>
+    /// The other argument is ignored. Only the first 8-byte word of self is zeroed.
+    /// </summary>
+    [SpecialName]
+    internal static unsafe std._Container_base12* ResetContainerBase(std._Container_base12* self, std._Container_base12* other)
+    {
+        *(long*)self = 0L;
+        return self;
+    }
+
+    internal static unsafe void BindIteratorToParent(std._Iterator_base12* self, std._Container_base12* _Parent)
+    {
+        // A null parent leaves the iterator untouched. Otherwise the iterator's first word is set
+        // to the parent's first word.
+        if (_Parent != null)
+        {
+            *(long*)self = *(long*)_Parent;
+        }
+    }
+
+    [SpecialName]
+    internal static unsafe std.ew* CopyEwState(std.ew* self, std.ew* other) => self;
+
+    /// <summary>
+    /// The decoder's first field is read as the pointer to its code tables.
+    /// </summary>
+    internal static unsafe CodeTables* GetCodeTables(SgBuildingDecoder* self) => *(CodeTables**)self;
+
+    /// <summary>
+    /// The first 8 bytes of the buffer hold the base pointer to its elements, and the stride here
+    /// is 24 bytes. For example, _Pos 3 resolves to base + 72. _Pos is not checked against the
+    /// element count, so the caller must keep it in range.
+    /// </summary>
+    internal static unsafe GeneString* GetGeneStringAt(std.GeneStringBuffer* self, ulong _Pos) => (GeneString*)((long)(_Pos * 24uL) + *(long*)self);
+
+    internal static unsafe StringVariant* GetStringVariantAt(std.StringVariantBuffer* self, ulong _Pos) => (StringVariant*)((long)(_Pos * 24uL) + *(long*)self);
+
+    /// <summary>
+    /// The stride is 24 bytes, while the elements reached through the result use a 48-byte stride
+    /// (see GetColumnDesignValueAt).
+    /// </summary>
+    internal static unsafe std.ColumnDesignValueAllocBase* GetGcAt(std.gb* self, ulong _Pos) => (std.ColumnDesignValueAllocBase*)((long)(_Pos * 24uL) + *(long*)self);
+
+    /// <summary>
+    /// This buffer uses a 48-byte stride, so _Pos 2 resolves to base + 96. There is no bounds
+    /// check.
+    /// </summary>
+    internal static unsafe ColumnDesignValue* GetColumnDesignValueAt(std.ColumnDesignValueAllocBase* self, ulong _Pos) => (ColumnDesignValue*)((long)(_Pos * 48uL) + *(long*)self);
+
+    /// <summary>
+    /// GeoBar elements are 456 bytes apart, so _Pos 1 resolves to base + 456. The stride must stay
+    /// in step with the native layout of GeoBar.
+    /// </summary>
+    internal static unsafe GeoBar* GetGeoBarAt(std.gd* self, ulong _Pos) => (GeoBar*)((long)(_Pos * 456uL) + *(long*)self);
+
+    /// <summary>
+    /// GeoBarVariant elements are 272 bytes apart, so _Pos 2 resolves to base + 544.
+    /// </summary>
+    internal static unsafe GeoBarVariant* GetGeoBarVariantAt(std.ge* self, ulong _Pos) => (GeoBarVariant*)((long)(_Pos * 272uL) + *(long*)self);
+
+    /// <summary>
+    /// Ints use a 4-byte stride, so _Pos 5 resolves to base + 20.
+    /// </summary>
+    internal static unsafe int* GetIntAt(std.IntBuffer* self, ulong _Pos) => (int*)((long)(_Pos * 4uL) + *(long*)self);
+
+    internal static unsafe void ClearIntStorage(std.IntBuffer* self) => erp(self);
+
+    /// <summary>
+    /// These buffers store pointers, not objects, so the stride is 8 bytes. The result points at
+    /// the slot holding the pointer, not at the SteelColumn itself.
+    /// </summary>
+    internal static unsafe SteelColumn** GetSteelColumnPtrAt(std.gg* self, ulong _Pos) => (SteelColumn**)((long)(_Pos * 8uL) + *(long*)self);
+
+    internal static unsafe void ClearSteelColumnStorage(std.gg* self) => erv(self);
+
+    internal static unsafe MultiSpanCompositeBeam** GetMultiSpanBeamPtrAt(std.gh* self, ulong _Pos) => (MultiSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
+
+    internal static unsafe void ClearMultiSpanBeamStorage(std.gh* self) => esc(self);
+
+    internal static unsafe SingleSpanCompositeBeam** GetSingleSpanBeamPtrAt(std.gi* self, ulong _Pos) => (SingleSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
+
+    internal static unsafe void ClearSingleSpanBeamStorage(std.gi* self) => esj(self);
+
+    internal static unsafe SteelType** GetSteelTypePtrAt(std.gj* self, ulong _Pos) => (SteelType**)((long)(_Pos * 8uL) + *(long*)self);
+
+    internal static unsafe void ClearSteelTypeStorage(std.gj* self) => esq(self);
+
+    internal static unsafe ProfileType** GetProfileTypePtrAt(std.gk* self, ulong _Pos) => (ProfileType**)((long)(_Pos * 8uL) + *(long*)self);
+
+    internal static unsafe void ClearProfileTypeStorage(std.gk* self) => esx(self);
+
+    /// <summary>
+    /// Doubles use an 8-byte stride, so _Pos 4 resolves to base + 32.
+    /// </summary>
+    internal static unsafe double* GetDoubleAt(std.he* self, ulong _Pos) => (double*)((long)(_Pos * 8uL) + *(long*)self);
+
+    internal static unsafe void ReleaseStringPair(std.ii* self)
+    {
+    }
+
+    internal static unsafe void ReleaseBlock32Z(std.Block32Z* self)
+    {
+    }
+
+    internal static unsafe void ReleaseStringValue(std.ir* self)
+    {
+    }
+
+    internal static unsafe ColumnDesignValue** ColumnDesignValueFirstPtr(std.ColumnDesignValuePtrAllocator* self) => (ColumnDesignValue**)self;
+
+    internal static unsafe GeneString** GeneStringFirstPtr(std.iv* self) => (GeneString**)self;
+
+    internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantAllocator* self) => (StringVariant**)self;
+
+    internal static unsafe std.ColumnDesignValueAllocBase** ColumnDesignAllocFirstPtr(std.iz* self) => (std.ColumnDesignValueAllocBase**)self;
+
+    internal static unsafe GeoBar** GeoBarFirstPtr(std.ja* self) => (GeoBar**)self;
+
+    internal static unsafe GeoBar** GeoBarFirstPtrAlt(std.ja* self) => (GeoBar**)self;
+
+    internal static unsafe GeoBarVariant** GeoBarVariantFirstPtr(std.jb* self) => (GeoBarVariant**)self;
+
+    internal static unsafe std.IntPtrTag* InitIntAllocator(std.IntPtrTag* self, std.IntPtrTag* _Al) => self;
+
+    internal static unsafe int** IntFirstPtr(std.je* self) => (int**)self;
+
+    internal static unsafe int** IntFirstPtrAlt(std.je* self) => (int**)self;
+
+    internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.je* self) => (std.IntPtrTag*)self;
+
+    internal static unsafe std.jg* InitSteelColumnAllocator(std.jg* self, std.jg* _Al) => self;
+
+    internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.jh* self) => (SteelColumn***)self;
+
+    internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.jh* self) => (SteelColumn***)self;
+
+    internal static unsafe std.jg* SteelColumnAllocatorFromPair(std.jh* self) => (std.jg*)self;
+
+    internal static unsafe std.jj* InitMultiSpanBeamAllocator(std.jj* self, std.jj* _Al) => self;
+
+    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.jk* self) => (MultiSpanCompositeBeam***)self;
+
+    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.jk* self) => (MultiSpanCompositeBeam***)self;
+
+    internal static unsafe std.jj* MultiSpanBeamAllocatorFromPair(std.jk* self) => (std.jj*)self;
+
+    internal static unsafe std.jm* InitSingleSpanBeamAllocator(std.jm* self, std.jm* _Al) => self;
+
+    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.jn* self) => (SingleSpanCompositeBeam***)self;
+
+    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.jn* self) => (SingleSpanCompositeBeam***)self;
+
+    internal static unsafe std.jm* SingleSpanBeamAllocatorFromPair(std.jn* self) => (std.jm*)self;
+
+    internal static unsafe std.jp* InitSteelTypeAllocator(std.jp* self, std.jp* _Al) => self;
+
+    internal static unsafe SteelType*** SteelTypeFirstPtr(std.jq* self) => (SteelType***)self;
+
+    internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.jq* self) => (SteelType***)self;
+
+    internal static unsafe std.jp* SteelTypeAllocatorFromPair(std.jq* self) => (std.jp*)self;
+
+    internal static unsafe std.js* InitProfileTypeAllocator(std.js* self, std.js* _Al) => self;
+
+    internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.jt* self) => (ProfileType***)self;
+
+    internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.jt* self) => (ProfileType***)self;
+
+    internal static unsafe std.js* ProfileTypeAllocatorFromPair(std.jt* self) => (std.js*)self;
+
+    internal static unsafe double** DoubleFirstPtr(std.ka* self) => (double**)self;
+
+    internal static unsafe std.kb* DoubleAllocatorFromPair(std.ka* self) => (std.kb*)self;
+
+    internal static unsafe void ReleaseBxty(std.ir._Bxty* self)
+    {
+    }
+
+    internal static unsafe std.kl* InitByteAllocator(std.kl* self, std.kl* _Al) => self;
+
+    internal static unsafe std.ir* StringValueFromPair(std.ii* self) => (std.ir*)self;
+
+    internal static unsafe std.ir* StringValueFromPairAlt(std.ii* self) => (std.ir*)self;
+
+    internal static unsafe std.kl* ByteAllocatorFromPair(std.ii* self) => (std.kl*)self;
+
+    internal static unsafe std.kl* ByteAllocatorFromPairAlt(std.ii* self) => (std.kl*)self;
+
+    internal static unsafe void NoOpStringPair(std.ii* self)
+    {
+    }
+
+    /// <summary>
+    /// This bound is 2^63 − 1, the largest value of a signed 64-bit integer, rather than the
+    /// unsigned maximum.
+    /// </summary>
+    internal static unsafe ulong MaxUlongSizeValue(std.em* self) => 9223372036854775807uL;
+
+    /// <summary>
+    /// If the two values are equal, _Left is returned.
+    /// </summary>
+    internal static unsafe ulong* MaxUlongPtrAlt(ulong* _Left, ulong* _Right) => *_Left >= *_Right ? _Left : _Right;
+
+    /// <summary>
+    /// The element size passed here (1) must match the one later passed to enw in DeallocateBytes.
+    /// </summary>
+    internal static unsafe sbyte* AllocateBytes(std.kl* self, ulong _Count) => (sbyte*)env(_Count, 1uL, true);
+
+    internal static unsafe void DeallocateBytes(std.kl* self, sbyte* _Ptr, ulong _Count)
+    {
+        // _Count and the element size must be the same values that were used when this block was
+        // allocated.
+        enw(_Ptr, _Count, 1uL);
+    }
+
+    internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBase(std.ColumnDesignValuePtrAllocator* self) => (std.AllocatorOwnerBase*)self;
+
+    internal static unsafe std.kp* GeneStringPairBase(std.iv* self) => (std.kp*)self;
+
+    internal static unsafe std.kq* StringVariantPairBase(std.StringVariantAllocator* self) => (std.kq*)self;
+
+    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBase(std.iz* self) => (std.AllocatorRebindBase*)self;
+
+    internal static unsafe std.ks* GeoBarPairBase(std.ja* self) => (std.ks*)self;
+
+    internal static unsafe std.ks* GeoBarPairBaseAlt(std.ja* self) => (std.ks*)self;
+
+    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBase(std.jb* self) => (std.ObjectAllocatorBase*)self;
+
+    internal static unsafe std.IntPtrTag* IntAllocatorFromBlock(std.Block24AP* self) => (std.IntPtrTag*)self;
+
+    internal static unsafe std.kv* IntPairBase(std.je* self) => (std.kv*)self;
+
+    internal static unsafe std.kv* IntPairBaseAlt(std.je* self) => (std.kv*)self;
+
+    internal static unsafe std.IntPtrTag* IntAllocatorFromPairAlt(std.je* self) => (std.IntPtrTag*)self;
+
+    internal static unsafe void NoOpIntPair(std.je* self)
+    {
+    }
+
+    internal static unsafe void DestroyIntBufferRange(std.IntBuffer* self, int* _First, int* _Last)
+    {
+    }
+
+    /// <summary>
+    /// This is (2^63 − 1) / 4 rounded down, so count × 4 bytes stays within the signed 64-bit
+    /// range.
+    /// </summary>
+    internal static unsafe ulong MaxIntCount(std.IntBuffer* self) => 4611686018427387903uL;
+
+    /// <summary>
+    /// The element size 4 is sizeof(int), and it must match DeallocateInts.
+    /// </summary>
+    internal static unsafe int* AllocateInts(std.IntPtrTag* self, ulong _Count) => (int*)env(_Count, 4uL, true);
+
+    internal static unsafe void DeallocateInts(std.IntPtrTag* self, int* _Ptr, ulong _Count)
+    {
+        // The size 4 must match the size used when this block was allocated in AllocateInts.
+        enw(_Ptr, _Count, 4uL);
+    }
+
+    internal static unsafe std.jg* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.jg*)self;
+
+    internal static unsafe std.kx* SteelColumnPairBase(std.jh* self) => (std.kx*)self;
+
+    internal static unsafe std.kx* SteelColumnPairBaseAlt(std.jh* self) => (std.kx*)self;
+
+    internal static unsafe std.jg* SteelColumnAllocatorFromPairAlt(std.jh* self) => (std.jg*)self;
+
+    internal static unsafe void NoOpSteelColumnPair(std.jh* self)
+    {
+    }
+
+    internal static unsafe void DestroySteelColumnBufferRange(std.gg* self, SteelColumn** _First, SteelColumn** _Last)
+    {
+    }
+
+    /// <summary>
+    /// This is (2^63 − 1) / 8 rounded down, so count × 8 bytes of pointer storage stays within the
+    /// signed 64-bit range.
+    /// </summary>
+    internal static unsafe ulong MaxSteelColumnPtrCount(std.gg* self) => 2305843009213693951uL;
+
+    /// <summary>
+    /// Each slot holds one 8-byte pointer. The same count and size must be handed back to
+    /// DeallocateSteelColumnPtrs.
+    /// </summary>
+    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.jg* self, ulong _Count) => (SteelColumn**)env(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateSteelColumnPtrs(std.jg* self, SteelColumn** _Ptr, ulong _Count)
+    {
+        // The count and the element size 8 must match the values used in AllocateSteelColumnPtrs.
+        enw(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.jj*)self;
+
+    internal static unsafe std.kz* MultiSpanBeamPairBase(std.jk* self) => (std.kz*)self;
+
+    internal static unsafe std.kz* MultiSpanBeamPairBaseAlt(std.jk* self) => (std.kz*)self;
+
+    internal static unsafe std.jj* MultiSpanBeamAllocatorFromPairAlt(std.jk* self) => (std.jj*)self;
+
+    internal static unsafe void NoOpMultiSpanBeamPair(std.jk* self)
+    {
+    }
+
+    internal static unsafe void DestroyMultiSpanBeamBufferRange(std.gh* self, MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last)
+    {
+    }
+
+    internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.gh* self) => 2305843009213693951uL;
+
+    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.jj* self, ulong _Count) => (MultiSpanCompositeBeam**)env(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateMultiSpanBeamPtrs(std.jj* self, MultiSpanCompositeBeam** _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.jm*)self;
+
+    internal static unsafe std.lb* SingleSpanBeamPairBase(std.jn* self) => (std.lb*)self;
+
+    internal static unsafe std.lb* SingleSpanBeamPairBaseAlt(std.jn* self) => (std.lb*)self;
+
+    internal static unsafe std.jm* SingleSpanBeamAllocatorFromPairAlt(std.jn* self) => (std.jm*)self;
+
+    internal static unsafe void NoOpSingleSpanBeamPair(std.jn* self)
+    {
+    }
+
+    internal static unsafe void DestroySingleSpanBeamBufferRange(std.gi* self, SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last)
+    {
+    }
+
+    internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.gi* self) => 2305843009213693951uL;
+
+    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.jm* self, ulong _Count) => (SingleSpanCompositeBeam**)env(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateSingleSpanBeamPtrs(std.jm* self, SingleSpanCompositeBeam** _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.jp* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.jp*)self;
+
+    internal static unsafe std.ld* SteelTypePairBase(std.jq* self) => (std.ld*)self;
+
+    internal static unsafe std.ld* SteelTypePairBaseAlt(std.jq* self) => (std.ld*)self;
+
+    internal static unsafe std.jp* SteelTypeAllocatorFromPairAlt(std.jq* self) => (std.jp*)self;
+
+    internal static unsafe void NoOpSteelTypePair(std.jq* self)
+    {
+    }
+
+    internal static unsafe void DestroySteelTypeBufferRange(std.gj* self, SteelType** _First, SteelType** _Last)
+    {
+    }
+
+    internal static unsafe ulong MaxSteelTypePtrCount(std.gj* self) => 2305843009213693951uL;
+
+    internal static unsafe SteelType** AllocateSteelTypePtrs(std.jp* self, ulong _Count) => (SteelType**)env(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateSteelTypePtrs(std.jp* self, SteelType** _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.js* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.js*)self;
+
+    internal static unsafe std.lf* ProfileTypePairBase(std.jt* self) => (std.lf*)self;
+
+    internal static unsafe std.lf* ProfileTypePairBaseAlt(std.jt* self) => (std.lf*)self;
+
+    internal static unsafe std.js* ProfileTypeAllocatorFromPairAlt(std.jt* self) => (std.js*)self;
+
+    internal static unsafe void NoOpProfileTypePair(std.jt* self)
+    {
+    }
+
+    internal static unsafe void DestroyProfileTypeBufferRange(std.gk* self, ProfileType** _First, ProfileType** _Last)
+    {
+    }
+
+    internal static unsafe ulong MaxProfileTypePtrCount(std.gk* self) => 2305843009213693951uL;
+
+    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.js* self, ulong _Count) => (ProfileType**)env(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateProfileTypePtrs(std.js* self, ProfileType** _Ptr, ulong _Count)
+    {
+        enw(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.kb* DoubleAllocatorFromBlock(std.Block24AM* self) => (std.kb*)self;
+
+    internal static unsafe std.ir* StringValueFromBlock(std.Block32Z* self) => (std.ir*)self;
+
+    internal static unsafe std.ir* StringValueFromBlockAlt(std.Block32Z* self) => (std.ir*)self;
+
+    internal static unsafe std.kl* ByteAllocatorFromBlock(std.Block32Z* self) => (std.kl*)self;
+
+    internal static unsafe std.kl* ByteAllocatorFromBlockAlt(std.Block32Z* self) => (std.kl*)self;
+
+    /// <summary>
+    /// Byte storage has element size 1, so the full unsigned range is reported.
+    /// </summary>
+    internal static unsafe ulong MaxByteCount(std.kl* allocator) => ulong.MaxValue;
+
+    internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBaseFromBlock(std.Block24V* self) => (std.AllocatorOwnerBase*)self;
+
+    internal static unsafe std.kp* GeneStringPairBaseFromBlock(std.Block24AV* self) => (std.kp*)self;
+
+    internal static unsafe std.kq* StringVariantPairBaseFromBlock(std.Block24AL* self) => (std.kq*)self;
+
+    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBaseFromBlock(std.Block24AS* self) => (std.AllocatorRebindBase*)self;
+
+    internal static unsafe std.ks* GeoBarPairBaseFromBlock(std.Block24W* self) => (std.ks*)self;
+
+    internal static unsafe std.ks* GeoBarPairBaseFromBlockAlt(std.Block24W* self) => (std.ks*)self;
+
+    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBaseFromBlock(std.Block24X* self) => (std.ObjectAllocatorBase*)self;
+
+    internal static unsafe std.kv* IntPairBaseFromBlock(std.Block24AP* self) => (std.kv*)self;
+
+    internal static unsafe std.kv* IntPairBaseFromBlockAlt(std.Block24AP* self) => (std.kv*)self;
+
+    internal static unsafe std.IntPtrTag* IntAllocatorFromBlockAlt(std.Block24AP* self) => (std.IntPtrTag*)self;
+
+    /// <summary>
+    /// This must stay equal to MaxIntCount because both bound the same 4-byte int storage.
+    /// </summary>
+    internal static unsafe ulong MaxIntCountAlt(std.IntPtrTag* allocator) => 4611686018427387903uL;
+
+    internal static unsafe std.kx* SteelColumnPairBaseFromBlock(std.Block24AG* self) => (std.kx*)self;
+
+    internal static unsafe std.kx* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.kx*)self;
+
+    internal static unsafe std.jg* SteelColumnAllocatorFromBlockAlt(std.Block24AG* self) => (std.jg*)self;
+
+    /// <summary>
+    /// This must stay equal to MaxSteelColumnPtrCount because both bound 8-byte pointer slots.
+    /// </summary>
+    internal static unsafe ulong MaxSteelColumnCount(std.jg* allocator) => 2305843009213693951uL;
+
+    internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlock(std.Block24Z* self) => (std.kz*)self;
+
+    internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.kz*)self;
+
+    internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlockAlt(std.Block24Z* self) => (std.jj*)self;
+
+    internal static unsafe ulong MaxMultiSpanBeamCount(std.jj* allocator) => 2305843009213693951uL;
+
+    internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlock(std.Block24AD* self) => (std.lb*)self;
+
+    internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.lb*)self;
+
+    internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlockAlt(std.Block24AD* self) => (std.jm*)self;
+
+    internal static unsafe ulong MaxSingleSpanBeamCount(std.jm* allocator) => 2305843009213693951uL;
+
+    internal static unsafe std.ld* SteelTypePairBaseFromBlock(std.Block24AI* self) => (std.ld*)self;
+
+    internal static unsafe std.ld* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.ld*)self;
+
+    internal static unsafe std.jp* SteelTypeAllocatorFromBlockAlt(std.Block24AI* self) => (std.jp*)self;
+
+    internal static unsafe ulong MaxSteelTypeCount(std.jp* allocator) => 2305843009213693951uL;
+
+    internal static unsafe std.lf* ProfileTypePairBaseFromBlock(std.Block24AB* self) => (std.lf*)self;
+
+    internal static unsafe std.lf* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.lf*)self;
+
+    internal static unsafe std.js* ProfileTypeAllocatorFromBlockAlt(std.Block24AB* self) => (std.js*)self;
+
+    internal static unsafe ulong MaxProfileTypeCount(std.js* allocator) => 2305843009213693951uL;
+
+    /// <summary>
+    /// If the two values are equal, _Left is returned. Any comparison with NaN is false, so _Left
+    /// is returned in that case as well.
+    /// </summary>
+    internal static unsafe double* MinDoublePtr(double* _Left, double* _Right) => *_Right < *_Left ? _Right : _Left;
+
+    /// <summary>
+    /// If the two values are equal, or either one is NaN, _Left is returned.
+    /// </summary>
+    internal static unsafe double* MaxDoublePtr(double* _Left, double* _Right) => *_Left < *_Right ? _Right : _Left;
+
+    internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right) => *_Right >= *_Left ? _Left : _Right;
+
+    internal static unsafe sbyte* IdentityBytePtr(sbyte* _Ptr) => _Ptr;
+
+    internal static unsafe sbyte** IdentityByteHandle(sbyte** _Val) => _Val;
+
+    internal static unsafe void NoOpByteHandle(std.kl* allocator, sbyte** _Ptr)
+    {
+    }
+
+    /// <summary>
+    /// Only the pointer value is copied. The bytes it points at are shared, not duplicated.
+    /// </summary>
+    internal static unsafe void CopyByteHandle(std.kl* allocator, sbyte** _Ptr, sbyte** value)
+    {
+        *(long*)_Ptr = *(long*)value;
+    }
+
+    /// <summary>
+    /// Ints have no destructors, so there is nothing to run over the range.
+    /// </summary>
+    internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.IntPtrTag* _Al)
+    {
+    }
+
+    /// <summary>
+    /// The range holds raw pointers. Destroying a slot does not free the SteelColumn it points to.
+    /// </summary>
+    internal static unsafe void DestroySteelColumnRange(SteelColumn** _First, SteelColumn** _Last, std.jg* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyMultiSpanBeamRange(MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last, std.jj* _Al)
+    {
+    }
+
+    internal static unsafe void DestroySingleSpanBeamRange(SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last, std.jm* _Al)
+    {
+    }
+
+    internal static unsafe void DestroySteelTypeRange(SteelType** _First, SteelType** _Last, std.jp* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyProfileTypeRange(ProfileType** _First, ProfileType** _Last, std.js* _Al)
+    {
+    }
+
+    internal static unsafe std.ir._Bxty* IdentityBxty(std.ir._Bxty* self) => self;
+
+    internal static unsafe std.IntPtrTag* IdentityIntAllocator(std.IntPtrTag* _Arg) => _Arg;
+
+    internal static unsafe std.jg* IdentitySteelColumnAllocator(std.jg* _Arg) => _Arg;
+
+    internal static unsafe std.jj* IdentityMultiSpanBeamAllocator(std.jj* _Arg) => _Arg;
+
+    internal static unsafe std.jm* IdentitySingleSpanBeamAllocator(std.jm* _Arg) => _Arg;
+
+    internal static unsafe std.jp* IdentitySteelTypeAllocator(std.jp* _Arg) => _Arg;
+
+    internal static unsafe std.js* IdentityProfileTypeAllocator(std.js* _Arg) => _Arg;
+
+    internal static unsafe std.kl* IdentityByteAllocator(std.kl* _Arg) => _Arg;
+
+    internal static unsafe sbyte** IdentityByteHandleArg(sbyte** _Arg) => _Arg;
+
+    internal static unsafe void UninitializedCopyInts(int* first, int* last, std.IntPtrTag* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe void UninitializedCopySteelColumns(SteelColumn** first, SteelColumn** last, std.jg* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe void UninitializedCopyMultiSpanBeams(MultiSpanCompositeBeam** first, MultiSpanCompositeBeam** last, std.jj* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe void UninitializedCopySingleSpanBeams(SingleSpanCompositeBeam** first, SingleSpanCompositeBeam** last, std.jm* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe void UninitializedCopySteelTypes(SteelType** first, SteelType** last, std.jp* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static unsafe void UninitializedCopyProfileTypes(ProfileType** first, ProfileType** last, std.js* allocator, std.DefaultTagSuffix tag)
+    {
+    }
+
+    internal static uint FlipUintSignBit(uint _Uval) => _Uval < 2147483648u ? _Uval + 2147483648u : _Uval + 2147483648u;
+
+    internal static uint FlipUintSignBitWithTag(uint _Uval, std.DefaultTagSuffix tag) => _Uval < 2147483648u ? _Uval + 2147483648u : _Uval + 2147483648u;
+
+    internal static ulong MaxUlongValue() => ulong.MaxValue;
+
+    internal static ulong ZeroUlong() => 0uL;
+
+    internal static unsafe double ComputeExtendedPrecisionDouble(std.nb* _Gx)
+    {
+        // Each draw is scaled by 2^64 (1.8446744073709552E+19), so log2 gives 64 bits per draw.
+        // Dividing the 53 mantissa bits of a double by 64 and rounding up gives 1, so a single
+        // draw fills the whole mantissa.
+        int digits = (int)Math.Ceiling(53uL / log2(1.8446744073709552E+19));
+        // At least one draw is always taken, even if the ratio were to round to zero.
+        int count = digits >= 1 ? digits : 1;
+        double sum = 0.0;
+        double factor = 1.0;
+        for (int remaining = count; remaining > 0; --remaining)
+        {
+            // Each new draw from fad is scaled by the weight reached so far and added to the
+            // running sum. Draws are therefore packed from the lowest 64-bit word upward.
+            sum = (fad((std.ns*)_Gx) - 0.0) * factor + sum;
+            // After n draws, factor equals 2^(64·n), which is exactly one past the largest value
+            // the sum can reach.
+            factor *= 1.8446744073709552E+19;
+        }
+        // Dividing by the final factor maps the sum into [0, 1) in the usual case. For example,
+        // one draw of 2^63 gives 2^63 / 2^64 = 0.5. A draw at the very top of the range can round
+        // up to 1.0 in double arithmetic.
+        return sum / factor;
+    }
+
+    internal static unsafe int* IdentityIntPtr(int* _Src) => _Src;
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* IteratorTagForIntPtrs(std._Really_trivial_ptr_iterator_tag* self, int** first, int** last) => self;
+
+    /// <summary>
+    /// The pointer is stored in place, and _Dest is returned so the caller can advance past it.
+    /// </summary>
+    internal static unsafe int** AssignIntPtr(int** _Dest, int* _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    internal static unsafe SteelColumn** IdentitySteelColumnPtr(SteelColumn** _Src) => _Src;
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* IteratorTagForSteelColumnPtrs(std._Really_trivial_ptr_iterator_tag* self, SteelColumn*** first, SteelColumn*** last) => self;
+
+    internal static unsafe SteelColumn*** AssignSteelColumnPtr(SteelColumn*** _Dest, SteelColumn** _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    internal static unsafe MultiSpanCompositeBeam** IdentityMultiSpanBeamPtr(MultiSpanCompositeBeam** _Src) => _Src;
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* IteratorTagForMultiSpanBeamPtrs(std._Really_trivial_ptr_iterator_tag* self, MultiSpanCompositeBeam*** first, MultiSpanCompositeBeam*** last) => self;
+
+    internal static unsafe MultiSpanCompositeBeam*** AssignMultiSpanBeamPtr(MultiSpanCompositeBeam*** _Dest, MultiSpanCompositeBeam** _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    internal static unsafe SingleSpanCompositeBeam** IdentitySingleSpanBeamPtr(SingleSpanCompositeBeam** _Src) => _Src;
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* IteratorTagForSingleSpanBeamPtrs(std._Really_trivial_ptr_iterator_tag* self, SingleSpanCompositeBeam*** first, SingleSpanCompositeBeam*** last) => self;
+
+    internal static unsafe SingleSpanCompositeBeam*** AssignSingleSpanBeamPtr(SingleSpanCompositeBeam*** _Dest, SingleSpanCompositeBeam** _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    internal static unsafe SteelType** IdentitySteelTypePtr(SteelType** _Src) => _Src;
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* IteratorTagForSteelTypePtrs(std._Really_trivial_ptr_iterator_tag* self, SteelType*** first, SteelType*** last) => self;
+
+    internal static unsafe SteelType*** AssignSteelTypePtr(SteelType*** _Dest, SteelType** _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    internal static unsafe ProfileType** IdentityProfileTypePtr(ProfileType** _Src) => _Src;
+
+    internal static unsafe std._Really_trivial_ptr_iterator_tag* IteratorTagForProfileTypePtrs(std._Really_trivial_ptr_iterator_tag* self, ProfileType*** first, ProfileType*** last) => self;
+
+    internal static unsafe ProfileType*** AssignProfileTypePtr(ProfileType*** _Dest, ProfileType** _Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+
+    /// <summary>
+    /// The wrapper is read as a single 64-bit value stored at its start.
+    /// </summary>
+    internal static unsafe long GetLongValue(Eigen.@internal.Block8C* self) => *(long*)self;
+
+    internal static unsafe Eigen.@internal.Block8C* SetLongValue(Eigen.@internal.Block8C* self, long value)
+    {
+        *(long*)self = value;
+        return self;
+    }
+
+    internal static unsafe Eigen.@internal.pa* InitPaWithLong(Eigen.@internal.pa* self, long v) => self;
+
+    internal static unsafe void NoOpLongPtr(long* value)
+    {
+    }
+
+    internal static long ZeroLong() => 0L;
+
+    [SpecialName]
+    internal static unsafe Eigen.@internal.Block8B* CopyDoubleWrapper(Eigen.@internal.Block8B* self, Eigen.@internal.Block8B* other)
+    {
+        *(double*)self = *(double*)other;
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe Eigen.aaf* CopyAafState(Eigen.aaf* self, Eigen.aaf* other) => self;
+
+    [SpecialName]
+    internal static unsafe Eigen.aao* CopyAaoState(Eigen.aao* self, Eigen.aao* other)
+    {
+        *(long*)self = *(long*)other;
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe Eigen.abm* CopyAbmState(Eigen.abm* self, Eigen.abm* other)
+    {
+        *(long*)self = *(long*)other;
+        return self;
+    }
+
+    internal static unsafe long ZeroLongFromAaf(Eigen.aaf* self) => 0L;
+
+    internal static unsafe long ZeroLongFromAafAlt(Eigen.aaf* self) => 0L;
+
+    internal static unsafe long ZeroLongFromAbm(Eigen.abm* self) => 0L;
+
+    internal static unsafe long ReadLongFromAbm(Eigen.abm* self) => *(long*)self;
+
+    [SpecialName]
+    internal static unsafe Eigen.aal* CopyAalState(Eigen.aal* self, Eigen.aal* other)
+    {
+        // Both objects are viewed through the same acc layout, and fcd performs the member-wise
+        // copy.
+        Eigen.@internal.acc* target = (Eigen.@internal.acc*)self;
+        fcd(target, (Eigen.@internal.acc*)other);
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe Eigen.abt* CopyAbtState(Eigen.abt* self, Eigen.abt* other)
+    {
+        Eigen.@internal.acc* target = (Eigen.@internal.acc*)self;
+        fcd(target, (Eigen.@internal.acc*)other);
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe Eigen.aat* CopyAatState(Eigen.aat* self, Eigen.aat* other)
+    {
+        // Both objects are viewed as ace, and fcg performs the copy.
+        Eigen.@internal.ace* target = (Eigen.@internal.ace*)self;
+        fcg(target, (Eigen.@internal.ace*)other);
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe Eigen.abw* CopyAbwState(Eigen.abw* self, Eigen.abw* other)
+    {
+        Eigen.@internal.ace* target = (Eigen.@internal.ace*)self;
+        fcg(target, (Eigen.@internal.ace*)other);
+        return self;
+    }
+
+    internal static unsafe void NoOpContainerBase(std._Container_base0* self, std._Container_base0* other)
+    {
+    }
+
+    internal static unsafe void NoOpIteratorBase(std._Iterator_base0* self, void* container)
+    {
+    }
+
+    internal static unsafe GeneString* GetGeneStringAtAlias(std.GeneStringBuffer* self, ulong _Pos) => (GeneString*)((long)(_Pos * 24uL) + *(long*)self);
+
+    internal static unsafe GeneString* CopyGeneStrings(std.Block05.NativeBlock05* self, GeneString* _Dest, ulong _Count)
+    {
+        // The first field of self points to the GeneString buffer that serves as the source.
+        std.GeneStringBuffer* buffer = *(std.GeneStringBuffer**)self;
+        // A default tag is passed so that fgl skips its bounds handling. _Count must already fit
+        // within the source.
+        std.AllocatorTag _Ignore_bounds = default(std.AllocatorTag);
+        return fgl(_Dest, _Count, (std.GeneStringAllocator*)buffer, _Ignore_bounds);
+    }
+}

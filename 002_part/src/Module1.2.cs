@@ -1,0 +1,2859 @@
+using Microsoft;
+using Microsoft.Win32;
+using System;
+using System.Reflection;
+using System.Linq;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Threading;
+
+internal partial class Module1
+{
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitend_app_domain;
+
+    [FixedAddressValueType]
+    internal static ulong __exit_list_size_app_domain;
+
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+
+    /// <summary>
+    /// The filename and line arguments are ignored; the VALUE is returned unchanged so the call can
+    /// wrap an expression inline.
+    /// </summary>
+    internal static unsafe ulong UnprotectWriteBarrier(ulong x, sbyte* filename, int line)
+    {
+        rb_gc_writebarrier_unprotect(x);
+        return x;
+    }
+
+    /// <summary>
+    /// Calls method ajv on the point and then ajn on that result, each with no arguments; raises a
+    /// Ruby TypeError if the final result is not Numeric.
+    /// </summary>
+    internal static double ToDoubleViaMethods(ulong point)
+    {
+        return rb_num2dbl(rb_funcall(rb_funcall(point, ajv, 0), ajn, 0));
+    }
+
+    internal static double ToDoubleViaAlternateMethods(ulong point)
+    {
+        return rb_num2dbl(rb_funcall(rb_funcall(point, ajt, 0), ajn, 0));
+    }
+
+    /// <summary>
+    /// Single-step conversion: ajn is called on the length object itself, so it must respond to ajn
+    /// with a Numeric.
+    /// </summary>
+    internal static double LengthToDouble(ulong length)
+    {
+        return rb_num2dbl(rb_funcall(length, ajn, 0));
+    }
+
+    /// <summary>
+    /// Reverses LengthToDouble: the double is first boxed as a Ruby Float, then converted by method
+    /// ajj, so the result is whatever Ruby object ajj returns.
+    /// </summary>
+    internal static ulong DoubleToLength(double dbl)
+    {
+        return rb_funcall(rb_float_new(dbl), ajj, 0);
+    }
+
+    /// <summary>
+    /// Converts through the system ANSI code page, so characters absent from that page come out as
+    /// replacement characters in the Ruby string.
+    /// </summary>
+    internal static unsafe ulong ToRubyString(string systemString)
+    {
+        sbyte* ansiText;
+        IntPtr hglobal = Marshal.StringToHGlobalAnsi(systemString);
+        ansiText = (sbyte*)hglobal.ToPointer();
+        // rb_str_new_cstr copies the bytes, which is why the unmanaged buffer can be released
+        // right after.
+        ulong rubyString = rb_str_new_cstr(ansiText);
+        // Freed on the success path only; if rb_str_new_cstr raised a Ruby exception, this line
+        // would not run.
+        Marshal.FreeHGlobal((IntPtr)ansiText);
+        return rubyString;
+    }
+
+    /// <summary>
+    /// Calls ajl on p0 with p1 as its only argument, converts the result with ajn and scales it by
+    /// 0.001; e.g. a raw 2500 returns 2.5.
+    /// </summary>
+    internal static double get_distance_m(ulong p0, ulong p1)
+    {
+        return rb_num2dbl(rb_funcall(rb_funcall(p0, ajl, 1, p1), ajn, 0)) * 0.001;
+    }
+
+    /// <summary>
+    /// AssemblyResolve handler that maps a few known names onto DLLs in a fixed plugin folder under
+    /// the roaming ApplicationData directory; any other name returns null so the default probing
+    /// failure stands.
+    /// </summary>
+    internal static Assembly LoadFromPluinsFolder(object sender, ResolveEventArgs args)
+    {
+        string strName = new AssemblyName(args.Name).Name;
+        // Satellite resource lookups are rejected first, because "OxyPlot.resources" would
+        // otherwise match the "OxyPlot" branch below and load the main DLL in place of a resource
+        // assembly.
+        if (!strName.Contains("sodWindow.resources") && !strName.Contains("Xceed.Wpf.Toolkit.resources") && !strName.Contains("OxyPlot.resources") && !strName.Contains("OxyPlot.Wpf.resources") && !strName.Contains("OxyPlot.Xps.resources"))
+        {
+            string LoadFilePath;
+            string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            // Relative to ApplicationData and ending in a backslash so plain concatenation with a
+            // file name forms a valid path.
+            string pluginFolder = "SketchUp\\SketchUp 2017\\SketchUp\\Plugins\\sod_autostructure\\x64\\2017\\";
+            // Checked as substrings, so order matters: "OxyPlot.Wpf" and "OxyPlot.Xps" must stay
+            // ahead of "OxyPlot", or those names would load OxyPlot.dll.
+            if (strName.Contains("sodWindow"))
+            {
+                LoadFilePath = Path.Combine(appData, string.Concat(pluginFolder, "sodWindow.dll"));
+            }
+            else if (strName.Contains("OxyPlot.Wpf"))
+            {
+                LoadFilePath = Path.Combine(appData, string.Concat(pluginFolder, "OxyPlot.Wpf.dll"));
+            }
+            else if (strName.Contains("OxyPlot.Xps"))
+            {
+                LoadFilePath = Path.Combine(appData, string.Concat(pluginFolder, "OxyPlot.Xps.dll"));
+            }
+            else if (strName.Contains("OxyPlot"))
+            {
+                LoadFilePath = Path.Combine(appData, string.Concat(pluginFolder, "OxyPlot.dll"));
+            }
+            else if (strName.Contains("Xceed.Wpf.Toolkit"))
+            {
+                LoadFilePath = Path.Combine(appData, string.Concat(pluginFolder, "Xceed.Wpf.Toolkit.dll"));
+            }
+            else if (strName.Contains("sodEngine"))
+            {
+                LoadFilePath = Path.Combine(appData, string.Concat(pluginFolder, "sodEngine.dll"));
+            }
+            else
+            {
+                return null;
+            }
+            // A missing file returns null rather than throwing, letting the runtime raise its
+            // usual FileNotFoundException for the original request.
+            return !File.Exists(LoadFilePath) ? null : Assembly.LoadFrom(LoadFilePath);
+        }
+        return null;
+    }
+
+    internal static void ResolveAssembly()
+    {
+        // Each call adds another handler; calling this twice makes the same lookup run twice per
+        // failed resolution.
+        AppDomain.CurrentDomain.AssemblyResolve += LoadFromPluinsFolder;
+    }
+
+    /// <summary>
+    /// Stores the Ruby wrapper VALUE in the first eight bytes of self, then prepares the thread and
+    /// assembly resolution before atw runs.
+    /// </summary>
+    internal static unsafe SODMain* InitializeSodMain(SODMain* self, ulong _SOD_DLL_WRAPPER)
+    {
+        *(long*)self = (long)_SOD_DLL_WRAPPER;
+        // Fixes number formatting on this thread to a "." decimal separator and "," grouping, so
+        // parsing and printing of doubles do not depend on the user's regional settings.
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+        // Must run before atw, since atw may touch the plugin assemblies that only this handler
+        // can locate.
+        ResolveAssembly();
+        atw(self);
+        return self;
+    }
+
+    internal static unsafe boost.fb* SetValueFb(boost.fb* self, sbyte* v)
+    {
+        *(long*)self = (long)v;
+        return self;
+    }
+
+    internal static unsafe boost.fc* SetValueFc(boost.fc* self, sbyte* v)
+    {
+        *(long*)self = (long)v;
+        return self;
+    }
+
+    internal static unsafe boost.fd* SetValueFd(boost.fd* self, int v)
+    {
+        *(int*)self = v;
+        return self;
+    }
+
+    internal static unsafe void DisposeException(std.exception* exception)
+    {
+    }
+
+    internal static unsafe void DisposeFe(std.fe* self)
+    {
+        awl((std.ft*)self);
+    }
+
+    internal static unsafe void DisposeFg(boost.geometry.model.fg* self)
+    {
+        axb((std.fo*)self);
+    }
+
+    internal static unsafe void DisposeNetworkPacket(std.NetworkPacket* self)
+    {
+        awv(self);
+    }
+
+    internal static unsafe void DisposeFr(std.fr* self)
+    {
+        ayh((std.TimerSlot*)self);
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe SODWpfControl.SODWpfAccess GetAccessFromHandle(ManagedHandle* self)
+    {
+        // The native struct stores a GCHandle as a raw 64-bit value; casting it back gives access
+        // to the managed object without pinning it.
+        IntPtr nativeHandle = new IntPtr(*(long*)self);
+        GCHandle gcHandle = (GCHandle)nativeHandle;
+        // Throws InvalidCastException if the slot holds another type, and returns null until
+        // SetAccessToHandle has stored an object.
+        return (SODWpfControl.SODWpfAccess)gcHandle.Target;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ManagedHandle* SetAccessToHandle(ManagedHandle* self, SODWpfControl.SODWpfAccess t)
+    {
+        IntPtr nativeHandle = new IntPtr(*(long*)self);
+        GCHandle gcHandle = (GCHandle)nativeHandle;
+        // Replaces the target in place; the handle itself stays the same, so other native copies
+        // of the eight bytes keep working.
+        gcHandle.Target = t;
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe ManagedHandle* AllocAccessHandle(ManagedHandle* self)
+    {
+        // Allocated with a null target; it must be freed exactly once, or the handle slot leaks
+        // for the life of the AppDomain.
+        IntPtr value = (IntPtr)GCHandle.Alloc(null);
+        *(long*)self = (long)value.ToPointer();
+        return self;
+    }
+
+    internal static unsafe void FreeMarshalContext(msclr.interop.details.fw* self)
+    {
+        // Releases the block whose address is stored in the first eight bytes of the context.
+        dxo((void*)*(long*)self);
+    }
+
+    internal static unsafe void DisposeFx(std.fx* self)
+    {
+    }
+
+    internal static unsafe void DeallocateUlongs(std.fz* self, ulong* _Ptr, ulong _Count)
+    {
+        // Passes the element count and an 8-byte element size, so asg receives the same arguments
+        // the allocation used; a mismatch would corrupt a sized free.
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe std.gd* RebindAllocatorGc(std.gc* self)
+    {
+        return (std.gd*)self;
+    }
+
+    internal static unsafe void DeallocateFq(std.gd* self, boost.geometry.model.fq* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 48UL);
+    }
+
+    internal static unsafe void DisposeGe(std.ge* self)
+    {
+        ayh((std.TimerSlot*)self);
+    }
+
+    internal static unsafe void FreeProxyGi(std.gi* self)
+    {
+        // A proxy is one heap block of 64 bytes; count 1 and size 64 must match its allocation.
+        asg((void*)*(long*)self, 1UL, 64UL);
+    }
+
+    internal static unsafe void FreeProxyGj(std.gj* self)
+    {
+        asg((void*)*(long*)self, 1UL, 40UL);
+    }
+
+    internal static unsafe void DisposeBxty(std.fy._Bxty* self)
+    {
+    }
+
+    internal static unsafe ulong GetMaxSize(std.fa* self)
+    {
+        // 2^63 - 1, the largest value a signed 64-bit size can hold.
+        return 9223372036854775807UL;
+    }
+
+    internal static unsafe std.gl* RebindAllocatorGb(std.gb* self)
+    {
+        return (std.gl*)self;
+    }
+
+    internal static unsafe std.bf* ConstructIteratorBf(std.bf* self, boost.geometry.model.fq* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void DisposeTimerSlot(std.TimerSlot* self)
+    {
+        ayh(self);
+    }
+
+    internal static unsafe std.gf* ConstructIteratorGf(std.gf* self, std.gg* _Pnode, std.gh* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe void DeallocateGg(std.gp* self, std.gg* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 64UL);
+    }
+
+    internal static unsafe void DeallocateGo(std.gr* self, std.go* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 40UL);
+    }
+
+    internal static unsafe void DestroyElementsFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
+    {
+    }
+
+    internal static unsafe ulong GetMaxElementCount(std.fj* self)
+    {
+        // 1152921504606846975 is 2^60 - 1, i.e. (2^64 - 1) / 16, the element count that keeps a
+        // byte count of 16-byte elements within 64 bits.
+        return 1152921504606846975UL;
+    }
+
+    internal static unsafe void DeallocateFk(std.gl* self, boost.geometry.model.d2.fk* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 16UL);
+    }
+
+    internal static unsafe std.gs* ConstructIteratorGs(std.gs* self, std.go* _Pnode, std.gq* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe ulong* UnfancyUlong(ulong* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyUlong(std.fz* allocator, ulong* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.model.fq* UnfancyFq(boost.geometry.model.fq* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe boost.geometry.model.d2.fk* UnfancyFk(boost.geometry.model.d2.fk* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyFk(std.gl* allocator, boost.geometry.model.d2.fk* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeUint(uint* _First, uint* _Last, std.gn* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeFk(boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last, std.gl* _Al)
+    {
+    }
+
+    internal static unsafe boost.geometry.model.fm* AssignFm(boost.geometry.model.fm* self, boost.geometry.model.fm* other)
+    {
+        // Copies the container state from other into self through bad; self is returned so
+        // assignments can be chained.
+        bad((std.fj*)self, (std.fj*)other);
+        return self;
+    }
+
+    internal static unsafe void DisposeFm(boost.geometry.model.fm* self)
+    {
+        bai((std.fj*)self);
+    }
+
+    internal static unsafe void DisposeFj(std.fj* self)
+    {
+        bai(self);
+    }
+
+    internal static unsafe std.gu* RebindAllocatorGa(std.ga* self)
+    {
+        return (std.gu*)self;
+    }
+
+    internal static unsafe void DeallocateFm(std.gu* self, boost.geometry.model.fm* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 24UL);
+    }
+
+    internal static unsafe std.bl* CopyIteratorBl(std.fj* self, std.bl* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.bl* ConstructIteratorBl(std.bl* self, boost.geometry.model.d2.fk* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void DisposeHh(boost.geometry.detail.buffer.hh* self)
+    {
+        bck((std.hp*)self);
+    }
+
+    internal static unsafe void DisposeHi(boost.geometry.model.hi* self)
+    {
+        bci((std.hn*)self);
+    }
+
+    internal static unsafe void DisposeHj(boost.geometry.detail.buffer.hj* self)
+    {
+        bak((std.fl*)self);
+    }
+
+    internal static unsafe void DisposeHk(boost.geometry.hk* self)
+    {
+        bch((std.hm*)self);
+    }
+
+    internal static unsafe void DisposeHl(std.hl* self)
+    {
+        bcg((std.ht*)self);
+    }
+
+    internal static unsafe void DisposeHo(std.ho* self)
+    {
+        bcj(self);
+    }
+
+    internal static unsafe void DisposeHq(std.hq* self)
+    {
+        bcl(self);
+    }
+
+    internal static unsafe void DisposeHr(std.hr* self)
+    {
+        bcm(self);
+    }
+
+    internal static unsafe void FreeProxyIe(std.ie* self)
+    {
+        asg((void*)*(long*)self, 1UL, 72UL);
+    }
+
+    internal static unsafe void DeallocateHy(std.ih* self, boost.geometry.hy* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 120UL);
+    }
+
+    internal static unsafe std.ij* RebindAllocatorIi(std.ii* self)
+    {
+        return (std.ij*)self;
+    }
+
+    internal static unsafe void DeallocateHs(std.ij* self, boost.geometry.model.hs* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 16UL);
+    }
+
+    internal static unsafe void DeallocateRobustOriginal(std.il* self, boost.geometry.detail.buffer.hg.robust_original* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 88UL);
+    }
+
+    internal static unsafe std.iq* RebindAllocatorIo(std.io* self)
+    {
+        return (std.iq*)self;
+    }
+
+    internal static unsafe void DeallocateIa(std.iq* self, boost.geometry.detail.buffer.ia* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 32UL);
+    }
+
+    internal static unsafe void DeallocatePiece(std.iu* self, boost.geometry.detail.buffer.hg.piece* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 264UL);
+    }
+
+    internal static unsafe void DeallocateDk(std.ir* self, boost.geometry.detail.buffer.dk* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 544UL);
+    }
+
+    internal static unsafe std.cu* ConstructIteratorCu(std.cu* self, boost.geometry.model.fm* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void DeallocateNodeIvAlt(std.ie* self, std.iv* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 72UL);
+    }
+
+    internal static unsafe std.cw* CopyIteratorCw(std.ht* self, std.cw* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void MoveRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, boost.geometry.detail.buffer.hg.robust_turn* _Dest)
+    {
+        // Both locals are empty tag values used only to select the overload of bjs.
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        bjs(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DeallocateRobustTurn(std.iy* self, boost.geometry.detail.buffer.hg.robust_turn* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 96UL);
+    }
+
+    internal static unsafe void DeallocateIv(std.ja* self, std.iv* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 72UL);
+    }
+
+    internal static unsafe std.ci* ConstructIteratorCi(std.ci* self, boost.geometry.model.hs* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.ik* ConstructIteratorIk(std.ik* self, boost.geometry.detail.buffer.hg.robust_original* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.jb* ConstructIteratorJb(std.jb* self, std.iv* _Pnode, std.iz* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe boost.geometry.model.fm* UnfancyFm(boost.geometry.model.fm* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyFm(std.gu* allocator, boost.geometry.model.fm* _Ptr)
+    {
+        bai((std.fj*)_Ptr);
+    }
+
+    internal static unsafe void ComputeDistanceStrategy(boost.geometry.model.hs* geometry1, boost.geometry.model.d2.fk* geometry2, boost.geometry.detail.gx* strategy)
+    {
+        bjn(geometry1, geometry2, strategy);
+    }
+
+    internal static unsafe boost.geometry.detail.buffer.hg.robust_turn* UnfancyRobustTurn(boost.geometry.detail.buffer.hg.robust_turn* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyRobustTurn(std.iy* allocator, boost.geometry.detail.buffer.hg.robust_turn* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeHy(boost.geometry.hy* _First, boost.geometry.hy* _Last, std.ih* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeDk(boost.geometry.detail.buffer.dk* _First, boost.geometry.detail.buffer.dk* _Last, std.ir* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, std.iy* _Al)
+    {
+    }
+
+    internal static unsafe void DisposeJh(std.jh* self)
+    {
+        bfk((std.jt*)self);
+    }
+
+    internal static unsafe void DisposeJk(std.jk* self)
+    {
+        bff((std.jq*)self);
+    }
+
+    internal static unsafe void DisposeJl(std.jl* self)
+    {
+        bfp((std.jy*)self);
+    }
+
+    internal static unsafe void DisposeJm(std.jm* self)
+    {
+        bfo((std.jx*)self);
+    }
+
+    internal static unsafe std.jo* CopyIteratorJo(std.jq* self, std.jo* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.bf* CopyIteratorBf(std.fo* self, std.bf* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DisposeJw(std.jw* self)
+    {
+        bgb(self);
+    }
+
+    internal static unsafe void DisposeJz(std.jz* self)
+    {
+        bfr((std.ka*)self);
+    }
+
+    internal static unsafe void FreeProxyKd(std.kd* self)
+    {
+        asg((void*)*(long*)self, 1UL, 80UL);
+    }
+
+    internal static unsafe void FreeProxyKi(std.ki* self)
+    {
+        asg((void*)*(long*)self, 1UL, 152UL);
+    }
+
+    internal static unsafe void FreeProxyKm(std.km* self)
+    {
+        asg((void*)*(long*)self, 1UL, 72UL);
+    }
+
+    internal static unsafe std.kn* CopyIteratorKn(std.jx* self, std.kn* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void FreeProxyKo(std.ko* self)
+    {
+        asg((void*)*(long*)self, 1UL, 64UL);
+    }
+
+    internal static unsafe void FreeProxyKq(std.kq* self)
+    {
+        asg((void*)*(long*)self, 1UL, 32UL);
+    }
+
+    internal static unsafe std.kg* CopyIteratorKg(std.jt* self, std.kg* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateRingIdentifier(std.kk* self, boost.geometry.ring_identifier* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 24UL);
+    }
+
+    internal static unsafe std.la* CopyIteratorLa(std.jy* self, std.la* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.ks* ConstructIteratorKs(std.ks* self, std.kb* _Pnode, std.kc* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe void DeallocateKb(std.ld* self, std.kb* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 80UL);
+    }
+
+    internal static unsafe void DeallocateKt(std.lf* self, std.kt* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 152UL);
+    }
+
+    internal static unsafe void DeallocateKw(std.lg* self, std.kw* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 72UL);
+    }
+
+    internal static unsafe void DeallocateKz(std.lj* self, std.kz* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 64UL);
+    }
+
+    internal static unsafe void DeallocateLb(std.lk* self, std.lb* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 32UL);
+    }
+
+    internal static unsafe std.kv* ConstructIteratorKv(std.kv* self, std.kw* _Pnode, std.kx* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe std.lh* ConstructIteratorLh(std.lh* self, std.kz* _Pnode, std.li* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe std.lm* ConstructIteratorLm(std.lm* self, std.lb* _Pnode, std.lc* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe std.ll* ConstructIteratorLl(std.ll* self, std.kt* _Pnode, std.le* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe int WithinPointGeometry(boost.geometry.model.hs* point, boost.geometry.model.hi* geometry, boost.geometry.strategy.within.jn* strategy)
+    {
+        return brd(point, geometry, strategy);
+    }
+
+    internal static unsafe void DestroyRangeKj(boost.geometry.kj* _First, boost.geometry.kj* _Last, std.ku* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, std.kk* _Al)
+    {
+    }
+
+    internal static unsafe void DisposeMb(std.mb* self)
+    {
+        bko((std.mx*)self);
+    }
+
+    internal static unsafe void DisposeMc(std.mc* self)
+    {
+    }
+
+    internal static unsafe void DisposeMd(std.md* self)
+    {
+        bkm((std.mv*)self);
+    }
+
+    internal static unsafe void DisposeMe(std.me* self)
+    {
+        bkj((std.ms*)self);
+    }
+
+    internal static unsafe void DisposeMf(boost.geometry.detail.overlay.sort_by_side.mf* self)
+    {
+        blr((std.mo*)self);
+    }
+
+    internal static unsafe void DisposeMg(std.mg* self)
+    {
+    }
+
+    internal static unsafe void DisposeTextureBuffer(std.TextureBuffer* self)
+    {
+        blo(self);
+    }
+
+    internal static unsafe void DisposeRenderState(std.RenderState* self)
+    {
+        blp(self);
+    }
+
+    internal static unsafe void DisposeFileCursor(std.FileCursor* self)
+    {
+        blq(self);
+    }
+
+    internal static unsafe std.mu* CopyIteratorMu(std.mv* self, std.mu* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.cc* CopyIteratorCc(std.nd* self, std.cc* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DisposeNd(std.nd* self)
+    {
+        bmk(self);
+    }
+
+    internal static unsafe std.hz* CopyIteratorHz(std.hp* self, std.hz* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.cz* CopyIteratorCz(std.hq* self, std.cz* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.ic* CopyIteratorIc(std.hr* self, std.ic* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DisposeNf(std.nf* self)
+    {
+        bln((std.ni*)self);
+    }
+
+    internal static unsafe void DisposeNg(boost.geometry.ng* self)
+    {
+        bnt((std.jf*)self);
+    }
+
+    internal static unsafe void FreeProxyNj(std.nj* self)
+    {
+        asg((void*)*(long*)self, 1UL, 104UL);
+    }
+
+    internal static unsafe void FreeProxyNp(std.np* self)
+    {
+        asg((void*)*(long*)self, 1UL, 96UL);
+    }
+
+    internal static unsafe void MoveRangeTurnOperationIndex(std.mw* self, boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, boost.geometry.detail.overlay.turn_operation_index* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cao(_First, _Last, _Dest, (std.nl*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DeallocateTurnOperationIndex(std.nl* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 16UL);
+    }
+
+    internal static unsafe void FreeProxyNr(std.nr* self)
+    {
+        asg((void*)*(long*)self, 1UL, 64UL);
+    }
+
+    internal static unsafe void MoveRangeMr(std.lu* self, boost.geometry.detail.overlay.mr* _First, boost.geometry.detail.overlay.mr* _Last, boost.geometry.detail.overlay.mr* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cap(_First, _Last, _Dest, (std.nu*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DeallocateMr(std.nu* self, boost.geometry.detail.overlay.mr* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 40UL);
+    }
+
+    internal static unsafe void DisposeJf(std.jf* self)
+    {
+        bnt(self);
+    }
+
+    internal static unsafe void DisposeNw(std.nw* self)
+    {
+    }
+
+    internal static unsafe void DisposeNx(std.nx* self)
+    {
+    }
+
+    internal static unsafe void FreeProxyNz(std.nz* self)
+    {
+        asg((void*)*(long*)self, 1UL, 48UL);
+    }
+
+    internal static unsafe void DeallocateCp(std.oa* self, std.cp* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe void DeallocateIb(std.ob* self, std.ib* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe void DeallocateCq(std.oc* self, std.cq* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe void DeallocateMp(std.od* self, boost.geometry.detail.overlay.sort_by_side.mp* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 120UL);
+    }
+
+    internal static unsafe std.of* CopyIteratorOf(std.ms* self, std.of* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.oh* CopyIteratorOh(std.mx* self, std.oh* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void FreeAndClearNs(std.ns* self)
+    {
+        // Releases the single 16-byte block and zeroes the pointer, so a second call passes null
+        // to asg rather than the freed address.
+        asg((void*)*(long*)self, 1UL, 16UL);
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe void FreeAndClearNt(std.nt* self)
+    {
+        asg((void*)*(long*)self, 1UL, 16UL);
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe std.eu* ConstructIteratorEu(std.eu* self, boost.geometry.detail.overlay.em* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void DeallocateEm(std.oi* self, boost.geometry.detail.overlay.em* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 200UL);
+    }
+
+    internal static unsafe std.cq* ConstructIteratorCq(std.cq* self, boost.geometry.hy* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.cr* ConstructIteratorCr(std.cr* self, boost.geometry.detail.buffer.ia* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.ib* ConstructIteratorIb(std.ib* self, boost.geometry.detail.buffer.dk* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.cp* ConstructIteratorCp(std.cp* self, boost.geometry.detail.buffer.hg.piece* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.ok* CopyIteratorOk(std.ni* self, std.ok* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateOe(std.om* self, std.oe* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 104UL);
+    }
+
+    internal static unsafe std.nm* ConstructIteratorNm(std.nm* self, std.nn* _Pnode, std.no* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe void DeallocateNn(std.oo* self, std.nn* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 96UL);
+    }
+
+    internal static unsafe void DeallocateOg(std.os* self, std.og* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 64UL);
+    }
+
+    internal static unsafe void DeallocateKj(std.ku* self, boost.geometry.kj* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 120UL);
+    }
+
+    internal static unsafe void DeallocateOj(std.ou* self, std.oj* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 48UL);
+    }
+
+    internal static unsafe std.ov* ConstructIteratorOv(std.ov* self, std.oe* _Pnode, std.ol* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe std.ow* ConstructIteratorOw(std.ow* self, std.og* _Pnode, std.oq* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe std.ox* ConstructIteratorOx(std.ox* self, std.oj* _Pnode, std.ot* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe boost.geometry.detail.buffer.hg.robust_original* UnfancyRobustOriginal(boost.geometry.detail.buffer.hg.robust_original* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe boost.geometry.detail.buffer.hg.piece* UnfancyPiece(boost.geometry.detail.buffer.hg.piece* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyPiece(std.iu* allocator, boost.geometry.detail.buffer.hg.piece* _Ptr)
+    {
+        bst(_Ptr);
+    }
+
+    internal static unsafe boost.geometry.detail.overlay.turn_operation_index* UnfancyTurnOperationIndex(boost.geometry.detail.overlay.turn_operation_index* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyTurnOperationIndex(std.nl* allocator, boost.geometry.detail.overlay.turn_operation_index* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.detail.overlay.mr* UnfancyMr(boost.geometry.detail.overlay.mr* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyMr(std.nu* allocator, boost.geometry.detail.overlay.mr* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeCp(std.cp* _First, std.cp* _Last, std.oa* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeIb(std.ib* _First, std.ib* _Last, std.ob* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeCq(std.cq* _First, std.cq* _Last, std.oc* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeMp(boost.geometry.detail.overlay.sort_by_side.mp* _First, boost.geometry.detail.overlay.sort_by_side.mp* _Last, std.od* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeTurnOperationIndex(boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, std.nl* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeEm(boost.geometry.detail.overlay.em* _First, boost.geometry.detail.overlay.em* _Last, std.oi* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeMr(boost.geometry.detail.overlay.mr* _First, boost.geometry.detail.overlay.mr* _Last, std.nu* _Al)
+    {
+    }
+
+    internal static unsafe boost.geometry.hy* UnfancyHy(boost.geometry.hy* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyHy(std.ih* allocator, boost.geometry.hy* _Ptr)
+    {
+    }
+
+    internal static unsafe void DisposePf(std.pf* self)
+    {
+    }
+
+    internal static unsafe void DisposePg(std.pg* self)
+    {
+        bsz((std.py*)self);
+    }
+
+    internal static unsafe void DisposePl(std.pl* self)
+    {
+    }
+
+    internal static unsafe void DisposePr(std.pr* self)
+    {
+        bun(self);
+    }
+
+    internal static unsafe std.pv* CopyIteratorPv(std.py* self, std.pv* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DisposeQe(std.qe* self)
+    {
+        buw(self);
+    }
+
+    internal static unsafe void DisposeSocketHandle(std.SocketHandle* self)
+    {
+        buy(self);
+    }
+
+    internal static unsafe void InitializeKa(std.ka* self, std._Nil nil)
+    {
+    }
+
+    internal static unsafe std.bx* CopyIteratorBx(std.jt* self, std.bx* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DisposeIg(std.ig* self)
+    {
+        bvq(self);
+    }
+
+    internal static unsafe std.cr* CopyIteratorCr(std.hp* self, std.cr* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.cu* CopyIteratorCu(std.fl* self, std.cu* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe ulong GetMaxElementCount(std.jw* self)
+    {
+        // 768614336404564650 is (2^64 - 1) / 24 rounded down, the limit for 24-byte elements.
+        return 768614336404564650UL;
+    }
+
+    internal static unsafe void InitializeFt(std.ft* self, std._Nil nil)
+    {
+    }
+
+    internal static unsafe void FreeProxyQu(std.qu* self)
+    {
+        asg((void*)*(long*)self, 1UL, 80UL);
+    }
+
+    internal static unsafe void MoveRangeCp(std.TextureBuffer* self, std.cp* _First, std.cp* _Last, std.cp* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        chu(_First, _Last, _Dest, (std.oa*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void MoveRangeIb(std.RenderState* self, std.ib* _First, std.ib* _Last, std.ib* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        chv(_First, _Last, _Dest, (std.ob*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void MoveRangeCq(std.FileCursor* self, std.cq* _First, std.cq* _Last, std.cq* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        chw(_First, _Last, _Dest, (std.oc*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void MoveRangeMp(std.mo* self, boost.geometry.detail.overlay.sort_by_side.mp* _First, boost.geometry.detail.overlay.sort_by_side.mp* _Last, boost.geometry.detail.overlay.sort_by_side.mp* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        chx(_First, _Last, _Dest, (std.od*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void MoveRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        chy(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe std.qo* ConstructRingIdentifierIterator(std.qo* self, boost.geometry.ring_identifier* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void MoveRangeRingIdentifier(std.jw* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cia(_First, _Last, _Dest, (std.kk*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DisposeQy(std.qy* self)
+    {
+    }
+
+    internal static unsafe std.dz* ConstructIteratorDz(std.dz* self, boost.geometry.qq* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void DeallocateQq(std.qz* self, boost.geometry.qq* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 32UL);
+    }
+
+    internal static unsafe void FreeAndClearQv(std.qv* self)
+    {
+        asg((void*)*(long*)self, 1UL, 16UL);
+        *(long*)self = 0L;
+    }
+
+    internal static unsafe void DeallocateIk(std.rb* self, std.ik* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    /// <summary>
+    /// Reports whether s fits in a signed 64-bit integer; NaN fails both comparisons and is
+    /// therefore reported as in range.
+    /// </summary>
+    internal static boost.numeric.range_check_result CheckLongRange(double s)
+    {
+        // long.MinValue - 1d rounds to exactly -2^63 as a double, so -2^63 itself is reported as
+        // negative overflow.
+        if (s <= long.MinValue - 1d)
+        {
+            return boost.numeric.range_check_result.cNegOverflow;
+        }
+        // long.MaxValue + 1d is exactly 2^63; any double at or above it cannot be converted
+        // without overflow.
+        if (s >= long.MaxValue + 1d)
+        {
+            return boost.numeric.range_check_result.cPosOverflow;
+        }
+        return boost.numeric.range_check_result.cInRange;
+    }
+
+    internal static unsafe std.ra* ConstructIteratorRa(std.ra* self, std.qs* _Pnode, std.qt* _Plist)
+    {
+        *(long*)self = (long)_Pnode;
+        return self;
+    }
+
+    internal static unsafe void DeallocateQs(std.rc* self, std.qs* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 80UL);
+    }
+
+    /// <summary>
+    /// Returns the crossing contribution of a segment for the point, using the first 64-bit
+    /// coordinate: 0 when cbr already settled it, 1 or -1 when the point lies level with one
+    /// endpoint, 2 or -2 for a full crossing in either direction.
+    /// </summary>
+    internal static unsafe int WithinCount(boost.geometry.model.hs* point, boost.geometry.model.hs* seg1, boost.geometry.model.hs* seg2, boost.geometry.strategy.within.jn.counter* state, bool* eq1, bool* eq2)
+    {
+        if (cbr(point, seg1, seg2, state, eq1, eq2))
+        {
+            return 0;
+        }
+        // Only the first coordinate of each point is read here; the second is used inside cbr.
+        long pointX = *(long*)point;
+        long seg1X = *(long*)seg1;
+        long seg2X = *(long*)seg2;
+        if (*eq1)
+        {
+            return seg2X > pointX ? 1 : -1;
+        }
+        if (*eq2)
+        {
+            return seg1X > pointX ? -1 : 1;
+        }
+        // Strict comparisons: a point equal to an endpoint is handled by the eq1 and eq2 branches
+        // above, never here.
+        if (seg1X < pointX && seg2X > pointX)
+        {
+            return 2;
+        }
+        if (seg2X < pointX && seg1X > pointX)
+        {
+            return -2;
+        }
+        return 0;
+    }
+
+    internal static unsafe boost.geometry.model.d2.fk* GetRingFirstPoint(boost.geometry.model.fm* rng)
+    {
+        // The ring's first eight bytes hold its begin pointer, which is the address of the first
+        // point.
+        return (boost.geometry.model.d2.fk*)*(long*)rng;
+    }
+
+    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.hh* geometry1, boost.geometry.detail.buffer.hh* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    {
+        // Short-circuits: point2 and point3 are tested only while the earlier points succeed, and
+        // the middle argument gives each its index 0, 1 or 2.
+        return cfs(geometry1, geometry2, seg_id, 0, point1) && cfs(geometry1, geometry2, seg_id, 1, point2) && cfs(geometry1, geometry2, seg_id, 2, point3);
+    }
+
+    internal static unsafe bool IsRelateMatrixMatch(boost.geometry.detail.relate.kp* matrix)
+    {
+        // True when cgz accepts the matrix or when it is contained or within.
+        return cgz(matrix) || IsRelateMatrixTouching(matrix);
+    }
+
+    internal static unsafe boost.geometry.ring_identifier* CopyRangeRingIdentifier(std.jw* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        return cpo(_First, _Last, _Dest, (std.kk*)self, iteratorTag, unusedArgs);
+    }
+
+    /// <summary>
+    /// Returns 0 when the segment has zero length or p equals segment_b; otherwise -1 when p lies
+    /// in the same direction from segment_b as segment_a does, and 1 when it lies the opposite way.
+    /// </summary>
+    internal static unsafe int SideOfSegment(boost.geometry.model.d2.fk* segment_a, boost.geometry.model.d2.fk* segment_b, boost.geometry.model.d2.fk* p)
+    {
+        int segmentSideX = chm(segment_b, segment_a);
+        int segmentSideY = chn(segment_b, segment_a);
+        if (segmentSideX == 0 && segmentSideY == 0)
+        {
+            return 0;
+        }
+        int pointSideX = chm(segment_b, p);
+        int pointSideY = chn(segment_b, p);
+        if (pointSideX == 0 && pointSideY == 0)
+        {
+            return 0;
+        }
+        // Direction is compared per axis as signs from chm and chn; e.g. both (-1, 0) gives -1.
+        return segmentSideX == pointSideX && segmentSideY == pointSideY ? -1 : 1;
+    }
+
+    internal static unsafe std.cp* UnfancyCp(std.cp* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyCp(std.oa* allocator, std.cp* _Ptr)
+    {
+    }
+
+    internal static unsafe std.ib* UnfancyIb(std.ib* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyIb(std.ob* allocator, std.ib* _Ptr)
+    {
+    }
+
+    internal static unsafe std.cq* UnfancyCq(std.cq* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyCq(std.oc* allocator, std.cq* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.detail.overlay.sort_by_side.mp* UnfancyMp(boost.geometry.detail.overlay.sort_by_side.mp* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyMp(std.od* allocator, boost.geometry.detail.overlay.sort_by_side.mp* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.kj* UnfancyKj(boost.geometry.kj* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyKj(std.ku* allocator, boost.geometry.kj* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.ring_identifier* UnfancyRingIdentifier(boost.geometry.ring_identifier* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyRingIdentifier(std.kk* allocator, boost.geometry.ring_identifier* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeQq(boost.geometry.qq* _First, boost.geometry.qq* _Last, std.qz* _Al)
+    {
+    }
+
+    internal static unsafe boost.geometry.detail.overlay.em* UnfancyEm(boost.geometry.detail.overlay.em* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyEm(std.oi* allocator, boost.geometry.detail.overlay.em* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeQd(boost.geometry.detail.overlay.qd* _First, boost.geometry.detail.overlay.qd* _Last, std.qf* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeIk(std.ik* _First, std.ik* _Last, std.rb* _Al)
+    {
+    }
+
+    internal static unsafe void DisposeRm(boost.geometry.rm* self)
+    {
+        ccz((std.rs*)self);
+    }
+
+    internal static unsafe std.ne* CopyIteratorNe(std.lu* self, std.ne* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.ch* CopyIteratorCh(std.lu* self, std.ch* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.cq* CopyIteratorCq(std.hm* self, std.cq* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.ci* CopyIteratorCi(std.hn* self, std.ci* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.cp* CopyIteratorCp(std.hq* self, std.cp* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.ib* CopyIteratorIb(std.hr* self, std.ib* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    /// <summary>
+    /// The cheap first-coordinate comparison runs first so cdm is only called when it matches.
+    /// </summary>
+    internal static unsafe bool AreEqualPoints(boost.geometry.model.hs* left, boost.geometry.model.hs* right)
+    {
+        long leftX = *(long*)left;
+        long rightX = *(long*)right;
+        return leftX == rightX && cdm(left, right);
+    }
+
+    internal static unsafe void MoveRangeRp(std.re* self, boost.geometry.detail.overlay.rp* _First, boost.geometry.detail.overlay.rp* _Last, boost.geometry.detail.overlay.rp* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cqi(_First, _Last, _Dest, (std.rx*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DeallocateRp(std.rx* self, boost.geometry.detail.overlay.rp* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 40UL);
+    }
+
+    internal static unsafe void MoveRangeIk(std.SocketHandle* self, std.ik* _First, std.ik* _Last, std.ik* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cqj(_First, _Last, _Dest, (std.rb*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DeallocateRy(std.rz* self, boost.geometry.ry* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 120UL);
+    }
+
+    internal static unsafe std.ea* ConstructIteratorEa(std.ea* self, boost.geometry.kj* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe bool IsRelateMatrixTouching(boost.geometry.detail.relate.kp* matrix)
+    {
+        return IsRelateMatrixContained(matrix) || IsRelateMatrixWithin(matrix);
+    }
+
+    internal static unsafe boost.geometry.ring_identifier* UninitializedCopyRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest, std.kk* _Al)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        return cpo(_First, _Last, _Dest, _Al, iteratorTag, unusedArgs);
+    }
+
+    /// <summary>
+    /// Returns 0 unless all three points are pairwise accepted by bql; otherwise cpx is called with
+    /// the points reordered according to cre, so the result does not depend on argument order.
+    /// </summary>
+    internal static unsafe double SideOfPoint(boost.geometry.model.d2.fk* p1, boost.geometry.model.d2.fk* p2, boost.geometry.model.d2.fk* p, boost.geometry.strategy.side.jc.jd* epsp)
+    {
+        if (bql(p1, p2) && bql(p1, p) && bql(p2, p))
+        {
+            if (cre(p, p1))
+            {
+                if (cre(p, p2))
+                {
+                    return cpx(p, p1, p2, epsp);
+                }
+                return cpx(p2, p, p1, epsp);
+            }
+            if (cre(p1, p2))
+            {
+                return cpx(p1, p2, p, epsp);
+            }
+            return cpx(p2, p, p1, epsp);
+        }
+        return 0.0;
+    }
+
+    internal static unsafe boost.geometry.detail.overlay.rp* UnfancyRp(boost.geometry.detail.overlay.rp* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyRp(std.rx* allocator, boost.geometry.detail.overlay.rp* _Ptr)
+    {
+    }
+
+    internal static unsafe std.ik* UnfancyIk(std.ik* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyIk(std.rb* allocator, std.ik* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeRy(boost.geometry.ry* _First, boost.geometry.ry* _Last, std.rz* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeRp(boost.geometry.detail.overlay.rp* _First, boost.geometry.detail.overlay.rp* _Last, std.rx* _Al)
+    {
+    }
+
+    internal static unsafe void DisposeAudioChannel(std.AudioChannel* self)
+    {
+        ckd(self);
+    }
+
+    internal static unsafe std.rd* CopyIterator(std.qe* self, std.rd* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateNodeKt(std.ki* self, std.kt* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 152UL);
+    }
+
+    internal static unsafe std.ik* CopyIteratorIk(std.ho* self, std.ik* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateNodeKw(std.km* self, std.kw* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 72UL);
+    }
+
+    internal static unsafe void DeallocateNodeKz(std.ko* self, std.kz* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 64UL);
+    }
+
+    internal static unsafe void DeallocateNewNodeKz(std.jy* self, std.kz* _Newnode)
+    {
+        asg((void*)_Newnode, 1UL, 64UL);
+    }
+
+    internal static unsafe void MoveRangeQq(std.pr* self, boost.geometry.qq* _First, boost.geometry.qq* _Last, boost.geometry.qq* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cxe(_First, _Last, _Dest, (std.qz*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DisposeSv(boost.geometry.detail.overlay.sort_by_side.sv* self)
+    {
+        blr((std.mo*)self);
+    }
+
+    /// <summary>
+    /// Advances by 16 bytes, one element, before cst updates the dependent state.
+    /// </summary>
+    internal static unsafe boost.geometry.sx* MoveForwardAndNotify(boost.iterators.detail.sw* self)
+    {
+        *(long*)self = *(long*)self + 16L;
+        cst((boost.geometry.sx*)self, true);
+        return (boost.geometry.sx*)self;
+    }
+
+    internal static unsafe void DeallocateQc(std.sz* self, std.qc* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe std.qc* ConstructIteratorQc(std.qc* self, boost.geometry.detail.overlay.qd* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void MoveRangeDk(std.hr* self, boost.geometry.detail.buffer.dk* _First, boost.geometry.detail.buffer.dk* _Last, boost.geometry.detail.buffer.dk* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        cxg(_First, _Last, _Dest, (std.ir*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DisposeTb(std.tb* self)
+    {
+        cmb(self);
+    }
+
+    internal static unsafe void DeallocateRankWithRings(std.td* self, boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 24UL);
+    }
+
+    internal static unsafe boost.geometry.model.hs* UnfancyHs(boost.geometry.model.hs* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.fk* penultimate_point, boost.geometry.model.d2.fk* perp_left_point, boost.geometry.model.d2.fk* ultimate_point, boost.geometry.model.d2.fk* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.fi* distance, std.fj* range_out)
+    {
+        // Both side distances are taken from the same value and made non-negative, so the ordering
+        // depends only on the side and sign checks below.
+        double distanceValue = *(double*)distance;
+        double leftDistance = distanceValue < 0d ? Math.Abs(distanceValue) : distanceValue;
+        double rightDistance = distanceValue < 0d ? Math.Abs(distanceValue) : distanceValue;
+        bool reversed;
+        if (side == boost.geometry.strategy.buffer.buffer_side_selector.buffer_side_left)
+        {
+            reversed = rightDistance < 0d && -rightDistance > leftDistance;
+        }
+        else
+        {
+            reversed = side == boost.geometry.strategy.buffer.buffer_side_selector.buffer_side_right && leftDistance < 0d && -leftDistance > rightDistance;
+        }
+
+        // Points are appended left then right unless reversed, which keeps the output ring's
+        // winding consistent with the buffer side.
+        if (reversed)
+        {
+            ayg(range_out, perp_right_point);
+            ayg(range_out, perp_left_point);
+        }
+        else
+        {
+            ayg(range_out, perp_left_point);
+            ayg(range_out, perp_right_point);
+        }
+    }
+
+    internal static unsafe void SimplifyGeometry(boost.geometry.model.gw* geometry)
+    {
+        cty(geometry);
+    }
+
+    /// <summary>
+    /// The first eight bytes of seg_id pick the source geometry: 0 uses geometry1, 1 uses
+    /// geometry2, and any other value fails at once.
+    /// </summary>
+    internal static unsafe bool AreAllPointsInside(boost.geometry.model.fq* geometry1, boost.geometry.model.fq* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    {
+        long sourceIndex = *(long*)seg_id;
+        if (sourceIndex != 0L && sourceIndex != 1L)
+        {
+            return false;
+        }
+        if (!(sourceIndex == 0L ? cys(geometry1, seg_id, 0, point1) : cys(geometry2, seg_id, 0, point1)))
+        {
+            return false;
+        }
+
+        // Re-read before each point because cys receives seg_id by pointer and the value is
+        // checked again for every point.
+        sourceIndex = *(long*)seg_id;
+        if (sourceIndex != 0L && sourceIndex != 1L)
+        {
+            return false;
+        }
+        if (!(sourceIndex == 0L ? cys(geometry1, seg_id, 1, point2) : cys(geometry2, seg_id, 1, point2)))
+        {
+            return false;
+        }
+
+        sourceIndex = *(long*)seg_id;
+        if (sourceIndex != 0L && sourceIndex != 1L)
+        {
+            return false;
+        }
+        return sourceIndex == 0L ? cys(geometry1, seg_id, 2, point3) : cys(geometry2, seg_id, 2, point3);
+    }
+
+    /// <summary>
+    /// True when last_point lies on the line through the segment and either equals segment_b or
+    /// sits on the opposite side of segment_b from segment_a.
+    /// </summary>
+    internal static unsafe bool IsLastPointOnSegment(boost.geometry.model.d2.fk* last_point, boost.geometry.model.d2.fk* segment_a, boost.geometry.model.d2.fk* segment_b)
+    {
+        if (cag(last_point, segment_a, segment_b) == 0)
+        {
+            int lastSideX = chm(last_point, segment_b);
+            int lastSideY = chn(last_point, segment_b);
+            if (lastSideX == 0 && lastSideY == 0)
+            {
+                return true;
+            }
+
+            int segmentSideX = chm(segment_b, segment_a);
+            int segmentSideY = chn(segment_b, segment_a);
+            return !(lastSideX == segmentSideX && lastSideY == segmentSideY);
+        }
+
+        return false;
+    }
+
+    /// <summary>
+    /// Integer-coordinate counterpart of IsLastPointOnSegment, using brk, ComparePointsX and cvl in
+    /// place of cag, chm and chn.
+    /// </summary>
+    internal static unsafe bool IsLastPointOnSegmentInt(boost.geometry.model.hs* last_point, boost.geometry.model.hs* segment_a, boost.geometry.model.hs* segment_b)
+    {
+        if (brk(last_point, segment_a, segment_b) == 0)
+        {
+            int lastSideX = ComparePointsX(last_point, segment_b);
+            int lastSideY = cvl(last_point, segment_b);
+            if (lastSideX == 0 && lastSideY == 0)
+            {
+                return true;
+            }
+
+            int segmentSideX = ComparePointsX(segment_b, segment_a);
+            int segmentSideY = cvl(segment_b, segment_a);
+            return !(lastSideX == segmentSideX && lastSideY == segmentSideY);
+        }
+
+        return false;
+    }
+
+    internal static unsafe void ComputeBufferIntersection(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.buffer.dk tp, std.dg* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    {
+    }
+
+    internal static unsafe bool IsRelateMatrixContained(boost.geometry.detail.relate.kp* matrix)
+    {
+        // 70 is the character code of 'F'; the check passes only when the first matrix cell holds
+        // 'F' and cwf also accepts the matrix.
+        return *(sbyte*)matrix == 70 && cwf(matrix);
+    }
+
+    internal static unsafe boost.geometry.qq* UnfancyQq(boost.geometry.qq* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyQq(std.qz* allocator, boost.geometry.qq* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.detail.buffer.dk* UnfancyDk(boost.geometry.detail.buffer.dk* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyDk(std.ir* allocator, boost.geometry.detail.buffer.dk* _Ptr)
+    {
+    }
+
+    internal static unsafe void DestroyRangeQc(std.qc* _First, std.qc* _Last, std.sz* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyHs(std.ij* allocator, boost.geometry.model.hs* _Ptr)
+    {
+    }
+
+    internal static unsafe void DisposeTm(boost.geometry.detail.overlay.sort_by_side.tm* self)
+    {
+        blr((std.mo*)self);
+    }
+
+    internal static unsafe void DisposeInputMapping(std.InputMapping* self)
+    {
+        css(self);
+    }
+
+    internal static unsafe void DisposeDk(boost.geometry.detail.buffer.dk* value)
+    {
+    }
+
+    internal static unsafe std.rt* CopyIteratorRt(std.re* self, std.rt* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe std.dd* CopyIteratorDd(std.re* self, std.dd* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateNodeNn(std.np* self, std.nn* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 96UL);
+    }
+
+    internal static unsafe void DeallocateNodeLb(std.kq* self, std.lb* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 32UL);
+    }
+
+    internal static unsafe void DeallocateNodeKb(std.kd* self, std.kb* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 80UL);
+    }
+
+    internal static unsafe void DeallocateNodeGo(std.gj* self, std.go* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 40UL);
+    }
+
+    internal static unsafe void MoveRangeQc(std.AudioChannel* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        dee(_First, _Last, _Dest, (std.sz*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe std.ru* ConstructIteratorRu(std.ru* self, std.cp* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.rv* ConstructIteratorRv(std.rv* self, std.ib* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe std.rw* ConstructIteratorRw(std.rw* self, std.cq* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void MoveRangeHy(std.hm* self, boost.geometry.hy* _First, boost.geometry.hy* _Last, boost.geometry.hy* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        def(_First, _Last, _Dest, (std.ih*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void DeallocateEh(std.tw* self, std.eh* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe int WithinCountDouble(boost.geometry.model.d2.fk* point, boost.geometry.model.d2.fk* seg1, boost.geometry.model.d2.fk* seg2, boost.geometry.strategy.within.na.counter* state, bool* eq1, bool* eq2)
+    {
+        if (cya(point, seg1, seg2, state, eq1, eq2))
+        {
+            return 0;
+        }
+
+        double pointX = *(double*)point;
+        double seg1X = *(double*)seg1;
+        double seg2X = *(double*)seg2;
+        if (*eq1)
+        {
+            return seg2X > pointX ? 1 : -1;
+        }
+
+        if (*eq2)
+        {
+            return seg1X > pointX ? -1 : 1;
+        }
+
+        if (seg1X < pointX && seg2X > pointX)
+        {
+            return 2;
+        }
+
+        if (seg2X < pointX && seg1X > pointX)
+        {
+            return -2;
+        }
+
+        return 0;
+    }
+
+    /// <summary>
+    /// Three-way comparison of the first 64-bit coordinate: 1, 0 or -1.
+    /// </summary>
+    internal static unsafe int ComparePointsX(boost.geometry.model.hs* point1, boost.geometry.model.hs* point2)
+    {
+        long x1 = *(long*)point1;
+        long x2 = *(long*)point2;
+        if (x1 == x2)
+        {
+            return 0;
+        }
+        return x1 > x2 ? 1 : -1;
+    }
+
+    internal static unsafe bool IsRelateMatrixWithin(boost.geometry.detail.relate.kp* matrix)
+    {
+        return *(sbyte*)matrix == 70 && ddc(matrix);
+    }
+
+    /// <summary>
+    /// d is the cross product of direction b with direction a; d == 0 means parallel segments. E.g.
+    /// a = (1,0), b = (0,1): d = 1*1 - 0*0 = 1.
+    /// </summary>
+    internal static unsafe void ComputeDeterminants(long* dx_a, long* dy_a, long* dx_b, long* dy_b, long* wx, long* wy, long* d, long* da)
+    {
+        *d = *dy_b * *dx_a - *dy_a * *dx_b;
+        *da = *dx_b * *wy - *dy_b * *wx;
+    }
+
+    /// <summary>
+    /// A degenerate segment marked as a point is handled by dds with the point's first coordinate;
+    /// only when neither is a point does ddt run the general case.
+    /// </summary>
+    internal static unsafe boost.tuples.tk* ComputeIntersectionInt(boost.tuples.tk* c, boost.geometry.model.st* a, boost.geometry.model.st* b,
+        boost.geometry.model.hs* robust_a1, boost.geometry.model.hs* robust_a2, boost.geometry.model.hs* robust_b1, boost.geometry.model.hs* robust_b2, bool a_is_point, bool b_is_point)
+    {
+        if (a_is_point)
+        {
+            dds(c, a, *(long*)robust_a1, *(long*)robust_b1, *(long*)robust_b2, true);
+            return c;
+        }
+
+        if (b_is_point)
+        {
+            dds(c, b, *(long*)robust_b1, *(long*)robust_a1, *(long*)robust_a2, false);
+            return c;
+        }
+
+        ddt(c, a, b, *(long*)robust_a1, *(long*)robust_a2, *(long*)robust_b1, *(long*)robust_b2);
+        return c;
+    }
+
+    internal static unsafe std.bm* CopyRangeBm(std.bm* self, std.bm _First, std.bm _Last, std.bm _Dest)
+    {
+        dea(self, _First, _Last, _Dest);
+        return self;
+    }
+
+    internal static unsafe std.qc* UnfancyQc(std.qc* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyQc(std.sz* allocator, std.qc* _Ptr)
+    {
+    }
+
+    internal static unsafe boost.geometry.detail.buffer.hg.robust_turn* CopyRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, boost.geometry.detail.buffer.hg.robust_turn* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        return dik(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe boost.geometry.kj* CopyRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        return dil(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe boost.geometry.detail.overlay.sort_by_side.rank_with_rings* UnfancyRankWithRings(boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyRangeEh(std.eh* _First, std.eh* _Last, std.tw* _Al)
+    {
+    }
+
+    internal static unsafe void AssignRangeFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
+    {
+        std.forward_iterator_tag iteratorTag = default;
+        deg(self, _First, _Last, iteratorTag);
+    }
+
+    internal static unsafe void DisposeUc(std.uc* self)
+    {
+    }
+
+    internal static unsafe void DisposeUd(std.ud* self)
+    {
+    }
+
+    internal static unsafe void DeallocateNodeOj(std.nz* self, std.oj* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 48UL);
+    }
+
+    internal static unsafe void DeallocateNewNodeOjAlt(std.ni* self, std.oj* _Newnode)
+    {
+        asg((void*)_Newnode, 1UL, 48UL);
+    }
+
+    internal static unsafe void DeallocateNodeOg(std.nr* self, std.og* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 64UL);
+    }
+
+    internal static unsafe void DeallocateNewNodeOg(std.mx* self, std.og* _Newnode)
+    {
+        asg((void*)_Newnode, 1UL, 64UL);
+    }
+
+    internal static unsafe std.ea* CopyIteratorEa(std.jf* self, std.ea* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateNodeIv(std.ie* self, std.iv* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 72UL);
+    }
+
+    internal static unsafe void MoveRangeEh(std.InputMapping* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        din(_First, _Last, _Dest, (std.tw*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void TraverseQr(boost.geometry.detail.overlay.qr* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.dj* start_op, int start_op_index)
+    {
+    }
+
+    internal static unsafe std.sr* ConstructIteratorSr(std.sr* self, std.ik* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void DisposeUi(std.ui* self)
+    {
+    }
+
+    internal static unsafe void FreeAndClearUh(std.uh* self)
+    {
+        asg((void*)*(long*)self, 1UL, 16UL);
+        *(long*)self = 0L;
+    }
+
+    /// <summary>
+    /// Absolute values are taken first so the unsigned gcd sees magnitudes; e.g. (-12, 18) gives 6.
+    /// -long.MinValue stays negative and becomes 2^63 after the cast.
+    /// </summary>
+    internal static unsafe long GreatestCommonDivisor(long* first, long* second)
+    {
+        long secondValue = *second;
+        long firstValue = *first;
+        long absFirst = firstValue < 0L ? -firstValue : firstValue;
+        long absSecond = secondValue < 0L ? -secondValue : secondValue;
+        return (long)aze((ulong)absFirst, (ulong)absSecond);
+    }
+
+    internal static unsafe bool IsRelateMatrixFalse(boost.geometry.detail.relate.kp* matrix)
+    {
+        return false;
+    }
+
+    internal static unsafe bool IsRelateMatrixFalse2(boost.geometry.detail.relate.kp* matrix)
+    {
+        return false;
+    }
+
+    internal static unsafe bool IsRelateMatrixFalse3(boost.geometry.detail.relate.kp* matrix)
+    {
+        return false;
+    }
+
+    internal static unsafe bool SegmentsMatch(boost.geometry.segment_identifier* ext_seg_0, boost.geometry.segment_identifier* ext_seg_1, boost.geometry.segment_identifier* int_seg_0, boost.geometry.segment_identifier* other_seg_1)
+    {
+        return false;
+    }
+
+    internal static unsafe bool AreAllPointsInsideFg(boost.geometry.model.fg* geometry1, boost.geometry.model.fg* geometry2, boost.geometry.segment_identifier* seg_id,
+        boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    {
+        return dhk(geometry1, geometry2, seg_id, 0, point1) && dhk(geometry1, geometry2, seg_id, 1, point2) && dhk(geometry1, geometry2, seg_id, 2, point3);
+    }
+
+    internal static unsafe double SquaredDistanceInt(boost.geometry.model.hs* p1, boost.geometry.model.hs* p2)
+    {
+        // Only the first coordinate contributes; e.g. 7 and 3 give 16.
+        double delta = (double)(*(long*)p1) - (double)(*(long*)p2);
+        return delta * delta + 0d;
+    }
+
+    internal static unsafe double SquaredDistanceToGt(boost.geometry.model.hs* p1, boost.geometry.model.gt* p2)
+    {
+        double delta = *(long*)p1 - *(double*)p2;
+        return delta * delta + 0d;
+    }
+
+    internal static unsafe std.eh* UnfancyEh(std.eh* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyEh(std.tw* allocator, std.eh* _Ptr)
+    {
+    }
+
+    internal static unsafe void DisposeUl(std.ul* self)
+    {
+    }
+
+    internal static unsafe std.eh* CopyIteratorEh(std.rs* self, std.eh* target)
+    {
+        *(long*)target = *(long*)self;
+        return target;
+    }
+
+    internal static unsafe void DeallocateNodeQs(std.qu* self, std.qs* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 80UL);
+    }
+
+    internal static unsafe void DeallocateNodeOe(std.nj* self, std.oe* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 104UL);
+    }
+
+    internal static unsafe void DeallocateNewNodeOe(std.ms* self, std.oe* _Newnode)
+    {
+        asg((void*)_Newnode, 1UL, 104UL);
+    }
+
+    internal static unsafe void InitializeEk(std.ek* self, std._Nil nil)
+    {
+    }
+
+    internal static unsafe std.eh* ConstructIteratorEh(std.eh* self, boost.geometry.ry* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void MoveRangeRy(std.rs* self, boost.geometry.ry* _First, boost.geometry.ry* _Last, boost.geometry.ry* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        dmn(_First, _Last, _Dest, (std.rz*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void ScalePoint(boost.geometry.detail.dv* self, boost.geometry.model.gt* point_dst)
+    {
+        *(double*)point_dst = *(double*)point_dst * *(double*)self;
+    }
+
+    /// <summary>
+    /// Codes: 1 at start, 3 at end, 2 strictly between, 0 before start, 4 past end, measured along
+    /// the segment's own direction; e.g. start 10, end 2, point 5 gives 2.
+    /// </summary>
+    internal static unsafe int ClassifyPointOnLine(long* ca1, long* cb1, long* cb2)
+    {
+        long pointValue = *ca1;
+        long start = *cb1;
+        if (pointValue == start)
+        {
+            return 1;
+        }
+
+        long end = *cb2;
+        if (pointValue == end)
+        {
+            return 3;
+        }
+
+        if (start < end)
+        {
+            if (pointValue < start)
+            {
+                return 0;
+            }
+            return pointValue <= end ? 2 : 4;
+        }
+
+        if (pointValue > start)
+        {
+            return 0;
+        }
+        return pointValue >= end ? 2 : 4;
+    }
+
+    internal static unsafe boost.geometry.ry* UnfancyRy(boost.geometry.ry* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyRy(std.rz* allocator, boost.geometry.ry* _Ptr)
+    {
+    }
+
+    internal static unsafe bool AreAllPointsInside(boost.geometry.model.fq* geometry1, boost.geometry.model.fq* geometry2, boost.geometry.segment_identifier* seg_id,
+        boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2)
+    {
+        long sourceIndex = *(long*)seg_id;
+        if (sourceIndex != 0L && sourceIndex != 1L)
+        {
+            return false;
+        }
+        if (!(sourceIndex == 0L ? cys(geometry1, seg_id, 0, point1) : cys(geometry2, seg_id, 0, point1)))
+        {
+            return false;
+        }
+
+        sourceIndex = *(long*)seg_id;
+        if (sourceIndex != 0L && sourceIndex != 1L)
+        {
+            return false;
+        }
+        return sourceIndex == 0L ? cys(geometry1, seg_id, 1, point2) : cys(geometry2, seg_id, 1, point2);
+    }
+
+    internal static unsafe void TraverseSu(boost.geometry.detail.overlay.su* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.dj* start_op, int start_op_index)
+    {
+    }
+
+    internal static unsafe std.uf* ConstructIteratorUf(std.uf* self, std.qc* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe bool IsRelateMatrixFalse4(boost.geometry.detail.relate.kp* matrix)
+    {
+        return false;
+    }
+
+    internal static unsafe bool IsRelateMatrixFalse5(boost.geometry.detail.relate.kp* matrix)
+    {
+        return false;
+    }
+
+    internal static unsafe void ComputeOverlayIntersectionEo(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.eo tp, std.ej* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    {
+    }
+
+    /// <summary>
+    /// Steps back by one 16-byte element before dnc reacts.
+    /// </summary>
+    internal static unsafe void MoveBackAndNotify(boost.geometry.uz* self, bool possibly_skip)
+    {
+        *(long*)self = *(long*)self - 16L;
+        dnc(self, possibly_skip);
+    }
+
+    internal static unsafe void DisposeEo(boost.geometry.detail.overlay.eo* value)
+    {
+    }
+
+    internal static unsafe void DisposeEm(boost.geometry.detail.overlay.em* value)
+    {
+    }
+
+    internal static unsafe std.ur* ConstructIteratorUr(std.ur* self, std.eh* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void MoveRangeEm(std.nd* self, boost.geometry.detail.overlay.em* _First, boost.geometry.detail.overlay.em* _Last, boost.geometry.detail.overlay.em* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        dqi(_First, _Last, _Dest, (std.oi*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe void ComputeOverlayIntersection(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.em tp, std.el* @out, boost.geometry.detail.overlay.ux* intersection_info)
+    {
+    }
+
+    internal static unsafe boost.geometry.model.fm* GetSectionRing(boost.geometry.model.fg* geometry, boost.geometry.hy* section)
+    {
+        return dpa(geometry, section);
+    }
+
+    internal static unsafe void ComputeDeterminantsDouble(double* dx_a, double* dy_a, double* dx_b, double* dy_b, double* wx, double* wy, double* d, double* da)
+    {
+        *d = *dy_b * *dx_a - *dy_a * *dx_b;
+        *da = *dx_b * *wy - *dy_b * *wx;
+    }
+
+    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.st* a, boost.geometry.model.st* b, boost.geometry.model.d2.fk* robust_a1, boost.geometry.model.d2.fk* robust_a2, boost.geometry.model.d2.fk* robust_b1, boost.geometry.model.d2.fk* robust_b2, bool a_is_point, bool b_is_point)
+    {
+        if (a_is_point)
+        {
+            dqb(c, a, *(double*)robust_a1, *(double*)robust_b1, *(double*)robust_b2, true);
+            return c;
+        }
+
+        if (b_is_point)
+        {
+            dqb(c, b, *(double*)robust_b1, *(double*)robust_a1, *(double*)robust_a2, false);
+            return c;
+        }
+
+        dqc(c, a, b, *(double*)robust_a1, *(double*)robust_a2, *(double*)robust_b1, *(double*)robust_b2);
+        return c;
+    }
+
+    internal static unsafe void DisposePhysicsBody(std.PhysicsBody* self)
+    {
+        dpj(self);
+    }
+
+    internal static unsafe void ReleaseEm(boost.geometry.detail.overlay.em* value)
+    {
+    }
+
+    internal static unsafe void DisposeVk(std.vk* self)
+    {
+        dpk(self);
+    }
+
+    internal static unsafe void DeallocateNodeGg(std.gi* self, std.gg* _Pnode)
+    {
+        asg((void*)_Pnode, 1UL, 64UL);
+    }
+
+    internal static unsafe void DeallocateEa(std.vm* self, std.ea* _Ptr, ulong _Count)
+    {
+        asg((void*)_Ptr, _Count, 8UL);
+    }
+
+    internal static unsafe long IteratorDistance(boost.iterators.sc* lhs, boost.iterators.sc* rhs)
+    {
+        // The distance is the byte difference shifted right by 4, i.e. divided by the 16-byte
+        // element size; e.g. 48 bytes apart gives 3 with sign reversed.
+        return -(*(long*)lhs - *(long*)rhs >> 4);
+    }
+
+    internal static unsafe void DestroyRangeEa(std.ea* _First, std.ea* _Last, std.vm* _Al)
+    {
+    }
+
+    internal static unsafe void DestroyRangeVj(boost.geometry.strategy.simplify.detail.vj* _First, boost.geometry.strategy.simplify.detail.vj* _Last, std.vl* _Al)
+    {
+    }
+
+    internal static unsafe void MoveRangeEa(std.PhysicsBody* self, std.ea* _First, std.ea* _Last, std.ea* _Dest)
+    {
+        std._Unused_parameter unusedArgs = default;
+        std._General_ptr_iterator_tag iteratorTag = default;
+        dsh(_First, _Last, _Dest, (std.vm*)self, iteratorTag, unusedArgs);
+    }
+
+    internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.fk* p1, boost.geometry.model.d2.fk* p2)
+    {
+        double delta = *(double*)p1 - *(double*)p2;
+        return delta * delta + 0d;
+    }
+
+    internal static unsafe double SquaredDistanceDoubleToGt(boost.geometry.model.d2.fk* p1, boost.geometry.model.gt* p2)
+    {
+        double delta = *(double*)p1 - *(double*)p2;
+        return delta * delta + 0d;
+    }
+
+    internal static unsafe std.ea* UnfancyEa(std.ea* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void DestroyEa(std.vm* allocator, std.ea* _Ptr)
+    {
+    }
+
+    internal static unsafe std.vi* ConstructIteratorVi(std.vi* self, boost.geometry.strategy.simplify.detail.vj* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe void ComputeOverlayIntersectionEx(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.ex tp, std.ew* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    {
+    }
+
+    internal static unsafe void DisposeEx(boost.geometry.detail.overlay.ex* value)
+    {
+    }
+
+    internal static unsafe std.vo* ConstructIteratorVo(std.vo* self, std.ea* _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)self = (long)_Parg;
+        return self;
+    }
+
+    internal static unsafe boost.geometry.model.fm* GetSectionRingKj(boost.geometry.model.fg* geometry, boost.geometry.kj* section)
+    {
+        return dtv(geometry, section);
+    }
+
+    /// <summary>
+    /// The native pointer is passed to Ruby as an Integer so Ruby code can hand it back; it is not
+    /// dereferenced here.
+    /// </summary>
+    internal static unsafe void InvokeRubyMethod(void* ptr)
+    {
+        ulong address = rb_ll2inum((long)ptr);
+        rb_funcall(apn, apm, 1, address);
+    }
+
+    internal static unsafe void DisposeSodMain(SODMain* arg1)
+    {
+        // Null is accepted and ignored; otherwise atv runs before the 16-byte block is released.
+        if (arg1 != null)
+        {
+            atv(arg1);
+            delete((void*)arg1, 16UL);
+        }
+    }
+
+    internal static void ThrowNestedInitException(Exception innerException, Exception nestedException)
+    {
+        throw new ModuleLoader.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    }
+
+    internal static void ThrowModuleLoadException(string errorMessage)
+    {
+        throw new ModuleLoader.ModuleLoadException(errorMessage);
+    }
+
+    internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
+    {
+        throw new ModuleLoader.ModuleLoadException(errorMessage, innerException);
+    }
+
+    internal static void RegisterUninitializer(EventHandler handler)
+    {
+        ModuleLoader.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    }
+
+    [return:MarshalAs(UnmanagedType.U1)]
+    internal static bool __scrt_is_safe_for_managed_code()
+    {
+        // The managed path is only entered once the native DLL entry has moved past the early
+        // attach stage.
+        return __scrt_native_dllmain_reason > 1u;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe int KeepCookieAlive(void* cookie)
+    {
+        // Keeps the method from being trimmed as empty; it always returns 0.
+        GC.KeepAlive(int.MaxValue);
+        return 0;
+    }
+
+    [SecuritySafeCritical]
+    [return:MarshalAs(UnmanagedType.U1)]
+    internal static bool IsShutdownPending()
+    {
+        // True while a native start-up has run without managed teardown, or when the runtime is
+        // back in the uninitialised state.
+        return dwb() && !arb || dwc() && !ari && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized;
+    }
+
+    [return:MarshalAs(UnmanagedType.U1)]
+    internal static bool IsLoaderReady()
+    {
+        return aqz;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe void InitializeDefaultAppDomain(ModuleLoader.LanguageSupport* self)
+    {
+        SetErrorMessage((MessageHandle*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        dwf();
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void RegisterUnloadEvents(ModuleLoader.LanguageSupport* self)
+    {
+        SetErrorMessage((MessageHandle*)self, "The C++ module failed to load during registration for the unload events.\n");
+        RegisterUninitializer(OnDomainUnload);
+    }
+
+    [SecurityCritical]
+    internal static void RunAppExitCallback()
+    {
+        // Runs the AppDomain exit list built by _initatexit_app_domain.
+        _app_exit_callback();
+    }
+
+    [SecurityCritical]
+    internal static unsafe int CleanupAtExit(void* cookie)
+    {
+        _exit_callback();
+        // Order matters: the exit callback runs first, then the flags are cleared, so a re-entrant
+        // check during the callback still sees the module as loaded.
+        arb = false;
+        if (arf)
+        {
+            // Native runtime shutdown runs only if this module started it, and the state is reset
+            // so a later load starts clean.
+            _cexit();
+            __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
+            arf = false;
+        }
+
+        ari = false;
+        return 0;
+    }
+
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [PrePrepareMethod]
+    [SecurityCritical]
+    internal static void OnDomainUnload(object sender, EventArgs e)
+    {
+        // The exchange makes the body run at most once per AppDomain even if unload is signalled
+        // twice.
+        if (ard != 0 && Interlocked.Exchange(ref aqx, 1) == 0)
+        {
+            // The counter is decremented before the exit callback, but native cleanup runs only
+            // after that callback and only when this was the last reference.
+            bool lastReference = Interlocked.Decrement(ref arc) == 0;
+            RunAppExitCallback();
+            if (lastReference)
+            {
+                dwp();
+            }
+        }
+    }
+
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void HandleUnloadFailure(ModuleLoader.LanguageSupport* self, Exception innerException)
+    {
+        try
+        {
+            // Mirrors OnDomainUnload so a failed load releases the reference it took.
+            bool flag = Interlocked.Decrement(ref arc) == 0;
+            RunAppExitCallback();
+            if (flag)
+            {
+                dwp();
+            }
+        }
+        catch (Exception ex)
+        {
+            // Failures here are wrapped with the original load exception so neither cause is lost.
+            ThrowNestedInitException(innerException, ex);
+        }
+        catch
+        {
+            ThrowNestedInitException(innerException, null);
+        }
+    }
+
+    [SecurityCritical]
+    internal static unsafe ModuleLoader.LanguageSupport* CreateLanguageSupport(ModuleLoader.LanguageSupport* self)
+    {
+        AllocMessageHandle((MessageHandle*)self);
+        return self;
+    }
+
+    [SecurityCritical]
+    internal static unsafe void DestroyLanguageSupport(ModuleLoader.LanguageSupport* self)
+    {
+        FreeMessageHandle((MessageHandle*)self);
+    }
+
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void LoadModuleSafely(ModuleLoader.LanguageSupport* self)
+    {
+        bool flag = false;
+        // Prepares the handlers ahead of time so they can run even under out-of-memory or thread
+        // abort.
+        RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            SetErrorMessage((MessageHandle*)self, "The C++ module failed to load.\n");
+            RuntimeHelpers.PrepareConstrainedRegions();
+            // The empty try with work in finally keeps the increment and flag update from being
+            // split by a thread abort.
+            try
+            {
+            }
+            finally
+            {
+                Interlocked.Increment(ref arc);
+                flag = true;
+            }
+
+            // Any exception from dwm reaches the handlers below with the error text set above.
+            dwm(self);
+        }
+        catch (Exception ex)
+        {
+            // Undo only happens if the increment ran, otherwise the reference count would go below
+            // its true value.
+            if (flag)
+            {
+                HandleUnloadFailure(self, ex);
+            }
+            // Rethrows as a module-load exception that carries the most recent stage message.
+            ThrowModuleLoadException(GetErrorMessage((MessageHandle*)self), ex);
+        }
+        catch
+        {
+            if (flag)
+            {
+                HandleUnloadFailure(self, null);
+            }
+            ThrowModuleLoadException(GetErrorMessage((MessageHandle*)self), null);
+        }
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe string GetErrorMessage(MessageHandle* self)
+    {
+        IntPtr nativeHandle = new IntPtr(*(long*)self);
+        GCHandle gcHandle = (GCHandle)nativeHandle;
+        return (string)gcHandle.Target;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe MessageHandle* SetErrorMessage(MessageHandle* self, string t)
+    {
+        IntPtr nativeHandle = new IntPtr(*(long*)self);
+        GCHandle gcHandle = (GCHandle)nativeHandle;
+        gcHandle.Target = t;
+        return self;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeMessageHandle(MessageHandle* self)
+    {
+        // After freeing, the slot is zeroed so a stale handle value cannot be cast back.
+        IntPtr nativeHandle = new IntPtr(*(long*)self);
+        GCHandle gcHandle = (GCHandle)nativeHandle;
+        gcHandle.Free();
+        *(long*)self = 0L;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe MessageHandle* AllocMessageHandle(MessageHandle* self)
+    {
+        IntPtr value = (IntPtr)GCHandle.Alloc(null);
+        *(long*)self = (long)value.ToPointer();
+        return self;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ValueType GetStoredValue()
+    {
+        // A zero slot means nothing is stored, and null is returned.
+        if (arr != 0L)
+        {
+            IntPtr value = new IntPtr(arr);
+            return (ValueType)GCHandle.FromIntPtr(value);
+        }
+        return null;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void SetStoredValue(object value)
+    {
+        arr = 0L;
+        dxc(value);
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    [return:MarshalAs(UnmanagedType.U1)]
+    internal static bool HasStoredValue()
+    {
+        return dxd() != null;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void EnterStartupScope()
+    {
+        // First entry creates the value and resets the depth, so nested entries share one stored
+        // object.
+        if (!HasStoredValue())
+        {
+            SetStoredValue(new object());
+            ars = 0;
+        }
+        ars += 1;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void ExitStartupScope()
+    {
+        // When the depth reaches zero, dxe tears down what EnterStartupScope created.
+        ars += -1;
+        if (ars == 0)
+        {
+            dxe();
+        }
+    }
+
+    [return:MarshalAs(UnmanagedType.U1)]
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static bool TryEnterStartup()
+    {
+        EnterStartupScope();
+        return HasStoredValue();
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static void LeaveStartupScope()
+    {
+        ExitStartupScope();
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe int _initatexit_m()
+    {
+        if (TryEnterStartup())
+        {
+            // 256 bytes hold 32 function pointers of 8 bytes, matching the capacity of 32 set
+            // below.
+            IntPtr intPtr = Marshal.AllocHGlobal(256);
+            // Stored encoded; the begin and end pointers start equal, which means the list is
+            // empty.
+            arp = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            art = arp;
+            arq = 32UL;
+            return 1;
+        }
+
+        // Returns 0 when start-up could not be entered, unlike _initatexit_app_domain, which
+        // always returns 1.
+        return 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe int _initatexit_app_domain()
+    {
+        if (TryEnterStartup())
+        {
+            IntPtr intPtr = Marshal.AllocHGlobal(256);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_app_domain = __onexitbegin_app_domain;
+            __exit_list_size_app_domain = 32UL;
+        }
+
+        // Returns 1 even when the table was not allocated.
+        return 1;
+    }
+
+    [DebuggerStepThrough]
+    internal static ModuleHandle GetThisModuleHandle()
+    {
+        return typeof(ModuleLoader.ThisModule).Module.ModuleHandle;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
+    {
+        // The incoming value is a metadata token in this module, not an address; it is resolved to
+        // a method and then to its entry point.
+        RuntimeMethodHandle runtimeMethodHandle = GetThisModuleHandle().ResolveMethodHandle((int)(nint)methodToken);
+        IntPtr functionPointer = runtimeMethodHandle.GetFunctionPointer();
+        return (delegate*<void*>)functionPointer.ToPointer();
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using Image = System.Windows.Controls.Image;
+using Point = System.Windows.Point;
+
+namespace SODWpfControl
+{
+    /// <summary>
+    /// Interaction logic for TransparentMessage.xaml
+    /// </summary>
+    public partial class TransparentMessage : Window
+    {
+        private Storyboard storyboard;
+
+        /// <summary>
+        /// Only this constructor makes the window topmost and fades it on closing.
+        /// </summary>
+        public TransparentMessage()
+        {
+            this.InitializeComponent();
+            this.Topmost = true;
+            this.Closing += new CancelEventHandler(this.TransparentMessage_Closing);
+            this.storyboard = new Storyboard();
+            TimeSpan duration = TimeSpan.FromMilliseconds(300);
+            DoubleAnimation doubleAnimation   = new DoubleAnimation() { From = new double?(1.0), To = new double?(0.0),  Duration = new Duration(duration) };
+            doubleAnimation.BeginTime = new TimeSpan?(TimeSpan.FromSeconds(0.0));
+            // The name is resolved in GridMain's name scope, because Begin is given GridMain.
+            Storyboard.SetTargetName((DependencyObject) doubleAnimation, this.GridMain.Name);
+            Storyboard.SetTargetProperty((DependencyObject) doubleAnimation, new PropertyPath("Opacity", new object[1] { (object) 0 }));
+            this.storyboard.Children.Add((Timeline) doubleAnimation);
+        }
+
+        private void TransparentMessage_Closing(object sender, CancelEventArgs e) => this.storyboard.Begin((FrameworkElement)this.GridMain);
+
+        /// <summary>
+        /// This constructor does not chain to the parameterless one, so it sets neither topmost nor
+        /// the fade.
+        /// </summary>
+        public TransparentMessage(string text, string caption)
+        {
+            this.InitializeComponent();
+            this.Title = caption;
+            this.TextBlockMessage.Text = text;
+            // Height follows the content and is unknown before layout, so MinHeight is used
+            // instead: a work area from 0 to 1040 gives 520 − 50 = 470.
+            this.Top = (SystemParameters.WorkArea.Top + SystemParameters.WorkArea.Bottom) / 2.0 - this.MinHeight / 2.0;
+            this.Left = (SystemParameters.WorkArea.Left + SystemParameters.WorkArea.Right) / 2.0 - this.Width / 2.0;
+        }
+
+        private void Grid_MouseLeftButtonUp(object sender, MouseButtonEventArgs e) => this.Close();
+    }
+}
