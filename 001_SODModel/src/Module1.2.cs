@@ -4,11 +4,11 @@ using System.Security;
 internal partial class Module1
 {
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free")]
     internal static extern unsafe void delete(void* pointer, ulong size);
 
     [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free")]
     internal static extern unsafe void delete(void* pointer);
 
     /// <summary>

@@ -33,10 +33,10 @@ namespace SODModel
         public int[] clmSpcs;
 
         /// <summary>
-        /// Length and Width sit beside design_l and design_w, so a bay keeps two separate pairs of
+        /// l and w (mm) sit beside design_l and design_w, so a bay keeps two separate pairs of
         /// dimensions.
         /// </summary>
-        public double Length, Width, design_l, design_w;
+        public double l, w, design_l, design_w;
         public int[] r_clmZone;
         public int r_direct;
         public int r_nofSecond, r_selrows;

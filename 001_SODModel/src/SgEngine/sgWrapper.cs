@@ -29,6 +29,21 @@ namespace SgEngine
         {
             return beam;
         }
+        internal unsafe void Beam(MultiSpanCompositeBeam* value)
+        {
+            beam = value;
+        }
+        /// <summary>
+        /// The largest span moment of the beam, continuous over its supports under its uniform
+        /// load, in kNm.
+        /// </summary>
+        public unsafe double TheMaxMs()
+        {
+            double[] spans = new double[beam->nofSpans];
+            for (int i = 0; i < spans.Length; i++)
+                spans[i] = beam->spans[i];
+            return SgStatics.MaxSpanMoment(spans, beam->load) * 1e-6;
+        }
         protected virtual void Dispose(bool disposing)
         {
             CleanUp();

@@ -1,0 +1,185 @@
+// Stand-ins for the STL types of the native code: opaque, sized where the code relies on the size.
+using System.Runtime.InteropServices;
+
+namespace std
+{
+    internal struct _Container_base0 { }
+    internal struct _Container_base12 { }
+    internal struct _Iterator_base0 { }
+    internal struct _Iterator_base12 { }
+    internal struct _Really_trivial_ptr_iterator_tag { }
+    internal struct _Unused_parameter { }
+    internal struct AllocatorOwnerBase { }
+    internal struct AllocatorRebindBase { }
+    internal struct AllocatorRefBase { }
+    internal struct AllocatorTag { }
+    internal struct ang { }
+    internal struct anh { }
+    internal struct ani { }
+    internal struct anj { }
+    internal struct ank { }
+    internal struct anl { }
+    internal struct ann { }
+    internal struct ano { }
+    internal struct anp { }
+    internal struct anq { }
+    internal struct anr { }
+    internal struct ans { }
+    internal struct ao { internal struct __l2 { internal struct aml { } } }
+    internal struct aox { }
+    internal struct aoz { }
+    internal struct aph { }
+    internal struct aq { internal struct __l2 { internal struct ane { } } }
+    internal struct aqc { }
+    internal struct ar { internal struct __l2 { internal struct cu { } } }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct are { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct arf { }
+    internal struct ari { }
+    internal struct arj { }
+    internal struct ark { }
+    internal struct arl { }
+    internal struct arm { }
+    internal struct arn { }
+    internal struct at { internal struct __l2 { internal struct amz { } } }
+    internal struct BeamDirectionAllocator { }
+    internal struct Block01 { internal struct NativeBlock01 { } }
+    internal struct Block02 { internal struct NativeBlock02 { } }
+    internal struct Block03 { internal struct NativeBlock03 { } }
+    internal struct Block04 { internal struct NativeBlock04 { } }
+    internal struct Block05 { internal struct NativeBlock05 { } }
+    internal struct Block06 { internal struct NativeBlock06 { } }
+    internal struct Block07 { internal struct NativeBlock07 { } }
+    internal struct Block08 { internal struct NativeBlock08 { } }
+    internal struct Block09 { internal struct NativeBlock09 { } }
+    internal struct Block10 { internal struct NativeBlock10 { } }
+    internal struct Block11 { internal struct NativeBlock11 { } }
+    internal struct Block12 { internal struct NativeBlock12 { } }
+    internal struct Block13 { internal struct NativeBlock13 { } }
+    internal struct Block14 { internal struct NativeBlock14 { } }
+    internal struct Block15 { internal struct NativeBlock15 { } }
+    internal struct Block16 { internal struct NativeBlock16 { } }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct Block16D { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AB { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AD { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AG { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AI { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AL { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AM { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AP { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AQ { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AS { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AT { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24AV { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24V { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24W { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24X { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24Z { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Block32Z { }
+    internal struct ColumnDesignAllocRebind { }
+    internal struct ColumnDesignValueAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueAllocBase { }
+    internal struct ColumnDesignValuePtrAllocator { }
+    internal struct cz { }
+    internal struct DefaultTagSuffix { }
+    internal struct DoubleAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct em { }
+    internal struct ew { }
+    internal struct exception_ptr { }
+    internal struct forward_iterator_tag { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gb { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gd { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ge { }
+    internal struct GeneStringAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeneStringBuffer { }
+    internal struct GeoBarAllocator { }
+    internal struct GeoBarVariantAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gg { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gh { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gi { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gj { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gk { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gm { }
+    internal struct gn { }
+    internal struct gx { }
+    internal struct gy { }
+    internal struct gz { }
+    internal struct ha { }
+    internal struct hb { }
+    internal struct hc { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct hd { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct he { }
+    internal struct hf { }
+    internal struct hj { }
+    internal struct ia { internal struct _Sentry_base { } internal struct sentry { } }
+    internal struct ih { }
+    internal struct ii { }
+    internal struct il { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct IntBuffer { }
+    internal struct IntConstIterator { }
+    internal struct IntIterator { }
+    internal struct IntMinMaxAllocator { }
+    internal struct IntPtrTag { }
+    internal struct iq { internal struct _Bxty { } }
+    internal struct ir { internal struct _Bxty { } }
+    internal struct iv { }
+    internal struct iz { }
+    internal struct ja { }
+    internal struct jb { }
+    internal struct je { }
+    internal struct jg { }
+    internal struct jh { }
+    internal struct jj { }
+    internal struct jk { }
+    internal struct jm { }
+    internal struct jn { }
+    internal struct jp { }
+    internal struct jq { }
+    internal struct js { }
+    internal struct jt { }
+    internal struct jw { }
+    internal struct jy { }
+    internal struct ka { }
+    internal struct kb { }
+    internal struct kc { }
+    internal struct kd { }
+    internal struct ke { }
+    internal struct kf { }
+    internal struct kg { }
+    internal struct kl { }
+    internal struct kp { }
+    internal struct kq { }
+    internal struct ks { }
+    internal struct kv { }
+    internal struct kx { }
+    internal struct kz { }
+    internal struct lb { }
+    internal struct ld { }
+    internal struct lf { }
+    internal struct lg { }
+    internal struct lh { }
+    internal struct li { }
+    internal struct lo { }
+    internal struct lp { }
+    internal struct lq { }
+    internal struct lr { }
+    internal struct ls { }
+    internal struct lw { }
+    internal struct mk { }
+    internal struct mn { }
+    internal struct mo { }
+    internal struct mp { }
+    internal struct mq { }
+    internal struct mr { }
+    internal struct ms { }
+    internal struct mt { }
+    internal struct MultiSpanBeamAllocator { }
+    internal struct nb { }
+    internal struct ns { }
+    internal struct ObjectAllocatorBase { }
+    internal struct random_access_iterator_tag { }
+    internal struct SingleSpanBeamAllocator { }
+    internal struct SteelColumnAllocator { }
+    internal struct StringVariantAllocator { }
+    internal struct StringVariantAllocatorBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct StringVariantBuffer { }
+}
