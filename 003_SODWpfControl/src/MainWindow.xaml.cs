@@ -10,8 +10,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 
 using SODModel;
-using SODCore;
-using SODAnonymousClassFactory;
 using SgEngine;
 
 namespace SODWpfControl
@@ -383,7 +381,8 @@ namespace SODWpfControl
         //3. Manage Next Steps
         private void SgRubNext_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-
+            // Continues with the population size of the last run, for the steps set on the slider.
+            SgRun_Execution_With_PSize_NGeneration_RunNext(sodModel.PopulationSize(), Convert.ToUInt32(SliderRunNextSteps.Value));
         }
 
         private void SgRubNext_Enabled(object sender, CanExecuteRoutedEventArgs e)

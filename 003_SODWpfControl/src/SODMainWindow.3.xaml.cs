@@ -799,7 +799,7 @@ namespace SODWpfControl
             public int fz = 12;
             public int span1 = 1;
             public int span2 = 1;
-            public FontWeight fw = FontWeights.Normal;
+            public FontWeight fw = System.Windows.FontWeights.Normal;
             /// <summary>
             /// Heading row: only k1 is set, and it spans 4 columns with the given weight.
             /// </summary>

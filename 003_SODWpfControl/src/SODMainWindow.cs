@@ -10,9 +10,6 @@ using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using Xceed.Wpf.Toolkit;
 
-using SODAccessSketchUp;
-using SodInterface;
-using SGAccessInterface;
 using SgEngine;
 using SODModel;
 using System.Threading.Tasks;
@@ -831,6 +828,8 @@ namespace SODWpfControl
 
     public partial class SODMainWindow : System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
+        // The layout is built in code by InitializeComponent, so there is nothing to connect.
+        public void Connect(int connectionId, object target) { }
     }
 
 }

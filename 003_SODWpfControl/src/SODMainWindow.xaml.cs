@@ -179,7 +179,7 @@ namespace SODWpfControl
                 this._checklistboxDelimiter = ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxColumnSpacing).Delimiter;
 
                 var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
-                dispatcherOperation.Completed += new EventHandler((object s, EventArgs args) => this.GetMarkedBarsCompleted_SearchForOptimizedStructure(dispatcherOperation));
+                dispatcherOperation.Completed += new EventHandler((object s, EventArgs args) => this.GetMarkedBarsCompleted_SearchForOptimizedStructure_RunNext(dispatcherOperation));
             }
             catch(Exception ex)
             {
@@ -407,17 +407,11 @@ namespace SODWpfControl
 
                         if (facadeWidth != 0)
                         {
-                            // These coordinates are already in millimetres, yet the same multiply
-                            // by 1000 is applied here as in the footprint branch.
-                            var xIntDiv = Convert.ToInt32(Math.Round(design_l * 1000.0)) / facadeWidth;
+                            // These coordinates are already in millimetres, so the length is
+                            // snapped to whole facade widths without another conversion.
+                            var xIntDiv = Convert.ToInt32(Math.Round(design_l)) / facadeWidth;
                             design_l = (1.0 * facadeWidth * xIntDiv);
                         }
-                        else
-                        {
-                            design_l *= 1000.0;
-                        }
-
-                        design_w *= 1000.0;
 
                         _newBar = new SODBarQuad(new RectangleQuad(pCoords), fpGuid);
                         _newBar.design_l = _design_l;

@@ -48,5 +48,73 @@ namespace sodEngine.Tests
                 Assert.True(r.r_mat_cv > 0 && r.r_mat_mss > 0 && r.r_mat_asc > 0);
             }
         }
+    
+        [Fact]
+        public void CancelEndsARunAsCancelled()
+        {
+            SgCalculator calculator = Engine.Loaded();
+            SODBuilding building = Engine.Building(Engine.Model(50, 100000), Engine.Bar(24000, 12000, 2, new List<int> { 6000 }));
+            var completed = Engine.Run(calculator, building, null, () => { System.Threading.Thread.Sleep(300); calculator.CancelAsync(); });
+            Assert.True(completed.Cancelled);
+            Assert.Throws<InvalidOperationException>(() => completed.Results);
+        }
+
+        static double Weighted(double[] weights, params double[] values)
+        {
+            return weights.Zip(values, (a, b) => a * b).Sum();
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        [InlineData(3)]
+        public void EachObjectiveRanksByItsOwnFormula(int option)
+        {
+            SgCalculator calculator = Engine.Loaded();
+            SODModelData model = Engine.Model(30, 10);
+            model.ObjectiveOption(option);
+            model.TEkologischeQualitaetWeights(new double[] { 1, 0, 0, 0, 0, 0, 2 });
+            model.UserDefinedMassWeights(new double[] { 1, 0, 0, 2, 0 });
+            SODBuilding building = Engine.Building(model, Engine.Bar(18000, 12000, 2, new List<int> { 6000 }, ColumnZone.NewColumnZone(5000, 7000)));
+            SgBuildingResult[] results = Engine.Run(calculator, building).Results;
+            Assert.True(results.Length > 1);
+            foreach (SgBuildingResult r in results)
+            {
+                double[] masses = { r.r_mat_cv * 1e-9, r.r_mat_msr, r.r_mat_msp, r.r_mat_mss, r.r_mat_asc * 1e-6 };
+                double epd = Weighted(new double[] { 3, 1, 1, 1, 1, 3, 2 }, r.r_7score);
+                double expected = option == 1 ? epd : option == 2 ? Weighted(model.TEkologischeQualitaetWeights(), r.r_7score) : Weighted(model.UserDefinedMassWeights(), masses);
+                Assert.Equal(option, r.objectiveOption);
+                Assert.Equal(epd, r.epd_score, 6);
+                Assert.Equal(Weighted(model.UserDefinedMassWeights(), masses), r.ud_score, 6);
+                Assert.Equal(expected, r.r_weighted7score, 6);
+            }
+            Assert.Equal(results.Select(r => r.r_score_with_penalty).OrderBy(v => v), results.Select(r => r.r_score_with_penalty));
+        }
+
+        [Fact]
+        public void EcologyScoreOfKnownQuantities()
+        {
+            SgCalculator calculator = Engine.Loaded();
+            EcologyScore concrete = calculator.CalulateEcologyScore(3, 2e9, 0, 0, 0, 0);
+            Assert.Equal(440, concrete.gwp, 6);
+            Assert.Equal(2600, concrete.pene, 6);
+            EcologyScore all = calculator.CalulateEcologyScore(3, 1e9, 100, 10, 1000, 5e6);
+            Assert.Equal(220 + 68 + 24 + 750 + 6, all.gwp, 6);
+            Assert.Equal(150 + 120 + 25 + 900 + 4, all.pee, 6);
+        }
+
+        [Fact]
+        public void InfeasibleInputIsPenalisedNotReportedFeasible()
+        {
+            SgCalculator calculator = Engine.Loaded();
+            SODBuilding building = Engine.Building(Engine.Model(30, 10), Engine.Bar(30000, 24000, 2, new List<int> { 15000 }));
+            SgBuildingResult[] results = Engine.Run(calculator, building).Results;
+            Assert.NotEmpty(results);
+            Assert.All(results, r =>
+            {
+                Assert.False(r.barResults[0].isFeasible);
+                Assert.True(r.r_score_with_penalty >= 10 * r.r_weighted7score);
+            });
+        }
     }
 }
