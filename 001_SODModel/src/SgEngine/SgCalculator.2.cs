@@ -42,6 +42,7 @@ namespace SgEngine
                     // A new database replaces the old one, and with it the seed of a next run,
                     // whose genes index the old lists.
                     ReleaseNativeResources();
+                    database = null;
                     gaMaster = null;
                     SgDatabase* db = (SgDatabase*)Module1.@new(8UL);
                     CodeTables* codeTables = (CodeTables*)Module1.@new(520UL);

@@ -61,10 +61,13 @@ namespace SgEngine
         }
 
         /// <summary>
-        /// A search needs at least one choice for every gene.
+        /// A search needs bars with a size and at least one choice for every gene.
         /// </summary>
         public bool CanRun()
         {
+            for (int i = 0; i < building.NofBars(); i++)
+                if (!(building.Bar(i).Length() > 0 && building.Bar(i).Width() > 0))
+                    return false;
             return building.NofBars() > 0 && cardinality.All(c => c > 0);
         }
 
