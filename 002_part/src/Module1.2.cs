@@ -24,6 +24,11 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
 
+    // Ruby method IDs of the host's Length and Point3d API, set by InternRubyIds on start:
+    // ajn "to_mm", ajv "x", ajt "y", ajl "distance", ajj "to_l"; apn/apm the receiver and
+    // method of InvokeRubyMethod.
+    internal static ulong ajn, ajv, ajt, ajl, ajj, apn, apm;
+
     /// <summary>
     /// The filename and line arguments are ignored; the VALUE is returned unchanged so the call can
     /// wrap an expression inline.
@@ -170,6 +175,34 @@ internal partial class Module1
         ResolveAssembly();
         atw(self);
         return self;
+    }
+
+    internal static unsafe ulong InternRubyId(string name)
+    {
+        IntPtr hglobal = Marshal.StringToHGlobalAnsi(name);
+        ulong id = rb_intern((sbyte*)hglobal.ToPointer());
+        Marshal.FreeHGlobal(hglobal);
+        return id;
+    }
+
+    internal static void InternRubyIds()
+    {
+        ajn = InternRubyId("to_mm");
+        ajv = InternRubyId("x");
+        ajt = InternRubyId("y");
+        ajl = InternRubyId("distance");
+        ajj = InternRubyId("to_l");
+    }
+
+    /// <summary>
+    /// Creates the window access object (which starts the window thread) and keeps it through the
+    /// GCHandle at offset 8 of self.
+    /// </summary>
+    internal static unsafe void atw(SODMain* self)
+    {
+        ManagedHandle* access = (ManagedHandle*)((byte*)self + 8);
+        AllocAccessHandle(access);
+        SetAccessToHandle(access, new SODWpfControl.SODWpfAccess());
     }
 
     internal static unsafe boost.fb* SetValueFb(boost.fb* self, sbyte* v)
@@ -2491,6 +2524,17 @@ internal partial class Module1
             atv(arg1);
             delete((void*)arg1, 16UL);
         }
+    }
+
+    /// <summary>
+    /// Shuts the window thread down and frees the GCHandle at offset 8 of self.
+    /// </summary>
+    internal static unsafe void atv(SODMain* self)
+    {
+        ManagedHandle* access = (ManagedHandle*)((byte*)self + 8);
+        GetAccessFromHandle(access)?.Shutdown();
+        GCHandle.FromIntPtr(new IntPtr(*(long*)access)).Free();
+        *(long*)access = 0L;
     }
 
     internal static void ThrowNestedInitException(Exception innerException, Exception nestedException)

@@ -19,7 +19,7 @@ public class LoadFromPluinsFolderTests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
             string plugin = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SketchUp\\SketchUp 2017\\SketchUp\\Plugins\\sod_autostructure\\x64\\2017\\");
             Directory.CreateDirectory(Path.GetDirectoryName(plugin + "sodEngine.dll"));
-            string engine = Path.Combine(Path.GetDirectoryName(typeof(Module1).Assembly.Location), "sodEngine.dll");
+            string engine = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sodEngine.dll");
             File.Copy(engine, plugin + "sodEngine.dll");
             File.Copy(engine, plugin + "sodWindow.dll");
 

@@ -1,0 +1,128 @@
+// Stand-ins for the boost.geometry / boost.numeric / boost.tuples types of the extension's native code: opaque, declared only.
+namespace boost
+{
+    internal struct fb { }
+    internal struct fc { }
+    internal struct fd { }
+}
+
+namespace boost.geometry
+{
+    internal struct hk { }
+    internal struct hy { }
+    internal struct kj { }
+    internal struct ng { }
+    internal struct qq { }
+    internal struct ring_identifier { }
+    internal struct rm { }
+    internal struct ry { }
+    internal struct segment_identifier { }
+    internal struct sx { }
+    internal struct uz { }
+}
+
+namespace boost.geometry.detail
+{
+    internal struct dv { }
+    internal struct gx { }
+}
+
+namespace boost.geometry.detail.buffer
+{
+    internal struct dk { }
+    internal struct hg { internal struct piece { } internal struct robust_original { } internal struct robust_turn { } }
+    internal struct hh { }
+    internal struct hj { }
+    internal struct ia { }
+}
+
+namespace boost.geometry.detail.overlay
+{
+    internal struct dj { }
+    internal struct em { }
+    internal struct eo { }
+    internal struct ex { }
+    internal struct mr { }
+    internal struct qd { }
+    internal struct qr { }
+    internal struct rp { }
+    internal struct sk { }
+    internal struct su { }
+    internal struct turn_operation_index { }
+    internal struct ux { }
+}
+
+namespace boost.geometry.detail.overlay.sort_by_side
+{
+    internal struct mf { }
+    internal struct mp { }
+    internal struct rank_with_rings { }
+    internal struct sv { }
+    internal struct tm { }
+}
+
+namespace boost.geometry.detail.relate
+{
+    internal struct kp { }
+}
+
+namespace boost.geometry.model
+{
+    internal struct fg { }
+    internal struct fm { }
+    internal struct fq { }
+    internal struct gt { }
+    internal struct gw { }
+    internal struct hi { }
+    internal struct hs { }
+    internal struct st { }
+}
+
+namespace boost.geometry.model.d2
+{
+    internal struct fk { }
+}
+
+namespace boost.geometry.strategy.buffer
+{
+    internal enum buffer_side_selector { buffer_side_left, buffer_side_right }
+    internal struct end_flat { }
+    internal struct fi { }
+}
+
+namespace boost.geometry.strategy.side
+{
+    internal struct jc { internal struct jd { } }
+}
+
+namespace boost.geometry.strategy.simplify.detail
+{
+    internal struct vj { }
+}
+
+namespace boost.geometry.strategy.within
+{
+    internal struct jn { internal struct counter { } }
+    internal struct na { internal struct counter { } }
+}
+
+namespace boost.iterators
+{
+    internal struct sc { }
+}
+
+namespace boost.iterators.detail
+{
+    internal struct sw { }
+}
+
+namespace boost.numeric
+{
+    internal enum range_check_result { cInRange, cNegOverflow, cPosOverflow }
+}
+
+namespace boost.tuples
+{
+    internal struct tk { }
+    internal struct vc { }
+}
