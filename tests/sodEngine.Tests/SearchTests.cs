@@ -108,13 +108,18 @@ namespace sodEngine.Tests
         {
             SgCalculator calculator = Engine.Loaded();
             SODBuilding building = Engine.Building(Engine.Model(30, 10), Engine.Bar(30000, 24000, 2, new List<int> { 15000 }));
-            SgBuildingResult[] results = Engine.Run(calculator, building).Results;
-            Assert.NotEmpty(results);
-            Assert.All(results, r =>
+            // Nor can columns 8000 apart stand on the axes of a 1200 facade.
+            SODBuilding offGrid = Engine.Building(Engine.Model(30, 10), Engine.Bar(24000, 12000, 1, new List<int> { 8000 }, ColumnZone.NewColumnZone(5000, 7000)));
+            foreach (SODBuilding b in new[] { building, offGrid })
             {
-                Assert.False(r.barResults[0].isFeasible);
-                Assert.True(r.r_score_with_penalty >= 10 * r.r_weighted7score);
-            });
+                SgBuildingResult[] results = Engine.Run(calculator, b).Results;
+                Assert.NotEmpty(results);
+                Assert.All(results, r =>
+                {
+                    Assert.False(r.barResults[0].isFeasible);
+                    Assert.True(r.r_score_with_penalty >= 10 * r.r_weighted7score);
+                });
+            }
         }
     }
 }
