@@ -68,26 +68,22 @@ namespace SgEngine
 
         public ProfGeom ColumnProfGeomByName(string name)
         {
-            SgDatabaseTables tables = Tables();
-            return SgDatabaseTables.Find(tables == null ? null : tables.activeColumns, name);
+            return SgDatabaseTables.Find(Tables()?.activeColumns, name);
         }
 
         public ProfGeom PrimaryGirderProfGeomByName(string name)
         {
-            SgDatabaseTables tables = Tables();
-            return SgDatabaseTables.Find(tables == null ? null : tables.activePrimaryGirders, name);
+            return SgDatabaseTables.Find(Tables()?.activePrimaryGirders, name);
         }
 
         public ProfGeom SecondaryGirderProfGeomByName(string name)
         {
-            SgDatabaseTables tables = Tables();
-            return SgDatabaseTables.Find(tables == null ? null : tables.activeSecondaryGirders, name);
+            return SgDatabaseTables.Find(Tables()?.activeSecondaryGirders, name);
         }
 
         public ProfGeom AllProfGeomByName(string name)
         {
-            SgDatabaseTables tables = Tables();
-            return SgDatabaseTables.Find(tables == null ? null : tables.sections, name);
+            return SgDatabaseTables.Find(Tables()?.sections, name);
         }
 
         /// <summary>

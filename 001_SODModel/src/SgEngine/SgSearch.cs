@@ -124,7 +124,6 @@ namespace SgEngine
                 r.actual_construct_height = Math.Max(r.actual_construct_height, bays[i][5]);
             }
             double storeyHeight = model.RoomHeight() + r.actual_construct_height + model.FlexibilityHeight();
-            r.r_7score = new double[7];
             double totalExcess = 0;
             for (int i = 0; i < building.NofBars(); i++)
             {
