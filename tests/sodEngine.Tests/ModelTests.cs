@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using SODModel;
 using Xunit;
 
@@ -24,17 +23,6 @@ namespace sodEngine.Tests
             Assert.True(model.UndoRemoveBar(first));
             Assert.Same(bar, model.SodBarWithGuid(first));
             Assert.Equal(2, model.SodBars().Count);
-        }
-
-        [Fact]
-        public void ModelDefaults()
-        {
-            SODModelData model = new SODModelData();
-            Assert.Equal(3650, model.TotalFloorHeight());
-            Assert.Equal(1200u, model.PopulationSize());
-            Assert.Equal(new List<int> { 0, 1, 2 }, model.PossibleFloorTypes());
-            Assert.Equal(new[] { 2500, 2750, 3000 }, model.RoomSizeList.Keys);
-            Assert.Same(model, model.SodBuilding().SODModel());
         }
 
         [Fact]

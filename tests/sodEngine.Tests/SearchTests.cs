@@ -108,9 +108,11 @@ namespace sodEngine.Tests
         {
             SgCalculator calculator = Engine.Loaded();
             SODBuilding building = Engine.Building(Engine.Model(30, 10), Engine.Bar(30000, 24000, 2, new List<int> { 15000 }));
-            // Nor can columns 8000 apart stand on the axes of a 1200 facade.
-            SODBuilding offGrid = Engine.Building(Engine.Model(30, 10), Engine.Bar(24000, 12000, 1, new List<int> { 8000 }, ColumnZone.NewColumnZone(5000, 7000)));
-            foreach (SODBuilding b in new[] { building, offGrid })
+            // Nor does any floor fit under a maximum construction height of 100.
+            SODModelData low = Engine.Model(30, 10);
+            low.ConstrutHeight(100);
+            SODBuilding tooLow = Engine.Building(low, Engine.Bar(24000, 12000, 1, new List<int> { 6000 }, ColumnZone.NewColumnZone(5000, 7000)));
+            foreach (SODBuilding b in new[] { building, tooLow })
             {
                 SgBuildingResult[] results = Engine.Run(calculator, b).Results;
                 Assert.NotEmpty(results);

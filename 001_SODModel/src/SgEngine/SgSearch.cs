@@ -285,9 +285,6 @@ namespace SgEngine
             }
             b.r_mat_msr = b.r_mat_cv * SgStatics.ReinforcementRate;
             excess += Over(slabSpan / slabLimit);
-            // The columns stand on the facade's axes: a field is a whole number of facade widths.
-            if (bar.FacadeWidth() > 0)
-                excess += Math.Max(0, Math.Abs(field / bar.FacadeWidth() - Math.Round(field / bar.FacadeWidth())) - 1e-6);
 
             // Primary beams: continuous over the column lines they meet.
             double[] spans = b.r_direct == 0 ? widths.ToArray() : Enumerable.Repeat(field, b.r_nofClmSpc).ToArray();
