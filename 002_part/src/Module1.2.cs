@@ -25,7 +25,7 @@ internal partial class Module1
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
 
     // Ruby method IDs of the host's Length and Point3d API, set by InternRubyIds on start:
-    // ajn "to_mm", ajv "x", ajt "y", ajl "distance", ajj "to_l"; apn/apm the receiver and
+    // ajn "to_mm", ajv "x", ajt "y", ajl "distance", ajj "mm"; apn/apm the receiver and
     // method of InvokeRubyMethod.
     internal static ulong ajn, ajv, ajt, ajl, ajj, apn, apm;
 
@@ -191,7 +191,7 @@ internal partial class Module1
         ajv = InternRubyId("x");
         ajt = InternRubyId("y");
         ajl = InternRubyId("distance");
-        ajj = InternRubyId("to_l");
+        ajj = InternRubyId("mm");
     }
 
     /// <summary>

@@ -223,7 +223,7 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// Unlike the first-run handler, a null result here leaves IsOptimizationRunning unchanged.
+        /// As in the first-run handler, a null result marks the run as stopped.
         /// </summary>
         private void GetMarkedBarsCompleted_SearchForOptimizedStructure_RunNext(DispatcherOperation dispatcherOperation)
         {
@@ -244,6 +244,10 @@ namespace SODWpfControl
                             rb_raise("excuting sgCalculator.SgCalculateAsyncRunNext(building): " + ex.Message);
                         }
                     }));
+                }
+                else
+                {
+                    this.IsOptimizationRunning = false;
                 }
             }
             catch (Exception ex)
@@ -402,8 +406,9 @@ namespace SODWpfControl
                         design_l = xMax - xMin;
                         design_w = yMax - yMin;
 
-                        var _design_l = design_l;
-                        var _design_w = design_w;
+                        // The design size is kept in metres, as in the footprint branch.
+                        var _design_l = design_l / 1000.0;
+                        var _design_w = design_w / 1000.0;
 
                         if (facadeWidth != 0)
                         {
