@@ -84,7 +84,7 @@ internal partial class Module1
     internal static extern unsafe ulong rb_intern(sbyte* name);
 
     [DllImport("x64-msvcrt-ruby220", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern unsafe void rb_raise(ulong exception, sbyte* format);
+    internal static extern unsafe void rb_raise(ulong exception, sbyte* format, sbyte* arg);
 
     // rb_funcall is variadic: one fixed-arity import per argument count the helpers pass.
     [DllImport("x64-msvcrt-ruby220", EntryPoint = "rb_funcall", CallingConvention = CallingConvention.Cdecl)]

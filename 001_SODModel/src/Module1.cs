@@ -546,7 +546,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double* MaxDoublePtr(double* _Left, double* _Right) => *_Left < *_Right ? _Right : _Left;
 
-    internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right) => *_Right >= *_Left ? _Left : _Right;
+    internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right) => *_Left < *_Right ? _Right : _Left;
 
     internal static unsafe sbyte* IdentityBytePtr(sbyte* _Ptr) => _Ptr;
 

@@ -89,6 +89,7 @@ namespace SODWpfControl
 
         [DllImport("x64-msvcrt-ruby220", CallingConvention = CallingConvention.Cdecl)]
         public static extern ulong rb_raise(ulong exception,
+            [MarshalAs(UnmanagedType.LPStr)] string format,
             [MarshalAs(UnmanagedType.LPStr)] string message);
         /*	void rb_raise(VALUE exc, const char *fmt, ...);*/
 

@@ -54,9 +54,10 @@ namespace SODWpfControl
 
         /// <summary>
         /// Overload that raises with the cached Exception class, so callers need not look it up.
+        /// The message goes in as the argument of a "%s" format, so a '%' in it is kept as text.
         /// </summary>
         public static ulong rb_raise(string message) {
-            return rb_raise(rb_eException, message);
+            return rb_raise(rb_eException, "%s", message);
         }
 
         /// <summary>

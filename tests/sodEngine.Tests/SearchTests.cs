@@ -59,6 +59,15 @@ namespace sodEngine.Tests
             Assert.Throws<InvalidOperationException>(() => completed.Results);
         }
 
+        [Fact]
+        public void AFailedSearchEndsWithItsErrorAndFreesTheNextStart()
+        {
+            SgCalculator calculator = Engine.Loaded();
+            Assert.IsType<NullReferenceException>(Engine.Run(calculator, null).Error);
+            SODBuilding building = Engine.Building(Engine.Model(10, 2), Engine.Bar(18000, 12000, 1, new List<int> { 6000 }));
+            Assert.NotEmpty(Engine.Run(calculator, building).Results);
+        }
+
         static double Weighted(double[] weights, params double[] values)
         {
             return weights.Zip(values, (a, b) => a * b).Sum();

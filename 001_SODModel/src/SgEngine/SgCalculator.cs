@@ -132,8 +132,6 @@ namespace SgEngine
 
     public virtual void DatabaseAsync(string databasePath, string folderPath)
     {
-      // The folder is set before the duplicate check, so a rejected call still changes it.
-      dataFolderPath = folderPath;
       AsyncOperation asyncOp = AsyncOperationManager.CreateOperation(databaseTask);
       lock (userStateToLifetime.SyncRoot)
       {
@@ -143,6 +141,8 @@ namespace SgEngine
         }
         userStateToLifetime[databaseTask] = asyncOp;
       }
+      // The folder is set after the duplicate check, so a rejected call leaves it unchanged.
+      dataFolderPath = folderPath;
       new DatabaseWorkerEventHandler(DatabaseWorker).BeginInvoke(databasePath, asyncOp, null, null);
     }
 
@@ -252,7 +252,14 @@ namespace SgEngine
       Exception e = null;
       if (!TaskCanceled(asyncOp.UserSuppliedState))
       {
-        buildingResults = FindOptimizedStructures(building, asyncOp);
+        try
+        {
+          buildingResults = FindOptimizedStructures(building, asyncOp);
+        }
+        catch (Exception ex)
+        {
+          e = ex;
+        }
       }
       // Cancellation is checked again after the search so a cancel made during the run is reported
       // as cancelled.
