@@ -480,22 +480,23 @@ namespace SODWpfControl
                 // The building is prepared asynchronously on the Ruby dispatcher; the search only
                 // starts from the Completed handler, once the prepared SODBuilding is available as
                 // the operation's result.
-                DispatcherOperation f = sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal,
+                DispatcherOperation f = sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive,
                     new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
 
-                // The handler is attached after BeginInvoke returns; DispatcherOperation raises
-                // Completed for handlers added after completion too, so the search still starts if
-                // preparation finishes first.
+                // The operation is queued inactive and only raised to Normal once the handler is
+                // attached, so preparation cannot finish before Completed has its handler.
                 f.Completed +=
                     (object s, EventArgs args) =>
                     GetMarkedBarsCompleted_SearchForOptimizedStructure(f);
+                f.Priority = DispatcherPriority.Normal;
 
             }
             catch (Exception e)
             {
-                // The message is handed to rb_raise as its format string, so a '%' in the
-                // exception text is read as a format directive.
-                rb_raise("in SgRun_Execution_With_PSize_NGeneration: " + e.Message);
+                // No run was started, so the flag is cleared; the error is raised on the Ruby
+                // dispatcher thread, not on this window's thread.
+                IsOptimizationRunning = false;
+                sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => rb_raise("in SgRun_Execution_With_PSize_NGeneration: " + e.Message)));
             }
         }
         #endregion

@@ -349,9 +349,9 @@ namespace SODWpfControl
                     }
                     else
                     {
-                        // For the top floor, the count per width is only (nofSecond+1)*nofStoreys,
-                        // without the spacing factor used for lower floors.
-                        int secBeamSpc = ((bar.r_nofSecond + 1)) * bar.r_nofStoreys;
+                        // For the top floor, the count per width is (nofSecond+1) elements in each
+                        // of the nofClmSpc fields of every storey.
+                        int secBeamSpc = ((bar.r_nofSecond + 1)) * bar.r_nofClmSpc * bar.r_nofStoreys;
 
                         SortedDictionary<double, int> secondaryLengths = new SortedDictionary<double, int>();
 

@@ -819,16 +819,14 @@ namespace SODWpfControl
                 span1 = s1;
                 span2 = s2;
             }
-            /// <summary>
-            /// The s1 and s2 parameters are accepted here, but the spans stay at their default of
-            /// 1.
-            /// </summary>
             public ReportField(string key1, string val1, string key2, string val2, int f, int s1=1, int s2=1) {
                 k1 = key1;
                 v1 = val1;
                 k2 = key2;
                 v2 = val2;
                 fz = f;
+                span1 = s1;
+                span2 = s2;
             }
 
         }

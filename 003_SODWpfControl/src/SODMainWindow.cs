@@ -688,8 +688,9 @@ namespace SODWpfControl
                         }
                     }
 
-                    // Balken zeichnen in Ruby
-                    if (rb_ary_length(aryBeamColumns) > 0)
+                    // Balken zeichnen in Ruby: aryBeamColumns holds every storey's primary beams, so
+                    // it is pushed once.
+                    if (j == 0 && rb_ary_length(aryBeamColumns) > 0)
                         rb_ary_push(aryElements, rb_ary_new3(2, build_H_prof_array(profPri, hp_pri_real, barResult.r_pri_beam_name), aryBeamColumns));
 
                 }

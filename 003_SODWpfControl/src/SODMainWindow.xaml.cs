@@ -100,12 +100,15 @@ namespace SODWpfControl
 
                 // Preparation runs asynchronously on the model dispatcher. The Completed handler
                 // receives the same operation so it can read the built SODBuilding or null.
-                var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
+                // It is queued inactive and made runnable only after the handler is attached.
+                var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
                 dispatcherOperation.Completed += new EventHandler((object s, EventArgs args) => this.GetMarkedBarsCompleted_SearchForOptimizedStructure(dispatcherOperation));
+                dispatcherOperation.Priority = DispatcherPriority.Normal;
             }
             catch(Exception ex)
             {
-                rb_raise("in SgRunBenchmark_Execution_With_PSize_NGeneration: " + ex.Message);
+                this.IsOptimizationRunning = false;
+                this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => rb_raise("in SgRunBenchmark_Execution_With_PSize_NGeneration: " + ex.Message)));
             }
         }
 
@@ -148,9 +151,10 @@ namespace SODWpfControl
                     possiblePDirs.Add(1);
 
                 // A RunNext request is ignored unless its population size matches the one already
-                // set on the model. On this path, IsOptimizationRunning stays true.
+                // set on the model; nothing runs, so the flag is cleared again.
                 if (!(this.sodModel.PopulationSize() == psize))
                 {
+                    this.IsOptimizationRunning = false;
                     return;
                 }
 
@@ -178,12 +182,14 @@ namespace SODWpfControl
 
                 this._checklistboxDelimiter = ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxColumnSpacing).Delimiter;
 
-                var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
+                var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
                 dispatcherOperation.Completed += new EventHandler((object s, EventArgs args) => this.GetMarkedBarsCompleted_SearchForOptimizedStructure_RunNext(dispatcherOperation));
+                dispatcherOperation.Priority = DispatcherPriority.Normal;
             }
             catch(Exception ex)
             {
-                rb_raise("in SgRun_Execution_With_PSize_NGeneration_RunNext: " + ex.Message);
+                this.IsOptimizationRunning = false;
+                this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => rb_raise("in SgRun_Execution_With_PSize_NGeneration_RunNext: " + ex.Message)));
             }
         }
 

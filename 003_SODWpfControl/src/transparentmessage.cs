@@ -15,6 +15,7 @@ namespace SODWpfControl
     public partial class TransparentMessage : Window
     {
         private Storyboard storyboard;
+        private bool faded;
 
         /// <summary>
         /// Only this constructor makes the window topmost and fades it on closing.
@@ -32,9 +33,18 @@ namespace SODWpfControl
             Storyboard.SetTargetName((DependencyObject) doubleAnimation, this.GridMain.Name);
             Storyboard.SetTargetProperty((DependencyObject) doubleAnimation, new PropertyPath("Opacity", new object[1] { (object) 0 }));
             this.storyboard.Children.Add((Timeline) doubleAnimation);
+            this.storyboard.Completed += (object sender, EventArgs e) => { this.faded = true; this.Close(); };
         }
 
-        private void TransparentMessage_Closing(object sender, CancelEventArgs e) => this.storyboard.Begin((FrameworkElement)this.GridMain);
+        /// <summary>
+        /// The first close is cancelled while the fade runs; its end closes the window.
+        /// </summary>
+        private void TransparentMessage_Closing(object sender, CancelEventArgs e)
+        {
+            if (this.faded) return;
+            e.Cancel = true;
+            this.storyboard.Begin((FrameworkElement)this.GridMain);
+        }
 
         /// <summary>
         /// This constructor does not chain to the parameterless one, so it sets neither topmost nor
