@@ -98,8 +98,9 @@ namespace SgEngine
         }
 
         /// <summary>
-        /// The search that SgCalculateWorker runs: the recorded solutions, best first. It never
-        /// throws; without a database or with an empty active list it finds nothing.
+        /// The search that SgCalculateWorker runs: the recorded solutions, best first. Without a
+        /// database or with an empty active list it finds nothing; an exception, such as one for
+        /// a missing building, reaches the completed event through the worker.
         /// </summary>
         private SgBuildingResult[] FindOptimizedStructures(SODBuilding building, AsyncOperation asyncOp)
         {
