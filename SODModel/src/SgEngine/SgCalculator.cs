@@ -63,13 +63,13 @@ namespace SgEngine
         Module1.DestroySgDatabaseContents(db);
         // The size passed to delete must match the native object's size: 8 for the database and
         // 192 for the master.
-        Module1.delete((void*)db, 8UL);
+        Module1.delete(db, 8UL);
       }
       if (gaMaster != null)
       {
         GAMaster* master = gaMaster;
         Module1.DestroyGaMaster(master);
-        Module1.delete((void*)master, 192UL);
+        Module1.delete(master, 192UL);
       }
     }
 

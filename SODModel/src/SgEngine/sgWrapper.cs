@@ -22,7 +22,7 @@ namespace SgEngine
             // The beam is destroyed before its memory is returned; reversing the order would
             // destroy freed memory.
             Module1.DestroyMultiSpanCompositeBeam(tmp);
-            Module1.delete((void*)tmp, 4832ul);
+            Module1.delete(tmp, 4832ul);
             beam = null;
         }
         public unsafe MultiSpanCompositeBeam* Beam()
