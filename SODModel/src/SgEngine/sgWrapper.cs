@@ -18,11 +18,10 @@ namespace SgEngine
             // The null check, together with nulling the field after release, makes a second call
             // (Dispose and then the finalizer) do nothing.
             if (beam == null) return;
-            MultiSpanCompositeBeam* tmp = beam;
             // The beam is destroyed before its memory is returned; reversing the order would
             // destroy freed memory.
-            Module1.DestroyMultiSpanCompositeBeam(tmp);
-            Module1.delete(tmp, 4832ul);
+            Module1.DestroyMultiSpanCompositeBeam(beam);
+            Module1.delete(beam, 4832ul);
             beam = null;
         }
         public unsafe MultiSpanCompositeBeam* Beam()
