@@ -284,11 +284,11 @@ namespace SODModel
         /// i counts inner zones from zero, so i = 0 replaces index 1 and the first edge zone is
         /// never reached through this method.
         /// </summary>
-        public void update_columnzone(int i, double val0, double val1)
+        public void update_columnzone(int i, double lower, double upper)
         {
             ColumnZone cz = new ColumnZone();
-            cz.lower = val0;
-            cz.upper = val1;
+            cz.lower = lower;
+            cz.upper = upper;
 
             columnZones[i + 1] = cz;
         }
