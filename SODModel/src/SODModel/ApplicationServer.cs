@@ -1,7 +1,4 @@
 using System;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Forms;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace SODModel
 {

@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using System.IO.Compression;
-using System.Windows.Forms;
 
 namespace SgEngine
 {
