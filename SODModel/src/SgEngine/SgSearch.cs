@@ -200,27 +200,27 @@ namespace SgEngine
         /// length, the outer and inner tributary widths the columns carry, the floor's dead load,
         /// the number of inner rows and the construction height.
         /// </summary>
-        SgBarResult Floor(SODBar bar, int[] genome, int o, SgSlab slab, double hc, out double excess, out double[] bays)
+        SgBarResult Floor(SODBar bar, int[] genome, int offset, SgSlab slab, double hc, out double excess, out double[] bays)
         {
             SgBarResult b = new SgBarResult();
             double l = bar.Length(), w = bar.Width();
             int storeys = bar.No_of_stories();
-            b.geneString = genome.Skip(o).Take(BarGenes + StoreyGenes * storeys).ToArray();
+            b.geneString = genome.Skip(offset).Take(BarGenes + StoreyGenes * storeys).ToArray();
             b.barGuid = bar.guid;
             b.l = l;
             b.w = w;
             b.design_l = bar.design_l;
             b.design_w = bar.design_w;
             b.r_nofStoreys = storeys;
-            b.r_direct = Directions(bar)[genome[o]];
-            b.r_nofClmSpc = Math.Max(1, (int)Math.Round(l / Spacings(bar)[genome[o + 1]]));
-            b.r_nofSecond = genome[o + 2];
-            b.r_selrows = genome[o + 3];
+            b.r_direct = Directions(bar)[genome[offset]];
+            b.r_nofClmSpc = Math.Max(1, (int)Math.Round(l / Spacings(bar)[genome[offset + 1]]));
+            b.r_nofSecond = genome[offset + 2];
+            b.r_selrows = genome[offset + 3];
             List<ColumnZone> zones = bar.ColumnZones();
             if (zones.Count > 2)
-                b.r_clm1Pos = zones[1].lower + (zones[1].upper - zones[1].lower) * genome[o + 4] / RowSteps;
+                b.r_clm1Pos = zones[1].lower + (zones[1].upper - zones[1].lower) * genome[offset + 4] / RowSteps;
             if (zones.Count > 3)
-                b.r_clm2Pos = zones[2].lower + (zones[2].upper - zones[2].lower) * genome[o + 5] / RowSteps;
+                b.r_clm2Pos = zones[2].lower + (zones[2].upper - zones[2].lower) * genome[offset + 5] / RowSteps;
 
             // The lines across the width that carry columns: the two edges and the chosen rows.
             List<double> lines = new List<double> { 0 };
@@ -237,16 +237,16 @@ namespace SgEngine
                 inner = Math.Max(inner, (widths[k - 1] + widths[k]) / 2);
             int rows = lines.Count - 2;
 
-            SgSection primary = db.activePrimaryGirders[genome[o + 6]];
+            SgSection primary = db.activePrimaryGirders[genome[offset + 6]];
             b.r_pri_beam_name = primary.name;
-            b.r_pri_beam_steel = grades[genome[o + 7]];
+            b.r_pri_beam_steel = grades[genome[offset + 7]];
             double area = l * w * storeys, gk, slabSpan, slabLimit;
             excess = 0;
             if (slab != null)
             {
-                SgSection secondary = db.activeSecondaryGirders[genome[o + 8]];
+                SgSection secondary = db.activeSecondaryGirders[genome[offset + 8]];
                 b.r_sec_beam_name = secondary.name;
-                b.r_sec_beam_steel = grades[genome[o + 9]];
+                b.r_sec_beam_steel = grades[genome[offset + 9]];
                 b.r_mat_cv = area * (hc + slab.cr);
                 b.r_mat_msp = area * slab.msp;
                 gk = SgStatics.ConcreteWeight * (hc + slab.cr) + slab.msp * SgStatics.Gravity + SgStatics.AddedDeadLoad;
@@ -267,7 +267,7 @@ namespace SgEngine
             }
             else
             {
-                SgTopfloor topfloor = db.topfloors[genome[o + 10]];
+                SgTopfloor topfloor = db.topfloors[genome[offset + 10]];
                 b.r_sec_beam_name = "";
                 b.topfloor_name = topfloor.section;
                 b.topfloor_hc = topfloor.hc;
@@ -313,7 +313,7 @@ namespace SgEngine
         /// Outer and inner columns of each storey, the top storey first, each carrying the
         /// storeys above it over its tributary area.
         /// </summary>
-        double Columns(SODBar bar, int[] genome, int o, ref SgBarResult b, double[] bays, double storeyHeight)
+        double Columns(SODBar bar, int[] genome, int offset, ref SgBarResult b, double[] bays, double storeyHeight)
         {
             int storeys = bar.No_of_stories(), rows = (int)bays[4];
             b.r_prfOuClms = new int[storeys];
@@ -325,7 +325,7 @@ namespace SgEngine
             double excess = 0, floorLoad = Design(bays[3], bays[0]);
             for (int j = 0; j < storeys; j++)
             {
-                int g = o + BarGenes + StoreyGenes * j;
+                int g = offset + BarGenes + StoreyGenes * j;
                 b.r_prfOuClms[j] = genome[g];
                 b.r_stlOuClms[j] = grades[genome[g + 1]];
                 b.r_prfInClms[j] = genome[g + 2];
