@@ -111,20 +111,20 @@ namespace SODWpfControl
             // drawn.
             progress.Report(0);
 
-            // al/am/an and ao/ap/aq are two sets of the values 0, 1 and 2, passed as node codes.
+            // just0/just1/just2 and vjust0/vjust1/vjust2 are two sets of the values 0, 1 and 2, passed as node codes.
             // The loops choose one by whether an element is the first, an inner or the last in its
             // row. Keep this mapping unchanged across beams and columns.
-            ulong al = rb_int2inum(0);
-            ulong am = rb_int2inum(1);
-            ulong an = rb_int2inum(2);
-            ulong ao = rb_int2inum(0);
-            ulong ap = rb_int2inum(1);
-            ulong aq = rb_int2inum(2);
+            ulong just0 = rb_int2inum(0);
+            ulong just1 = rb_int2inum(1);
+            ulong just2 = rb_int2inum(2);
+            ulong vjust0 = rb_int2inum(0);
+            ulong vjust1 = rb_int2inum(1);
+            ulong vjust2 = rb_int2inum(2);
 
-            ulong ar = rb_float_new(0.0);
-            ulong att = rb_float_new(90.0);
-            ulong au = rb_float_new(180.0);
-            ulong av = rb_float_new(270.0);
+            ulong rot0 = rb_float_new(0.0);
+            ulong rot90 = rb_float_new(90.0);
+            ulong rot180 = rb_float_new(180.0);
+            ulong rot270 = rb_float_new(270.0);
 
             double hr = sodModel.RoomHeight();
             double hc = sodModel.ConstrutHeight();
@@ -208,13 +208,13 @@ namespace SODWpfControl
                             double x = k * dx_step, y = 0.0;
 
                             double xBeam = x, yBeam = y + barResult.w;
-                            // The first axis takes al, the last takes an, and inner axes take am.
+                            // The first axis takes just0, the last takes just2, and inner axes take just1.
                             if (k == 0)
-                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), ar, al, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                             else if (nofCols - 1 == k)
-                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), ar, an, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just2, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                             else
-                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), ar, am, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                     }
                 }
@@ -231,15 +231,15 @@ namespace SODWpfControl
                         double x0 = 0.0, x0Beam = 0.0;
                         x0Beam = x0 + barResult.l;
 
-                        ulong aa = rb_float_new(90.0);
+                        ulong beamRot = rb_float_new(90.0);
 
                         y = 0.0;
                         yBeam = y;
-                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), ar, an, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just2, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
 
                         y = barResult.w;
                         yBeam = y;
-                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), ar, al, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
 
                         // r_selrows 1 uses only r_clm1Pos and 2 uses only r_clm2Pos. 3 uses both.
                         // 0 adds no inner beam row.
@@ -247,22 +247,22 @@ namespace SODWpfControl
                         {
                             y = barResult.r_clm1Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), ar, am, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                         if (barResult.r_selrows == 2)       // 2 Reihen
                         {
                             y = barResult.r_clm2Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), ar, am, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                         if (barResult.r_selrows == 3)       // 3 Reihen
                         {
                             y = barResult.r_clm1Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), ar, am, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                             y = barResult.r_clm2Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), ar, am, ao, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                     }
                 }
@@ -302,11 +302,11 @@ namespace SODWpfControl
                                     double x2 = sec_dx * (k + 1);
 
                                     if (ss == 0)
-                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), ar, an, al, rb_float_new(0.0), 8));
+                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, just2, just0, rb_float_new(0.0), 8));
                                     else if (nofbeams - 1 == ss)
-                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), ar, al, ao, rb_float_new(0.0), 8));
+                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), 8));
                                     else
-                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), ar, ap, al, rb_float_new(0.0), 8));
+                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, vjust1, just0, rb_float_new(0.0), 8));
                                 }
                             }
                         }
@@ -340,16 +340,16 @@ namespace SODWpfControl
                                 double x3Beam = xxx3;
 
                                 // This initial value is always replaced by the branch below.
-                                ulong node_typ = am;
+                                ulong node_typ = just1;
 
-                                // Secondary beams on the first line take ao and those on the last
-                                // line take aq. All lines in between take ap.
+                                // Secondary beams on the first line take vjust0 and those on the last
+                                // line take vjust2. All lines in between take vjust1.
                                 if (k == 0)
-                                    node_typ = ao;
+                                    node_typ = vjust0;
                                 else if (nofcolumns - 1 == k)
-                                    node_typ = aq;
+                                    node_typ = vjust2;
                                 else
-                                    node_typ = ap;
+                                    node_typ = vjust1;
 
                                 // The column rows split the width into up to three fields, one per
                                 // array. Each field's span (azF1..azF3) becomes the member length
@@ -359,31 +359,31 @@ namespace SODWpfControl
                                 {
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.w;
                                     azF1 = barResult.w;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                 }
                                 else if (barResult.r_selrows == 1)      // 1 Reihe
                                 {
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.r_clm1Pos;
                                     azF1 = barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                     yyy2 = barResult.r_clm1Pos;
                                     y2Beam = barResult.w;
                                     azF2 = barResult.w - barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                 }
                                 else if (barResult.r_selrows == 2)      // 2 Reihen
                                 {
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.r_clm2Pos;
                                     azF1 = barResult.r_clm2Pos;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                     yyy2 = barResult.r_clm2Pos;
                                     y2Beam = barResult.w;
                                     azF2 = barResult.w - barResult.r_clm2Pos;
-                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                 }
                                 else if (barResult.r_selrows == 3)      // 3 Reihen
@@ -391,17 +391,17 @@ namespace SODWpfControl
 
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.r_clm1Pos;
                                     azF1 = barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                     yyy2 = barResult.r_clm1Pos;
                                     y2Beam = barResult.r_clm2Pos;
                                     azF2 = barResult.r_clm2Pos - barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                     yyy2 = barResult.r_clm2Pos;
                                     y2Beam = barResult.w;
                                     azF3 = barResult.w - barResult.r_clm2Pos;
-                                    rb_ary_push(aryBeamSecond3, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), ar, node_typ, al, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond3, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
 
                                 }
 
@@ -449,9 +449,9 @@ namespace SODWpfControl
 
                     if (barResult.r_direct == 0)           ////horizont.
                     {
-                        // Columns in this direction pass 90.0 in the slot where beams pass ar
+                        // Columns in this direction pass 90.0 in the slot where beams pass rot0
                         // (0.0). The other direction passes 0.0.
-                        ulong aaaa = rb_float_new(90.0);
+                        ulong clmRot = rb_float_new(90.0);
 
                         // 2 äußere Stiele dazu
 
@@ -475,25 +475,25 @@ namespace SODWpfControl
 
                             xppp = dx_clm * k; p1.x = p2.x = xppp;
 
-                            ulong aa = ao;   // node_typ
+                            ulong vjust = vjust0;   // node_typ
 
-                            // The first column axis takes ao and the last (k == r_nofClmSpc) takes
-                            // aq. Inner axes take ap, matching the secondary beam codes.
-                            if (k == 0) aa = ao;
-                            else if (barResult.r_nofClmSpc == k) aa = aq;
-                            else aa = ap;
+                            // The first column axis takes vjust0 and the last (k == r_nofClmSpc) takes
+                            // vjust2. Inner axes take vjust1, matching the secondary beam codes.
+                            if (k == 0) vjust = vjust0;
+                            else if (barResult.r_nofClmSpc == k) vjust = vjust2;
+                            else vjust = vjust1;
 
                             double ziely = ziel[0];
                             p1.y = p2.y = ziely;
 
-                            // The outer column at y = 0 takes an and the one at y = w takes al.
+                            // The outer column at y = 0 takes just2 and the one at y = w takes just0.
                             // These match the edge beams in the other direction.
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, aaaa, an, aa, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just2, vjust, rb_float_new(0.0), 8));
 
                             ziely = ziel[1];
                             p1.y = p2.y = ziely;
 
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, aaaa, al, aa, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just0, vjust, rb_float_new(0.0), 8));
                         }
 
                         // A single inner row sits at r_clm1Pos for r_selrows 1 and at r_clm2Pos
@@ -513,13 +513,13 @@ namespace SODWpfControl
                                 double ziely = barResult.r_selrows == 1 ? barResult.r_clm1Pos : barResult.r_clm2Pos;
                                 p1.y = p2.y = ziely;
 
-                                ulong aa = ao;
+                                ulong vjust = vjust0;
 
-                                if (k == 0) aa = ao;
-                                else if (barResult.r_nofClmSpc == k) aa = aq;
-                                else aa = ap;
+                                if (k == 0) vjust = vjust0;
+                                else if (barResult.r_nofClmSpc == k) vjust = vjust2;
+                                else vjust = vjust1;
 
-                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, aaaa, am, aa, rb_float_new(0.0), 8));
+                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
                             }
                         }
                         else if (barResult.r_selrows == 3)
@@ -543,20 +543,20 @@ namespace SODWpfControl
                                     double ziely = zielxx[s];
                                     p1.y = p2.y = ziely;
 
-                                    ulong aa = ao;
+                                    ulong vjust = vjust0;
 
-                                    if (k == 0) aa = ao;
-                                    else if (barResult.r_nofClmSpc == k) aa = aq;
-                                    else aa = ap;
+                                    if (k == 0) vjust = vjust0;
+                                    else if (barResult.r_nofClmSpc == k) vjust = vjust2;
+                                    else vjust = vjust1;
 
-                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, aaaa, am, aa, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
                                 }
                             }
                         }
                     }
                     else
                     {
-                        ulong aaaa = rb_float_new(0.0);   //normalerweise Winkel
+                        ulong clmRot = rb_float_new(0.0);   //normalerweise Winkel
 
                         // 2 äußere Stiele dazu
 
@@ -576,22 +576,22 @@ namespace SODWpfControl
                             p1.x = xppp;
                             p2.x = xppp;
 
-                            ulong aa;
+                            ulong vjust;
 
-                            if (k == 0) aa = ao;
-                            else if (barResult.r_nofClmSpc == k) aa = aq;
-                            else aa = ap;
+                            if (k == 0) vjust = vjust0;
+                            else if (barResult.r_nofClmSpc == k) vjust = vjust2;
+                            else vjust = vjust1;
 
                             double ziely = ziel[0];
 
                             p1.y = p2.y = ziely;
 
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, aaaa, an, aa, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just2, vjust, rb_float_new(0.0), 8));
 
                             ziely = ziel[1];
                             p1.y = p2.y = ziely;
 
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, aaaa, al, aa, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just0, vjust, rb_float_new(0.0), 8));
                         }
 
                         if (barResult.r_selrows == 1 || barResult.r_selrows == 2)
@@ -610,13 +610,13 @@ namespace SODWpfControl
                                 double ziely = barResult.r_selrows == 1 ? barResult.r_clm1Pos : barResult.r_clm2Pos;
                                 p1.y = p2.y = ziely;
 
-                                ulong aa;
+                                ulong vjust;
 
-                                if (k == 0) aa = ao;
-                                else if (barResult.r_nofClmSpc == k) aa = aq;
-                                else aa = ap;
+                                if (k == 0) vjust = vjust0;
+                                else if (barResult.r_nofClmSpc == k) vjust = vjust2;
+                                else vjust = vjust1;
 
-                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, aaaa, am, aa, rb_float_new(0.0), 8));
+                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
                             }
                         }
                         else if (barResult.r_selrows == 3)
@@ -641,13 +641,13 @@ namespace SODWpfControl
                                     double ziely = zielxx[s];
                                     p1.y = p2.y = ziely;
 
-                                    ulong aa;
+                                    ulong vjust;
 
-                                    if (k == 0) aa = ao;
-                                    else if (barResult.r_nofClmSpc == k) aa = aq;
-                                    else aa = ap;
+                                    if (k == 0) vjust = vjust0;
+                                    else if (barResult.r_nofClmSpc == k) vjust = vjust2;
+                                    else vjust = vjust1;
 
-                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, aaaa, am, aa, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
                                 }
                             }
                         }
