@@ -97,12 +97,12 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// Returns null for the value 8, which the code treats as "no object". Otherwise it
+        /// Returns null for Qnil, which the code treats as "no object". Otherwise it
         /// measures the zero-terminated bytes and decodes them as UTF-8. For example, bytes 61 62
         /// 00 give len 2 and the string "ab".
         /// </summary>
         public static unsafe string StringValuePtr(ulong v) {
-            if (v == 8ul) return null;
+            if (v == Qnil) return null;
             int len = 0;
             // Passed by ref because the native call may replace v with a converted string value.
             IntPtr ptr = rb_string_value_cstr(ref v);
@@ -122,26 +122,26 @@ namespace SODWpfControl
 
         #region helper global variables
         /// <summary>
-        /// The cached Ruby handles below start at 8 and are fetched once on first use. Each one is
-        /// fetched again while the cache still holds 8.
+        /// The cached Ruby handles below start at Qnil and are fetched once on first use. Each one is
+        /// fetched again while the cache still holds Qnil.
         /// </summary>
         internal static ulong rb_mKernel {
             get {
-                if (_rb_mKernel == 8ul) _rb_mKernel = wrapper_rb_mKernel();
+                if (_rb_mKernel == Qnil) _rb_mKernel = wrapper_rb_mKernel();
                 return _rb_mKernel;
             }
         }
 
         internal static ulong rb_cObject {
             get {
-                if (_rb_cObject == 8ul) _rb_cObject = wrapper_rb_cObject();
+                if (_rb_cObject == Qnil) _rb_cObject = wrapper_rb_cObject();
                 return _rb_cObject;
             }
         }
 
         internal static ulong rb_eException {
             get {
-                if (_rb_eException == 8ul) _rb_eException = wrapper_rb_eException();
+                if (_rb_eException == Qnil) _rb_eException = wrapper_rb_eException();
                 return _rb_eException;
             }
         }
@@ -152,9 +152,9 @@ namespace SODWpfControl
         /// </summary>
         private static ulong SODDllWrapper {
             get {
-                // The cache is used only when it differs from 8, so a lookup that returns 8 is
+                // The cache is used only when it differs from Qnil, so a lookup that returns Qnil is
                 // repeated on every access.
-                if (_SODDllWrapper != 8ul) return _SODDllWrapper;
+                if (_SODDllWrapper != Qnil) return _SODDllWrapper;
                 ulong sym= rb_intern("SOD");
                 ulong t = rb_const_get(rb_cObject, sym);
                 ulong sym_cAS= rb_intern("AutoStructure");
@@ -167,7 +167,7 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// A value of 8 raises inside Ruby. Any other text must be a format Guid.Parse accepts, or
+        /// A value of Qnil raises inside Ruby. Any other text must be a format Guid.Parse accepts, or
         /// a FormatException follows.
         /// </summary>
         private Guid RString2SystemGuid(ulong rb_guid) {
@@ -188,7 +188,7 @@ namespace SODWpfControl
 
         /// <summary>
         /// Parses text, not a Ruby integer, using the current culture. Convert.ToInt32 turns a null
-        /// string (Ruby value 8) into 0.
+        /// string (from Qnil) into 0.
         /// </summary>
         private int RStr2Int32(ulong rb_num_str) {
             return Convert.ToInt32(StringValuePtr(rb_num_str));
@@ -299,12 +299,12 @@ namespace SODWpfControl
 
         private static System.Text.Encoding encoding = System.Text.Encoding.UTF8;
         /// <summary>
-        /// 8 marks "not yet fetched" for the cached handles; see the getters above.
+        /// Qnil marks "not yet fetched" for the cached handles; see the getters above.
         /// </summary>
-        private static ulong _rb_mKernel = 8ul;
-        private static ulong _rb_cObject = 8ul;
-        private static ulong _rb_eException = 8ul;
-        private static ulong _SODDllWrapper = 8ul;
+        private static ulong _rb_mKernel = Qnil;
+        private static ulong _rb_cObject = Qnil;
+        private static ulong _rb_eException = Qnil;
+        private static ulong _SODDllWrapper = Qnil;
 
         #endregion
         #endregion

@@ -302,11 +302,11 @@ namespace SODWpfControl
                                     double x2 = sec_dx * (k + 1);
 
                                     if (ss == 0)
-                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, just2, just0, rb_float_new(0.0), 8));
+                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, just2, just0, rb_float_new(0.0), Qnil));
                                     else if (nofbeams - 1 == ss)
-                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), 8));
+                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), Qnil));
                                     else
-                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, vjust1, just0, rb_float_new(0.0), 8));
+                                        rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x2, y2Beam, j * hs_topframe_steel + dd_beam), rot0, vjust1, just0, rb_float_new(0.0), Qnil));
                                 }
                             }
                         }
@@ -359,31 +359,31 @@ namespace SODWpfControl
                                 {
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.w;
                                     azF1 = barResult.w;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                 }
                                 else if (barResult.r_selrows == 1)      // 1 Reihe
                                 {
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.r_clm1Pos;
                                     azF1 = barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                     yyy2 = barResult.r_clm1Pos;
                                     y2Beam = barResult.w;
                                     azF2 = barResult.w - barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                 }
                                 else if (barResult.r_selrows == 2)      // 2 Reihen
                                 {
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.r_clm2Pos;
                                     azF1 = barResult.r_clm2Pos;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                     yyy2 = barResult.r_clm2Pos;
                                     y2Beam = barResult.w;
                                     azF2 = barResult.w - barResult.r_clm2Pos;
-                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                 }
                                 else if (barResult.r_selrows == 3)      // 3 Reihen
@@ -391,17 +391,17 @@ namespace SODWpfControl
 
                                     double yyy2 = 0, y2Beam = yyy2 + barResult.r_clm1Pos;
                                     azF1 = barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                     yyy2 = barResult.r_clm1Pos;
                                     y2Beam = barResult.r_clm2Pos;
                                     azF2 = barResult.r_clm2Pos - barResult.r_clm1Pos;
-                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond2, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                     yyy2 = barResult.r_clm2Pos;
                                     y2Beam = barResult.w;
                                     azF3 = barResult.w - barResult.r_clm2Pos;
-                                    rb_ary_push(aryBeamSecond3, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryBeamSecond3, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(xxx3, yyy2, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x3Beam, y2Beam, j * hs_topframe_steel + dd_beam), rot0, node_typ, just0, rb_float_new(0.0), Qnil));
 
                                 }
 
@@ -488,12 +488,12 @@ namespace SODWpfControl
 
                             // The outer column at y = 0 takes just2 and the one at y = w takes just0.
                             // These match the edge beams in the other direction.
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just2, vjust, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just2, vjust, rb_float_new(0.0), Qnil));
 
                             ziely = ziel[1];
                             p1.y = p2.y = ziely;
 
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just0, vjust, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just0, vjust, rb_float_new(0.0), Qnil));
                         }
 
                         // A single inner row sits at r_clm1Pos for r_selrows 1 and at r_clm2Pos
@@ -519,7 +519,7 @@ namespace SODWpfControl
                                 else if (barResult.r_nofClmSpc == k) vjust = vjust2;
                                 else vjust = vjust1;
 
-                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
+                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), Qnil));
                             }
                         }
                         else if (barResult.r_selrows == 3)
@@ -549,7 +549,7 @@ namespace SODWpfControl
                                     else if (barResult.r_nofClmSpc == k) vjust = vjust2;
                                     else vjust = vjust1;
 
-                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), Qnil));
                                 }
                             }
                         }
@@ -586,12 +586,12 @@ namespace SODWpfControl
 
                             p1.y = p2.y = ziely;
 
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just2, vjust, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just2, vjust, rb_float_new(0.0), Qnil));
 
                             ziely = ziel[1];
                             p1.y = p2.y = ziely;
 
-                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just0, vjust, rb_float_new(0.0), 8));
+                            rb_ary_push(aryClmsOu, build_one_beam_coords_array(p1, p2, clmRot, just0, vjust, rb_float_new(0.0), Qnil));
                         }
 
                         if (barResult.r_selrows == 1 || barResult.r_selrows == 2)
@@ -616,7 +616,7 @@ namespace SODWpfControl
                                 else if (barResult.r_nofClmSpc == k) vjust = vjust2;
                                 else vjust = vjust1;
 
-                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
+                                rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), Qnil));
                             }
                         }
                         else if (barResult.r_selrows == 3)
@@ -647,7 +647,7 @@ namespace SODWpfControl
                                     else if (barResult.r_nofClmSpc == k) vjust = vjust2;
                                     else vjust = vjust1;
 
-                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), 8));
+                                    rb_ary_push(aryClmsIn, build_one_beam_coords_array(p1, p2, clmRot, just1, vjust, rb_float_new(0.0), Qnil));
                                 }
                             }
                         }
