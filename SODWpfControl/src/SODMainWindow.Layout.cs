@@ -267,13 +267,13 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// The untransformed variant adds a fourth argument, 0, to the same Ruby method. The Ruby
+        /// The untransformed variant adds a fourth argument, Qfalse, to the same Ruby method. The Ruby
         /// side tells the two cases apart only by whether that argument is present.
         /// </summary>
         public static ulong get_footprint_face_vertex_pos(ulong fp, ulong fp_group, int index,bool transformed = true) {
             if(transformed) return rb_funcall(SODDllWrapper, rb_intern("get_footprint_face_vertex_pos"), fp, fp_group, rb_int2inum(index));
             else
-            return rb_funcall(SODDllWrapper, rb_intern("get_footprint_face_vertex_pos"), fp, fp_group, rb_int2inum(index), 0);
+            return rb_funcall(SODDllWrapper, rb_intern("get_footprint_face_vertex_pos"), fp, fp_group, rb_int2inum(index), Qfalse);
         }
 
         /// <summary>
