@@ -63,25 +63,25 @@ namespace SODWpfControl
             //Fields Lists
             List<ReportField> fieldsResultTitle = new List<ReportField>
             {
-                new ReportField("Building Report",  T_ZOMBIE, FontWeights.Black)
-                , new ReportField("Objective: " + ftnDescription, String.Format("{0:0.0000E+0}", buildingResult.r_weighted7score), T_DATA, 2, 2)
-                , new ReportField("EPD: " + ftnEpdDescription, String.Format("{0:0.0000E+0}", buildingResult.epd_score), T_DATA, 2, 2)
-                , new ReportField("UD: " + ftnUdDescription, String.Format("{0:0.0000E+0}", buildingResult.ud_score), T_DATA, 2, 2)
+                new ReportField("Building Report",  30, FontWeights.Black)
+                , new ReportField("Objective: " + ftnDescription, String.Format("{0:0.0000E+0}", buildingResult.r_weighted7score), 12, 2, 2)
+                , new ReportField("EPD: " + ftnEpdDescription, String.Format("{0:0.0000E+0}", buildingResult.epd_score), 12, 2, 2)
+                , new ReportField("UD: " + ftnUdDescription, String.Format("{0:0.0000E+0}", buildingResult.ud_score), 12, 2, 2)
 
-                , new ReportField("Floor Type",  buildingResult.FloorName ?? "", T_DATA, 1, 1)
+                , new ReportField("Floor Type",  buildingResult.FloorName ?? "", 12, 1, 1)
 
-                , new ReportField("Room height", String.Format("{0:0.#}", sodModel.RoomHeight()) + "mm", T_COMPLEX, 1, 1)
-                , new ReportField("Max Construction height", String.Format("{0:0.#}", sodModel.ConstrutHeight()) + "mm", T_COMPLEX, 1, 1)
-                , new ReportField("Actual Construction height", String.Format("{0:0.#}", buildingResult.actual_construct_height) + "mm", T_COMPLEX, 1, 1)
-                , new ReportField("Additional height", String.Format("{0:0.#}", sodModel.FlexibilityHeight()) + "mm", T_COMPLEX, 1, 1)
+                , new ReportField("Room height", String.Format("{0:0.#}", sodModel.RoomHeight()) + "mm", 14, 1, 1)
+                , new ReportField("Max Construction height", String.Format("{0:0.#}", sodModel.ConstrutHeight()) + "mm", 14, 1, 1)
+                , new ReportField("Actual Construction height", String.Format("{0:0.#}", buildingResult.actual_construct_height) + "mm", 14, 1, 1)
+                , new ReportField("Additional height", String.Format("{0:0.#}", sodModel.FlexibilityHeight()) + "mm", 14, 1, 1)
             };
 
             // Top-floor results have no composite slab, so the slab rows are added only for other
             // floor types. This is a plain string match on FloorName.
             if (buildingResult.FloorName != "TopFloor")
             {
-                fieldsResultTitle.Add(new ReportField("slab hc", String.Format("{0:#}", buildingResult.slabhc) + "mm", "slab hp", String.Format("{0:#}", buildingResult.slabhp) + "mm", T_COMPLEX, 1, 1));
-                fieldsResultTitle.Add(new ReportField("slab sheeting t", String.Format("{0:#}", buildingResult.slabT) + "mm", T_COMPLEX, 1, 1));
+                fieldsResultTitle.Add(new ReportField("slab hc", String.Format("{0:#}", buildingResult.slabhc) + "mm", "slab hp", String.Format("{0:#}", buildingResult.slabhp) + "mm", 14, 1, 1));
+                fieldsResultTitle.Add(new ReportField("slab sheeting t", String.Format("{0:#}", buildingResult.slabT) + "mm", 14, 1, 1));
             }
 
 
@@ -108,34 +108,34 @@ namespace SODWpfControl
                     new ReportField( "Bar " + (barIdx + 1), 24, FontWeights.Black)
 
                     , new ReportField("Design Length", String.Format("{0:0.###}", barCentral.design_l) + "m",
-                        "Design Width", String.Format("{0:0.###}", barCentral.design_w) + "m", T_COMPLEX, 1, 1)
+                        "Design Width", String.Format("{0:0.###}", barCentral.design_w) + "m", 14, 1, 1)
 
                     , new ReportField("Calculation Length", String.Format("{0:0.###}", buildingResult.barResults[barIdx].l * 0.001) + "m",
-                        "Calculation Width", String.Format("{0:0.###}", buildingResult.barResults[barIdx].w * 0.001) + "m", T_COMPLEX, 1, 1)
+                        "Calculation Width", String.Format("{0:0.###}", buildingResult.barResults[barIdx].w * 0.001) + "m", 14, 1, 1)
 
-                    , new ReportField("Objective", String.Format("{0:0.0000E+0}", buildingResult.barResults[barIdx].r_weighted7score), T_DATA, 1, 3)
+                    , new ReportField("Objective", String.Format("{0:0.0000E+0}", buildingResult.barResults[barIdx].r_weighted7score), 12, 1, 3)
 
                     , new ReportField("GWP [kg CO₂ eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.gwp),
-                        "ODP [kg R11 eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.odp), T_DATA, 1, 1)
+                        "ODP [kg R11 eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.odp), 12, 1, 1)
 
                     , new ReportField("POCP [kg C₂H₄ eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.pocp),
-                        "AP [kg SO₂ eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.ap), T_DATA, 1, 1)
+                        "AP [kg SO₂ eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.ap), 12, 1, 1)
 
                     , new ReportField("EP [kg PO₄³⁻ eqv.]", String.Format("{0:0.000E+0}", sgEcoScore.ep),
-                        "PE_ne [MJ]", String.Format("{0:0.000E+0}", sgEcoScore.pene), T_DATA, 1, 1)
+                        "PE_ne [MJ]", String.Format("{0:0.000E+0}", sgEcoScore.pene), 12, 1, 1)
 
-                    , new ReportField("PE_e [MJ]", String.Format("{0:0.000E+0}", sgEcoScore.pee), T_DATA, 1, 1)
+                    , new ReportField("PE_e [MJ]", String.Format("{0:0.000E+0}", sgEcoScore.pee), 12, 1, 1)
 
                     , new ReportField("Concrete Cv [m³]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_cv * 1e-9),
-                        "Reinforcement Msr [kg]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_msr), T_DATA, 1, 1)
+                        "Reinforcement Msr [kg]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_msr), 12, 1, 1)
 
                     , new ReportField("Sheeting Msp [kg]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_msp),
-                        "Section Mass Mss [kg]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_mss), T_DATA, 1, 1)
+                        "Section Mass Mss [kg]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_mss), 12, 1, 1)
 
                     , new ReportField("Section Cover Ass [m²]", String.Format("{0:0.000E+0}", buildingResult.barResults[barIdx].r_mat_asc * 1e-6)
-                        , "", "", T_DATA, 1, 1)
+                        , "", "", 12, 1, 1)
 
-                    , new ReportField("Column spacing", bar.r_nofClmSpc + "  x  " + String.Format("{0:0.#mm}", bar.l / bar.r_nofClmSpc), T_COMPLEX, 1, 3)
+                    , new ReportField("Column spacing", bar.r_nofClmSpc + "  x  " + String.Format("{0:0.#mm}", bar.l / bar.r_nofClmSpc), 14, 1, 3)
                 };
                 string barClumnPosition = "0m,";
                 int barNofRows = 0;
@@ -169,10 +169,10 @@ namespace SODWpfControl
                 }
 
 
-                fieldBarValue.Add(new ReportField("Column Row Position", barClumnPosition, T_COMPLEX, 1, 3));
+                fieldBarValue.Add(new ReportField("Column Row Position", barClumnPosition, 14, 1, 3));
 
                 string barPrimaryDirection = (bar.r_direct == 0) ? "Transverse" : "Longitudional";
-                fieldBarValue.Add(new ReportField("Primary Direction", barPrimaryDirection, T_COMPLEX, 1, 3));
+                fieldBarValue.Add(new ReportField("Primary Direction", barPrimaryDirection, 14, 1, 3));
 
                 int nofPrimaryBeam = 0; int nofSceondaryBeam = 0;
                 if (bar.r_direct == 0)
@@ -197,9 +197,9 @@ namespace SODWpfControl
 
                 if (buildingResult.FloorName == "TopFloor")
                 {
-                    fieldBarValue.Add(new ReportField("TopFloor", bar.topfloor_name ?? "", T_COMPLEX, 1, 1));
-                    fieldBarValue.Add(new ReportField("Length", String.Format("{0:0}", bar.topfloor_l) + "mm","hc", String.Format("{0:0}", bar.topfloor_hc) + "mm", T_COMPLEX, 1, 1));
-                    fieldBarValue.Add(new ReportField("Primary Beam", bar.r_pri_beam_name ?? "", "S" + bar.r_pri_beam_steel, "x " + nofPrimaryBeam, T_COMPLEX, 1, 1));
+                    fieldBarValue.Add(new ReportField("TopFloor", bar.topfloor_name ?? "", 14, 1, 1));
+                    fieldBarValue.Add(new ReportField("Length", String.Format("{0:0}", bar.topfloor_l) + "mm","hc", String.Format("{0:0}", bar.topfloor_hc) + "mm", 14, 1, 1));
+                    fieldBarValue.Add(new ReportField("Primary Beam", bar.r_pri_beam_name ?? "", "S" + bar.r_pri_beam_steel, "x " + nofPrimaryBeam, 14, 1, 1));
 
                 }
                 else
@@ -208,24 +208,24 @@ namespace SODWpfControl
                     {
                         // Transverse layout: the width is split by the secondary beams. For
                         // example, w=6000 with nofSecond=2 gives 2000mm strips.
-                        fieldBarValue.Add(new ReportField("Slab Width: ", (bar.w / (bar.r_nofSecond + 1)).ToString("0.#mm",CultureInfo.InvariantCulture) ?? "", T_DATA, 1, 3));
+                        fieldBarValue.Add(new ReportField("Slab Width: ", (bar.w / (bar.r_nofSecond + 1)).ToString("0.#mm",CultureInfo.InvariantCulture) ?? "", 12, 1, 3));
                     }
                     else
                     {
                         // Longitudinal layout: one spacing, l/nofClmSpc, is split by the
                         // secondaries. For example, 24000/4/(1+1) gives 3000mm.
-                        fieldBarValue.Add(new ReportField("Slab Width: ", (bar.l / bar.r_nofClmSpc / (bar.r_nofSecond + 1)).ToString("0.#mm", CultureInfo.InvariantCulture) ?? "", T_DATA, 1, 3));
+                        fieldBarValue.Add(new ReportField("Slab Width: ", (bar.l / bar.r_nofClmSpc / (bar.r_nofSecond + 1)).ToString("0.#mm", CultureInfo.InvariantCulture) ?? "", 12, 1, 3));
                     }
 
-                    fieldBarValue.Add(new ReportField("Secondary Beam", bar.r_sec_beam_name ?? "", "S" + bar.r_sec_beam_steel, "x " + nofSceondaryBeam, T_DATA, 1, 1));
-                    fieldBarValue.Add(new ReportField("Primary Beam", bar.r_pri_beam_name ?? "", "S" + bar.r_pri_beam_steel, "x " + nofPrimaryBeam, T_DATA, 1, 1));
+                    fieldBarValue.Add(new ReportField("Secondary Beam", bar.r_sec_beam_name ?? "", "S" + bar.r_sec_beam_steel, "x " + nofSceondaryBeam, 12, 1, 1));
+                    fieldBarValue.Add(new ReportField("Primary Beam", bar.r_pri_beam_name ?? "", "S" + bar.r_pri_beam_steel, "x " + nofPrimaryBeam, 12, 1, 1));
                 }
 
                 int nofFloors = bar.r_nofStoreys;
                 string strFloor = "Floors";
                 if (nofFloors == 1)
                     strFloor = "Floor";
-                fieldBarValue.Add(new ReportField("Columns (External/Internal)  " + nofFloors + "  " + strFloor, "", T_DATA, 2, 1));
+                fieldBarValue.Add(new ReportField("Columns (External/Internal)  " + nofFloors + "  " + strFloor, "", 12, 2, 1));
                 for (int jdx = 0; jdx < nofFloors; jdx++)
                 {
                     string strSeq = jdx.ToString() + "th";
@@ -237,14 +237,14 @@ namespace SODWpfControl
                     // shows the last array entry first. Labels start at "0th" for jdx 0, and only
                     // 1 to 3 get special suffixes. Every spacing adds one column line on each of
                     // the two outer faces, giving (nofClmSpc+1)*2 external columns.
-                    fieldBarValue.Add(new ReportField(strSeq + "  Floor External", bar.r_prfOuClmsName[nofFloors - jdx - 1] ?? "", "S" + (bar.r_stlOuClms[nofFloors - jdx - 1]).ToString(), "x " + ((bar.r_nofClmSpc + 1) * 2).ToString(), T_DATA, 1, 1));
+                    fieldBarValue.Add(new ReportField(strSeq + "  Floor External", bar.r_prfOuClmsName[nofFloors - jdx - 1] ?? "", "S" + (bar.r_stlOuClms[nofFloors - jdx - 1]).ToString(), "x " + ((bar.r_nofClmSpc + 1) * 2).ToString(), 12, 1, 1));
 
                     if (bar.r_selrows > 0)
                     {
                         // Internal columns repeat along every spacing line for each internal row,
                         // giving (nofClmSpc+1)*barNofRows. They are only listed when some internal
                         // row is selected.
-                        fieldBarValue.Add(new ReportField(strSeq + "  Floor Internal", bar.r_prfInClmsName[nofFloors - jdx - 1] ?? "", "S" + (bar.r_stlInClms[nofFloors - jdx - 1]).ToString(), "x " + ((bar.r_nofClmSpc + 1) * barNofRows).ToString(), T_DATA, 1, 1));
+                        fieldBarValue.Add(new ReportField(strSeq + "  Floor Internal", bar.r_prfInClmsName[nofFloors - jdx - 1] ?? "", "S" + (bar.r_stlInClms[nofFloors - jdx - 1]).ToString(), "x " + ((bar.r_nofClmSpc + 1) * barNofRows).ToString(), 12, 1, 1));
                     }
                 }
 

@@ -210,11 +210,11 @@ namespace SODWpfControl
                             double xBeam = x, yBeam = y + barResult.w;
                             // The first axis takes just0, the last takes just2, and inner axes take just1.
                             if (k == 0)
-                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                             else if (nofCols - 1 == k)
-                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just2, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just2, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                             else
-                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                                rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(xBeam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                     }
                 }
@@ -235,11 +235,11 @@ namespace SODWpfControl
 
                         y = 0.0;
                         yBeam = y;
-                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just2, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just2, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
 
                         y = barResult.w;
                         yBeam = y;
-                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                        rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just0, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
 
                         // r_selrows 1 uses only r_clm1Pos and 2 uses only r_clm2Pos. 3 uses both.
                         // 0 adds no inner beam row.
@@ -247,22 +247,22 @@ namespace SODWpfControl
                         {
                             y = barResult.r_clm1Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                         if (barResult.r_selrows == 2)       // 2 Reihen
                         {
                             y = barResult.r_clm2Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                         if (barResult.r_selrows == 3)       // 3 Reihen
                         {
                             y = barResult.r_clm1Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                             y = barResult.r_clm2Pos;
                             yBeam = y;
-                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(T_BIGNUM, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
+                            rb_ary_push(aryBeamColumns, build_one_beam_coords_array(SODModel.Point3D.NewPoint3D(x0, y, j * hs_topframe_steel + dd_beam), SODModel.Point3D.NewPoint3D(x0Beam, yBeam, j * hs_topframe_steel + dd_beam), rot0, just1, vjust0, rb_float_new(0.0), rb_ary_new3(10, rb_int2inum(0), rb_int2inum(1), rb_int2inum(2), rb_int2inum(3), rb_int2inum(4), rb_int2inum(5), rb_int2inum(6), rb_int2inum(7), rb_int2inum(8), rb_int2inum(9))));
                         }
                     }
                 }
