@@ -37,7 +37,7 @@ namespace SODWpfControl
                 // RemoveEmptyEntries turns an empty selection into an empty list, which the count
                 // check below catches. A non-numeric entry makes Convert.ToInt32 throw, and the
                 // catch reports it through rb_raise.
-                string[] selectedFloors = selectedFloorsValue.Split(new string[] { ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxFloorType).Delimiter }, StringSplitOptions.RemoveEmptyEntries);
+                string[] selectedFloors = selectedFloorsValue.Split(new string[] { CheckListBoxFloorType.Delimiter }, StringSplitOptions.RemoveEmptyEntries);
                 List<int> possibleFloors = selectedFloors.Select(aValue => Convert.ToInt32(aValue)).ToList();
                 // The running flag is set before this check, so it has to be cleared again on this
                 // early return.
@@ -96,7 +96,7 @@ namespace SODWpfControl
                 // This must be read here, before the BeginInvoke below, because
                 // PrepareMarkedSODBuildingForOptimization splits the stored spacings with this
                 // value on the other dispatcher.
-                this._checklistboxDelimiter = ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxColumnSpacing).Delimiter;
+                this._checklistboxDelimiter = CheckListBoxColumnSpacing.Delimiter;
 
                 // Preparation runs asynchronously on the model dispatcher. The Completed handler
                 // receives the same operation so it can read the built SODBuilding or null.
@@ -125,7 +125,7 @@ namespace SODWpfControl
                 bool isProppedStructure = this.checkBox_Propped.IsChecked ?? false;
 
                 string selectedFloorsValue = this.CheckListBoxFloorType.SelectedValue;
-                string[] selectedFloors = selectedFloorsValue.Split(new string[] { ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxFloorType).Delimiter }, StringSplitOptions.RemoveEmptyEntries);
+                string[] selectedFloors = selectedFloorsValue.Split(new string[] { CheckListBoxFloorType.Delimiter }, StringSplitOptions.RemoveEmptyEntries);
                 List<int> possibleFloors = selectedFloors.Select(aValue => Convert.ToInt32(aValue)).ToList();
                 if (possibleFloors.Count == 0)
                 {
@@ -180,7 +180,7 @@ namespace SODWpfControl
                     this.sgCalculator.BuildActiveSteelGradeList(steelGradeList);
                 }));
 
-                this._checklistboxDelimiter = ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxColumnSpacing).Delimiter;
+                this._checklistboxDelimiter = CheckListBoxColumnSpacing.Delimiter;
 
                 var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
                 dispatcherOperation.Completed += new EventHandler((object s, EventArgs args) => this.GetMarkedBarsCompleted_SearchForOptimizedStructure_RunNext(dispatcherOperation));

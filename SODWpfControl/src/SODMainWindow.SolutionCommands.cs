@@ -60,7 +60,7 @@ namespace SODWpfControl
                 progress.ProgressChanged += (a, b) => this.Dispatcher.Invoke(() =>
                 {
                     // Any value of 100 or above counts as done, and the text turns white then.
-                    if (b < (int)100)
+                    if (b < 100)
                     {
                         ProgressBarDrawStructureText.Text = "Drawing";
                         ProgressBarDrawStructureText.Foreground = Brushes.Black;
@@ -120,12 +120,12 @@ namespace SODWpfControl
                 var sample_text = "bar";
                 // Lists bar indices up to five; six or more bars give "01234more". With no bars,
                 // the text stays "bar" and the index 0 below throws.
-                if (_sgResult.barResults.Length == (int)1) sample_text += "0";
-                else if (_sgResult.barResults.Length == (int)2) sample_text += "01";
-                else if (_sgResult.barResults.Length == (int)3) sample_text += "012";
-                else if (_sgResult.barResults.Length == (int)4) sample_text += "0123";
-                else if (_sgResult.barResults.Length == (int)5) sample_text += "01234";
-                else if (_sgResult.barResults.Length >= (int)6) sample_text += "01234more";
+                if (_sgResult.barResults.Length == 1) sample_text += "0";
+                else if (_sgResult.barResults.Length == 2) sample_text += "01";
+                else if (_sgResult.barResults.Length == 3) sample_text += "012";
+                else if (_sgResult.barResults.Length == 4) sample_text += "0123";
+                else if (_sgResult.barResults.Length == 5) sample_text += "01234";
+                else if (_sgResult.barResults.Length >= 6) sample_text += "01234more";
                 // Objective codes 1, 2 and 3 get their own tag; any other value gets "_XX".
                 if (_sgResult.objectiveOption == 1) sample_text += "_EPD";
                 else if (_sgResult.objectiveOption == 2) sample_text += "_eco";

@@ -27,12 +27,12 @@ namespace SODWpfControl
             this.Closing += new CancelEventHandler(this.TransparentMessage_Closing);
             this.storyboard = new Storyboard();
             TimeSpan duration = TimeSpan.FromMilliseconds(300);
-            DoubleAnimation doubleAnimation   = new DoubleAnimation() { From = new double?(1.0), To = new double?(0.0),  Duration = new Duration(duration) };
-            doubleAnimation.BeginTime = new TimeSpan?(TimeSpan.FromSeconds(0.0));
+            DoubleAnimation doubleAnimation   = new DoubleAnimation() { From = 1.0, To = 0.0,  Duration = new Duration(duration) };
+            doubleAnimation.BeginTime = TimeSpan.FromSeconds(0.0);
             // The name is resolved in GridMain's name scope, because Begin is given GridMain.
-            Storyboard.SetTargetName((DependencyObject) doubleAnimation, this.GridMain.Name);
-            Storyboard.SetTargetProperty((DependencyObject) doubleAnimation, new PropertyPath("Opacity", new object[1] { (object) 0 }));
-            this.storyboard.Children.Add((Timeline) doubleAnimation);
+            Storyboard.SetTargetName(doubleAnimation, this.GridMain.Name);
+            Storyboard.SetTargetProperty(doubleAnimation, new PropertyPath("Opacity", new object[1] { 0 }));
+            this.storyboard.Children.Add(doubleAnimation);
             this.storyboard.Completed += (object sender, EventArgs e) => { this.faded = true; this.Close(); };
         }
 
@@ -43,7 +43,7 @@ namespace SODWpfControl
         {
             if (this.faded) return;
             e.Cancel = true;
-            this.storyboard.Begin((FrameworkElement)this.GridMain);
+            this.storyboard.Begin(this.GridMain);
         }
 
         /// <summary>
