@@ -258,8 +258,7 @@ namespace SODWpfControl
         }
 
         public static ulong sod_get_attribute(ulong entity, string key) {
-            ulong rb_key = rb_string(key);
-            return rb_funcall(SODDllWrapper, rb_intern("sod_get_attribute"), entity, rb_key);
+            return rb_funcall(SODDllWrapper, rb_intern("sod_get_attribute"), entity, rb_string(key));
         }
 
         public static ulong sod_get_footprint_face(ulong fp_group) {

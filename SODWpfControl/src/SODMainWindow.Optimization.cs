@@ -617,9 +617,7 @@ namespace SODWpfControl
             var p0_arr = rb_ary_new3(3, rb_float_new(p0.x), rb_float_new(p0.y), rb_float_new(p0.z));
             var p1_arr = rb_ary_new3(3, rb_float_new(p1.x), rb_float_new(p1.y), rb_float_new(p1.z));
 
-            var beam_arr = rb_ary_new3(7, p0_arr, p1_arr, rot, just, vjust, fl, dictionary);
-
-            return beam_arr;
+            return rb_ary_new3(7, p0_arr, p1_arr, rot, just, vjust, fl, dictionary);
         }
 
         /// <summary>
@@ -638,8 +636,7 @@ namespace SODWpfControl
 
         private ulong sod_draw_beams(ulong r_guid, ulong beams)
         {
-            var ret = sod_call_method("sod_draw_beams", r_guid, beams);
-            return ret;
+            return sod_call_method("sod_draw_beams", r_guid, beams);
         }
 
         /// <summary>
