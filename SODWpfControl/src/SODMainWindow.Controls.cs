@@ -495,7 +495,7 @@ namespace SODWpfControl
 
         private void DrawRectangle_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Footprint_AddTool);
+            Dispatcher_SelectSodTool(SODToolType.Footprint_AddTool);
         }
 
         private void DrawRectangle_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -505,7 +505,7 @@ namespace SODWpfControl
 
         private void EditRectangle_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Footprint_EditTool);
+            Dispatcher_SelectSodTool(SODToolType.Footprint_EditTool);
         }
 
         private void EditRectangle_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -516,7 +516,7 @@ namespace SODWpfControl
         private void UniteRectangle_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // Footprints marked together make the building the runs prepare.
-            Dispatcher_SelectRectangleTool(SODToolType.Footprint_MarkTool);
+            Dispatcher_SelectSodTool(SODToolType.Footprint_MarkTool);
         }
 
         private void UniteRectangle_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -526,7 +526,7 @@ namespace SODWpfControl
 
         private void ViewFootprint_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.T_Visibility_Footprint);
+            Dispatcher_SelectSodTool(SODToolType.T_Visibility_Footprint);
         }
 
         private void ViewFootprint_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -536,7 +536,7 @@ namespace SODWpfControl
 
         private void MakeCore_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Make_Core);
+            Dispatcher_SelectSodTool(SODToolType.Make_Core);
         }
 
         private void MakeCore_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -546,7 +546,7 @@ namespace SODWpfControl
 
         private void MakeAddon_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Make_Addon);
+            Dispatcher_SelectSodTool(SODToolType.Make_Addon);
         }
 
         private void MakeAddon_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -556,7 +556,7 @@ namespace SODWpfControl
 
         private void DrawFloors_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Draw_Volumetric_Model);
+            Dispatcher_SelectSodTool(SODToolType.Draw_Volumetric_Model);
         }
 
         private void DrawFloors_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -566,7 +566,7 @@ namespace SODWpfControl
 
         private void ViewFloors_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.T_Visibility_VolumeDesign);
+            Dispatcher_SelectSodTool(SODToolType.T_Visibility_VolumeDesign);
         }
 
         private void ViewFloors_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -576,7 +576,7 @@ namespace SODWpfControl
 
         private void View2D3D_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.T_Visibility_2D);
+            Dispatcher_SelectSodTool(SODToolType.T_Visibility_2D);
         }
 
         private void View2D3D_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -586,7 +586,7 @@ namespace SODWpfControl
 
         private void StructurePick_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Footprint_PickTool);
+            Dispatcher_SelectSodTool(SODToolType.Footprint_PickTool);
             // The settings of a picked building and footprint can be applied from now on.
             GridPickedBuildingData.IsEnabled = true;
             GridPickedFootprintData.IsEnabled = true;
@@ -600,7 +600,7 @@ namespace SODWpfControl
 
         private void ColumnZoneAdd_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.ColumnZone_AddTool);
+            Dispatcher_SelectSodTool(SODToolType.ColumnZone_AddTool);
         }
 
         private void ColumnZoneAdd_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -610,7 +610,7 @@ namespace SODWpfControl
 
         private void ColumnZoneEdit_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.ColumnZone_EditTool);
+            Dispatcher_SelectSodTool(SODToolType.ColumnZone_EditTool);
         }
 
         private void ColumnZoneEdit_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -620,7 +620,7 @@ namespace SODWpfControl
 
         private void ColumnZoneView_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.T_Visibility_ColumnZone);
+            Dispatcher_SelectSodTool(SODToolType.T_Visibility_ColumnZone);
         }
 
         private void ColumnZoneView_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -630,7 +630,7 @@ namespace SODWpfControl
 
         private void ViewStructureOnSketchUp_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.T_Visibility_Structure);
+            Dispatcher_SelectSodTool(SODToolType.T_Visibility_Structure);
         }
 
         private void ViewStructureOnSketchUp_Enabled(object sender, CanExecuteRoutedEventArgs e)

@@ -155,10 +155,10 @@ namespace SODWpfControl
                 // The cache is used only when it differs from Qnil, so a lookup that returns Qnil is
                 // repeated on every access.
                 if (_SODDllWrapper != Qnil) return _SODDllWrapper;
-                ulong sym= rb_intern("SOD");
-                ulong t = rb_const_get(rb_cObject, sym);
+                ulong sym_cSOD= rb_intern("SOD");
+                ulong cSOD = rb_const_get(rb_cObject, sym_cSOD);
                 ulong sym_cAS= rb_intern("AutoStructure");
-                ulong cAS= rb_const_get(t, sym_cAS);
+                ulong cAS= rb_const_get(cSOD, sym_cAS);
                 ulong sym_cSD= rb_intern("SODDllWrapper");
                 ulong cSD = rb_const_get(cAS, sym_cSD);
                 _SODDllWrapper = rb_funcall(cSD, rb_intern("instance"));
@@ -278,7 +278,7 @@ namespace SODWpfControl
         /// <summary>
         /// Sends to_m to a length value. The result is still a Ruby number and needs rb_num2dbl.
         /// </summary>
-        public static ulong su_lengthm2dbl(ulong length) {
+        public static ulong su_length_to_m(ulong length) {
             return rb_funcall(length, rb_intern("to_m"));
         }
 
@@ -286,11 +286,11 @@ namespace SODWpfControl
         /// Both coordinate readers return metres as a C# double via x/y → to_m → rb_num2dbl.
         /// </summary>
         public static double get_point_x(ulong point) {
-            return rb_num2dbl(su_lengthm2dbl(rb_funcall(point, rb_intern("x"))));
+            return rb_num2dbl(su_length_to_m(rb_funcall(point, rb_intern("x"))));
         }
 
         public static double get_point_y(ulong point) {
-            return rb_num2dbl(su_lengthm2dbl(rb_funcall(point, rb_intern("y"))));
+            return rb_num2dbl(su_length_to_m(rb_funcall(point, rb_intern("y"))));
         }
 
         private static string _cStr_SOD_Footprint= null;
@@ -803,27 +803,27 @@ namespace SODWpfControl
             /// <summary>
             /// Heading row: only k1 is set, and it spans 4 columns with the given weight.
             /// </summary>
-            public ReportField(string key1, int f, FontWeight fontweight)
+            public ReportField(string key1, int fontSize, FontWeight fontweight)
             {
                 k1 = key1;
-                fz = f;
+                fz = fontSize;
                 span1 = 4;
                 fw = fontweight;
             }
-            public ReportField(string key1, string val1, int f, int s1 = 1, int s2 = 1)
+            public ReportField(string key1, string val1, int fontSize, int s1 = 1, int s2 = 1)
             {
                 k1 = key1;
                 v1 = val1;
-                fz = f;
+                fz = fontSize;
                 span1 = s1;
                 span2 = s2;
             }
-            public ReportField(string key1, string val1, string key2, string val2, int f, int s1=1, int s2=1) {
+            public ReportField(string key1, string val1, string key2, string val2, int fontSize, int s1=1, int s2=1) {
                 k1 = key1;
                 v1 = val1;
                 k2 = key2;
                 v2 = val2;
-                fz = f;
+                fz = fontSize;
                 span1 = s1;
                 span2 = s2;
             }

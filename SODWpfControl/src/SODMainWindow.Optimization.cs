@@ -304,11 +304,11 @@ namespace SODWpfControl
                 if (markedFPArrayRubyObj == Qnil)
                     return null;
 
-                var rb_markedFPArrayRubyObjLength = rb_ary_length(markedFPArrayRubyObj);
+                var markedFPCount = rb_ary_length(markedFPArrayRubyObj);
 
                 // Any missing attribute, face or vertex on any footprint aborts the whole
                 // preparation with null, and the completion handler then clears the running flag.
-                for (int i = 0; i < rb_markedFPArrayRubyObjLength; ++i)
+                for (int i = 0; i < markedFPCount; ++i)
                 {
                     var markedFPRbObj = rb_ary_entry(markedFPArrayRubyObj, i);
                     var layoutType = sod_get_attribute(markedFPRbObj, "sod_layout_type");

@@ -563,10 +563,10 @@ namespace SODWpfControl
 
 
             //Section List Table
-            Paragraph bParagraph = new Paragraph();
+            Paragraph spaceParagraph = new Paragraph();
             // An empty paragraph puts vertical space between the two tables.
-            bParagraph.Inlines.Add(new Run(""));
-            mainFlowDocument.Blocks.Add(bParagraph);
+            spaceParagraph.Inlines.Add(new Run(""));
+            mainFlowDocument.Blocks.Add(spaceParagraph);
 
             Table tableSectionList = new Table();
             tableSectionList.CellSpacing = 0.0;

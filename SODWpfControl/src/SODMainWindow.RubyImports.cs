@@ -296,14 +296,14 @@ namespace SODWpfControl
         public const int T_MASK = 0x1f;
 
 
-        private void Dispatcher_SelectRectangleTool(SODToolType toolType)
+        private void Dispatcher_SelectSodTool(SODToolType toolType)
         {
             // The tool switch is queued on the Ruby dispatcher and does not wait, so the caller
             // goes on before the tool is selected.
-            sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => SelectRectangleTool((int)toolType)));
+            sodAccessDispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => SelectSodTool((int)toolType)));
         }
 
-        private void SelectRectangleTool(int index)
+        private void SelectSodTool(int index)
         {
             // The tool index goes to Ruby as a Ruby Integer made by rb_int2inum.
             sod_call_method("select_sod_tool", rb_int2inum(index));
@@ -480,15 +480,15 @@ namespace SODWpfControl
                 // The building is prepared asynchronously on the Ruby dispatcher; the search only
                 // starts from the Completed handler, once the prepared SODBuilding is available as
                 // the operation's result.
-                DispatcherOperation f = sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive,
+                DispatcherOperation dispatcherOperation = sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive,
                     new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
 
                 // The operation is queued inactive and only raised to Normal once the handler is
                 // attached, so preparation cannot finish before Completed has its handler.
-                f.Completed +=
+                dispatcherOperation.Completed +=
                     (object s, EventArgs args) =>
-                    GetMarkedBarsCompleted_SearchForOptimizedStructure(f);
-                f.Priority = DispatcherPriority.Normal;
+                    GetMarkedBarsCompleted_SearchForOptimizedStructure(dispatcherOperation);
+                dispatcherOperation.Priority = DispatcherPriority.Normal;
 
             }
             catch (Exception e)

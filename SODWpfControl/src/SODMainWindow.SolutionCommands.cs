@@ -17,7 +17,7 @@ namespace SODWpfControl
     {
         private void MakeLayout_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.Make_QuadLayout);
+            Dispatcher_SelectSodTool(SODToolType.Make_QuadLayout);
         }
 
         private void MakeLayout_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -27,7 +27,7 @@ namespace SODWpfControl
 
         private void QuadAxisRealign_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.QuadAxisRealign);
+            Dispatcher_SelectSodTool(SODToolType.QuadAxisRealign);
         }
 
         private void QuadAxisRealign_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -37,7 +37,7 @@ namespace SODWpfControl
 
         private void ViewAddon_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            Dispatcher_SelectRectangleTool(SODToolType.T_Visibility_Addon);
+            Dispatcher_SelectSodTool(SODToolType.T_Visibility_Addon);
         }
 
         private void ViewAddon_Enabled(object sender, CanExecuteRoutedEventArgs e)
@@ -57,10 +57,10 @@ namespace SODWpfControl
                 var progress = new Progress<int>();
                 // Progress<int> posts to the context it was created on, here the UI thread; the
                 // extra Dispatcher.Invoke keeps the updates on the UI dispatcher either way.
-                progress.ProgressChanged += (a, b) => this.Dispatcher.Invoke(() =>
+                progress.ProgressChanged += (s, percent) => this.Dispatcher.Invoke(() =>
                 {
                     // Any value of 100 or above counts as done, and the text turns white then.
-                    if (b < 100)
+                    if (percent < 100)
                     {
                         ProgressBarDrawStructureText.Text = "Drawing";
                         ProgressBarDrawStructureText.Foreground = Brushes.Black;
@@ -70,7 +70,7 @@ namespace SODWpfControl
                         ProgressBarDrawStructureText.Text = "Finished";
                         ProgressBarDrawStructureText.Foreground = Brushes.White;
                     }
-                    ProgressBarDrawStructure.Value = b;
+                    ProgressBarDrawStructure.Value = percent;
                 });
                 // The await keeps this handler open until drawing ends; exceptions from the draw
                 // are caught inside, so nothing surfaces here.
@@ -117,29 +117,29 @@ namespace SODWpfControl
             {
                 var _sgResult = recordSolutions[index];
 
-                var sample_text = "bar";
+                var defaultFileName = "bar";
                 // Lists bar indices up to five; six or more bars give "01234more". With no bars,
                 // the text stays "bar" and the index 0 below throws.
-                if (_sgResult.barResults.Length == 1) sample_text += "0";
-                else if (_sgResult.barResults.Length == 2) sample_text += "01";
-                else if (_sgResult.barResults.Length == 3) sample_text += "012";
-                else if (_sgResult.barResults.Length == 4) sample_text += "0123";
-                else if (_sgResult.barResults.Length == 5) sample_text += "01234";
-                else if (_sgResult.barResults.Length >= 6) sample_text += "01234more";
+                if (_sgResult.barResults.Length == 1) defaultFileName += "0";
+                else if (_sgResult.barResults.Length == 2) defaultFileName += "01";
+                else if (_sgResult.barResults.Length == 3) defaultFileName += "012";
+                else if (_sgResult.barResults.Length == 4) defaultFileName += "0123";
+                else if (_sgResult.barResults.Length == 5) defaultFileName += "01234";
+                else if (_sgResult.barResults.Length >= 6) defaultFileName += "01234more";
                 // Objective codes 1, 2 and 3 get their own tag; any other value gets "_XX".
-                if (_sgResult.objectiveOption == 1) sample_text += "_EPD";
-                else if (_sgResult.objectiveOption == 2) sample_text += "_eco";
-                else if (_sgResult.objectiveOption == 3) sample_text += "_UD";
-                else sample_text += "_XX";
+                if (_sgResult.objectiveOption == 1) defaultFileName += "_EPD";
+                else if (_sgResult.objectiveOption == 2) defaultFileName += "_eco";
+                else if (_sgResult.objectiveOption == 3) defaultFileName += "_UD";
+                else defaultFileName += "_XX";
                 // Length, width and storey count come from the first bar only.
-                sample_text += "_l" + _sgResult.barResults[0].l + "_w" + _sgResult.barResults[0].w;
+                defaultFileName += "_l" + _sgResult.barResults[0].l + "_w" + _sgResult.barResults[0].w;
                 // With the "#" format a storey count of 0 gives an empty string, so the name ends
                 // in "_s".
-                sample_text += "_s" + _sgResult.barResults[0].r_nofStoreys.ToString("#");
-                sample_text += "_h" + _sgResult.actual_construct_height;
+                defaultFileName += "_s" + _sgResult.barResults[0].r_nofStoreys.ToString("#");
+                defaultFileName += "_h" + _sgResult.actual_construct_height;
                 // Scores use six-digit exponent format, e.g. 1234.5 gives "1.234500e+003".
-                sample_text += "_epd" + "-" + _sgResult.epd_score.ToString("e6") + "_ud" + "-" + _sgResult.ud_score.ToString("e6") + "_";
-                var win = new ResultWindow(CreateResultFlowDocument(_sgResult), sample_text + _sgResult.filename_statik);
+                defaultFileName += "_epd" + "-" + _sgResult.epd_score.ToString("e6") + "_ud" + "-" + _sgResult.ud_score.ToString("e6") + "_";
+                var win = new ResultWindow(CreateResultFlowDocument(_sgResult), defaultFileName + _sgResult.filename_statik);
                 win.Show();
             }
         }
