@@ -62,9 +62,9 @@ namespace SODWpfControl
                 // checked, the list stays empty.
                 var possiblePDirs = new List<int>();
                 if (enableTransversePrimaryBeam)
-                    possiblePDirs.Add(0);
+                    possiblePDirs.Add((int)PrimaryDirection.Transverse);
                 if (enableLongitudinalPrimaryBeam)
-                    possiblePDirs.Add(1);
+                    possiblePDirs.Add((int)PrimaryDirection.Longitudinal);
 
                 this.sodModel.PopulationSize(psize);
                 this.sodModel.NofGenerations(ngeneration);
@@ -146,9 +146,9 @@ namespace SODWpfControl
 
                 var possiblePDirs = new List<int>();
                 if (enableTransversePrimaryBeam)
-                    possiblePDirs.Add(0);
+                    possiblePDirs.Add((int)PrimaryDirection.Transverse);
                 if (enableLongitudinalPrimaryBeam)
-                    possiblePDirs.Add(1);
+                    possiblePDirs.Add((int)PrimaryDirection.Longitudinal);
 
                 // A RunNext request is ignored unless its population size matches the one already
                 // set on the model; nothing runs, so the flag is cleared again.

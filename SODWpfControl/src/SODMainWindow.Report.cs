@@ -171,11 +171,11 @@ namespace SODWpfControl
 
                 fieldBarValue.Add(new ReportField("Column Row Position", barClumnPosition, 14, 1, 3));
 
-                string barPrimaryDirection = (bar.r_direct == 0) ? "Transverse" : "Longitudional";
+                string barPrimaryDirection = (bar.r_direct == (int)PrimaryDirection.Transverse) ? "Transverse" : "Longitudional";
                 fieldBarValue.Add(new ReportField("Primary Direction", barPrimaryDirection, 14, 1, 3));
 
                 int nofPrimaryBeam = 0; int nofSceondaryBeam = 0;
-                if (bar.r_direct == 0)
+                if (bar.r_direct == (int)PrimaryDirection.Transverse)
                 {
                     // Transverse layout: one primary beam per column line per storey. Secondary
                     // beams are (nofSecond+2) per spacing per storey. For example, nofClmSpc=4,
@@ -204,7 +204,7 @@ namespace SODWpfControl
                 }
                 else
                 {
-                    if (bar.r_direct == 0)
+                    if (bar.r_direct == (int)PrimaryDirection.Transverse)
                     {
                         // Transverse layout: the width is split by the secondary beams. For
                         // example, w=6000 with nofSecond=2 gives 2000mm strips.
@@ -267,7 +267,7 @@ namespace SODWpfControl
                     // aborted rather than listing a section with bad geometry.
                     if (secondaryGirderProfGeom.h < 0) throw new System.Exception("GirderProfGeomByName Error: " + bar.r_sec_beam_name);
 
-                    if (bar.r_direct == 0)
+                    if (bar.r_direct == (int)PrimaryDirection.Transverse)
                     {
                         sectionLists.Add(new SectionField { Name = "Secondary Beam"
                             , Count = nofSceondaryBeam, Profile = bar.r_sec_beam_name
@@ -334,7 +334,7 @@ namespace SODWpfControl
                     // 3*4*1*0.5 = 6.
                     double bnofTopBeam = (bar.r_nofSecond + 1) * bar.r_nofClmSpc * bar.r_nofStoreys * 0.5; //half size by cut edge
 
-                    if (bar.r_direct == 0)
+                    if (bar.r_direct == (int)PrimaryDirection.Transverse)
                     {
                         sectionLists.Add(new SectionField
                         {
@@ -399,7 +399,7 @@ namespace SODWpfControl
                 ProfGeom girderProfGeom = sgCalculator.PrimaryGirderProfGeomByName(bar.r_pri_beam_name);
                 if (girderProfGeom.h < 0) throw new System.Exception("GirderProfGeomByName Error: " + bar.r_pri_beam_name);
 
-                if (bar.r_direct == 0)
+                if (bar.r_direct == (int)PrimaryDirection.Transverse)
                 {
                     sectionLists.Add(new SectionField { Name = "Primary Beam"
                         , Count = nofPrimaryBeam, Profile = bar.r_pri_beam_name
@@ -594,7 +594,7 @@ namespace SODWpfControl
                     // RowGroups[0].
                     tableSectionList.RowGroups.Add(new TableRowGroup());
                     tableSectionList.RowGroups[0].Rows.Add(new TableRow());
-                    tableSectionList.RowGroups[0].Rows.Last().Cells.Add(new TableCell(new Paragraph(new Run("Section List:   Bar " + (lineIndex + 1) + "  " + (barItem.w * 0.001).ToString("0.00m",CultureInfo.InvariantCulture) + " x " + (barItem.l * 0.001).ToString("0.00m", CultureInfo.InvariantCulture) + ((barItem.r_direct == 0) ? "   Transverse" : "   Longitudional"))))); //Group Title
+                    tableSectionList.RowGroups[0].Rows.Last().Cells.Add(new TableCell(new Paragraph(new Run("Section List:   Bar " + (lineIndex + 1) + "  " + (barItem.w * 0.001).ToString("0.00m",CultureInfo.InvariantCulture) + " x " + (barItem.l * 0.001).ToString("0.00m", CultureInfo.InvariantCulture) + ((barItem.r_direct == (int)PrimaryDirection.Transverse) ? "   Transverse" : "   Longitudional"))))); //Group Title
                     tableSectionList.RowGroups[0].Rows.Last().Cells[0].ColumnSpan = table2NofCol;
                     tableSectionList.RowGroups[0].Rows.Last().Cells[0].Padding = new Thickness(4, 2, 4, 2);
                     // The thicker top border marks the start of each bar's group.

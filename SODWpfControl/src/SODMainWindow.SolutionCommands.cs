@@ -127,9 +127,9 @@ namespace SODWpfControl
                 else if (_sgResult.barResults.Length == 5) defaultFileName += "01234";
                 else if (_sgResult.barResults.Length >= 6) defaultFileName += "01234more";
                 // Objective codes 1, 2 and 3 get their own tag; any other value gets "_XX".
-                if (_sgResult.objectiveOption == 1) defaultFileName += "_EPD";
-                else if (_sgResult.objectiveOption == 2) defaultFileName += "_eco";
-                else if (_sgResult.objectiveOption == 3) defaultFileName += "_UD";
+                if (_sgResult.objectiveOption == SgResources.SgObjective.SG_Obj_Default) defaultFileName += "_EPD";
+                else if (_sgResult.objectiveOption == SgResources.SgObjective.SG_Obj_Epd) defaultFileName += "_eco";
+                else if (_sgResult.objectiveOption == SgResources.SgObjective.SG_Obj_UserDefined) defaultFileName += "_UD";
                 else defaultFileName += "_XX";
                 // Length, width and storey count come from the first bar only.
                 defaultFileName += "_l" + _sgResult.barResults[0].l + "_w" + _sgResult.barResults[0].w;

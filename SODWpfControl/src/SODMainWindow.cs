@@ -193,7 +193,7 @@ namespace SODWpfControl
 
                 // In this direction the primary beams run across the width, from y = 0 to y = w,
                 // one on each column axis. Their member length is therefore w.
-                if (barResult.r_direct == 0) //erste Richtung längs
+                if (barResult.r_direct == (int)PrimaryDirection.Transverse) //erste Richtung längs
                 {
                     //Balken über mehrere Stiele (die beiden Äußeren und Innenstiele)
                     for (int j = 0; j < storeys; j++)
@@ -275,7 +275,7 @@ namespace SODWpfControl
                     if (profSec.h < 0)
                         throw new Exception("SecondaryGirderProfGeomByName Error: " + barResult.r_sec_beam_name);
 
-                    if (barResult.r_direct == 0) //erste Richtung längs
+                    if (barResult.r_direct == (int)PrimaryDirection.Transverse) //erste Richtung längs
                     {
                         ulong aryBeamSecond = rb_ary_new();
 
@@ -447,7 +447,7 @@ namespace SODWpfControl
                     // Außenstiele
                     ulong aryClmsOu = rb_ary_new();
 
-                    if (barResult.r_direct == 0)           ////horizont.
+                    if (barResult.r_direct == (int)PrimaryDirection.Transverse)           ////horizont.
                     {
                         // Columns in this direction pass 90.0 in the slot where beams pass rot0
                         // (0.0). The other direction passes 0.0.
