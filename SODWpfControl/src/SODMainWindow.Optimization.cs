@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 namespace SODWpfControl
 {
     /// <summary>
-    /// Interaction logic for SODMainWindow.xaml
+    /// optimisation runs: preparation of the marked building, the search and its event handlers
     /// </summary>
     public partial class SODMainWindow : Window
     {

@@ -25,7 +25,7 @@ using SgEngine;
 namespace SODWpfControl
 {
     /// <summary>
-    /// SODMainWindow.xaml에 대한 상호 작용 논리
+    /// the report of a recorded solution as a flow document
     /// </summary>
     public partial class SODMainWindow : Window
     {

@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 namespace SODWpfControl
 {
     /// <summary>
-    /// Interaction logic for MainWindow.xaml
+    /// layout tool commands, and drawing and export of a recorded solution
     /// </summary>
     public partial class SODMainWindow : Window
     {
