@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 namespace SODWpfControl
 {
     /// <summary>
-    /// Interaction logic for SODMainWindow.xaml
+    /// optimisation runs: preparation of the marked building, the search and its event handlers
     /// </summary>
     public partial class SODMainWindow : Window
     {
@@ -37,7 +37,7 @@ namespace SODWpfControl
                 // RemoveEmptyEntries turns an empty selection into an empty list, which the count
                 // check below catches. A non-numeric entry makes Convert.ToInt32 throw, and the
                 // catch reports it through rb_raise.
-                string[] selectedFloors = selectedFloorsValue.Split(new string[] { ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxFloorType).Delimiter }, StringSplitOptions.RemoveEmptyEntries);
+                string[] selectedFloors = selectedFloorsValue.Split(new string[] { CheckListBoxFloorType.Delimiter }, StringSplitOptions.RemoveEmptyEntries);
                 List<int> possibleFloors = selectedFloors.Select(aValue => Convert.ToInt32(aValue)).ToList();
                 // The running flag is set before this check, so it has to be cleared again on this
                 // early return.
@@ -62,9 +62,9 @@ namespace SODWpfControl
                 // checked, the list stays empty.
                 var possiblePDirs = new List<int>();
                 if (enableTransversePrimaryBeam)
-                    possiblePDirs.Add(0);
+                    possiblePDirs.Add((int)PrimaryDirection.Transverse);
                 if (enableLongitudinalPrimaryBeam)
-                    possiblePDirs.Add(1);
+                    possiblePDirs.Add((int)PrimaryDirection.Longitudinal);
 
                 this.sodModel.PopulationSize(psize);
                 this.sodModel.NofGenerations(ngeneration);
@@ -96,7 +96,7 @@ namespace SODWpfControl
                 // This must be read here, before the BeginInvoke below, because
                 // PrepareMarkedSODBuildingForOptimization splits the stored spacings with this
                 // value on the other dispatcher.
-                this._checklistboxDelimiter = ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxColumnSpacing).Delimiter;
+                this._checklistboxDelimiter = CheckListBoxColumnSpacing.Delimiter;
 
                 // Preparation runs asynchronously on the model dispatcher. The Completed handler
                 // receives the same operation so it can read the built SODBuilding or null.
@@ -125,7 +125,7 @@ namespace SODWpfControl
                 bool isProppedStructure = this.checkBox_Propped.IsChecked ?? false;
 
                 string selectedFloorsValue = this.CheckListBoxFloorType.SelectedValue;
-                string[] selectedFloors = selectedFloorsValue.Split(new string[] { ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxFloorType).Delimiter }, StringSplitOptions.RemoveEmptyEntries);
+                string[] selectedFloors = selectedFloorsValue.Split(new string[] { CheckListBoxFloorType.Delimiter }, StringSplitOptions.RemoveEmptyEntries);
                 List<int> possibleFloors = selectedFloors.Select(aValue => Convert.ToInt32(aValue)).ToList();
                 if (possibleFloors.Count == 0)
                 {
@@ -146,9 +146,9 @@ namespace SODWpfControl
 
                 var possiblePDirs = new List<int>();
                 if (enableTransversePrimaryBeam)
-                    possiblePDirs.Add(0);
+                    possiblePDirs.Add((int)PrimaryDirection.Transverse);
                 if (enableLongitudinalPrimaryBeam)
-                    possiblePDirs.Add(1);
+                    possiblePDirs.Add((int)PrimaryDirection.Longitudinal);
 
                 // A RunNext request is ignored unless its population size matches the one already
                 // set on the model; nothing runs, so the flag is cleared again.
@@ -180,7 +180,7 @@ namespace SODWpfControl
                     this.sgCalculator.BuildActiveSteelGradeList(steelGradeList);
                 }));
 
-                this._checklistboxDelimiter = ((Xceed.Wpf.Toolkit.Primitives.Selector)CheckListBoxColumnSpacing).Delimiter;
+                this._checklistboxDelimiter = CheckListBoxColumnSpacing.Delimiter;
 
                 var dispatcherOperation = this.sodAccessDispatcher.BeginInvoke(DispatcherPriority.Inactive, new Func<SODBuilding>(this.PrepareMarkedSODBuildingForOptimization));
                 dispatcherOperation.Completed += new EventHandler((object s, EventArgs args) => this.GetMarkedBarsCompleted_SearchForOptimizedStructure_RunNext(dispatcherOperation));
@@ -304,11 +304,11 @@ namespace SODWpfControl
                 if (markedFPArrayRubyObj == Qnil)
                     return null;
 
-                var rb_markedFPArrayRubyObjLength = rb_ary_length(markedFPArrayRubyObj);
+                var markedFPCount = rb_ary_length(markedFPArrayRubyObj);
 
                 // Any missing attribute, face or vertex on any footprint aborts the whole
                 // preparation with null, and the completion handler then clears the running flag.
-                for (int i = 0; i < rb_markedFPArrayRubyObjLength; ++i)
+                for (int i = 0; i < markedFPCount; ++i)
                 {
                     var markedFPRbObj = rb_ary_entry(markedFPArrayRubyObj, i);
                     var layoutType = sod_get_attribute(markedFPRbObj, "sod_layout_type");
@@ -617,9 +617,7 @@ namespace SODWpfControl
             var p0_arr = rb_ary_new3(3, rb_float_new(p0.x), rb_float_new(p0.y), rb_float_new(p0.z));
             var p1_arr = rb_ary_new3(3, rb_float_new(p1.x), rb_float_new(p1.y), rb_float_new(p1.z));
 
-            var beam_arr = rb_ary_new3(7, p0_arr, p1_arr, rot, just, vjust, fl, dictionary);
-
-            return beam_arr;
+            return rb_ary_new3(7, p0_arr, p1_arr, rot, just, vjust, fl, dictionary);
         }
 
         /// <summary>
@@ -638,8 +636,7 @@ namespace SODWpfControl
 
         private ulong sod_draw_beams(ulong r_guid, ulong beams)
         {
-            var ret = sod_call_method("sod_draw_beams", r_guid, beams);
-            return ret;
+            return sod_call_method("sod_draw_beams", r_guid, beams);
         }
 
         /// <summary>

@@ -97,12 +97,12 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// Returns null for the value 8, which the code treats as "no object". Otherwise it
+        /// Returns null for Qnil, which the code treats as "no object". Otherwise it
         /// measures the zero-terminated bytes and decodes them as UTF-8. For example, bytes 61 62
         /// 00 give len 2 and the string "ab".
         /// </summary>
         public static unsafe string StringValuePtr(ulong v) {
-            if (v == 8ul) return null;
+            if (v == Qnil) return null;
             int len = 0;
             // Passed by ref because the native call may replace v with a converted string value.
             IntPtr ptr = rb_string_value_cstr(ref v);
@@ -122,26 +122,26 @@ namespace SODWpfControl
 
         #region helper global variables
         /// <summary>
-        /// The cached Ruby handles below start at 8 and are fetched once on first use. Each one is
-        /// fetched again while the cache still holds 8.
+        /// The cached Ruby handles below start at Qnil and are fetched once on first use. Each one is
+        /// fetched again while the cache still holds Qnil.
         /// </summary>
         internal static ulong rb_mKernel {
             get {
-                if (_rb_mKernel == 8ul) _rb_mKernel = wrapper_rb_mKernel();
+                if (_rb_mKernel == Qnil) _rb_mKernel = wrapper_rb_mKernel();
                 return _rb_mKernel;
             }
         }
 
         internal static ulong rb_cObject {
             get {
-                if (_rb_cObject == 8ul) _rb_cObject = wrapper_rb_cObject();
+                if (_rb_cObject == Qnil) _rb_cObject = wrapper_rb_cObject();
                 return _rb_cObject;
             }
         }
 
         internal static ulong rb_eException {
             get {
-                if (_rb_eException == 8ul) _rb_eException = wrapper_rb_eException();
+                if (_rb_eException == Qnil) _rb_eException = wrapper_rb_eException();
                 return _rb_eException;
             }
         }
@@ -152,13 +152,13 @@ namespace SODWpfControl
         /// </summary>
         private static ulong SODDllWrapper {
             get {
-                // The cache is used only when it differs from 8, so a lookup that returns 8 is
+                // The cache is used only when it differs from Qnil, so a lookup that returns Qnil is
                 // repeated on every access.
-                if (_SODDllWrapper != 8ul) return _SODDllWrapper;
-                ulong sym= rb_intern("SOD");
-                ulong t = rb_const_get(rb_cObject, sym);
+                if (_SODDllWrapper != Qnil) return _SODDllWrapper;
+                ulong sym_cSOD= rb_intern("SOD");
+                ulong cSOD = rb_const_get(rb_cObject, sym_cSOD);
                 ulong sym_cAS= rb_intern("AutoStructure");
-                ulong cAS= rb_const_get(t, sym_cAS);
+                ulong cAS= rb_const_get(cSOD, sym_cAS);
                 ulong sym_cSD= rb_intern("SODDllWrapper");
                 ulong cSD = rb_const_get(cAS, sym_cSD);
                 _SODDllWrapper = rb_funcall(cSD, rb_intern("instance"));
@@ -167,7 +167,7 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// A value of 8 raises inside Ruby. Any other text must be a format Guid.Parse accepts, or
+        /// A value of Qnil raises inside Ruby. Any other text must be a format Guid.Parse accepts, or
         /// a FormatException follows.
         /// </summary>
         private Guid RString2SystemGuid(ulong rb_guid) {
@@ -188,7 +188,7 @@ namespace SODWpfControl
 
         /// <summary>
         /// Parses text, not a Ruby integer, using the current culture. Convert.ToInt32 turns a null
-        /// string (Ruby value 8) into 0.
+        /// string (from Qnil) into 0.
         /// </summary>
         private int RStr2Int32(ulong rb_num_str) {
             return Convert.ToInt32(StringValuePtr(rb_num_str));
@@ -258,8 +258,7 @@ namespace SODWpfControl
         }
 
         public static ulong sod_get_attribute(ulong entity, string key) {
-            ulong rb_key = rb_string(key);
-            return rb_funcall(SODDllWrapper, rb_intern("sod_get_attribute"), entity, rb_key);
+            return rb_funcall(SODDllWrapper, rb_intern("sod_get_attribute"), entity, rb_string(key));
         }
 
         public static ulong sod_get_footprint_face(ulong fp_group) {
@@ -267,19 +266,19 @@ namespace SODWpfControl
         }
 
         /// <summary>
-        /// The untransformed variant adds a fourth argument, 0, to the same Ruby method. The Ruby
+        /// The untransformed variant adds a fourth argument, Qfalse, to the same Ruby method. The Ruby
         /// side tells the two cases apart only by whether that argument is present.
         /// </summary>
         public static ulong get_footprint_face_vertex_pos(ulong fp, ulong fp_group, int index,bool transformed = true) {
             if(transformed) return rb_funcall(SODDllWrapper, rb_intern("get_footprint_face_vertex_pos"), fp, fp_group, rb_int2inum(index));
             else
-            return rb_funcall(SODDllWrapper, rb_intern("get_footprint_face_vertex_pos"), fp, fp_group, rb_int2inum(index), 0);
+            return rb_funcall(SODDllWrapper, rb_intern("get_footprint_face_vertex_pos"), fp, fp_group, rb_int2inum(index), Qfalse);
         }
 
         /// <summary>
         /// Sends to_m to a length value. The result is still a Ruby number and needs rb_num2dbl.
         /// </summary>
-        public static ulong su_lengthm2dbl(ulong length) {
+        public static ulong su_length_to_m(ulong length) {
             return rb_funcall(length, rb_intern("to_m"));
         }
 
@@ -287,11 +286,11 @@ namespace SODWpfControl
         /// Both coordinate readers return metres as a C# double via x/y → to_m → rb_num2dbl.
         /// </summary>
         public static double get_point_x(ulong point) {
-            return rb_num2dbl(su_lengthm2dbl(rb_funcall(point, rb_intern("x"))));
+            return rb_num2dbl(su_length_to_m(rb_funcall(point, rb_intern("x"))));
         }
 
         public static double get_point_y(ulong point) {
-            return rb_num2dbl(su_lengthm2dbl(rb_funcall(point, rb_intern("y"))));
+            return rb_num2dbl(su_length_to_m(rb_funcall(point, rb_intern("y"))));
         }
 
         private static string _cStr_SOD_Footprint= null;
@@ -299,12 +298,12 @@ namespace SODWpfControl
 
         private static System.Text.Encoding encoding = System.Text.Encoding.UTF8;
         /// <summary>
-        /// 8 marks "not yet fetched" for the cached handles; see the getters above.
+        /// Qnil marks "not yet fetched" for the cached handles; see the getters above.
         /// </summary>
-        private static ulong _rb_mKernel = 8ul;
-        private static ulong _rb_cObject = 8ul;
-        private static ulong _rb_eException = 8ul;
-        private static ulong _SODDllWrapper = 8ul;
+        private static ulong _rb_mKernel = Qnil;
+        private static ulong _rb_cObject = Qnil;
+        private static ulong _rb_eException = Qnil;
+        private static ulong _SODDllWrapper = Qnil;
 
         #endregion
         #endregion
@@ -804,27 +803,27 @@ namespace SODWpfControl
             /// <summary>
             /// Heading row: only k1 is set, and it spans 4 columns with the given weight.
             /// </summary>
-            public ReportField(string key1, int f, FontWeight fontweight)
+            public ReportField(string key1, int fontSize, FontWeight fontweight)
             {
                 k1 = key1;
-                fz = f;
+                fz = fontSize;
                 span1 = 4;
                 fw = fontweight;
             }
-            public ReportField(string key1, string val1, int f, int s1 = 1, int s2 = 1)
+            public ReportField(string key1, string val1, int fontSize, int s1 = 1, int s2 = 1)
             {
                 k1 = key1;
                 v1 = val1;
-                fz = f;
+                fz = fontSize;
                 span1 = s1;
                 span2 = s2;
             }
-            public ReportField(string key1, string val1, string key2, string val2, int f, int s1=1, int s2=1) {
+            public ReportField(string key1, string val1, string key2, string val2, int fontSize, int s1=1, int s2=1) {
                 k1 = key1;
                 v1 = val1;
                 k2 = key2;
                 v2 = val2;
-                fz = f;
+                fz = fontSize;
                 span1 = s1;
                 span2 = s2;
             }
