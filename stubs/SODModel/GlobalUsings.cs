@@ -1,4 +1,4 @@
-// Aliases for the std stand-in types that Module1.3.cs names without the std prefix.
+// Aliases for the std stand-in types that Module1.Allocators.cs names without the std prefix.
 global using AllocatorTag = std.AllocatorTag;
 global using BeamDirectionAllocator = std.BeamDirectionAllocator;
 global using Block16D = std.Block16D;
