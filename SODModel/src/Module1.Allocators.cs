@@ -385,12 +385,12 @@ internal partial class Module1
     
     internal static unsafe std.he* AllocateHeBlock(std.aoz* self, ulong _Count)
     {	// attempt to allocate storage for _Count elements
-    	return (std.he*)(env(_Count, 24ul, true));
+    	return (std.he*)(AllocateStorage(_Count, 24ul, true));
     }
     
     internal static unsafe void DeallocateHeBlock(std.aoz* self, std.he* _Ptr, ulong _Count)
     {	// deallocate storage for _Count elements at _Ptr
-    	enw(_Ptr, _Count, 24ul);
+    	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
     internal static unsafe std.li* ReinterpretMgAsLi(Block24AT* self)
@@ -910,7 +910,7 @@ internal partial class Module1
     
     internal static unsafe void DeallocateWideBuffer(std.lw* to, char* _Ptr, ulong _Count)
     {// deallocate storage for _Count elements
-    	enw(_Ptr, _Count, 2ul);
+    	DeallocateStorage(_Ptr, _Count, 2ul);
     }
     
     internal static unsafe std.lp* ReinterpretMjAsLp(Block16D* self)
@@ -972,7 +972,7 @@ internal partial class Module1
     
     internal static unsafe char* AllocateWideChars(std.lw* to, ulong _Count)
     {// allocate storage for _Count elements
-    	return ((char*)env(_Count, 2ul, true));
+    	return ((char*)AllocateStorage(_Count, 2ul, true));
     }
     
     internal static unsafe std.mo* NodeAtIndex(std.mn* self, ulong _Pos)
@@ -1290,11 +1290,11 @@ internal partial class Module1
     
     internal static unsafe void DeallocateHdBlock(std.arl* self, std.hd* _Ptr, ulong _Count)
     {// deallocate storage for _Count elements
-    	enw(_Ptr, _Count, 24ul);
+    	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
     internal static unsafe void DeallocateEmBlock(std.arn* self, std.em* _Ptr, ulong _Count)
     {
-    	enw(_Ptr, _Count, 32ul);
+    	DeallocateStorage(_Ptr, _Count, 32ul);
     }
 }

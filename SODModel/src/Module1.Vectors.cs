@@ -176,7 +176,7 @@ internal partial class Module1
     internal static unsafe void DeallocateGeneStrings(std.GeneStringAllocator* allocator, GeneString* _Ptr, ulong _Count)
     {
         // Release must pass the same count and 24-byte element size that were used at allocation.
-        enw(_Ptr, _Count, 24uL);
+        DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
     internal static unsafe std.kq* AsStringVariantBase(std.StringVariantAllocator* allocator)
@@ -286,8 +286,8 @@ internal partial class Module1
     internal static unsafe GeneString* AllocateGeneStrings(std.GeneStringAllocator* allocator, ulong _Count)
     {
         // Allocates _Count elements of 24 bytes each. The element size here must match the one
-        // passed to enw on release, and the 24-byte stride used when indexing.
-        GeneString* @new = (GeneString*)env(_Count, 24uL, true);
+        // passed to DeallocateStorage on release, and the 24-byte stride used when indexing.
+        GeneString* @new = (GeneString*)AllocateStorage(_Count, 24uL, true);
         GeneString* result = @new;
         return result;
     }
@@ -315,14 +315,14 @@ internal partial class Module1
 
     internal static unsafe StringVariant* AllocateStringVariants(std.StringVariantAllocatorBase* allocator, ulong _Count)
     {
-        StringVariant* @new = (StringVariant*)env(_Count, 24uL, true);
+        StringVariant* @new = (StringVariant*)AllocateStorage(_Count, 24uL, true);
         StringVariant* result = @new;
         return result;
     }
 
     internal static unsafe void DeallocateStringVariants(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 24uL);
+        DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
     internal static unsafe void ConstructIntRange(std.IntBuffer* buffer, int* first, int* last)
@@ -722,14 +722,14 @@ internal partial class Module1
     {
         // Allocates _Count elements of 4 bytes each. The same count and size must be passed to
         // DeallocateUInts.
-        uint* @new = (uint*)env(_Count, 4uL, true);
+        uint* @new = (uint*)AllocateStorage(_Count, 4uL, true);
         uint* result = @new;
         return result;
     }
 
     internal static unsafe void DeallocateUInts(std.AllocatorRefBase* allocator, uint* _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 4uL);
+        DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
     internal static unsafe std.lh* AsLhFromLg(std.lg* allocator)
@@ -1278,7 +1278,7 @@ internal partial class Module1
     internal static unsafe void DeallocateSlabs(std.ColumnDesignAllocRebind* allocator, std.ColumnDesignValueAllocBase* _Ptr, ulong _Count)
     {
         // These elements are 24 bytes each, matching AllocateSlabs.
-        enw(_Ptr, _Count, 24uL);
+        DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
     internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueAllocBase* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
@@ -1442,14 +1442,14 @@ internal partial class Module1
     {
         // Beam directions are stored as 4-byte elements. Allocation and release must use the same
         // count and size.
-        SgEngine.BeamDirection* @new = (SgEngine.BeamDirection*)env(_Count, 4uL, true);
+        SgEngine.BeamDirection* @new = (SgEngine.BeamDirection*)AllocateStorage(_Count, 4uL, true);
         SgEngine.BeamDirection* result = @new;
         return result;
     }
 
     internal static unsafe void DeallocateBeamDirections(std.BeamDirectionAllocator* allocator, SgEngine.BeamDirection* _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 4uL);
+        DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
     internal static unsafe std.he** AsHePointerPointer(std.jy* buffer)
@@ -1539,7 +1539,7 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignValueAllocBase* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
     {
-        std.ColumnDesignValueAllocBase* @new = (std.ColumnDesignValueAllocBase*)env(_Count, 24uL, true);
+        std.ColumnDesignValueAllocBase* @new = (std.ColumnDesignValueAllocBase*)AllocateStorage(_Count, 24uL, true);
         std.ColumnDesignValueAllocBase* result = @new;
         return result;
     }

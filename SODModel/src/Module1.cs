@@ -260,15 +260,15 @@ internal partial class Module1
     internal static unsafe ulong* MaxUlongPtrAlt(ulong* _Left, ulong* _Right) => *_Left >= *_Right ? _Left : _Right;
 
     /// <summary>
-    /// The element size passed here (1) must match the one later passed to enw in DeallocateBytes.
+    /// The element size passed here (1) must match the one later passed to DeallocateStorage in DeallocateBytes.
     /// </summary>
-    internal static unsafe sbyte* AllocateBytes(std.kl* self, ulong _Count) => (sbyte*)env(_Count, 1uL, true);
+    internal static unsafe sbyte* AllocateBytes(std.kl* self, ulong _Count) => (sbyte*)AllocateStorage(_Count, 1uL, true);
 
     internal static unsafe void DeallocateBytes(std.kl* self, sbyte* _Ptr, ulong _Count)
     {
         // _Count and the element size must be the same values that were used when this block was
         // allocated.
-        enw(_Ptr, _Count, 1uL);
+        DeallocateStorage(_Ptr, _Count, 1uL);
     }
 
     internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBase(std.ColumnDesignValuePtrAllocator* self) => (std.AllocatorOwnerBase*)self;
@@ -310,12 +310,12 @@ internal partial class Module1
     /// <summary>
     /// The element size 4 is sizeof(int), and it must match DeallocateInts.
     /// </summary>
-    internal static unsafe int* AllocateInts(std.IntPtrTag* self, ulong _Count) => (int*)env(_Count, 4uL, true);
+    internal static unsafe int* AllocateInts(std.IntPtrTag* self, ulong _Count) => (int*)AllocateStorage(_Count, 4uL, true);
 
     internal static unsafe void DeallocateInts(std.IntPtrTag* self, int* _Ptr, ulong _Count)
     {
         // The size 4 must match the size used when this block was allocated in AllocateInts.
-        enw(_Ptr, _Count, 4uL);
+        DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
     internal static unsafe std.jg* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.jg*)self;
@@ -344,12 +344,12 @@ internal partial class Module1
     /// Each slot holds one 8-byte pointer. The same count and size must be handed back to
     /// DeallocateSteelColumnPtrs.
     /// </summary>
-    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.jg* self, ulong _Count) => (SteelColumn**)env(_Count, 8uL, true);
+    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.jg* self, ulong _Count) => (SteelColumn**)AllocateStorage(_Count, 8uL, true);
 
     internal static unsafe void DeallocateSteelColumnPtrs(std.jg* self, SteelColumn** _Ptr, ulong _Count)
     {
         // The count and the element size 8 must match the values used in AllocateSteelColumnPtrs.
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
     internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.jj*)self;
@@ -370,11 +370,11 @@ internal partial class Module1
 
     internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.gh* self) => 2305843009213693951uL;
 
-    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.jj* self, ulong _Count) => (MultiSpanCompositeBeam**)env(_Count, 8uL, true);
+    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.jj* self, ulong _Count) => (MultiSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
     internal static unsafe void DeallocateMultiSpanBeamPtrs(std.jj* self, MultiSpanCompositeBeam** _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
     internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.jm*)self;
@@ -395,11 +395,11 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.gi* self) => 2305843009213693951uL;
 
-    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.jm* self, ulong _Count) => (SingleSpanCompositeBeam**)env(_Count, 8uL, true);
+    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.jm* self, ulong _Count) => (SingleSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
     internal static unsafe void DeallocateSingleSpanBeamPtrs(std.jm* self, SingleSpanCompositeBeam** _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
     internal static unsafe std.jp* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.jp*)self;
@@ -420,11 +420,11 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSteelTypePtrCount(std.gj* self) => 2305843009213693951uL;
 
-    internal static unsafe SteelType** AllocateSteelTypePtrs(std.jp* self, ulong _Count) => (SteelType**)env(_Count, 8uL, true);
+    internal static unsafe SteelType** AllocateSteelTypePtrs(std.jp* self, ulong _Count) => (SteelType**)AllocateStorage(_Count, 8uL, true);
 
     internal static unsafe void DeallocateSteelTypePtrs(std.jp* self, SteelType** _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
     internal static unsafe std.js* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.js*)self;
@@ -445,11 +445,11 @@ internal partial class Module1
 
     internal static unsafe ulong MaxProfileTypePtrCount(std.gk* self) => 2305843009213693951uL;
 
-    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.js* self, ulong _Count) => (ProfileType**)env(_Count, 8uL, true);
+    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.js* self, ulong _Count) => (ProfileType**)AllocateStorage(_Count, 8uL, true);
 
     internal static unsafe void DeallocateProfileTypePtrs(std.js* self, ProfileType** _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
     internal static unsafe std.kb* DoubleAllocatorFromBlock(std.Block24AM* self) => (std.kb*)self;
