@@ -51,25 +51,25 @@ internal partial class Module1
     {
     }
     
-    internal static unsafe void* DestroyGcScalar(ColumnDesignValueAllocBase* self, uint flags)
+    internal static unsafe void* DeleteColumnDesignValueBuffer(ColumnDesignValueAllocBase* self, uint flags)
     {
-    	ftb(self);
+    	TidyColumnDesignValueBuffer(self);
     	if ((flags & 1) != 0)
     		delete((void*)self, 24ul);
         return self; 
     }
     
-    internal static unsafe void* DestroySingleSpanBeam(SgEngine.SingleSpanCompositeBeam* self, uint flags)
+    internal static unsafe void* DeleteSingleSpanBeam(SgEngine.SingleSpanCompositeBeam* self, uint flags)
     {
-    	hlq(self);
+    	DestroySingleSpanBeam(self);
     	if ((flags & 1) != 0)
     		delete((void*)self, 872ul);
         return self; 
     }
     
-    internal static unsafe void* DestroyGeoBar(SgEngine.GeoBar* self, uint flags)
+    internal static unsafe void* DeleteGeoBar(SgEngine.GeoBar* self, uint flags)
     {
-        gli(self);
+        DestroyGeoBar(self);
         if ((flags & 1) != 0)
             delete((void*)self, 456ul);
         return self; 
@@ -77,37 +77,37 @@ internal partial class Module1
     
     internal static unsafe void ReleaseGe(std.ge* self)
     {
-    	gma(self);
+    	TidyGeoBarVariantBuffer(self);
     }
     
     internal static unsafe void ReleaseAnh(std.anh* self)
     {
-    	gmc(self);
+    	TidySteelColumnBuffer(self);
     }
     
     internal static unsafe void ReleaseAni(std.ani* self)
     {
-    	gme(self);
+    	TidyMultiSpanBeamBuffer(self);
     }
     
     internal static unsafe void ReleaseAnj(std.anj* self)
     {
-    	gmg(self);
+    	TidySingleSpanBeamBuffer(self);
     }
     
     internal static unsafe void ReleaseAnk(std.ank* self)
     {
-    	gmi(self);
+    	TidyIntMinMaxBuffer(self);
     }
     
     internal static unsafe void ReleaseAnl(std.anl* self)
     {
-    	gmk(self);
+    	TidyBeamDirectionBuffer(self);
     }
     
     internal static unsafe void ReleaseGn(std.gn* self)
     {
-    	fka((std.gm*)(self));
+    	TidyUIntBuffer((std.gm*)(self));
     }
     
     internal static unsafe ColumnDesignValueAllocator* PassThroughAnfAllocator(ColumnDesignValueAllocator* self, ColumnDesignValueAllocator* _Al)
@@ -117,7 +117,7 @@ internal partial class Module1
     
     internal static unsafe void ReleaseAox(std.aox* self)
     {
-    	fka((std.gm*)(self));
+    	TidyUIntBuffer((std.gm*)(self));
     }
     
     internal static unsafe void NoOpAoxCleanup(std.aox* self)
@@ -155,17 +155,17 @@ internal partial class Module1
     
     internal static unsafe void DestroyGeoBarVariant(GeoBarVariantAllocator* allocator, SgEngine.GeoBarVariant* _Ptr)
     {// destroy a GeoBarVariant
-    	epp(_Ptr);
+    	DestroyGeoBarVariant(_Ptr);
     }
     
     internal static unsafe void DestroySteelColumn(SteelColumnAllocator* allocator, SgEngine.SteelColumn* _Ptr)
     {// destroy a SteelColumn
-    	hlp(_Ptr);
+    	DestroySteelColumn(_Ptr);
     }
     
     internal static unsafe void DestroyMultiSpanBeam(MultiSpanBeamAllocator* allocator, SgEngine.MultiSpanCompositeBeam* _Ptr)
     {// destroy a MultiSpanCompositeBeam
-    	hlo(_Ptr);
+    	DestroyMultiSpanBeam(_Ptr);
     }
     
     internal static unsafe void CopyGeoBarRange(GeoBarAllocator* allocator, SgEngine.GeoBar* _Ptr, SgEngine.GeoBar* source)
@@ -217,7 +217,7 @@ internal partial class Module1
     
     internal static unsafe void* DeleteGeoBarVariant(SgEngine.GeoBarVariant* self, uint flags)
     {
-        epp(self);
+        DestroyGeoBarVariant(self);
         if ((flags & 1) != 0)
             delete((void*)self, 272ul);
         return self; 
@@ -225,7 +225,7 @@ internal partial class Module1
     
     internal static unsafe void* DeleteSteelColumn(SgEngine.SteelColumn* self, uint flags)
     {
-    	hlp(self);
+    	DestroySteelColumn(self);
     	if ((flags & 1) != 0)
     		delete((void*)self, 136ul);
         return self; 
@@ -288,7 +288,7 @@ internal partial class Module1
     
     internal static unsafe void DestroyHd(std.hd* self)
     {
-    	gpn(self);
+    	TidyDoubleTable(self);
     }
     
     internal static unsafe std.aoz* PassThroughAozAllocator(std.aoz* self, std.aoz* _Al)
@@ -642,12 +642,12 @@ internal partial class Module1
     
     internal static unsafe void DestroyHeElement(std.aoz* allocator, std.he* _Ptr)
     {// destroy a Value
-    	fvm(_Ptr);
+    	TidyDoubleBuffer(_Ptr);
     }
     
     internal static unsafe void* DeleteHeBlock(std.he* self, uint flags)
     {
-    	fvm(self);
+    	TidyDoubleBuffer(self);
         if ((flags & 1) != 0)
             delete((void*)self, 24ul);
         return self; 
@@ -765,7 +765,7 @@ internal partial class Module1
     
     internal static unsafe void* DeleteGaMaster(GAMaster* self, uint flags)
     {
-        fjm(self);
+        DestroyGaMasterContents(self);
         if ((flags & 1) != 0)
             delete((void*)self, 192ul);
         return self;
@@ -773,7 +773,7 @@ internal partial class Module1
     
     internal static unsafe void* DeleteGaCustomOperation(GACustomOperation* self, uint flags)
     {
-        epm(self);
+        DestroyGaCustomOperation(self);
         if ((flags & 1) != 0)
             delete((void*)self, 248ul);
         return self;
@@ -1123,14 +1123,14 @@ internal partial class Module1
     	if (num != 0L)
     	{
     		pointer = (SgEngine.CodeTables*)num;
-    		hnw(pointer);
+    		DestroyCodeTables(pointer);
     		delete((void*)pointer, 520ul);
     	}
     }
     
     internal static unsafe void* DeleteCodeTables(SgEngine.CodeTables* self, uint flags)
     {
-    	hnw(self);
+    	DestroyCodeTables(self);
     	if ((flags & 1) != 0)
     		delete((void*)self, 520ul);
         return self;
@@ -1156,7 +1156,7 @@ internal partial class Module1
     
     internal static unsafe void ReleaseAre(std.are* self)
     {
-        hcr(self);
+        TidyDoubleTableBuffer(self);
     }
     
     internal static unsafe std.em* EmAtPos(std.arf* self, ulong _Pos)
@@ -1179,7 +1179,7 @@ internal partial class Module1
     
     internal static unsafe void ReleaseArf(std.arf* self)
     {
-        hct(self);
+        TidyByteStringBuffer(self);
     }
     
     internal static unsafe std.he* HeAtPos(std.hd* self, ulong _Pos)
@@ -1202,7 +1202,7 @@ internal partial class Module1
     
     internal static unsafe void DestroySentry(std.ia.sentry* self)
     {
-    	hda((std.ia._Sentry_base*)self);
+    	DestroySentryBase((std.ia._Sentry_base*)self);
     }
     
     internal static unsafe sbyte* ForwardSbyteVal(sbyte* _Val)

@@ -51,7 +51,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the handle of the managed tables; the block itself is deleted by the caller.
     /// </summary>
-    internal static unsafe void hnw(CodeTables* self)
+    internal static unsafe void DestroyCodeTables(CodeTables* self)
     {
         if (self->handle != IntPtr.Zero)
             GCHandle.FromIntPtr(self->handle).Free();

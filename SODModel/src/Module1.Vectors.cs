@@ -24,7 +24,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseRawBuffer(std.GeneStringBuffer* buffer)
     {
-        fdz(buffer);
+        TidyGeneStringBuffer(buffer);
     }
 
     internal static unsafe StringVariant* GetStringVariantAt2(std.StringVariantBuffer* buffer, ulong _Pos)
@@ -414,7 +414,7 @@ internal partial class Module1
     {
         // A GeneString is destroyed through the StringVariantBuffer routine, so both must keep the
         // same layout at the start.
-        fhw((std.StringVariantBuffer*)_Ptr);
+        TidyStringVariantBuffer((std.StringVariantBuffer*)_Ptr);
     }
 
     internal static unsafe GeneString* ForwardGeneStringPtr(GeneString* _Src)
@@ -462,7 +462,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteGeneString(GeneString* value, uint flags)
     {
-        fhw((std.StringVariantBuffer*)value);
+        TidyStringVariantBuffer((std.StringVariantBuffer*)value);
         if ((flags & 1) != 0)
         {
             delete(value, 24uL);
@@ -474,12 +474,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyGeneStringValue(GeneString* value)
     {
-        fhw((std.StringVariantBuffer*)value);
+        TidyStringVariantBuffer((std.StringVariantBuffer*)value);
     }
 
     internal static unsafe void DestroyStringVariantBuffer(std.StringVariantBuffer* buffer)
     {
-        fhw(buffer);
+        TidyStringVariantBuffer(buffer);
     }
 
     internal static unsafe GeneString* ForwardGeneStringArg(GeneString* _Arg)
@@ -504,7 +504,7 @@ internal partial class Module1
     {
         // StringVariant destruction reinterprets the element as an IntBuffer, so the two must
         // share a leading layout.
-        erp((std.IntBuffer*)_Ptr);
+        TidyIntBuffer((std.IntBuffer*)_Ptr);
     }
 
     internal static unsafe void MoveGeneString(std.GeneStringAllocator* allocator, GeneString* _Ptr, GeneString* source)
@@ -525,7 +525,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteStringVariant(StringVariant* value, uint flags)
     {
-        erp((std.IntBuffer*)value);
+        TidyIntBuffer((std.IntBuffer*)value);
         if ((flags & 1) != 0)
         {
             delete(value, 24uL);
@@ -555,7 +555,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyStringVariantRef(StringVariant* value)
     {
-        erp((std.IntBuffer*)value);
+        TidyIntBuffer((std.IntBuffer*)value);
     }
 
     internal static unsafe std.StringVariantAllocatorBase* ForwardStringVariantAllocator(std.StringVariantAllocatorBase* allocator)
@@ -635,7 +635,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteIndividual(GAIndividual* individual, uint flags)
     {
-        fcw(individual);
+        DestroyGaIndividual(individual);
         if ((flags & 1) != 0)
         {
             delete(individual, 88uL);
@@ -651,7 +651,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeletePopulation(GAPopulation* population, uint flags)
     {
-        fml(population);
+        DestroyGaPopulation(population);
         if ((flags & 1) != 0)
         {
             delete(population, 112uL);
@@ -663,7 +663,7 @@ internal partial class Module1
 
     internal static unsafe void ClearUIntBuffer(std.gm* buffer)
     {
-        fka(buffer);
+        TidyUIntBuffer(buffer);
     }
 
     internal static unsafe std.AllocatorRefBase* ForwardUIntAllocator(std.AllocatorRefBase* allocator, std.AllocatorRefBase* _Al)
@@ -863,7 +863,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteMultiSpanBeam(SgEngine.MultiSpanCompositeBeam* beam, uint flags)
     {
-        hlo(beam);
+        DestroyMultiSpanBeam(beam);
         if ((flags & 1) != 0)
         {
             delete(beam, 4832uL);
@@ -982,12 +982,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseTopfloorList(std.gb* list)
     {
-        fss(list);
+        TidyColumnDesignValueTable(list);
     }
 
     internal static unsafe void ReleaseSlabList(std.ColumnDesignValueAllocBase* list)
     {
-        ftb(list);
+        TidyColumnDesignValueBuffer(list);
     }
 
     internal static unsafe std.ColumnDesignValueAllocator* ForwardColumnDesignValue(std.ColumnDesignValueAllocator* value)
@@ -1013,7 +1013,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseGeoBarList(std.gd* list)
     {
-        ftf(list);
+        TidyGeoBarBuffer(list);
     }
 
     internal static unsafe SgEngine.FloorType* GetFloorTypeAt(std.ang* list, ulong _Pos)
@@ -1031,7 +1031,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseFloorTypes(std.ang* list)
     {
-        ftl(list);
+        TidyFloorTypeBuffer(list);
     }
 
     internal static unsafe SgEngine.GeoBarVariant* CopyGeoBarVariants(std.Block07.NativeBlock07* iterator, SgEngine.GeoBarVariant* _Dest, ulong _Count)
@@ -1235,7 +1235,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseDoubleList(std.he* list)
     {
-        fvm(list);
+        TidyDoubleBuffer(list);
     }
 
     internal static unsafe std.DoubleAllocator* ForwardLkRef(std.DoubleAllocator* allocator)

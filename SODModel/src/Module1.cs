@@ -121,7 +121,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int* GetIntAt(std.IntBuffer* self, ulong _Pos) => (int*)((long)(_Pos * 4uL) + *(long*)self);
 
-    internal static unsafe void ClearIntStorage(std.IntBuffer* self) => erp(self);
+    internal static unsafe void ClearIntStorage(std.IntBuffer* self) => TidyIntBuffer(self);
 
     /// <summary>
     /// These buffers store pointers, not objects, so the stride is 8 bytes. The result points at
@@ -129,23 +129,23 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SteelColumn** GetSteelColumnPtrAt(std.gg* self, ulong _Pos) => (SteelColumn**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSteelColumnStorage(std.gg* self) => erv(self);
+    internal static unsafe void ClearSteelColumnStorage(std.gg* self) => TidySteelColumnPtrBuffer(self);
 
     internal static unsafe MultiSpanCompositeBeam** GetMultiSpanBeamPtrAt(std.gh* self, ulong _Pos) => (MultiSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearMultiSpanBeamStorage(std.gh* self) => esc(self);
+    internal static unsafe void ClearMultiSpanBeamStorage(std.gh* self) => TidyMultiSpanBeamPtrBuffer(self);
 
     internal static unsafe SingleSpanCompositeBeam** GetSingleSpanBeamPtrAt(std.gi* self, ulong _Pos) => (SingleSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSingleSpanBeamStorage(std.gi* self) => esj(self);
+    internal static unsafe void ClearSingleSpanBeamStorage(std.gi* self) => TidySingleSpanBeamPtrBuffer(self);
 
     internal static unsafe SteelType** GetSteelTypePtrAt(std.gj* self, ulong _Pos) => (SteelType**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSteelTypeStorage(std.gj* self) => esq(self);
+    internal static unsafe void ClearSteelTypeStorage(std.gj* self) => TidySteelTypePtrBuffer(self);
 
     internal static unsafe ProfileType** GetProfileTypePtrAt(std.gk* self, ulong _Pos) => (ProfileType**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearProfileTypeStorage(std.gk* self) => esx(self);
+    internal static unsafe void ClearProfileTypeStorage(std.gk* self) => TidyProfileTypePtrBuffer(self);
 
     /// <summary>
     /// Doubles use an 8-byte stride, so _Pos 4 resolves to base + 32.
