@@ -44,7 +44,7 @@ internal partial class Module1
     internal static unsafe void CopyColumnRange(ColumnDesignValueAllocBase* self, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
     {
         std.forward_iterator_tag ignored = default(std.forward_iterator_tag);
-        gnl(self, _First, _Last, ignored);
+        AssignColumnDesignValueRange(self, _First, _Last, ignored);
     }
     
     internal static unsafe void NoOpAnfSwap(ColumnDesignValueAllocator* _Left, ColumnDesignValueAllocator* _Right)
@@ -545,7 +545,7 @@ internal partial class Module1
     
     internal static unsafe std.he* MoveHeRangeWithAlloc(std.hd* self, std.he* _First, std.he* _Last, std.he* _Dest)
     {// copy [_First, _Last) to raw array at _Dest
-    	return (gta(_First, _Last, _Dest, (std.aoz*)self));
+    	return (UninitializedMoveDoubleBuffers(_First, _Last, _Dest, (std.aoz*)self));
     }
     
     internal static unsafe DoubleAllocator* ForwardLk(DoubleAllocator* _Arg)
@@ -1145,7 +1145,7 @@ internal partial class Module1
     {
     	std.are* _This = *(std.are**)self;
     	AllocatorTag d = new AllocatorTag();
-    	return hgf(_Ptr, _Count, (std.arl*)_This, d);
+    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.arl*)_This, d);
     }
     
     internal static unsafe NativeBlock12* AssignAqyThis(NativeBlock12* self, std.are* _This)
@@ -1168,7 +1168,7 @@ internal partial class Module1
     {
     	std.arf* _This = *(std.arf**)self;
     	AllocatorTag d = new AllocatorTag();
-    	return hgg(_Ptr, _Count, (std.arn*)_This, d);
+    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.arn*)_This, d);
     }
     
     internal static unsafe NativeBlock10* AssignAqzThis(NativeBlock10* self, std.arf* _This)
@@ -1191,7 +1191,7 @@ internal partial class Module1
     {
     	std.hd* _This = *(std.hd**)self;
     	AllocatorTag d = new AllocatorTag();
-    	return hgi(_Ptr, _Count, (std.aoz*)_This, d);
+    	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.aoz*)_This, d);
     }
     
     internal static unsafe NativeBlock11* AssignArbThis(NativeBlock11* self, std.hd* _This)
@@ -1228,25 +1228,25 @@ internal partial class Module1
     internal static unsafe std.hd* CopyHdRange(std.are* self, std.hd* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
-    	return hgf(_Ptr, _Count, (std.arl*)self, d);
+    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.arl*)self, d);
     }
     
     internal static unsafe std.em* CopyEmRange(std.arf* self, std.em* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
-    	return hgg(_Ptr, _Count, (std.arn*)self, d);
+    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.arn*)self, d);
     }
     
     internal static unsafe std.he* FillHeRange(std.hd* self, std.he* _First, ulong _Count, std.he* _Val)
     {	// copy _Val to [_First, _First + _Count)
     	AllocatorTag d = new AllocatorTag();
-    	return hgh(_First, _Count, _Val, (std.aoz*)self, d);
+    	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.aoz*)self, d);
     }
     
     internal static unsafe std.he* CopyHeRangeFromHd(std.hd* self, std.he* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
-    	return hgi(_Ptr,_Count,(std.aoz*)self,d);
+    	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.aoz*)self,d);
     }
     
     internal static unsafe std.em* AppendCharToEm(std.em* self, sbyte _Ch)

@@ -42,7 +42,7 @@ internal partial class Module1
         // allocator for the copy.
         std.StringVariantBuffer* buffer = (std.StringVariantBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        StringVariant* result = fgm(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
+        StringVariant* result = UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
         return result;
     }
 
@@ -106,7 +106,7 @@ internal partial class Module1
     internal static unsafe GeneString* CopyGeneStrings(std.GeneStringBuffer* buffer, GeneString* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        GeneString* result = fgl(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
+        GeneString* result = UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
         return result;
     }
 
@@ -119,7 +119,7 @@ internal partial class Module1
     internal static unsafe StringVariant* CopyStringVariants(std.StringVariantBuffer* buffer, StringVariant* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        StringVariant* result = fgm(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
+        StringVariant* result = UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
         return result;
     }
 
@@ -227,7 +227,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.IntConstIterator* CopyIntRange(std.IntConstIterator* iterator, std.IntIterator _First, std.IntIterator _Last, std.IntConstIterator _Dest)
     {
-        fgj(iterator, _First, _Last, _Dest);
+        CopyIntElements(iterator, _First, _Last, _Dest);
         std.IntConstIterator* result = iterator;
         return result;
     }
@@ -251,14 +251,14 @@ internal partial class Module1
     internal static unsafe GeneString* FillGeneStrings(GeneString* _First, ulong _Count, std.GeneStringAllocator* _Al)
     {
         std.AllocatorTag tag = default;
-        GeneString* result = fgl(_First, _Count, _Al, tag);
+        GeneString* result = UninitializedDefaultFillGeneStrings(_First, _Count, _Al, tag);
         return result;
     }
 
     internal static unsafe StringVariant* FillStringVariants(StringVariant* _First, ulong _Count, std.StringVariantAllocatorBase* _Al)
     {
         std.AllocatorTag tag = default;
-        StringVariant* result = fgm(_First, _Count, _Al, tag);
+        StringVariant* result = UninitializedDefaultFillStringVariants(_First, _Count, _Al, tag);
         return result;
     }
 
@@ -272,7 +272,7 @@ internal partial class Module1
 
     internal static unsafe void CopyGeneStringRange(std.GeneStringBuffer* buffer, GeneString* _First, GeneString* _Last, GeneString* _Dest)
     {
-        fgq(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
+        UninitializedCopyGeneStrings(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
     }
 
     internal static unsafe ulong GetGeneStringMaxSize(std.GeneStringBuffer* buffer)
@@ -304,7 +304,7 @@ internal partial class Module1
 
     internal static unsafe void CopyStringVariantRange(std.StringVariantBuffer* buffer, StringVariant* _First, StringVariant* _Last, StringVariant* _Dest)
     {
-        fgr(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
+        UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
     }
 
     internal static unsafe ulong GetStringVariantMaxSize(std.StringVariantBuffer* buffer)
@@ -343,7 +343,7 @@ internal partial class Module1
 
     internal static unsafe void CopyGeneStringRangeTagged(std.GeneStringBuffer* buffer, GeneString* _First, GeneString* _Last, GeneString* _Dest, std.DefaultTagSuffix tag)
     {
-        fgq(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
+        UninitializedCopyGeneStrings(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
     }
 
     internal static unsafe ulong GetStringVariantMaxSizeAlt(std.StringVariantAllocatorBase* allocator)
@@ -364,7 +364,7 @@ internal partial class Module1
 
     internal static unsafe void CopyStringVariantRangeTagged(std.StringVariantBuffer* buffer, StringVariant* _First, StringVariant* _Last, StringVariant* _Dest, std.DefaultTagSuffix tag)
     {
-        fgr(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
+        UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
     }
 
     internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromKoAlt(std.Block24AV* allocator)
@@ -1000,7 +1000,7 @@ internal partial class Module1
     {
         std.gd* list = (std.gd*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.GeoBar* result = ggg(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
+        SgEngine.GeoBar* result = UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
         return result;
     }
 
@@ -1038,7 +1038,7 @@ internal partial class Module1
     {
         std.ge* list = (std.ge*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.GeoBarVariant* result = ggj(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
+        SgEngine.GeoBarVariant* result = UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
         return result;
     }
 
@@ -1060,7 +1060,7 @@ internal partial class Module1
     {
         std.anh* list = (std.anh*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.SteelColumn* result = ggk(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
+        SgEngine.SteelColumn* result = UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
         return result;
     }
 
@@ -1082,7 +1082,7 @@ internal partial class Module1
     {
         std.ani* list = (std.ani*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.MultiSpanCompositeBeam* result = ggl(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
+        SgEngine.MultiSpanCompositeBeam* result = UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
         return result;
     }
 
@@ -1104,7 +1104,7 @@ internal partial class Module1
     {
         std.anj* list = (std.anj*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.SingleSpanCompositeBeam* result = ggn(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
+        SgEngine.SingleSpanCompositeBeam* result = UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
         return result;
     }
 
@@ -1126,7 +1126,7 @@ internal partial class Module1
     {
         std.ank* list = (std.ank*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.IntMinMax* result = ggp(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
+        SgEngine.IntMinMax* result = UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
         return result;
     }
 
@@ -1265,7 +1265,7 @@ internal partial class Module1
     {
         std.AllocatorTag tag = default;
         // Fills _Count slots with copies of *_Val, using the list as the allocator.
-        std.ColumnDesignValueAllocBase* result = gge(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
+        std.ColumnDesignValueAllocBase* result = UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
         return result;
     }
 
@@ -1284,14 +1284,14 @@ internal partial class Module1
     internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueAllocBase* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.ColumnDesignValue* result = ggf(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
+        SgEngine.ColumnDesignValue* result = UninitializedDefaultFillColumnDesignValues(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
         return result;
     }
 
     internal static unsafe SgEngine.GeoBar* CopyGeoBarsAlt(std.gd* list, SgEngine.GeoBar* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.GeoBar* result = ggg(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
+        SgEngine.GeoBar* result = UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
         return result;
     }
 
@@ -1318,7 +1318,7 @@ internal partial class Module1
     internal static unsafe SgEngine.GeoBarVariant* FillGeoBarVariants(std.ge* list, SgEngine.GeoBarVariant* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.GeoBarVariant* result = ggj(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
+        SgEngine.GeoBarVariant* result = UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
         return result;
     }
 
@@ -1331,7 +1331,7 @@ internal partial class Module1
     internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.anh* list, SgEngine.SteelColumn* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.SteelColumn* result = ggk(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
+        SgEngine.SteelColumn* result = UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
         return result;
     }
 
@@ -1350,7 +1350,7 @@ internal partial class Module1
     internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.ani* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.MultiSpanCompositeBeam* result = ggl(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
+        SgEngine.MultiSpanCompositeBeam* result = UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
         return result;
     }
 
@@ -1367,7 +1367,7 @@ internal partial class Module1
     internal static unsafe SgEngine.SingleSpanCompositeBeam* FillSingleSpanBeams(std.anj* list, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.SingleSpanCompositeBeam* result = ggn(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
+        SgEngine.SingleSpanCompositeBeam* result = UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
         return result;
     }
 
@@ -1402,7 +1402,7 @@ internal partial class Module1
     internal static unsafe SgEngine.IntMinMax* FillIntMinMaxs(std.ank* list, SgEngine.IntMinMax* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.IntMinMax* result = ggp(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
+        SgEngine.IntMinMax* result = UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
         return result;
     }
 
@@ -1493,7 +1493,7 @@ internal partial class Module1
     internal static unsafe double* FillDoubles(std.he* list, double* _Dest, ulong _Count, double* _Val)
     {
         std.AllocatorTag tag = default;
-        double* result = ggy(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
+        double* result = UninitializedFillDoubles(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
         return result;
     }
 

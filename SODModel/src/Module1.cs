@@ -830,11 +830,10 @@ internal partial class Module1
 
     internal static unsafe GeneString* CopyGeneStrings(std.Block05.NativeBlock05* self, GeneString* _Dest, ulong _Count)
     {
-        // The first field of self points to the GeneString buffer that serves as the source.
+        // The first field of self points to the GeneString buffer whose allocator is used.
         std.GeneStringBuffer* buffer = *(std.GeneStringBuffer**)self;
-        // A default tag is passed so that fgl skips its bounds handling. _Count must already fit
-        // within the source.
+        // _Count GeneStrings are default-constructed at _Dest; the tag only selects the overload.
         std.AllocatorTag _Ignore_bounds = default(std.AllocatorTag);
-        return fgl(_Dest, _Count, (std.GeneStringAllocator*)buffer, _Ignore_bounds);
+        return UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, _Ignore_bounds);
     }
 }
