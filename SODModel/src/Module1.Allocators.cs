@@ -170,12 +170,12 @@ internal partial class Module1
     
     internal static unsafe void CopyGeoBarRange(GeoBarAllocator* allocator, SgEngine.GeoBar* _Ptr, SgEngine.GeoBar* source)
     {// construct a GeoBar from source
-    	gle(_Ptr, source);
+    	CopyGeoBar(_Ptr, source);
     }
     
     internal static unsafe void CopyGeoBarVariantRange(GeoBarVariantAllocator* allocator, SgEngine.GeoBarVariant* _Ptr, SgEngine.GeoBarVariant* source)
     {// construct a GeoBarVariant from source
-    	isa(_Ptr, source);
+    	CopyGeoBarVariant(_Ptr, source);
     }
     
     internal static unsafe void CopySteelColumnRange(SteelColumnAllocator* allocator, SgEngine.SteelColumn* _Ptr, SgEngine.SteelColumn* source)
@@ -183,7 +183,7 @@ internal partial class Module1
     	SgEngine.SteelColumn* p = _Ptr;
     	try
     	{ 
-    		goc(_Ptr, source);
+    		CopySteelColumn(_Ptr, source);
     	}
     	catch
     	{	// release partially constructed object, and rethrow exception
@@ -197,7 +197,7 @@ internal partial class Module1
     	SgEngine.MultiSpanCompositeBeam* p = _Ptr;
     	try
     	{ 
-    		god(_Ptr, source);
+    		CopyMultiSpanBeam(_Ptr, source);
     	}
     	catch
     	{// release partially constructed object, and rethrow exception
@@ -658,7 +658,7 @@ internal partial class Module1
     	std.he* p = _Ptr;
     	try
     	{ 
-    		fsi(_Ptr, source);
+    		CopyDoubleBuffer(_Ptr, source);
     	}
     	catch
     	{
@@ -791,7 +791,7 @@ internal partial class Module1
     
     internal static unsafe std.gz* InsertKeyValue(std.hb* self, std.gz* _Where, std.em* _Keyval)
     {	// insert and return insertion location
-    	gwo(self,_Where,_Keyval);
+    	InsertKeyNode(self,_Where,_Keyval);
     	return _Where;
     }
     
@@ -865,7 +865,7 @@ internal partial class Module1
     
     internal static unsafe bool KeyNotEquals(std.ls* self, std.em* _Keyval1, std.em* _Keyval2)
     {
-    	return (!haj(_Keyval1,_Keyval2));
+    	return (!ByteStringsEqual(_Keyval1,_Keyval2));
     }
     
     internal static unsafe std.iq* ReinterpretIlAsIq(std.il* self)
@@ -936,12 +936,12 @@ internal partial class Module1
     
     internal static unsafe ulong KeyHashOf(std.ls* self, std.em* _Keyval)
     {
-    	return gzi((std.mr*)self, _Keyval);
+    	return HashByteString((std.mr*)self, _Keyval);
     }
     
     internal static unsafe bool KeyEqualsMk(std.mk* self, std.em* _Left, std.em* _Right)
     {
-    	return (haj(_Left,_Right));
+    	return (ByteStringsEqual(_Left,_Right));
     }
     
     internal static unsafe std.iq* ReinterpretIlAsIqAlt(std.il* self)
@@ -1082,7 +1082,7 @@ internal partial class Module1
     
     internal static unsafe bool KeyEqualsEm(std.em* _Normal, std.em* _Iterator)
     {
-    	return (haj(_Normal,_Iterator));
+    	return (ByteStringsEqual(_Normal,_Iterator));
     }
     
     internal static unsafe std.kl* ForwardKl(std.kl* _Arg)
@@ -1251,7 +1251,7 @@ internal partial class Module1
     
     internal static unsafe std.em* AppendCharToEm(std.em* self, sbyte _Ch)
     {
-    	hdw(self,_Ch);
+    	PushBackByte(self,_Ch);
     	return (self);
     }
     

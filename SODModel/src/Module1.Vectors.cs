@@ -511,12 +511,12 @@ internal partial class Module1
     {
         // Moving a GeneString reuses the StringVariantBuffer move, relying on the same shared
         // layout.
-        fhu((std.StringVariantBuffer*)_Ptr, (std.StringVariantBuffer*)source);
+        MoveStringVariantBuffer((std.StringVariantBuffer*)_Ptr, (std.StringVariantBuffer*)source);
     }
 
     internal static unsafe void MoveStringVariant(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, StringVariant* source)
     {
-        ise((std.IntBuffer*)_Ptr, (std.IntBuffer*)source);
+        MoveIntBuffer((std.IntBuffer*)_Ptr, (std.IntBuffer*)source);
     }
 
     /// <summary>
@@ -541,14 +541,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe GeneString* AssignGeneString(GeneString* target, GeneString* source)
     {
-        fhu((std.StringVariantBuffer*)target, (std.StringVariantBuffer*)source);
+        MoveStringVariantBuffer((std.StringVariantBuffer*)target, (std.StringVariantBuffer*)source);
         GeneString* result = target;
         return result;
     }
 
     internal static unsafe StringVariant* AssignStringVariant(StringVariant* target, StringVariant* source)
     {
-        ise((std.IntBuffer*)target, (std.IntBuffer*)source);
+        MoveIntBuffer((std.IntBuffer*)target, (std.IntBuffer*)source);
         StringVariant* result = target;
         return result;
     }
@@ -852,9 +852,9 @@ internal partial class Module1
 
     internal static unsafe void SeedRandom(std.nb* engine, ulong _X0)
     {
-        // Seeds the engine through fnb with the fixed multiplier constant. The same _X0 therefore
+        // Seeds the engine through SeedMersenneTwister with the fixed multiplier constant. The same _X0 therefore
         // reproduces the same sequence, which keeps a genetic search run repeatable.
-        fnb((std.ns*)engine, _X0, 6364136223846793005uL);
+        SeedMersenneTwister((std.ns*)engine, _X0, 6364136223846793005uL);
     }
 
     /// <summary>
@@ -1147,13 +1147,13 @@ internal partial class Module1
     {
         // Appends a copy of *_Val. This may reallocate the buffer, so pointers obtained from
         // GetBeamDirectionAt must be fetched again afterwards.
-        fra(list, _Val);
+        PushBackBeamDirection(list, _Val);
     }
 
     internal static unsafe void AddIntValue(std.IntBuffer* buffer, int* _Val)
     {
         // Appends an int. A reallocation can invalidate earlier element pointers and iterators.
-        frd(buffer, _Val);
+        PushBackInt(buffer, _Val);
     }
 
     internal static unsafe std.Block02.NativeBlock02* InitAvIterator(std.Block02.NativeBlock02* iterator, std.gg* _This)

@@ -656,9 +656,9 @@ internal partial class Module1
         double factor = 1.0;
         for (int remaining = count; remaining > 0; --remaining)
         {
-            // Each new draw from fad is scaled by the weight reached so far and added to the
+            // Each new draw from NextRandom is scaled by the weight reached so far and added to the
             // running sum. Draws are therefore packed from the lowest 64-bit word upward.
-            sum = (fad((std.ns*)_Gx) - 0.0) * factor + sum;
+            sum = (NextRandom((std.ns*)_Gx) - 0.0) * factor + sum;
             // After n draws, factor equals 2^(64·n), which is exactly one past the largest value
             // the sum can reach.
             factor *= 1.8446744073709552E+19;
@@ -786,10 +786,10 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe Eigen.aal* CopyAalState(Eigen.aal* self, Eigen.aal* other)
     {
-        // Both objects are viewed through the same acc layout, and fcd performs the member-wise
+        // Both objects are viewed through the same acc layout, and AssignAcc performs the member-wise
         // copy.
         Eigen.@internal.acc* target = (Eigen.@internal.acc*)self;
-        fcd(target, (Eigen.@internal.acc*)other);
+        AssignAcc(target, (Eigen.@internal.acc*)other);
         return self;
     }
 
@@ -797,16 +797,16 @@ internal partial class Module1
     internal static unsafe Eigen.abt* CopyAbtState(Eigen.abt* self, Eigen.abt* other)
     {
         Eigen.@internal.acc* target = (Eigen.@internal.acc*)self;
-        fcd(target, (Eigen.@internal.acc*)other);
+        AssignAcc(target, (Eigen.@internal.acc*)other);
         return self;
     }
 
     [SpecialName]
     internal static unsafe Eigen.aat* CopyAatState(Eigen.aat* self, Eigen.aat* other)
     {
-        // Both objects are viewed as ace, and fcg performs the copy.
+        // Both objects are viewed as ace, and AssignAce performs the copy.
         Eigen.@internal.ace* target = (Eigen.@internal.ace*)self;
-        fcg(target, (Eigen.@internal.ace*)other);
+        AssignAce(target, (Eigen.@internal.ace*)other);
         return self;
     }
 
@@ -814,7 +814,7 @@ internal partial class Module1
     internal static unsafe Eigen.abw* CopyAbwState(Eigen.abw* self, Eigen.abw* other)
     {
         Eigen.@internal.ace* target = (Eigen.@internal.ace*)self;
-        fcg(target, (Eigen.@internal.ace*)other);
+        AssignAce(target, (Eigen.@internal.ace*)other);
         return self;
     }
 
