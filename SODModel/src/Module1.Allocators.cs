@@ -36,12 +36,12 @@ internal partial class Module1
     	return (_Dest);
     }
     
-    internal static unsafe ColumnDesignValueAllocBase* IdentityGcPointer(ColumnDesignValueAllocBase* _Val)
+    internal static unsafe ColumnDesignValueBuffer* IdentityGcPointer(ColumnDesignValueBuffer* _Val)
     {
     	return (_Val);
     }
     
-    internal static unsafe void CopyColumnRange(ColumnDesignValueAllocBase* self, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
+    internal static unsafe void CopyColumnRange(ColumnDesignValueBuffer* self, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
     {
         std.forward_iterator_tag ignored = default(std.forward_iterator_tag);
         AssignColumnDesignValueRange(self, _First, _Last, ignored);
@@ -51,7 +51,7 @@ internal partial class Module1
     {
     }
     
-    internal static unsafe void* DeleteColumnDesignValueBuffer(ColumnDesignValueAllocBase* self, uint flags)
+    internal static unsafe void* DeleteColumnDesignValueBuffer(ColumnDesignValueBuffer* self, uint flags)
     {
     	TidyColumnDesignValueBuffer(self);
     	if ((flags & 1) != 0)
@@ -75,39 +75,39 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe void ReleaseGe(std.ge* self)
+    internal static unsafe void ReleaseGe(std.GeoBarVariantBuffer* self)
     {
     	TidyGeoBarVariantBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnh(std.anh* self)
+    internal static unsafe void ReleaseAnh(std.SteelColumnBuffer* self)
     {
     	TidySteelColumnBuffer(self);
     }
     
-    internal static unsafe void ReleaseAni(std.ani* self)
+    internal static unsafe void ReleaseAni(std.MultiSpanBeamBuffer* self)
     {
     	TidyMultiSpanBeamBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnj(std.anj* self)
+    internal static unsafe void ReleaseAnj(std.SingleSpanBeamBuffer* self)
     {
     	TidySingleSpanBeamBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnk(std.ank* self)
+    internal static unsafe void ReleaseAnk(std.IntMinMaxBuffer* self)
     {
     	TidyIntMinMaxBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnl(std.anl* self)
+    internal static unsafe void ReleaseAnl(std.BeamDirectionBuffer* self)
     {
     	TidyBeamDirectionBuffer(self);
     }
     
     internal static unsafe void ReleaseGn(std.gn* self)
     {
-    	TidyUIntBuffer((std.gm*)(self));
+    	TidyUIntBuffer((std.UIntBuffer*)(self));
     }
     
     internal static unsafe ColumnDesignValueAllocator* PassThroughAnfAllocator(ColumnDesignValueAllocator* self, ColumnDesignValueAllocator* _Al)
@@ -117,7 +117,7 @@ internal partial class Module1
     
     internal static unsafe void ReleaseAox(std.aox* self)
     {
-    	TidyUIntBuffer((std.gm*)(self));
+    	TidyUIntBuffer((std.UIntBuffer*)(self));
     }
     
     internal static unsafe void NoOpAoxCleanup(std.aox* self)
@@ -138,7 +138,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe ColumnDesignValueAllocBase* IdentityGc(ColumnDesignValueAllocBase* _Arg)
+    internal static unsafe ColumnDesignValueBuffer* IdentityGc(ColumnDesignValueBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -286,7 +286,7 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe void DestroyHd(std.hd* self)
+    internal static unsafe void DestroyHd(std.DoubleTable* self)
     {
     	TidyDoubleTable(self);
     }
@@ -296,9 +296,9 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe std.he** ReinterpretJyAsHe(std.jy* self)
+    internal static unsafe std.DoubleBuffer** ReinterpretJyAsHe(std.jy* self)
     {
-        return (std.he**)((std.aoz*)self);
+        return (std.DoubleBuffer**)((std.aoz*)self);
     }
     
     internal static unsafe std.aoz* ReinterpretJyAsAoz(std.jy* self)
@@ -378,17 +378,17 @@ internal partial class Module1
     {
     }
     
-    internal static unsafe ulong MaxHdCount(std.hd* self)
+    internal static unsafe ulong MaxHdCount(std.DoubleTable* self)
     {	// return maximum possible length of sequence
     	return (768614336404564650UL);
     }
     
-    internal static unsafe std.he* AllocateHeBlock(std.aoz* self, ulong _Count)
+    internal static unsafe std.DoubleBuffer* AllocateHeBlock(std.aoz* self, ulong _Count)
     {	// attempt to allocate storage for _Count elements
-    	return (std.he*)(AllocateStorage(_Count, 24ul, true));
+    	return (std.DoubleBuffer*)(AllocateStorage(_Count, 24ul, true));
     }
     
-    internal static unsafe void DeallocateHeBlock(std.aoz* self, std.he* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateHeBlock(std.aoz* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// deallocate storage for _Count elements at _Ptr
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
@@ -438,7 +438,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.ge* ForwardGe(std.ge* _Arg)
+    internal static unsafe std.GeoBarVariantBuffer* ForwardGe(std.GeoBarVariantBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -448,7 +448,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.anh* ForwardAnh(std.anh* _Arg)
+    internal static unsafe std.SteelColumnBuffer* ForwardAnh(std.SteelColumnBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -458,7 +458,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.ani* ForwardAni(std.ani* _Arg)
+    internal static unsafe std.MultiSpanBeamBuffer* ForwardAni(std.MultiSpanBeamBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -468,7 +468,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.anj* ForwardAnj(std.anj* _Arg)
+    internal static unsafe std.SingleSpanBeamBuffer* ForwardAnj(std.SingleSpanBeamBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -478,7 +478,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.ank* ForwardAnk(std.ank* _Arg)
+    internal static unsafe std.IntMinMaxBuffer* ForwardAnk(std.IntMinMaxBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -488,7 +488,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.anl* ForwardAnl(std.anl* _Arg)
+    internal static unsafe std.BeamDirectionBuffer* ForwardAnl(std.BeamDirectionBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -498,7 +498,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.gg* ForwardGg(std.gg* _Arg)
+    internal static unsafe std.SteelColumnPtrBuffer* ForwardGg(std.SteelColumnPtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -508,7 +508,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.gh* ForwardGh(std.gh* _Arg)
+    internal static unsafe std.MultiSpanBeamPtrBuffer* ForwardGh(std.MultiSpanBeamPtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -518,7 +518,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.gi* ForwardGi(std.gi* _Arg)
+    internal static unsafe std.SingleSpanBeamPtrBuffer* ForwardGi(std.SingleSpanBeamPtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -528,7 +528,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.gj* ForwardGj(std.gj* _Arg)
+    internal static unsafe std.SteelTypePtrBuffer* ForwardGj(std.SteelTypePtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -538,12 +538,12 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.gk* ForwardGk(std.gk* _Arg)
+    internal static unsafe std.ProfileTypePtrBuffer* ForwardGk(std.ProfileTypePtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.he* MoveHeRangeWithAlloc(std.hd* self, std.he* _First, std.he* _Last, std.he* _Dest)
+    internal static unsafe std.DoubleBuffer* MoveHeRangeWithAlloc(std.DoubleTable* self, std.DoubleBuffer* _First, std.DoubleBuffer* _Last, std.DoubleBuffer* _Dest)
     {// copy [_First, _Last) to raw array at _Dest
     	return (UninitializedMoveDoubleBuffers(_First, _Last, _Dest, (std.aoz*)self));
     }
@@ -553,7 +553,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.he* ForwardHe(std.he* _Arg)
+    internal static unsafe std.DoubleBuffer* ForwardHe(std.DoubleBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -619,17 +619,17 @@ internal partial class Module1
     	*_Where += _Off;
     }
     
-    internal static unsafe std.he* ForwardHeSource(std.he* _Src)
+    internal static unsafe std.DoubleBuffer* ForwardHeSource(std.DoubleBuffer* _Src)
     {	// convert pointer to _Src
     	return (_Src);
     }
     
-    internal static unsafe std.he* ForwardHePtr(std.he* _Ptr)
+    internal static unsafe std.DoubleBuffer* ForwardHePtr(std.DoubleBuffer* _Ptr)
     {// convert pointer to _Ptr
     	return (_Ptr);
     }
     
-    internal static unsafe std.he** AssignHePointer(std.he** _Dest, std.he* _Src)
+    internal static unsafe std.DoubleBuffer** AssignHePointer(std.DoubleBuffer** _Dest, std.DoubleBuffer* _Src)
     {
     	*_Dest = _Src;
     	return (_Dest);
@@ -640,12 +640,12 @@ internal partial class Module1
         return tag; 
     }
     
-    internal static unsafe void DestroyHeElement(std.aoz* allocator, std.he* _Ptr)
+    internal static unsafe void DestroyHeElement(std.aoz* allocator, std.DoubleBuffer* _Ptr)
     {// destroy a Value
     	TidyDoubleBuffer(_Ptr);
     }
     
-    internal static unsafe void* DeleteHeBlock(std.he* self, uint flags)
+    internal static unsafe void* DeleteHeBlock(std.DoubleBuffer* self, uint flags)
     {
     	TidyDoubleBuffer(self);
         if ((flags & 1) != 0)
@@ -653,9 +653,9 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe void CopyHeElements(std.aoz* allocator, std.he* _Ptr, std.he* source)
+    internal static unsafe void CopyHeElements(std.aoz* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
     {// construct an element from source
-    	std.he* p = _Ptr;
+    	std.DoubleBuffer* p = _Ptr;
     	try
     	{ 
     		CopyDoubleBuffer(_Ptr, source);
@@ -668,7 +668,7 @@ internal partial class Module1
     	}
     }
     
-    internal static unsafe std.he* ForwardHeTarget(std.he* _Arg)
+    internal static unsafe std.DoubleBuffer* ForwardHeTarget(std.DoubleBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -789,7 +789,7 @@ internal partial class Module1
     	return ((std.ha*)(*(long*)self + 16));
     }
     
-    internal static unsafe std.gz* InsertKeyValue(std.hb* self, std.gz* _Where, std.em* _Keyval)
+    internal static unsafe std.gz* InsertKeyValue(std.hb* self, std.gz* _Where, std.ByteString* _Keyval)
     {	// insert and return insertion location
     	InsertKeyNode(self,_Where,_Keyval);
     	return _Where;
@@ -863,7 +863,7 @@ internal partial class Module1
     	return ((std.lp*)self);
     }
     
-    internal static unsafe bool KeyNotEquals(std.ls* self, std.em* _Keyval1, std.em* _Keyval2)
+    internal static unsafe bool KeyNotEquals(std.ls* self, std.ByteString* _Keyval1, std.ByteString* _Keyval2)
     {
     	return (!ByteStringsEqual(_Keyval1,_Keyval2));
     }
@@ -929,17 +929,17 @@ internal partial class Module1
     	return to;
     }
     
-    internal static unsafe std.mk* ReinterpretLsAsMk(std.ls* self)
+    internal static unsafe std.ByteStringEqualTo* ReinterpretLsAsMk(std.ls* self)
     {
-    	return ((std.mk*)self);
+    	return ((std.ByteStringEqualTo*)self);
     }
     
-    internal static unsafe ulong KeyHashOf(std.ls* self, std.em* _Keyval)
+    internal static unsafe ulong KeyHashOf(std.ls* self, std.ByteString* _Keyval)
     {
-    	return HashByteString((std.mr*)self, _Keyval);
+    	return HashByteString((std.ByteStringHash*)self, _Keyval);
     }
     
-    internal static unsafe bool KeyEqualsMk(std.mk* self, std.em* _Left, std.em* _Right)
+    internal static unsafe bool KeyEqualsMk(std.ByteStringEqualTo* self, std.ByteString* _Left, std.ByteString* _Right)
     {
     	return (ByteStringsEqual(_Left,_Right));
     }
@@ -997,14 +997,14 @@ internal partial class Module1
     	return (((std.mq*)self));
     }
     
-    internal static unsafe std.mk* ReinterpretMqAsMk(std.mq* self)
+    internal static unsafe std.ByteStringEqualTo* ReinterpretMqAsMk(std.mq* self)
     {// return pointer to operator->
-    	return (((std.mk*)self));
+    	return (((std.ByteStringEqualTo*)self));
     }
     
-    internal static unsafe std.mr* ReinterpretLsAsMr(std.ls* self)
+    internal static unsafe std.ByteStringHash* ReinterpretLsAsMr(std.ls* self)
     {// return pointer to operator->
-    	return (((std.mr*)self));
+    	return (((std.ByteStringHash*)self));
     }
     
     internal static unsafe ulong MaxLwCount(std.lw* allocator)
@@ -1017,9 +1017,9 @@ internal partial class Module1
     	return ((std.mo**)(self));
     }
     
-    internal static unsafe std.mr* ReinterpretMpAsMr(std.mp* self)
+    internal static unsafe std.ByteStringHash* ReinterpretMpAsMr(std.mp* self)
     {// return pointer to operator->
-    	return (((std.mr*)self));
+    	return (((std.ByteStringHash*)self));
     }
     
     internal static unsafe std.mt* ReinterpretMsAsMt(std.ms* self)
@@ -1046,9 +1046,9 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe std.em* CastHaToEm(std.ha* _Val)
+    internal static unsafe std.ByteString* CastHaToEm(std.ha* _Val)
     {	// return reference
-    	return (((std.em*)_Val));
+    	return (((std.ByteString*)_Val));
     }
     
     internal static unsafe char* ForwardCharPtr(char* _Ptr)
@@ -1080,7 +1080,7 @@ internal partial class Module1
     	*_Ptr = *source;
     }
     
-    internal static unsafe bool KeyEqualsEm(std.em* _Normal, std.em* _Iterator)
+    internal static unsafe bool KeyEqualsEm(std.ByteString* _Normal, std.ByteString* _Iterator)
     {
     	return (ByteStringsEqual(_Normal,_Iterator));
     }
@@ -1136,67 +1136,67 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.hd* NodeAtHd(std.are* self, ulong _Pos)
+    internal static unsafe std.DoubleTable* NodeAtHd(std.DoubleTableBuffer* self, ulong _Pos)
     {// return reference to operator*
-    	return ((std.hd*)(((long)(_Pos * 24) + *(long*)self)));
+    	return ((std.DoubleTable*)(((long)(_Pos * 24) + *(long*)self)));
     }
     
-    internal static unsafe std.hd* CopyHdRangeFromAqy(NativeBlock12* self, std.hd* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleTable* CopyHdRangeFromAqy(NativeBlock12* self, std.DoubleTable* _Ptr, ulong _Count)
     {
-    	std.are* _This = *(std.are**)self;
+    	std.DoubleTableBuffer* _This = *(std.DoubleTableBuffer**)self;
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.arl*)_This, d);
     }
     
-    internal static unsafe NativeBlock12* AssignAqyThis(NativeBlock12* self, std.are* _This)
+    internal static unsafe NativeBlock12* AssignAqyThis(NativeBlock12* self, std.DoubleTableBuffer* _This)
     {
-    	*(std.are**)self = _This;
+    	*(std.DoubleTableBuffer**)self = _This;
     	return self;
     }
     
-    internal static unsafe void ReleaseAre(std.are* self)
+    internal static unsafe void ReleaseAre(std.DoubleTableBuffer* self)
     {
         TidyDoubleTableBuffer(self);
     }
     
-    internal static unsafe std.em* EmAtPos(std.arf* self, ulong _Pos)
+    internal static unsafe std.ByteString* EmAtPos(std.ByteStringBuffer* self, ulong _Pos)
     {// return reference to operator*
-    	return ((std.em*)(((long)(_Pos * 32) + *(long*)self)));
+    	return ((std.ByteString*)(((long)(_Pos * 32) + *(long*)self)));
     }
     
-    internal static unsafe std.em* CopyEmRangeFromAqz(NativeBlock10* self, std.em* _Ptr, ulong _Count)
+    internal static unsafe std.ByteString* CopyEmRangeFromAqz(NativeBlock10* self, std.ByteString* _Ptr, ulong _Count)
     {
-    	std.arf* _This = *(std.arf**)self;
+    	std.ByteStringBuffer* _This = *(std.ByteStringBuffer**)self;
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.arn*)_This, d);
     }
     
-    internal static unsafe NativeBlock10* AssignAqzThis(NativeBlock10* self, std.arf* _This)
+    internal static unsafe NativeBlock10* AssignAqzThis(NativeBlock10* self, std.ByteStringBuffer* _This)
     {
-    	*(std.arf**)self = _This;
+    	*(std.ByteStringBuffer**)self = _This;
     	return self;
     }
     
-    internal static unsafe void ReleaseArf(std.arf* self)
+    internal static unsafe void ReleaseArf(std.ByteStringBuffer* self)
     {
         TidyByteStringBuffer(self);
     }
     
-    internal static unsafe std.he* HeAtPos(std.hd* self, ulong _Pos)
+    internal static unsafe std.DoubleBuffer* HeAtPos(std.DoubleTable* self, ulong _Pos)
     {// return reference to operator*
-    	return ((std.he*)(((long)(_Pos * 24) + *(long*)self)));
+    	return ((std.DoubleBuffer*)(((long)(_Pos * 24) + *(long*)self)));
     }
     
-    internal static unsafe std.he* CopyHeRangeFromArb(NativeBlock11* self, std.he* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleBuffer* CopyHeRangeFromArb(NativeBlock11* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {
-    	std.hd* _This = *(std.hd**)self;
+    	std.DoubleTable* _This = *(std.DoubleTable**)self;
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.aoz*)_This, d);
     }
     
-    internal static unsafe NativeBlock11* AssignArbThis(NativeBlock11* self, std.hd* _This)
+    internal static unsafe NativeBlock11* AssignArbThis(NativeBlock11* self, std.DoubleTable* _This)
     {
-    	*(std.hd**)self = _This;
+    	*(std.DoubleTable**)self = _This;
     	return self;
     }
     
@@ -1210,46 +1210,46 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe std.hd** ReinterpretAriAsHd(std.ari* self)
+    internal static unsafe std.DoubleTable** ReinterpretAriAsHd(std.ari* self)
     {
-    	return ((std.hd**)(self));
+    	return ((std.DoubleTable**)(self));
     }
     
-    internal static unsafe std.hd** ReinterpretAriAsHdAlt(std.ari* self)
+    internal static unsafe std.DoubleTable** ReinterpretAriAsHdAlt(std.ari* self)
     {
-        return ((std.hd**)(self));
+        return ((std.DoubleTable**)(self));
     }
     
-    internal static unsafe std.em** ReinterpretArjAsEm(std.arj* self)
+    internal static unsafe std.ByteString** ReinterpretArjAsEm(std.arj* self)
     {
-    	return ((std.em**)(self));
+    	return ((std.ByteString**)(self));
     }
     
-    internal static unsafe std.hd* CopyHdRange(std.are* self, std.hd* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleTable* CopyHdRange(std.DoubleTableBuffer* self, std.DoubleTable* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.arl*)self, d);
     }
     
-    internal static unsafe std.em* CopyEmRange(std.arf* self, std.em* _Ptr, ulong _Count)
+    internal static unsafe std.ByteString* CopyEmRange(std.ByteStringBuffer* self, std.ByteString* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.arn*)self, d);
     }
     
-    internal static unsafe std.he* FillHeRange(std.hd* self, std.he* _First, ulong _Count, std.he* _Val)
+    internal static unsafe std.DoubleBuffer* FillHeRange(std.DoubleTable* self, std.DoubleBuffer* _First, ulong _Count, std.DoubleBuffer* _Val)
     {	// copy _Val to [_First, _First + _Count)
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.aoz*)self, d);
     }
     
-    internal static unsafe std.he* CopyHeRangeFromHd(std.hd* self, std.he* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleBuffer* CopyHeRangeFromHd(std.DoubleTable* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.aoz*)self,d);
     }
     
-    internal static unsafe std.em* AppendCharToEm(std.em* self, sbyte _Ch)
+    internal static unsafe std.ByteString* AppendCharToEm(std.ByteString* self, sbyte _Ch)
     {
     	PushBackByte(self,_Ch);
     	return (self);
@@ -1288,12 +1288,12 @@ internal partial class Module1
     {// do nothing at all
     }
     
-    internal static unsafe void DeallocateHdBlock(std.arl* self, std.hd* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateHdBlock(std.arl* self, std.DoubleTable* _Ptr, ulong _Count)
     {// deallocate storage for _Count elements
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
-    internal static unsafe void DeallocateEmBlock(std.arn* self, std.em* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateEmBlock(std.arn* self, std.ByteString* _Ptr, ulong _Count)
     {
     	DeallocateStorage(_Ptr, _Count, 32ul);
     }

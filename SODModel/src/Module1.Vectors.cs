@@ -85,7 +85,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint* GetUIntAt(std.gm* buffer, ulong _Pos)
+    internal static unsafe uint* GetUIntAt(std.UIntBuffer* buffer, ulong _Pos)
     {
         long result = (long)(_Pos * 4uL) + *(long*)buffer;
         return (uint*)result;
@@ -661,7 +661,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ClearUIntBuffer(std.gm* buffer)
+    internal static unsafe void ClearUIntBuffer(std.UIntBuffer* buffer)
     {
         TidyUIntBuffer(buffer);
     }
@@ -706,11 +706,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ConstructUIntRange(std.gm* buffer, uint* _First, uint* _Last)
+    internal static unsafe void ConstructUIntRange(std.UIntBuffer* buffer, uint* _First, uint* _Last)
     {
     }
 
-    internal static unsafe ulong GetUIntMaxSize(std.gm* buffer)
+    internal static unsafe ulong GetUIntMaxSize(std.UIntBuffer* buffer)
     {
         // Fixed maximum count for 4-byte elements. Like the 24-byte limits, it is not derived from
         // the buffer at run time.
@@ -850,11 +850,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void SeedRandom(std.nb* engine, ulong _X0)
+    internal static unsafe void SeedRandom(std.mt19937_64* engine, ulong _X0)
     {
         // Seeds the engine through SeedMersenneTwister with the fixed multiplier constant. The same _X0 therefore
         // reproduces the same sequence, which keeps a genetic search run repeatable.
-        SeedMersenneTwister((std.ns*)engine, _X0, 6364136223846793005uL);
+        SeedMersenneTwister((std.mersenne_twister*)engine, _X0, 6364136223846793005uL);
     }
 
     /// <summary>
@@ -980,12 +980,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ReleaseTopfloorList(std.gb* list)
+    internal static unsafe void ReleaseTopfloorList(std.ColumnDesignValueTable* list)
     {
         TidyColumnDesignValueTable(list);
     }
 
-    internal static unsafe void ReleaseSlabList(std.ColumnDesignValueAllocBase* list)
+    internal static unsafe void ReleaseSlabList(std.ColumnDesignValueBuffer* list)
     {
         TidyColumnDesignValueBuffer(list);
     }
@@ -998,58 +998,58 @@ internal partial class Module1
 
     internal static unsafe SgEngine.GeoBar* CopyGeoBars(std.Block06.NativeBlock06* iterator, SgEngine.GeoBar* _Dest, ulong _Count)
     {
-        std.gd* list = (std.gd*)*(long*)iterator;
+        std.GeoBarBuffer* list = (std.GeoBarBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
         SgEngine.GeoBar* result = UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe std.Block06.NativeBlock06* InitGeoBarIterator(std.Block06.NativeBlock06* iterator, std.gd* _This)
+    internal static unsafe std.Block06.NativeBlock06* InitGeoBarIterator(std.Block06.NativeBlock06* iterator, std.GeoBarBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block06.NativeBlock06* result = iterator;
         return result;
     }
 
-    internal static unsafe void ReleaseGeoBarList(std.gd* list)
+    internal static unsafe void ReleaseGeoBarList(std.GeoBarBuffer* list)
     {
         TidyGeoBarBuffer(list);
     }
 
-    internal static unsafe SgEngine.FloorType* GetFloorTypeAt(std.ang* list, ulong _Pos)
+    internal static unsafe SgEngine.FloorType* GetFloorTypeAt(std.FloorTypeBuffer* list, ulong _Pos)
     {
         long result = (long)(_Pos * 4uL) + *(long*)list;
         return (SgEngine.FloorType*)result;
     }
 
-    internal static unsafe std.Block16.NativeBlock16* InitFloorTypeIterator(std.Block16.NativeBlock16* iterator, std.ang* _This)
+    internal static unsafe std.Block16.NativeBlock16* InitFloorTypeIterator(std.Block16.NativeBlock16* iterator, std.FloorTypeBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block16.NativeBlock16* result = iterator;
         return result;
     }
 
-    internal static unsafe void ReleaseFloorTypes(std.ang* list)
+    internal static unsafe void ReleaseFloorTypes(std.FloorTypeBuffer* list)
     {
         TidyFloorTypeBuffer(list);
     }
 
     internal static unsafe SgEngine.GeoBarVariant* CopyGeoBarVariants(std.Block07.NativeBlock07* iterator, SgEngine.GeoBarVariant* _Dest, ulong _Count)
     {
-        std.ge* list = (std.ge*)*(long*)iterator;
+        std.GeoBarVariantBuffer* list = (std.GeoBarVariantBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
         SgEngine.GeoBarVariant* result = UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe std.Block07.NativeBlock07* InitGeoBarVariantIterator(std.Block07.NativeBlock07* iterator, std.ge* _This)
+    internal static unsafe std.Block07.NativeBlock07* InitGeoBarVariantIterator(std.Block07.NativeBlock07* iterator, std.GeoBarVariantBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block07.NativeBlock07* result = iterator;
         return result;
     }
 
-    internal static unsafe SgEngine.SteelColumn* GetSteelColumnAt(std.anh* list, ulong _Pos)
+    internal static unsafe SgEngine.SteelColumn* GetSteelColumnAt(std.SteelColumnBuffer* list, ulong _Pos)
     {
         // Steel column stride is 136 bytes: _Pos = 2 gives base + 272.
         long result = (long)(_Pos * 136uL) + *(long*)list;
@@ -1058,20 +1058,20 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SteelColumn* CopySteelColumns(std.Block15.NativeBlock15* iterator, SgEngine.SteelColumn* _Dest, ulong _Count)
     {
-        std.anh* list = (std.anh*)*(long*)iterator;
+        std.SteelColumnBuffer* list = (std.SteelColumnBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
         SgEngine.SteelColumn* result = UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe std.Block15.NativeBlock15* InitSteelColumnIterator(std.Block15.NativeBlock15* iterator, std.anh* _This)
+    internal static unsafe std.Block15.NativeBlock15* InitSteelColumnIterator(std.Block15.NativeBlock15* iterator, std.SteelColumnBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block15.NativeBlock15* result = iterator;
         return result;
     }
 
-    internal static unsafe SgEngine.MultiSpanCompositeBeam* GetMultiSpanBeamAt(std.ani* list, ulong _Pos)
+    internal static unsafe SgEngine.MultiSpanCompositeBeam* GetMultiSpanBeamAt(std.MultiSpanBeamBuffer* list, ulong _Pos)
     {
         // Multi-span beam stride is 4832 bytes, the same size DeleteMultiSpanBeam frees.
         long result = (long)(_Pos * 4832uL) + *(long*)list;
@@ -1080,20 +1080,20 @@ internal partial class Module1
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam* CopyMultiSpanBeams(std.Block13.NativeBlock13* iterator, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
     {
-        std.ani* list = (std.ani*)*(long*)iterator;
+        std.MultiSpanBeamBuffer* list = (std.MultiSpanBeamBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
         SgEngine.MultiSpanCompositeBeam* result = UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe std.Block13.NativeBlock13* InitMultiSpanBeamIterator(std.Block13.NativeBlock13* iterator, std.ani* _This)
+    internal static unsafe std.Block13.NativeBlock13* InitMultiSpanBeamIterator(std.Block13.NativeBlock13* iterator, std.MultiSpanBeamBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block13.NativeBlock13* result = iterator;
         return result;
     }
 
-    internal static unsafe SgEngine.SingleSpanCompositeBeam* GetSingleSpanBeamAt(std.anj* list, ulong _Pos)
+    internal static unsafe SgEngine.SingleSpanCompositeBeam* GetSingleSpanBeamAt(std.SingleSpanBeamBuffer* list, ulong _Pos)
     {
         // Single-span beam stride is 872 bytes: _Pos = 1 gives base + 872.
         long result = (long)(_Pos * 872uL) + *(long*)list;
@@ -1102,20 +1102,20 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam* CopySingleSpanBeams(std.Block14.NativeBlock14* iterator, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
     {
-        std.anj* list = (std.anj*)*(long*)iterator;
+        std.SingleSpanBeamBuffer* list = (std.SingleSpanBeamBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
         SgEngine.SingleSpanCompositeBeam* result = UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe std.Block14.NativeBlock14* InitSingleSpanBeamIterator(std.Block14.NativeBlock14* iterator, std.anj* _This)
+    internal static unsafe std.Block14.NativeBlock14* InitSingleSpanBeamIterator(std.Block14.NativeBlock14* iterator, std.SingleSpanBeamBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block14.NativeBlock14* result = iterator;
         return result;
     }
 
-    internal static unsafe SgEngine.IntMinMax* GetIntMinMaxAt(std.ank* list, ulong _Pos)
+    internal static unsafe SgEngine.IntMinMax* GetIntMinMaxAt(std.IntMinMaxBuffer* list, ulong _Pos)
     {
         // IntMinMax stride is 8 bytes, which holds a pair of ints.
         long result = (long)(_Pos * 8uL) + *(long*)list;
@@ -1124,26 +1124,26 @@ internal partial class Module1
 
     internal static unsafe SgEngine.IntMinMax* CopyIntMinMaxs(std.Block08.NativeBlock08* iterator, SgEngine.IntMinMax* _Dest, ulong _Count)
     {
-        std.ank* list = (std.ank*)*(long*)iterator;
+        std.IntMinMaxBuffer* list = (std.IntMinMaxBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
         SgEngine.IntMinMax* result = UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe std.Block08.NativeBlock08* InitIntMinMaxIterator(std.Block08.NativeBlock08* iterator, std.ank* _This)
+    internal static unsafe std.Block08.NativeBlock08* InitIntMinMaxIterator(std.Block08.NativeBlock08* iterator, std.IntMinMaxBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block08.NativeBlock08* result = iterator;
         return result;
     }
 
-    internal static unsafe SgEngine.BeamDirection* GetBeamDirectionAt(std.anl* list, ulong _Pos)
+    internal static unsafe SgEngine.BeamDirection* GetBeamDirectionAt(std.BeamDirectionBuffer* list, ulong _Pos)
     {
         long result = (long)(_Pos * 4uL) + *(long*)list;
         return (SgEngine.BeamDirection*)result;
     }
 
-    internal static unsafe void AddBeamDirection(std.anl* list, SgEngine.BeamDirection* _Val)
+    internal static unsafe void AddBeamDirection(std.BeamDirectionBuffer* list, SgEngine.BeamDirection* _Val)
     {
         // Appends a copy of *_Val. This may reallocate the buffer, so pointers obtained from
         // GetBeamDirectionAt must be fetched again afterwards.
@@ -1156,62 +1156,62 @@ internal partial class Module1
         PushBackInt(buffer, _Val);
     }
 
-    internal static unsafe std.Block02.NativeBlock02* InitAvIterator(std.Block02.NativeBlock02* iterator, std.gg* _This)
+    internal static unsafe std.Block02.NativeBlock02* InitAvIterator(std.Block02.NativeBlock02* iterator, std.SteelColumnPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block02.NativeBlock02* result = iterator;
         return result;
     }
 
-    internal static unsafe std.at.__l2.amz* InitAtIterator(std.at.__l2.amz* iterator, std.gh* _This)
+    internal static unsafe std.at.__l2.amz* InitAtIterator(std.at.__l2.amz* iterator, std.MultiSpanBeamPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.at.__l2.amz* result = iterator;
         return result;
     }
 
-    internal static unsafe std.Block01.NativeBlock01* InitAuIterator(std.Block01.NativeBlock01* iterator, std.gi* _This)
+    internal static unsafe std.Block01.NativeBlock01* InitAuIterator(std.Block01.NativeBlock01* iterator, std.SingleSpanBeamPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block01.NativeBlock01* result = iterator;
         return result;
     }
 
-    internal static unsafe std.Block04.NativeBlock04* InitAxIterator(std.Block04.NativeBlock04* iterator, std.gj* _This)
+    internal static unsafe std.Block04.NativeBlock04* InitAxIterator(std.Block04.NativeBlock04* iterator, std.SteelTypePtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block04.NativeBlock04* result = iterator;
         return result;
     }
 
-    internal static unsafe std.Block03.NativeBlock03* InitAwIterator(std.Block03.NativeBlock03* iterator, std.gk* _This)
+    internal static unsafe std.Block03.NativeBlock03* InitAwIterator(std.Block03.NativeBlock03* iterator, std.ProfileTypePtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block03.NativeBlock03* result = iterator;
         return result;
     }
 
-    internal static unsafe uint* GetUIntAtAlt(std.gm* buffer, ulong _Pos)
+    internal static unsafe uint* GetUIntAtAlt(std.UIntBuffer* buffer, ulong _Pos)
     {
         long result = (long)(_Pos * 4uL) + *(long*)buffer;
         return (uint*)result;
     }
 
-    internal static unsafe std.aq.__l2.ane* InitAqIterator(std.aq.__l2.ane* iterator, std.gm* _This)
+    internal static unsafe std.aq.__l2.ane* InitAqIterator(std.aq.__l2.ane* iterator, std.UIntBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.aq.__l2.ane* result = iterator;
         return result;
     }
 
-    internal static unsafe SgEngine.SlabType* GetSlabTypeAt(std.gx* list, ulong _Pos)
+    internal static unsafe SgEngine.SlabType* GetSlabTypeAt(std.SlabTypeBuffer* list, ulong _Pos)
     {
         // Repeats the 112-byte slab stride used by GetSlabAt.
         long result = (long)(_Pos * 112uL) + *(long*)list;
         return (SgEngine.SlabType*)result;
     }
 
-    internal static unsafe SgEngine.TopfloorType* GetTopfloorTypeAt(std.gy* list, ulong _Pos)
+    internal static unsafe SgEngine.TopfloorType* GetTopfloorTypeAt(std.TopfloorTypeBuffer* list, ulong _Pos)
     {
         // Repeats the 72-byte top-floor stride used by GetTopfloorAt, so both must change
         // together.
@@ -1219,21 +1219,21 @@ internal partial class Module1
         return (SgEngine.TopfloorType*)result;
     }
 
-    internal static unsafe SgEngine.ProfileType* GetProfileTypeAt(std.hc* list, ulong _Pos)
+    internal static unsafe SgEngine.ProfileType* GetProfileTypeAt(std.ProfileTypeBuffer* list, ulong _Pos)
     {
         // Profile stride is 320 bytes: _Pos = 2 gives base + 640.
         long result = (long)(_Pos * 320uL) + *(long*)list;
         return (SgEngine.ProfileType*)result;
     }
 
-    internal static unsafe std.ar.__l2.cu* InitCuIterator(std.ar.__l2.cu* iterator, std.he* _This)
+    internal static unsafe std.ar.__l2.cu* InitCuIterator(std.ar.__l2.cu* iterator, std.DoubleBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.ar.__l2.cu* result = iterator;
         return result;
     }
 
-    internal static unsafe void ReleaseDoubleList(std.he* list)
+    internal static unsafe void ReleaseDoubleList(std.DoubleBuffer* list)
     {
         TidyDoubleBuffer(list);
     }
@@ -1244,7 +1244,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.SteelType* GetSteelTypeAt(std.hf* list, ulong _Pos)
+    internal static unsafe SgEngine.SteelType* GetSteelTypeAt(std.SteelTypeBuffer* list, ulong _Pos)
     {
         // Steel type stride is 48 bytes.
         long result = (long)(_Pos * 48uL) + *(long*)list;
@@ -1261,34 +1261,34 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ColumnDesignValueAllocBase* FillSlabs(std.gb* list, std.ColumnDesignValueAllocBase* _Dest, ulong _Count, std.ColumnDesignValueAllocBase* _Val)
+    internal static unsafe std.ColumnDesignValueBuffer* FillSlabs(std.ColumnDesignValueTable* list, std.ColumnDesignValueBuffer* _Dest, ulong _Count, std.ColumnDesignValueBuffer* _Val)
     {
         std.AllocatorTag tag = default;
         // Fills _Count slots with copies of *_Val, using the list as the allocator.
-        std.ColumnDesignValueAllocBase* result = UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
+        std.ColumnDesignValueBuffer* result = UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
         return result;
     }
 
-    internal static unsafe ulong GetSlabMaxSize(std.gb* list)
+    internal static unsafe ulong GetSlabMaxSize(std.ColumnDesignValueTable* list)
     {
         ulong result = 768614336404564650uL;
         return result;
     }
 
-    internal static unsafe void DeallocateSlabs(std.ColumnDesignAllocRebind* allocator, std.ColumnDesignValueAllocBase* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateSlabs(std.ColumnDesignAllocRebind* allocator, std.ColumnDesignValueBuffer* _Ptr, ulong _Count)
     {
         // These elements are 24 bytes each, matching AllocateSlabs.
         DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
-    internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueAllocBase* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
+    internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueBuffer* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.ColumnDesignValue* result = UninitializedDefaultFillColumnDesignValues(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe SgEngine.GeoBar* CopyGeoBarsAlt(std.gd* list, SgEngine.GeoBar* _Dest, ulong _Count)
+    internal static unsafe SgEngine.GeoBar* CopyGeoBarsAlt(std.GeoBarBuffer* list, SgEngine.GeoBar* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.GeoBar* result = UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
@@ -1311,11 +1311,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ConstructFloorTypeRange(std.ang* list, SgEngine.FloorType* _First, SgEngine.FloorType* _Last)
+    internal static unsafe void ConstructFloorTypeRange(std.FloorTypeBuffer* list, SgEngine.FloorType* _First, SgEngine.FloorType* _Last)
     {
     }
 
-    internal static unsafe SgEngine.GeoBarVariant* FillGeoBarVariants(std.ge* list, SgEngine.GeoBarVariant* _Dest, ulong _Count)
+    internal static unsafe SgEngine.GeoBarVariant* FillGeoBarVariants(std.GeoBarVariantBuffer* list, SgEngine.GeoBarVariant* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.GeoBarVariant* result = UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
@@ -1328,7 +1328,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.anh* list, SgEngine.SteelColumn* _Dest, ulong _Count)
+    internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.SteelColumnBuffer* list, SgEngine.SteelColumn* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.SteelColumn* result = UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
@@ -1347,7 +1347,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.ani* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
+    internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.MultiSpanBeamBuffer* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.MultiSpanCompositeBeam* result = UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
@@ -1364,14 +1364,14 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe SgEngine.SingleSpanCompositeBeam* FillSingleSpanBeams(std.anj* list, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
+    internal static unsafe SgEngine.SingleSpanCompositeBeam* FillSingleSpanBeams(std.SingleSpanBeamBuffer* list, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.SingleSpanCompositeBeam* result = UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
         return result;
     }
 
-    internal static unsafe ulong GetSingleSpanMaxSize(std.anj* list)
+    internal static unsafe ulong GetSingleSpanMaxSize(std.SingleSpanBeamBuffer* list)
     {
         // A fixed maximum count for single-span beams. It is smaller than the other limits because
         // each element is larger.
@@ -1395,11 +1395,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ConstructIntMinMaxRange(std.ank* list, SgEngine.IntMinMax* _First, SgEngine.IntMinMax* _Last)
+    internal static unsafe void ConstructIntMinMaxRange(std.IntMinMaxBuffer* list, SgEngine.IntMinMax* _First, SgEngine.IntMinMax* _Last)
     {
     }
 
-    internal static unsafe SgEngine.IntMinMax* FillIntMinMaxs(std.ank* list, SgEngine.IntMinMax* _Dest, ulong _Count)
+    internal static unsafe SgEngine.IntMinMax* FillIntMinMaxs(std.IntMinMaxBuffer* list, SgEngine.IntMinMax* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
         SgEngine.IntMinMax* result = UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
@@ -1428,11 +1428,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ConstructBeamDirectionRange(std.anl* list, SgEngine.BeamDirection* _First, SgEngine.BeamDirection* _Last)
+    internal static unsafe void ConstructBeamDirectionRange(std.BeamDirectionBuffer* list, SgEngine.BeamDirection* _First, SgEngine.BeamDirection* _Last)
     {
     }
 
-    internal static unsafe ulong GetBeamDirectionMaxSize(std.anl* list)
+    internal static unsafe ulong GetBeamDirectionMaxSize(std.BeamDirectionBuffer* list)
     {
         ulong result = 4611686018427387903uL;
         return result;
@@ -1452,9 +1452,9 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.he** AsHePointerPointer(std.jy* buffer)
+    internal static unsafe std.DoubleBuffer** AsHePointerPointer(std.jy* buffer)
     {
-        std.he** result = (std.he**)buffer;
+        std.DoubleBuffer** result = (std.DoubleBuffer**)buffer;
         return result;
     }
 
@@ -1486,11 +1486,11 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ConstructDoubleRange(std.he* list, double* _First, double* _Last)
+    internal static unsafe void ConstructDoubleRange(std.DoubleBuffer* list, double* _First, double* _Last)
     {
     }
 
-    internal static unsafe double* FillDoubles(std.he* list, double* _Dest, ulong _Count, double* _Val)
+    internal static unsafe double* FillDoubles(std.DoubleBuffer* list, double* _Dest, ulong _Count, double* _Val)
     {
         std.AllocatorTag tag = default;
         double* result = UninitializedFillDoubles(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
@@ -1525,9 +1525,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.ColumnDesignValueAllocBase** AsSlabPointerPointer(std.iz* buffer)
+    internal static unsafe std.ColumnDesignValueBuffer** AsSlabPointerPointer(std.iz* buffer)
     {
-        std.ColumnDesignValueAllocBase** result = (std.ColumnDesignValueAllocBase**)buffer;
+        std.ColumnDesignValueBuffer** result = (std.ColumnDesignValueBuffer**)buffer;
         return result;
     }
 
@@ -1537,14 +1537,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.ColumnDesignValueAllocBase* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
+    internal static unsafe std.ColumnDesignValueBuffer* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
     {
-        std.ColumnDesignValueAllocBase* @new = (std.ColumnDesignValueAllocBase*)AllocateStorage(_Count, 24uL, true);
-        std.ColumnDesignValueAllocBase* result = @new;
+        std.ColumnDesignValueBuffer* @new = (std.ColumnDesignValueBuffer*)AllocateStorage(_Count, 24uL, true);
+        std.ColumnDesignValueBuffer* result = @new;
         return result;
     }
 
-    internal static unsafe void ConstructColumnDesignRange(std.ColumnDesignValueAllocBase* list, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
+    internal static unsafe void ConstructColumnDesignRange(std.ColumnDesignValueBuffer* list, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
     {
     }
 }

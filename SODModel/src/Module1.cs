@@ -97,24 +97,24 @@ internal partial class Module1
     /// The stride is 24 bytes, while the elements reached through the result use a 48-byte stride
     /// (see GetColumnDesignValueAt).
     /// </summary>
-    internal static unsafe std.ColumnDesignValueAllocBase* GetGcAt(std.gb* self, ulong _Pos) => (std.ColumnDesignValueAllocBase*)((long)(_Pos * 24uL) + *(long*)self);
+    internal static unsafe std.ColumnDesignValueBuffer* GetGcAt(std.ColumnDesignValueTable* self, ulong _Pos) => (std.ColumnDesignValueBuffer*)((long)(_Pos * 24uL) + *(long*)self);
 
     /// <summary>
     /// This buffer uses a 48-byte stride, so _Pos 2 resolves to base + 96. There is no bounds
     /// check.
     /// </summary>
-    internal static unsafe ColumnDesignValue* GetColumnDesignValueAt(std.ColumnDesignValueAllocBase* self, ulong _Pos) => (ColumnDesignValue*)((long)(_Pos * 48uL) + *(long*)self);
+    internal static unsafe ColumnDesignValue* GetColumnDesignValueAt(std.ColumnDesignValueBuffer* self, ulong _Pos) => (ColumnDesignValue*)((long)(_Pos * 48uL) + *(long*)self);
 
     /// <summary>
     /// GeoBar elements are 456 bytes apart, so _Pos 1 resolves to base + 456. The stride must stay
     /// in step with the native layout of GeoBar.
     /// </summary>
-    internal static unsafe GeoBar* GetGeoBarAt(std.gd* self, ulong _Pos) => (GeoBar*)((long)(_Pos * 456uL) + *(long*)self);
+    internal static unsafe GeoBar* GetGeoBarAt(std.GeoBarBuffer* self, ulong _Pos) => (GeoBar*)((long)(_Pos * 456uL) + *(long*)self);
 
     /// <summary>
     /// GeoBarVariant elements are 272 bytes apart, so _Pos 2 resolves to base + 544.
     /// </summary>
-    internal static unsafe GeoBarVariant* GetGeoBarVariantAt(std.ge* self, ulong _Pos) => (GeoBarVariant*)((long)(_Pos * 272uL) + *(long*)self);
+    internal static unsafe GeoBarVariant* GetGeoBarVariantAt(std.GeoBarVariantBuffer* self, ulong _Pos) => (GeoBarVariant*)((long)(_Pos * 272uL) + *(long*)self);
 
     /// <summary>
     /// Ints use a 4-byte stride, so _Pos 5 resolves to base + 20.
@@ -127,30 +127,30 @@ internal partial class Module1
     /// These buffers store pointers, not objects, so the stride is 8 bytes. The result points at
     /// the slot holding the pointer, not at the SteelColumn itself.
     /// </summary>
-    internal static unsafe SteelColumn** GetSteelColumnPtrAt(std.gg* self, ulong _Pos) => (SteelColumn**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe SteelColumn** GetSteelColumnPtrAt(std.SteelColumnPtrBuffer* self, ulong _Pos) => (SteelColumn**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSteelColumnStorage(std.gg* self) => TidySteelColumnPtrBuffer(self);
+    internal static unsafe void ClearSteelColumnStorage(std.SteelColumnPtrBuffer* self) => TidySteelColumnPtrBuffer(self);
 
-    internal static unsafe MultiSpanCompositeBeam** GetMultiSpanBeamPtrAt(std.gh* self, ulong _Pos) => (MultiSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe MultiSpanCompositeBeam** GetMultiSpanBeamPtrAt(std.MultiSpanBeamPtrBuffer* self, ulong _Pos) => (MultiSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearMultiSpanBeamStorage(std.gh* self) => TidyMultiSpanBeamPtrBuffer(self);
+    internal static unsafe void ClearMultiSpanBeamStorage(std.MultiSpanBeamPtrBuffer* self) => TidyMultiSpanBeamPtrBuffer(self);
 
-    internal static unsafe SingleSpanCompositeBeam** GetSingleSpanBeamPtrAt(std.gi* self, ulong _Pos) => (SingleSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe SingleSpanCompositeBeam** GetSingleSpanBeamPtrAt(std.SingleSpanBeamPtrBuffer* self, ulong _Pos) => (SingleSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSingleSpanBeamStorage(std.gi* self) => TidySingleSpanBeamPtrBuffer(self);
+    internal static unsafe void ClearSingleSpanBeamStorage(std.SingleSpanBeamPtrBuffer* self) => TidySingleSpanBeamPtrBuffer(self);
 
-    internal static unsafe SteelType** GetSteelTypePtrAt(std.gj* self, ulong _Pos) => (SteelType**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe SteelType** GetSteelTypePtrAt(std.SteelTypePtrBuffer* self, ulong _Pos) => (SteelType**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSteelTypeStorage(std.gj* self) => TidySteelTypePtrBuffer(self);
+    internal static unsafe void ClearSteelTypeStorage(std.SteelTypePtrBuffer* self) => TidySteelTypePtrBuffer(self);
 
-    internal static unsafe ProfileType** GetProfileTypePtrAt(std.gk* self, ulong _Pos) => (ProfileType**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe ProfileType** GetProfileTypePtrAt(std.ProfileTypePtrBuffer* self, ulong _Pos) => (ProfileType**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearProfileTypeStorage(std.gk* self) => TidyProfileTypePtrBuffer(self);
+    internal static unsafe void ClearProfileTypeStorage(std.ProfileTypePtrBuffer* self) => TidyProfileTypePtrBuffer(self);
 
     /// <summary>
     /// Doubles use an 8-byte stride, so _Pos 4 resolves to base + 32.
     /// </summary>
-    internal static unsafe double* GetDoubleAt(std.he* self, ulong _Pos) => (double*)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe double* GetDoubleAt(std.DoubleBuffer* self, ulong _Pos) => (double*)((long)(_Pos * 8uL) + *(long*)self);
 
     internal static unsafe void ReleaseStringPair(std.ii* self)
     {
@@ -170,7 +170,7 @@ internal partial class Module1
 
     internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantAllocator* self) => (StringVariant**)self;
 
-    internal static unsafe std.ColumnDesignValueAllocBase** ColumnDesignAllocFirstPtr(std.iz* self) => (std.ColumnDesignValueAllocBase**)self;
+    internal static unsafe std.ColumnDesignValueBuffer** ColumnDesignAllocFirstPtr(std.iz* self) => (std.ColumnDesignValueBuffer**)self;
 
     internal static unsafe GeoBar** GeoBarFirstPtr(std.ja* self) => (GeoBar**)self;
 
@@ -252,7 +252,7 @@ internal partial class Module1
     /// This bound is 2^63 − 1, the largest value of a signed 64-bit integer, rather than the
     /// unsigned maximum.
     /// </summary>
-    internal static unsafe ulong MaxUlongSizeValue(std.em* self) => 9223372036854775807uL;
+    internal static unsafe ulong MaxUlongSizeValue(std.ByteString* self) => 9223372036854775807uL;
 
     /// <summary>
     /// If the two values are equal, _Left is returned.
@@ -330,7 +330,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroySteelColumnBufferRange(std.gg* self, SteelColumn** _First, SteelColumn** _Last)
+    internal static unsafe void DestroySteelColumnBufferRange(std.SteelColumnPtrBuffer* self, SteelColumn** _First, SteelColumn** _Last)
     {
     }
 
@@ -338,7 +338,7 @@ internal partial class Module1
     /// This is (2^63 − 1) / 8 rounded down, so count × 8 bytes of pointer storage stays within the
     /// signed 64-bit range.
     /// </summary>
-    internal static unsafe ulong MaxSteelColumnPtrCount(std.gg* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelColumnPtrCount(std.SteelColumnPtrBuffer* self) => 2305843009213693951uL;
 
     /// <summary>
     /// Each slot holds one 8-byte pointer. The same count and size must be handed back to
@@ -364,11 +364,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyMultiSpanBeamBufferRange(std.gh* self, MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last)
+    internal static unsafe void DestroyMultiSpanBeamBufferRange(std.MultiSpanBeamPtrBuffer* self, MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last)
     {
     }
 
-    internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.gh* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.MultiSpanBeamPtrBuffer* self) => 2305843009213693951uL;
 
     internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.jj* self, ulong _Count) => (MultiSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
@@ -389,11 +389,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroySingleSpanBeamBufferRange(std.gi* self, SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last)
+    internal static unsafe void DestroySingleSpanBeamBufferRange(std.SingleSpanBeamPtrBuffer* self, SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last)
     {
     }
 
-    internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.gi* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.SingleSpanBeamPtrBuffer* self) => 2305843009213693951uL;
 
     internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.jm* self, ulong _Count) => (SingleSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
@@ -414,11 +414,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroySteelTypeBufferRange(std.gj* self, SteelType** _First, SteelType** _Last)
+    internal static unsafe void DestroySteelTypeBufferRange(std.SteelTypePtrBuffer* self, SteelType** _First, SteelType** _Last)
     {
     }
 
-    internal static unsafe ulong MaxSteelTypePtrCount(std.gj* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelTypePtrCount(std.SteelTypePtrBuffer* self) => 2305843009213693951uL;
 
     internal static unsafe SteelType** AllocateSteelTypePtrs(std.jp* self, ulong _Count) => (SteelType**)AllocateStorage(_Count, 8uL, true);
 
@@ -439,11 +439,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyProfileTypeBufferRange(std.gk* self, ProfileType** _First, ProfileType** _Last)
+    internal static unsafe void DestroyProfileTypeBufferRange(std.ProfileTypePtrBuffer* self, ProfileType** _First, ProfileType** _Last)
     {
     }
 
-    internal static unsafe ulong MaxProfileTypePtrCount(std.gk* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxProfileTypePtrCount(std.ProfileTypePtrBuffer* self) => 2305843009213693951uL;
 
     internal static unsafe ProfileType** AllocateProfileTypePtrs(std.js* self, ulong _Count) => (ProfileType**)AllocateStorage(_Count, 8uL, true);
 
@@ -644,7 +644,7 @@ internal partial class Module1
 
     internal static ulong ZeroUlong() => 0uL;
 
-    internal static unsafe double ComputeExtendedPrecisionDouble(std.nb* _Gx)
+    internal static unsafe double ComputeExtendedPrecisionDouble(std.mt19937_64* _Gx)
     {
         // Each draw is scaled by 2^64 (1.8446744073709552E+19), so log2 gives 64 bits per draw.
         // Dividing the 53 mantissa bits of a double by 64 and rounding up gives 1, so a single
@@ -658,7 +658,7 @@ internal partial class Module1
         {
             // Each new draw from NextRandom is scaled by the weight reached so far and added to the
             // running sum. Draws are therefore packed from the lowest 64-bit word upward.
-            sum = (NextRandom((std.ns*)_Gx) - 0.0) * factor + sum;
+            sum = (NextRandom((std.mersenne_twister*)_Gx) - 0.0) * factor + sum;
             // After n draws, factor equals 2^(64·n), which is exactly one past the largest value
             // the sum can reach.
             factor *= 1.8446744073709552E+19;

@@ -13,12 +13,6 @@ namespace std
     internal struct AllocatorRebindBase { }
     internal struct AllocatorRefBase { }
     internal struct AllocatorTag { }
-    internal struct ang { }
-    internal struct anh { }
-    internal struct ani { }
-    internal struct anj { }
-    internal struct ank { }
-    internal struct anl { }
     internal struct ann { }
     internal struct ano { }
     internal struct anp { }
@@ -32,8 +26,6 @@ namespace std
     internal struct aq { internal struct __l2 { internal struct ane { } } }
     internal struct aqc { }
     internal struct ar { internal struct __l2 { internal struct cu { } } }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct are { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct arf { }
     internal struct ari { }
     internal struct arj { }
     internal struct ark { }
@@ -42,6 +34,7 @@ namespace std
     internal struct arn { }
     internal struct at { internal struct __l2 { internal struct amz { } } }
     internal struct BeamDirectionAllocator { }
+    internal struct BeamDirectionBuffer { }
     internal struct Block01 { internal struct NativeBlock01 { } }
     internal struct Block02 { internal struct NativeBlock02 { } }
     internal struct Block03 { internal struct NativeBlock03 { } }
@@ -75,40 +68,35 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24X { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24Z { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Block32Z { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ByteString { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ByteStringBuffer { }
+    internal struct ByteStringEqualTo { }
+    internal struct ByteStringHash { }
     internal struct ColumnDesignAllocRebind { }
     internal struct ColumnDesignValueAllocator { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueAllocBase { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueBuffer { }
     internal struct ColumnDesignValuePtrAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueTable { }
     internal struct cz { }
     internal struct DefaultTagSuffix { }
     internal struct DoubleAllocator { }
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct em { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleTable { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleTableBuffer { }
     internal struct ew { }
     internal struct exception_ptr { }
+    internal struct FloorTypeBuffer { }
     internal struct forward_iterator_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gb { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gd { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ge { }
     internal struct GeneStringAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeneStringBuffer { }
     internal struct GeoBarAllocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeoBarBuffer { }
     internal struct GeoBarVariantAllocator { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gg { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gh { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gi { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gj { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gk { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct gm { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeoBarVariantBuffer { }
     internal struct gn { }
-    internal struct gx { }
-    internal struct gy { }
     internal struct gz { }
     internal struct ha { }
     internal struct hb { }
-    internal struct hc { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct hd { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct he { }
-    internal struct hf { }
     internal struct hj { }
     internal struct ia { internal struct _Sentry_base { } internal struct sentry { } }
     internal struct ih { }
@@ -118,6 +106,7 @@ namespace std
     internal struct IntConstIterator { }
     internal struct IntIterator { }
     internal struct IntMinMaxAllocator { }
+    internal struct IntMinMaxBuffer { }
     internal struct IntPtrTag { }
     internal struct iq { internal struct _Bxty { } }
     internal struct ir { internal struct _Bxty { } }
@@ -164,22 +153,33 @@ namespace std
     internal struct lr { }
     internal struct ls { }
     internal struct lw { }
-    internal struct mk { }
+    internal struct mersenne_twister { }
     internal struct mn { }
     internal struct mo { }
     internal struct mp { }
     internal struct mq { }
-    internal struct mr { }
     internal struct ms { }
     internal struct mt { }
+    internal struct mt19937_64 { }
     internal struct MultiSpanBeamAllocator { }
-    internal struct nb { }
-    internal struct ns { }
+    internal struct MultiSpanBeamBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct MultiSpanBeamPtrBuffer { }
     internal struct ObjectAllocatorBase { }
+    internal struct ProfileTypeBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ProfileTypePtrBuffer { }
     internal struct random_access_iterator_tag { }
     internal struct SingleSpanBeamAllocator { }
+    internal struct SingleSpanBeamBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SingleSpanBeamPtrBuffer { }
+    internal struct SlabTypeBuffer { }
     internal struct SteelColumnAllocator { }
+    internal struct SteelColumnBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SteelColumnPtrBuffer { }
+    internal struct SteelTypeBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SteelTypePtrBuffer { }
     internal struct StringVariantAllocator { }
     internal struct StringVariantAllocatorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct StringVariantBuffer { }
+    internal struct TopfloorTypeBuffer { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct UIntBuffer { }
 }
