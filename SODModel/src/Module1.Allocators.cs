@@ -261,27 +261,27 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe std.jg* IdentityJg(std.jg* self)
+    internal static unsafe std.SteelColumnPtrAllocator* IdentityJg(std.SteelColumnPtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.jj* IdentityJj(std.jj* self)
+    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityJj(std.MultiSpanBeamPtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.jm* IdentityJm(std.jm* self)
+    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentityJm(std.SingleSpanBeamPtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.jp* IdentityJp(std.jp* self)
+    internal static unsafe std.SteelTypePtrAllocator* IdentityJp(std.SteelTypePtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.js* IdentityJs(std.js* self)
+    internal static unsafe std.ProfileTypePtrAllocator* IdentityJs(std.ProfileTypePtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
@@ -291,19 +291,19 @@ internal partial class Module1
     	TidyDoubleTable(self);
     }
     
-    internal static unsafe std.aoz* PassThroughAozAllocator(std.aoz* self, std.aoz* _Al)
+    internal static unsafe std.DoubleBufferAllocator* PassThroughAozAllocator(std.DoubleBufferAllocator* self, std.DoubleBufferAllocator* _Al)
     {
     	return (self);
     }
     
     internal static unsafe std.DoubleBuffer** ReinterpretJyAsHe(std.jy* self)
     {
-        return (std.DoubleBuffer**)((std.aoz*)self);
+        return (std.DoubleBuffer**)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.aoz* ReinterpretJyAsAoz(std.jy* self)
+    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAoz(std.jy* self)
     {
-    	return ((std.aoz*)(self));
+    	return ((std.DoubleBufferAllocator*)(self));
     }
     
     internal static unsafe DoubleAllocator* PassThroughLkAllocator(DoubleAllocator* self, DoubleAllocator* _Al)
@@ -355,19 +355,19 @@ internal partial class Module1
     {
     }
     
-    internal static unsafe std.aoz* ReinterpretMgAsAoz(Block24AT* self)
+    internal static unsafe std.DoubleBufferAllocator* ReinterpretMgAsAoz(Block24AT* self)
     {
-    	return ((std.aoz*)(self));
+    	return ((std.DoubleBufferAllocator*)(self));
     }
     
     internal static unsafe std.li* ReinterpretJyAsLi(std.jy* self)
     {
-        return (std.li*)((std.aoz*)self);
+        return (std.li*)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.aoz* ReinterpretJyAsAozView(std.jy* self)
+    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAozView(std.jy* self)
     {
-        return ((std.aoz*)(self));
+        return ((std.DoubleBufferAllocator*)(self));
     }
     
     internal static unsafe void NoOpJyRelease(std.jy* self)
@@ -383,27 +383,27 @@ internal partial class Module1
     	return (768614336404564650UL);
     }
     
-    internal static unsafe std.DoubleBuffer* AllocateHeBlock(std.aoz* self, ulong _Count)
+    internal static unsafe std.DoubleBuffer* AllocateHeBlock(std.DoubleBufferAllocator* self, ulong _Count)
     {	// attempt to allocate storage for _Count elements
     	return (std.DoubleBuffer*)(AllocateStorage(_Count, 24ul, true));
     }
     
-    internal static unsafe void DeallocateHeBlock(std.aoz* self, std.DoubleBuffer* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateHeBlock(std.DoubleBufferAllocator* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// deallocate storage for _Count elements at _Ptr
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
     internal static unsafe std.li* ReinterpretMgAsLi(Block24AT* self)
     {
-        return (std.li*)((std.aoz*)self);
+        return (std.li*)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.aoz* ReinterpretMgAsAozView(Block24AT* self)
+    internal static unsafe std.DoubleBufferAllocator* ReinterpretMgAsAozView(Block24AT* self)
     {
-        return ((std.aoz*)(self));
+        return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe ulong MaxAozCount(std.aoz* allocator)
+    internal static unsafe ulong MaxAozCount(std.DoubleBufferAllocator* allocator)
     {	// return maximum possible length of sequence
     	return (768614336404564650UL);
     }
@@ -493,7 +493,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.jg* ForwardJg(std.jg* _Arg)
+    internal static unsafe std.SteelColumnPtrAllocator* ForwardJg(std.SteelColumnPtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -503,7 +503,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.jj* ForwardJj(std.jj* _Arg)
+    internal static unsafe std.MultiSpanBeamPtrAllocator* ForwardJj(std.MultiSpanBeamPtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -513,7 +513,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.jm* ForwardJm(std.jm* _Arg)
+    internal static unsafe std.SingleSpanBeamPtrAllocator* ForwardJm(std.SingleSpanBeamPtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -523,7 +523,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.jp* ForwardJp(std.jp* _Arg)
+    internal static unsafe std.SteelTypePtrAllocator* ForwardJp(std.SteelTypePtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -533,7 +533,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.js* ForwardJs(std.js* _Arg)
+    internal static unsafe std.ProfileTypePtrAllocator* ForwardJs(std.ProfileTypePtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -545,7 +545,7 @@ internal partial class Module1
     
     internal static unsafe std.DoubleBuffer* MoveHeRangeWithAlloc(std.DoubleTable* self, std.DoubleBuffer* _First, std.DoubleBuffer* _Last, std.DoubleBuffer* _Dest)
     {// copy [_First, _Last) to raw array at _Dest
-    	return (UninitializedMoveDoubleBuffers(_First, _Last, _Dest, (std.aoz*)self));
+    	return (UninitializedMoveDoubleBuffers(_First, _Last, _Dest, (std.DoubleBufferAllocator*)self));
     }
     
     internal static unsafe DoubleAllocator* ForwardLk(DoubleAllocator* _Arg)
@@ -604,7 +604,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.aoz* ForwardAozRef(std.aoz* _Arg)
+    internal static unsafe std.DoubleBufferAllocator* ForwardAozRef(std.DoubleBufferAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -640,7 +640,7 @@ internal partial class Module1
         return tag; 
     }
     
-    internal static unsafe void DestroyHeElement(std.aoz* allocator, std.DoubleBuffer* _Ptr)
+    internal static unsafe void DestroyHeElement(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr)
     {// destroy a Value
     	TidyDoubleBuffer(_Ptr);
     }
@@ -653,7 +653,7 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe void CopyHeElements(std.aoz* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
+    internal static unsafe void CopyHeElements(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
     {// construct an element from source
     	std.DoubleBuffer* p = _Ptr;
     	try
@@ -873,7 +873,7 @@ internal partial class Module1
     	return ((std.iq*)(self));
     }
     
-    internal static unsafe std.lw* PassThroughLwAllocator(std.lw* self, std.lw* _Al)
+    internal static unsafe std.WideCharAllocator* PassThroughLwAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
     {	// copy constructor
     	return (self);
     }
@@ -883,14 +883,14 @@ internal partial class Module1
         return ((std.iq*)(self));
     }
     
-    internal static unsafe std.lw* ReinterpretIhAsLw(std.ih* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIhAsLw(std.ih* self)
     {
-        return ((std.lw*)(self));
+        return ((std.WideCharAllocator*)(self));
     }
     
-    internal static unsafe std.lw* ReinterpretIhAsLwAlt(std.ih* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIhAsLwAlt(std.ih* self)
     {
-        return ((std.lw*)(self));
+        return ((std.WideCharAllocator*)(self));
     }
     
     internal static unsafe void NoOpIhCleanup(std.ih* self)
@@ -908,7 +908,7 @@ internal partial class Module1
     	return (target);
     }
     
-    internal static unsafe void DeallocateWideBuffer(std.lw* to, char* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateWideBuffer(std.WideCharAllocator* to, char* _Ptr, ulong _Count)
     {// deallocate storage for _Count elements
     	DeallocateStorage(_Ptr, _Count, 2ul);
     }
@@ -949,14 +949,14 @@ internal partial class Module1
         return (std.iq*)((std.ih*)self);
     }
     
-    internal static unsafe std.lw* ReinterpretIlAsLw(std.il* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIlAsLw(std.il* self)
     {
-        return ((std.lw*)(self));
+        return ((std.WideCharAllocator*)(self));
     }
     
-    internal static unsafe std.lw* ReinterpretIlAsLwAlt(std.il* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIlAsLwAlt(std.il* self)
     {
-        return ((std.lw*)(self));
+        return ((std.WideCharAllocator*)(self));
     }
     
     internal static unsafe std.aph* AssignAphPointer(std.aph* target, sbyte* _Parg, std._Container_base0* _Pstring)
@@ -970,7 +970,7 @@ internal partial class Module1
     	return (9223372036854775806UL);
     }
     
-    internal static unsafe char* AllocateWideChars(std.lw* to, ulong _Count)
+    internal static unsafe char* AllocateWideChars(std.WideCharAllocator* to, ulong _Count)
     {// allocate storage for _Count elements
     	return ((char*)AllocateStorage(_Count, 2ul, true));
     }
@@ -1007,7 +1007,7 @@ internal partial class Module1
     	return (((std.ByteStringHash*)self));
     }
     
-    internal static unsafe ulong MaxLwCount(std.lw* allocator)
+    internal static unsafe ulong MaxLwCount(std.WideCharAllocator* allocator)
     {	// return maximum possible length of sequence
     	return (9223372036854775807UL);
     }
@@ -1061,7 +1061,7 @@ internal partial class Module1
     	return (_Ptr);
     }
     
-    internal static unsafe void NoOpLwPtrAssign(std.lw* allocator, char** _Ptr)
+    internal static unsafe void NoOpLwPtrAssign(std.WideCharAllocator* allocator, char** _Ptr)
     {// destroy a char_type
     }
     
@@ -1075,7 +1075,7 @@ internal partial class Module1
     	return (_Ptr);
     }
     
-    internal static unsafe void AssignCharPtr(std.lw* allocator, char** _Ptr, char** source)
+    internal static unsafe void AssignCharPtr(std.WideCharAllocator* allocator, char** _Ptr, char** source)
     {	// construct a value from source
     	*_Ptr = *source;
     }
@@ -1095,7 +1095,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe std.lw* ForwardLw(std.lw* _Arg)
+    internal static unsafe std.WideCharAllocator* ForwardLw(std.WideCharAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -1145,7 +1145,7 @@ internal partial class Module1
     {
     	std.DoubleTableBuffer* _This = *(std.DoubleTableBuffer**)self;
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.arl*)_This, d);
+    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)_This, d);
     }
     
     internal static unsafe NativeBlock12* AssignAqyThis(NativeBlock12* self, std.DoubleTableBuffer* _This)
@@ -1168,7 +1168,7 @@ internal partial class Module1
     {
     	std.ByteStringBuffer* _This = *(std.ByteStringBuffer**)self;
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.arn*)_This, d);
+    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)_This, d);
     }
     
     internal static unsafe NativeBlock10* AssignAqzThis(NativeBlock10* self, std.ByteStringBuffer* _This)
@@ -1191,7 +1191,7 @@ internal partial class Module1
     {
     	std.DoubleTable* _This = *(std.DoubleTable**)self;
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.aoz*)_This, d);
+    	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.DoubleBufferAllocator*)_This, d);
     }
     
     internal static unsafe NativeBlock11* AssignArbThis(NativeBlock11* self, std.DoubleTable* _This)
@@ -1228,25 +1228,25 @@ internal partial class Module1
     internal static unsafe std.DoubleTable* CopyHdRange(std.DoubleTableBuffer* self, std.DoubleTable* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.arl*)self, d);
+    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)self, d);
     }
     
     internal static unsafe std.ByteString* CopyEmRange(std.ByteStringBuffer* self, std.ByteString* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.arn*)self, d);
+    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)self, d);
     }
     
     internal static unsafe std.DoubleBuffer* FillHeRange(std.DoubleTable* self, std.DoubleBuffer* _First, ulong _Count, std.DoubleBuffer* _Val)
     {	// copy _Val to [_First, _First + _Count)
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.aoz*)self, d);
+    	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.DoubleBufferAllocator*)self, d);
     }
     
     internal static unsafe std.DoubleBuffer* CopyHeRangeFromHd(std.DoubleTable* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.aoz*)self,d);
+    	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.DoubleBufferAllocator*)self,d);
     }
     
     internal static unsafe std.ByteString* AppendCharToEm(std.ByteString* self, sbyte _Ch)
@@ -1265,9 +1265,9 @@ internal partial class Module1
         return ((std.ark*)(self));
     }
     
-    internal static unsafe std.arl* ReinterpretAriAsArl(std.ari* self)
+    internal static unsafe std.DoubleTableAllocator* ReinterpretAriAsArl(std.ari* self)
     {
-    	return ((std.arl*)(self));
+    	return ((std.DoubleTableAllocator*)(self));
     }
     
     internal static unsafe void NoOpAriRelease(std.ari* self)
@@ -1279,21 +1279,21 @@ internal partial class Module1
     	return ((std.arm*)(self));
     }
     
-    internal static unsafe std.arn* ReinterpretArjAsArn(std.arj* self)
+    internal static unsafe std.ByteStringAllocator* ReinterpretArjAsArn(std.arj* self)
     {
-    	return ((std.arn*)(self));
+    	return ((std.ByteStringAllocator*)(self));
     }
     
     internal static unsafe void NoOpArjRelease(std.arj* self)
     {// do nothing at all
     }
     
-    internal static unsafe void DeallocateHdBlock(std.arl* self, std.DoubleTable* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateHdBlock(std.DoubleTableAllocator* self, std.DoubleTable* _Ptr, ulong _Count)
     {// deallocate storage for _Count elements
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
-    internal static unsafe void DeallocateEmBlock(std.arn* self, std.ByteString* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateEmBlock(std.ByteStringAllocator* self, std.ByteString* _Ptr, ulong _Count)
     {
     	DeallocateStorage(_Ptr, _Count, 32ul);
     }

@@ -186,45 +186,45 @@ internal partial class Module1
 
     internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.je* self) => (std.IntPtrTag*)self;
 
-    internal static unsafe std.jg* InitSteelColumnAllocator(std.jg* self, std.jg* _Al) => self;
+    internal static unsafe std.SteelColumnPtrAllocator* InitSteelColumnAllocator(std.SteelColumnPtrAllocator* self, std.SteelColumnPtrAllocator* _Al) => self;
 
     internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.jh* self) => (SteelColumn***)self;
 
     internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.jh* self) => (SteelColumn***)self;
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromPair(std.jh* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPair(std.jh* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe std.jj* InitMultiSpanBeamAllocator(std.jj* self, std.jj* _Al) => self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* InitMultiSpanBeamAllocator(std.MultiSpanBeamPtrAllocator* self, std.MultiSpanBeamPtrAllocator* _Al) => self;
 
     internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.jk* self) => (MultiSpanCompositeBeam***)self;
 
     internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.jk* self) => (MultiSpanCompositeBeam***)self;
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromPair(std.jk* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPair(std.jk* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.jm* InitSingleSpanBeamAllocator(std.jm* self, std.jm* _Al) => self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* InitSingleSpanBeamAllocator(std.SingleSpanBeamPtrAllocator* self, std.SingleSpanBeamPtrAllocator* _Al) => self;
 
     internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.jn* self) => (SingleSpanCompositeBeam***)self;
 
     internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.jn* self) => (SingleSpanCompositeBeam***)self;
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromPair(std.jn* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPair(std.jn* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.jp* InitSteelTypeAllocator(std.jp* self, std.jp* _Al) => self;
+    internal static unsafe std.SteelTypePtrAllocator* InitSteelTypeAllocator(std.SteelTypePtrAllocator* self, std.SteelTypePtrAllocator* _Al) => self;
 
     internal static unsafe SteelType*** SteelTypeFirstPtr(std.jq* self) => (SteelType***)self;
 
     internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.jq* self) => (SteelType***)self;
 
-    internal static unsafe std.jp* SteelTypeAllocatorFromPair(std.jq* self) => (std.jp*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPair(std.jq* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe std.js* InitProfileTypeAllocator(std.js* self, std.js* _Al) => self;
+    internal static unsafe std.ProfileTypePtrAllocator* InitProfileTypeAllocator(std.ProfileTypePtrAllocator* self, std.ProfileTypePtrAllocator* _Al) => self;
 
     internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.jt* self) => (ProfileType***)self;
 
     internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.jt* self) => (ProfileType***)self;
 
-    internal static unsafe std.js* ProfileTypeAllocatorFromPair(std.jt* self) => (std.js*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPair(std.jt* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe double** DoubleFirstPtr(std.ka* self) => (double**)self;
 
@@ -318,13 +318,13 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
     internal static unsafe std.kx* SteelColumnPairBase(std.jh* self) => (std.kx*)self;
 
     internal static unsafe std.kx* SteelColumnPairBaseAlt(std.jh* self) => (std.kx*)self;
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromPairAlt(std.jh* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPairAlt(std.jh* self) => (std.SteelColumnPtrAllocator*)self;
 
     internal static unsafe void NoOpSteelColumnPair(std.jh* self)
     {
@@ -344,21 +344,21 @@ internal partial class Module1
     /// Each slot holds one 8-byte pointer. The same count and size must be handed back to
     /// DeallocateSteelColumnPtrs.
     /// </summary>
-    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.jg* self, ulong _Count) => (SteelColumn**)AllocateStorage(_Count, 8uL, true);
+    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.SteelColumnPtrAllocator* self, ulong _Count) => (SteelColumn**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateSteelColumnPtrs(std.jg* self, SteelColumn** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateSteelColumnPtrs(std.SteelColumnPtrAllocator* self, SteelColumn** _Ptr, ulong _Count)
     {
         // The count and the element size 8 must match the values used in AllocateSteelColumnPtrs.
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe std.kz* MultiSpanBeamPairBase(std.jk* self) => (std.kz*)self;
 
     internal static unsafe std.kz* MultiSpanBeamPairBaseAlt(std.jk* self) => (std.kz*)self;
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromPairAlt(std.jk* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPairAlt(std.jk* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe void NoOpMultiSpanBeamPair(std.jk* self)
     {
@@ -370,20 +370,20 @@ internal partial class Module1
 
     internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.MultiSpanBeamPtrBuffer* self) => 2305843009213693951uL;
 
-    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.jj* self, ulong _Count) => (MultiSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
+    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.MultiSpanBeamPtrAllocator* self, ulong _Count) => (MultiSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateMultiSpanBeamPtrs(std.jj* self, MultiSpanCompositeBeam** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateMultiSpanBeamPtrs(std.MultiSpanBeamPtrAllocator* self, MultiSpanCompositeBeam** _Ptr, ulong _Count)
     {
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe std.lb* SingleSpanBeamPairBase(std.jn* self) => (std.lb*)self;
 
     internal static unsafe std.lb* SingleSpanBeamPairBaseAlt(std.jn* self) => (std.lb*)self;
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromPairAlt(std.jn* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPairAlt(std.jn* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe void NoOpSingleSpanBeamPair(std.jn* self)
     {
@@ -395,20 +395,20 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.SingleSpanBeamPtrBuffer* self) => 2305843009213693951uL;
 
-    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.jm* self, ulong _Count) => (SingleSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
+    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.SingleSpanBeamPtrAllocator* self, ulong _Count) => (SingleSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateSingleSpanBeamPtrs(std.jm* self, SingleSpanCompositeBeam** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateSingleSpanBeamPtrs(std.SingleSpanBeamPtrAllocator* self, SingleSpanCompositeBeam** _Ptr, ulong _Count)
     {
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.jp* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.jp*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe std.ld* SteelTypePairBase(std.jq* self) => (std.ld*)self;
 
     internal static unsafe std.ld* SteelTypePairBaseAlt(std.jq* self) => (std.ld*)self;
 
-    internal static unsafe std.jp* SteelTypeAllocatorFromPairAlt(std.jq* self) => (std.jp*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPairAlt(std.jq* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe void NoOpSteelTypePair(std.jq* self)
     {
@@ -420,20 +420,20 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSteelTypePtrCount(std.SteelTypePtrBuffer* self) => 2305843009213693951uL;
 
-    internal static unsafe SteelType** AllocateSteelTypePtrs(std.jp* self, ulong _Count) => (SteelType**)AllocateStorage(_Count, 8uL, true);
+    internal static unsafe SteelType** AllocateSteelTypePtrs(std.SteelTypePtrAllocator* self, ulong _Count) => (SteelType**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateSteelTypePtrs(std.jp* self, SteelType** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateSteelTypePtrs(std.SteelTypePtrAllocator* self, SteelType** _Ptr, ulong _Count)
     {
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.js* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.js*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe std.lf* ProfileTypePairBase(std.jt* self) => (std.lf*)self;
 
     internal static unsafe std.lf* ProfileTypePairBaseAlt(std.jt* self) => (std.lf*)self;
 
-    internal static unsafe std.js* ProfileTypeAllocatorFromPairAlt(std.jt* self) => (std.js*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPairAlt(std.jt* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe void NoOpProfileTypePair(std.jt* self)
     {
@@ -445,9 +445,9 @@ internal partial class Module1
 
     internal static unsafe ulong MaxProfileTypePtrCount(std.ProfileTypePtrBuffer* self) => 2305843009213693951uL;
 
-    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.js* self, ulong _Count) => (ProfileType**)AllocateStorage(_Count, 8uL, true);
+    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.ProfileTypePtrAllocator* self, ulong _Count) => (ProfileType**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateProfileTypePtrs(std.js* self, ProfileType** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateProfileTypePtrs(std.ProfileTypePtrAllocator* self, ProfileType** _Ptr, ulong _Count)
     {
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
@@ -496,44 +496,44 @@ internal partial class Module1
 
     internal static unsafe std.kx* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.kx*)self;
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromBlockAlt(std.Block24AG* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
     /// <summary>
     /// This must stay equal to MaxSteelColumnPtrCount because both bound 8-byte pointer slots.
     /// </summary>
-    internal static unsafe ulong MaxSteelColumnCount(std.jg* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelColumnCount(std.SteelColumnPtrAllocator* allocator) => 2305843009213693951uL;
 
     internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlock(std.Block24Z* self) => (std.kz*)self;
 
     internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.kz*)self;
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlockAlt(std.Block24Z* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe ulong MaxMultiSpanBeamCount(std.jj* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxMultiSpanBeamCount(std.MultiSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
     internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlock(std.Block24AD* self) => (std.lb*)self;
 
     internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.lb*)self;
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlockAlt(std.Block24AD* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe ulong MaxSingleSpanBeamCount(std.jm* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSingleSpanBeamCount(std.SingleSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
     internal static unsafe std.ld* SteelTypePairBaseFromBlock(std.Block24AI* self) => (std.ld*)self;
 
     internal static unsafe std.ld* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.ld*)self;
 
-    internal static unsafe std.jp* SteelTypeAllocatorFromBlockAlt(std.Block24AI* self) => (std.jp*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe ulong MaxSteelTypeCount(std.jp* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelTypeCount(std.SteelTypePtrAllocator* allocator) => 2305843009213693951uL;
 
     internal static unsafe std.lf* ProfileTypePairBaseFromBlock(std.Block24AB* self) => (std.lf*)self;
 
     internal static unsafe std.lf* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.lf*)self;
 
-    internal static unsafe std.js* ProfileTypeAllocatorFromBlockAlt(std.Block24AB* self) => (std.js*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
-    internal static unsafe ulong MaxProfileTypeCount(std.js* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxProfileTypeCount(std.ProfileTypePtrAllocator* allocator) => 2305843009213693951uL;
 
     /// <summary>
     /// If the two values are equal, _Left is returned. Any comparison with NaN is false, so _Left
@@ -574,23 +574,23 @@ internal partial class Module1
     /// <summary>
     /// The range holds raw pointers. Destroying a slot does not free the SteelColumn it points to.
     /// </summary>
-    internal static unsafe void DestroySteelColumnRange(SteelColumn** _First, SteelColumn** _Last, std.jg* _Al)
+    internal static unsafe void DestroySteelColumnRange(SteelColumn** _First, SteelColumn** _Last, std.SteelColumnPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyMultiSpanBeamRange(MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last, std.jj* _Al)
+    internal static unsafe void DestroyMultiSpanBeamRange(MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last, std.MultiSpanBeamPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroySingleSpanBeamRange(SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last, std.jm* _Al)
+    internal static unsafe void DestroySingleSpanBeamRange(SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last, std.SingleSpanBeamPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroySteelTypeRange(SteelType** _First, SteelType** _Last, std.jp* _Al)
+    internal static unsafe void DestroySteelTypeRange(SteelType** _First, SteelType** _Last, std.SteelTypePtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyProfileTypeRange(ProfileType** _First, ProfileType** _Last, std.js* _Al)
+    internal static unsafe void DestroyProfileTypeRange(ProfileType** _First, ProfileType** _Last, std.ProfileTypePtrAllocator* _Al)
     {
     }
 
@@ -598,15 +598,15 @@ internal partial class Module1
 
     internal static unsafe std.IntPtrTag* IdentityIntAllocator(std.IntPtrTag* _Arg) => _Arg;
 
-    internal static unsafe std.jg* IdentitySteelColumnAllocator(std.jg* _Arg) => _Arg;
+    internal static unsafe std.SteelColumnPtrAllocator* IdentitySteelColumnAllocator(std.SteelColumnPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jj* IdentityMultiSpanBeamAllocator(std.jj* _Arg) => _Arg;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityMultiSpanBeamAllocator(std.MultiSpanBeamPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jm* IdentitySingleSpanBeamAllocator(std.jm* _Arg) => _Arg;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentitySingleSpanBeamAllocator(std.SingleSpanBeamPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jp* IdentitySteelTypeAllocator(std.jp* _Arg) => _Arg;
+    internal static unsafe std.SteelTypePtrAllocator* IdentitySteelTypeAllocator(std.SteelTypePtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.js* IdentityProfileTypeAllocator(std.js* _Arg) => _Arg;
+    internal static unsafe std.ProfileTypePtrAllocator* IdentityProfileTypeAllocator(std.ProfileTypePtrAllocator* _Arg) => _Arg;
 
     internal static unsafe std.kl* IdentityByteAllocator(std.kl* _Arg) => _Arg;
 
@@ -616,23 +616,23 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void UninitializedCopySteelColumns(SteelColumn** first, SteelColumn** last, std.jg* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopySteelColumns(SteelColumn** first, SteelColumn** last, std.SteelColumnPtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopyMultiSpanBeams(MultiSpanCompositeBeam** first, MultiSpanCompositeBeam** last, std.jj* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopyMultiSpanBeams(MultiSpanCompositeBeam** first, MultiSpanCompositeBeam** last, std.MultiSpanBeamPtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopySingleSpanBeams(SingleSpanCompositeBeam** first, SingleSpanCompositeBeam** last, std.jm* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopySingleSpanBeams(SingleSpanCompositeBeam** first, SingleSpanCompositeBeam** last, std.SingleSpanBeamPtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopySteelTypes(SteelType** first, SteelType** last, std.jp* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopySteelTypes(SteelType** first, SteelType** last, std.SteelTypePtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopyProfileTypes(ProfileType** first, ProfileType** last, std.js* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopyProfileTypes(ProfileType** first, ProfileType** last, std.ProfileTypePtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 

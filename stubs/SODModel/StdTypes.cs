@@ -21,7 +21,6 @@ namespace std
     internal struct ans { }
     internal struct ao { internal struct __l2 { internal struct aml { } } }
     internal struct aox { }
-    internal struct aoz { }
     internal struct aph { }
     internal struct aq { internal struct __l2 { internal struct ane { } } }
     internal struct aqc { }
@@ -29,9 +28,7 @@ namespace std
     internal struct ari { }
     internal struct arj { }
     internal struct ark { }
-    internal struct arl { }
     internal struct arm { }
-    internal struct arn { }
     internal struct at { internal struct __l2 { internal struct amz { } } }
     internal struct BeamDirectionAllocator { }
     internal struct BeamDirectionBuffer { }
@@ -69,6 +66,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24Z { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Block32Z { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ByteString { }
+    internal struct ByteStringAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ByteStringBuffer { }
     internal struct ByteStringEqualTo { }
     internal struct ByteStringHash { }
@@ -81,7 +79,9 @@ namespace std
     internal struct DefaultTagSuffix { }
     internal struct DoubleAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleBuffer { }
+    internal struct DoubleBufferAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleTable { }
+    internal struct DoubleTableAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleTableBuffer { }
     internal struct ew { }
     internal struct exception_ptr { }
@@ -115,15 +115,10 @@ namespace std
     internal struct ja { }
     internal struct jb { }
     internal struct je { }
-    internal struct jg { }
     internal struct jh { }
-    internal struct jj { }
     internal struct jk { }
-    internal struct jm { }
     internal struct jn { }
-    internal struct jp { }
     internal struct jq { }
-    internal struct js { }
     internal struct jt { }
     internal struct jw { }
     internal struct jy { }
@@ -152,7 +147,6 @@ namespace std
     internal struct lq { }
     internal struct lr { }
     internal struct ls { }
-    internal struct lw { }
     internal struct mersenne_twister { }
     internal struct mn { }
     internal struct mo { }
@@ -163,23 +157,29 @@ namespace std
     internal struct mt19937_64 { }
     internal struct MultiSpanBeamAllocator { }
     internal struct MultiSpanBeamBuffer { }
+    internal struct MultiSpanBeamPtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct MultiSpanBeamPtrBuffer { }
     internal struct ObjectAllocatorBase { }
     internal struct ProfileTypeBuffer { }
+    internal struct ProfileTypePtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ProfileTypePtrBuffer { }
     internal struct random_access_iterator_tag { }
     internal struct SingleSpanBeamAllocator { }
     internal struct SingleSpanBeamBuffer { }
+    internal struct SingleSpanBeamPtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SingleSpanBeamPtrBuffer { }
     internal struct SlabTypeBuffer { }
     internal struct SteelColumnAllocator { }
     internal struct SteelColumnBuffer { }
+    internal struct SteelColumnPtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SteelColumnPtrBuffer { }
     internal struct SteelTypeBuffer { }
+    internal struct SteelTypePtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SteelTypePtrBuffer { }
     internal struct StringVariantAllocator { }
     internal struct StringVariantAllocatorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct StringVariantBuffer { }
     internal struct TopfloorTypeBuffer { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct UIntBuffer { }
+    internal struct WideCharAllocator { }
 }
