@@ -296,12 +296,12 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe std.DoubleBuffer** ReinterpretJyAsHe(std.jy* self)
+    internal static unsafe std.DoubleBuffer** ReinterpretJyAsHe(std.DoubleTableBase* self)
     {
         return (std.DoubleBuffer**)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAoz(std.jy* self)
+    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAoz(std.DoubleTableBase* self)
     {
     	return ((std.DoubleBufferAllocator*)(self));
     }
@@ -311,47 +311,47 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe void NoOpJbAssign(std.jb* self, std.jb* _Right)
+    internal static unsafe void NoOpJbAssign(std.GeoBarVariantBufferBase* self, std.GeoBarVariantBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnoAssign(std.ano* self, std.ano* _Right)
+    internal static unsafe void NoOpAnoAssign(std.SteelColumnBufferBase* self, std.SteelColumnBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnpAssign(std.anp* self, std.anp* _Right)
+    internal static unsafe void NoOpAnpAssign(std.MultiSpanBeamBufferBase* self, std.MultiSpanBeamBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnqAssign(std.anq* self, std.anq* _Right)
+    internal static unsafe void NoOpAnqAssign(std.SingleSpanBeamBufferBase* self, std.SingleSpanBeamBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnrAssign(std.anr* self, std.anr* _Right)
+    internal static unsafe void NoOpAnrAssign(std.IntMinMaxBufferBase* self, std.IntMinMaxBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnsAssign(std.ans* self, std.ans* _Right)
+    internal static unsafe void NoOpAnsAssign(std.BeamDirectionBufferBase* self, std.BeamDirectionBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJhAssign(std.jh* self, std.jh* _Right)
+    internal static unsafe void NoOpJhAssign(std.SteelColumnPtrBufferBase* self, std.SteelColumnPtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJkAssign(std.jk* self, std.jk* _Right)
+    internal static unsafe void NoOpJkAssign(std.MultiSpanBeamPtrBufferBase* self, std.MultiSpanBeamPtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJnAssign(std.jn* self, std.jn* _Right)
+    internal static unsafe void NoOpJnAssign(std.SingleSpanBeamPtrBufferBase* self, std.SingleSpanBeamPtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJqAssign(std.jq* self, std.jq* _Right)
+    internal static unsafe void NoOpJqAssign(std.SteelTypePtrBufferBase* self, std.SteelTypePtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJtAssign(std.jt* self, std.jt* _Right)
+    internal static unsafe void NoOpJtAssign(std.ProfileTypePtrBufferBase* self, std.ProfileTypePtrBufferBase* _Right)
     {
     }
     
@@ -360,21 +360,21 @@ internal partial class Module1
     	return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe std.li* ReinterpretJyAsLi(std.jy* self)
+    internal static unsafe std.DoubleTableData* ReinterpretJyAsLi(std.DoubleTableBase* self)
     {
-        return (std.li*)((std.DoubleBufferAllocator*)self);
+        return (std.DoubleTableData*)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAozView(std.jy* self)
+    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAozView(std.DoubleTableBase* self)
     {
         return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe void NoOpJyRelease(std.jy* self)
+    internal static unsafe void NoOpJyRelease(std.DoubleTableBase* self)
     {
     }
     
-    internal static unsafe void NoOpKaAssign(std.ka* self, std.ka* _Right)
+    internal static unsafe void NoOpKaAssign(std.DoubleBufferBase* self, std.DoubleBufferBase* _Right)
     {
     }
     
@@ -393,9 +393,9 @@ internal partial class Module1
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
-    internal static unsafe std.li* ReinterpretMgAsLi(Block24AT* self)
+    internal static unsafe std.DoubleTableData* ReinterpretMgAsLi(Block24AT* self)
     {
-        return (std.li*)((std.DoubleBufferAllocator*)self);
+        return (std.DoubleTableData*)((std.DoubleBufferAllocator*)self);
     }
     
     internal static unsafe std.DoubleBufferAllocator* ReinterpretMgAsAozView(Block24AT* self)
@@ -803,7 +803,7 @@ internal partial class Module1
     {// do nothing at all
     }
     
-    internal static unsafe void NoOpIqRelease(std.iq* self)
+    internal static unsafe void NoOpIqRelease(std.WideStringValue* self)
     {// do nothing at all
     }
     
@@ -823,13 +823,13 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe void NoOpBxtyRelease(std.iq._Bxty* self)
+    internal static unsafe void NoOpBxtyRelease(std.WideStringValue._Bxty* self)
     {// do nothing at all
     }
     
-    internal static unsafe std.iq* ReinterpretIhAsIq(std.ih* self)
+    internal static unsafe std.WideStringValue* ReinterpretIhAsIq(std.ih* self)
     {// return pointer for operator->
-    	return ((std.iq*)(self));
+    	return ((std.WideStringValue*)(self));
     }
     
     internal static unsafe sbyte* ReadStringPointer(std.aqc* self)
@@ -868,9 +868,9 @@ internal partial class Module1
     	return (!ByteStringsEqual(_Keyval1,_Keyval2));
     }
     
-    internal static unsafe std.iq* ReinterpretIlAsIq(std.il* self)
+    internal static unsafe std.WideStringValue* ReinterpretIlAsIq(std.il* self)
     {// return pointer for operator->
-    	return ((std.iq*)(self));
+    	return ((std.WideStringValue*)(self));
     }
     
     internal static unsafe std.WideCharAllocator* PassThroughLwAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
@@ -878,9 +878,9 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe std.iq* ReinterpretIhAsIqAlt(std.ih* self)
+    internal static unsafe std.WideStringValue* ReinterpretIhAsIqAlt(std.ih* self)
     {
-        return ((std.iq*)(self));
+        return ((std.WideStringValue*)(self));
     }
     
     internal static unsafe std.WideCharAllocator* ReinterpretIhAsLw(std.ih* self)
@@ -944,9 +944,9 @@ internal partial class Module1
     	return (ByteStringsEqual(_Left,_Right));
     }
     
-    internal static unsafe std.iq* ReinterpretIlAsIqAlt(std.il* self)
+    internal static unsafe std.WideStringValue* ReinterpretIlAsIqAlt(std.il* self)
     {
-        return (std.iq*)((std.ih*)self);
+        return (std.WideStringValue*)((std.ih*)self);
     }
     
     internal static unsafe std.WideCharAllocator* ReinterpretIlAsLw(std.il* self)
@@ -1065,7 +1065,7 @@ internal partial class Module1
     {// destroy a char_type
     }
     
-    internal static unsafe std.ir* ForwardIr(std.ir* _Val)
+    internal static unsafe std.ByteStringValue* ForwardIr(std.ByteStringValue* _Val)
     {	// return reference
     	return (_Val);
     }
@@ -1085,12 +1085,12 @@ internal partial class Module1
     	return (ByteStringsEqual(_Normal,_Iterator));
     }
     
-    internal static unsafe std.kl* ForwardKl(std.kl* _Arg)
+    internal static unsafe std.ByteAllocator* ForwardKl(std.ByteAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.iq._Bxty* ForwardIqBxty(std.iq._Bxty* _Arg)
+    internal static unsafe std.WideStringValue._Bxty* ForwardIqBxty(std.WideStringValue._Bxty* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -1210,17 +1210,17 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe std.DoubleTable** ReinterpretAriAsHd(std.ari* self)
+    internal static unsafe std.DoubleTable** ReinterpretAriAsHd(std.DoubleTableBufferBase* self)
     {
     	return ((std.DoubleTable**)(self));
     }
     
-    internal static unsafe std.DoubleTable** ReinterpretAriAsHdAlt(std.ari* self)
+    internal static unsafe std.DoubleTable** ReinterpretAriAsHdAlt(std.DoubleTableBufferBase* self)
     {
         return ((std.DoubleTable**)(self));
     }
     
-    internal static unsafe std.ByteString** ReinterpretArjAsEm(std.arj* self)
+    internal static unsafe std.ByteString** ReinterpretArjAsEm(std.ByteStringBufferBase* self)
     {
     	return ((std.ByteString**)(self));
     }
@@ -1255,36 +1255,36 @@ internal partial class Module1
     	return (self);
     }
     
-    internal static unsafe std.ark* ReinterpretAriAsArk(std.ari* self)
+    internal static unsafe std.DoubleTableBufferData* ReinterpretAriAsArk(std.DoubleTableBufferBase* self)
     {
-    	return ((std.ark*)(self));
+    	return ((std.DoubleTableBufferData*)(self));
     }
     
-    internal static unsafe std.ark* ReinterpretAriAsArkAlt(std.ari* self)
+    internal static unsafe std.DoubleTableBufferData* ReinterpretAriAsArkAlt(std.DoubleTableBufferBase* self)
     {
-        return ((std.ark*)(self));
+        return ((std.DoubleTableBufferData*)(self));
     }
     
-    internal static unsafe std.DoubleTableAllocator* ReinterpretAriAsArl(std.ari* self)
+    internal static unsafe std.DoubleTableAllocator* ReinterpretAriAsArl(std.DoubleTableBufferBase* self)
     {
     	return ((std.DoubleTableAllocator*)(self));
     }
     
-    internal static unsafe void NoOpAriRelease(std.ari* self)
+    internal static unsafe void NoOpAriRelease(std.DoubleTableBufferBase* self)
     {// do nothing at all
     }
     
-    internal static unsafe std.arm* ReinterpretArjAsArm(std.arj* self)
+    internal static unsafe std.ByteStringBufferData* ReinterpretArjAsArm(std.ByteStringBufferBase* self)
     {
-    	return ((std.arm*)(self));
+    	return ((std.ByteStringBufferData*)(self));
     }
     
-    internal static unsafe std.ByteStringAllocator* ReinterpretArjAsArn(std.arj* self)
+    internal static unsafe std.ByteStringAllocator* ReinterpretArjAsArn(std.ByteStringBufferBase* self)
     {
     	return ((std.ByteStringAllocator*)(self));
     }
     
-    internal static unsafe void NoOpArjRelease(std.arj* self)
+    internal static unsafe void NoOpArjRelease(std.ByteStringBufferBase* self)
     {// do nothing at all
     }
     

@@ -91,13 +91,13 @@ internal partial class Module1
         return (uint*)result;
     }
 
-    internal static unsafe GeneString** AsGeneStringPointerPointer(std.iv* allocator)
+    internal static unsafe GeneString** AsGeneStringPointerPointer(std.GeneStringBufferBase* allocator)
     {
         GeneString** result = (GeneString**)allocator;
         return result;
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocator(std.iv* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocator(std.GeneStringBufferBase* allocator)
     {
         std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
         return result;
@@ -151,7 +151,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint** AsUIntPointerPointer(std.jw* allocator)
+    internal static unsafe uint** AsUIntPointerPointer(std.UIntBufferBase* allocator)
     {
         uint** result = (uint**)allocator;
         return result;
@@ -163,13 +163,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.kp* AsBufferBase(std.iv* allocator)
+    internal static unsafe std.GeneStringBufferData* AsBufferBase(std.GeneStringBufferBase* allocator)
     {
-        std.kp* result = (std.kp*)allocator;
+        std.GeneStringBufferData* result = (std.GeneStringBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe void ResetGeneStringAllocator(std.iv* allocator)
+    internal static unsafe void ResetGeneStringAllocator(std.GeneStringBufferBase* allocator)
     {
     }
 
@@ -179,9 +179,9 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
-    internal static unsafe std.kq* AsStringVariantBase(std.StringVariantAllocator* allocator)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBase(std.StringVariantAllocator* allocator)
     {
-        std.kq* result = (std.kq*)allocator;
+        std.StringVariantBufferData* result = (std.StringVariantBufferData*)allocator;
         return result;
     }
 
@@ -191,21 +191,21 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.lh* AsUIntAllocator(std.jw* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntAllocator(std.UIntBufferBase* allocator)
     {
-        std.lh* result = (std.lh*)allocator;
+        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.kp* AsBufferBaseFromKo(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringBufferData* AsBufferBaseFromKo(std.Block24AV* allocator)
     {
-        std.kp* result = (std.kp*)allocator;
+        std.GeneStringBufferData* result = (std.GeneStringBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.kq* AsStringVariantBaseFromMb(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBaseFromMb(std.Block24AL* allocator)
     {
-        std.kq* result = (std.kq*)allocator;
+        std.StringVariantBufferData* result = (std.StringVariantBufferData*)allocator;
         return result;
     }
 
@@ -215,9 +215,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.lh* AsUIntAllocatorFromLg(std.lg* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntAllocatorFromLg(std.lg* allocator)
     {
-        std.lh* result = (std.lh*)allocator;
+        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
     }
 
@@ -236,15 +236,15 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.kv* ForwardValue(std.kv* _Val)
+    internal static unsafe std.IntBufferData* ForwardValue(std.IntBufferData* _Val)
     {
-        std.kv* result = _Val;
+        std.IntBufferData* result = _Val;
         return result;
     }
 
-    internal static unsafe std.kv* ForwardValueOther(std.kv* _Val)
+    internal static unsafe std.IntBufferData* ForwardValueOther(std.IntBufferData* _Val)
     {
-        std.kv* result = _Val;
+        std.IntBufferData* result = _Val;
         return result;
     }
 
@@ -335,7 +335,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.iv* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.GeneStringBufferBase* allocator)
     {
         std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
         return result;
@@ -574,7 +574,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void SwapJe(std.je* value, std.je* _Right)
+    internal static unsafe void SwapJe(std.IntBufferBase* value, std.IntBufferBase* _Right)
     {
     }
 
@@ -672,13 +672,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint** AsUIntPointerPointerAlt(std.jw* allocator)
+    internal static unsafe uint** AsUIntPointerPointerAlt(std.UIntBufferBase* allocator)
     {
         uint** result = (uint**)allocator;
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorAlt(std.jw* allocator)
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorAlt(std.UIntBufferBase* allocator)
     {
         std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
         return result;
@@ -690,19 +690,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.lh* AsLhFromJw(std.jw* allocator)
+    internal static unsafe std.UIntBufferData* AsLhFromJw(std.UIntBufferBase* allocator)
     {
-        std.lh* result = (std.lh*)allocator;
+        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromJw(std.jw* allocator)
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromJw(std.UIntBufferBase* allocator)
     {
         std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
         return result;
     }
 
-    internal static unsafe void ResetUIntAllocator(std.jw* allocator)
+    internal static unsafe void ResetUIntAllocator(std.UIntBufferBase* allocator)
     {
     }
 
@@ -732,9 +732,9 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.lh* AsLhFromLg(std.lg* allocator)
+    internal static unsafe std.UIntBufferData* AsLhFromLg(std.lg* allocator)
     {
-        std.lh* result = (std.lh*)allocator;
+        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
     }
 
@@ -1251,13 +1251,13 @@ internal partial class Module1
         return (SgEngine.SteelType*)result;
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsAnmPointer(std.iz* buffer)
+    internal static unsafe std.ColumnDesignAllocRebind* AsAnmPointer(std.ColumnDesignValueTableBase* buffer)
     {
         std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
         return result;
     }
 
-    internal static unsafe void ResetIzBuffer(std.iz* buffer)
+    internal static unsafe void ResetIzBuffer(std.ColumnDesignValueTableBase* buffer)
     {
     }
 
@@ -1295,19 +1295,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointer(std.ann* buffer)
+    internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointer(std.FloorTypeBufferBase* buffer)
     {
         SgEngine.FloorType** result = (SgEngine.FloorType**)buffer;
         return result;
     }
 
-    internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointerAlt(std.ann* buffer)
+    internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointerAlt(std.FloorTypeBufferBase* buffer)
     {
         SgEngine.FloorType** result = (SgEngine.FloorType**)buffer;
         return result;
     }
 
-    internal static unsafe void ResetFloorTypeBuffer(std.ann* buffer)
+    internal static unsafe void ResetFloorTypeBuffer(std.FloorTypeBufferBase* buffer)
     {
     }
 
@@ -1322,7 +1322,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.SteelColumn** AsSteelColumnPointerPointer(std.ano* buffer)
+    internal static unsafe SgEngine.SteelColumn** AsSteelColumnPointerPointer(std.SteelColumnBufferBase* buffer)
     {
         SgEngine.SteelColumn** result = (SgEngine.SteelColumn**)buffer;
         return result;
@@ -1335,13 +1335,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointer(std.anp* buffer)
+    internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointer(std.MultiSpanBeamBufferBase* buffer)
     {
         SgEngine.MultiSpanCompositeBeam** result = (SgEngine.MultiSpanCompositeBeam**)buffer;
         return result;
     }
 
-    internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointerAlt(std.anp* buffer)
+    internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointerAlt(std.MultiSpanBeamBufferBase* buffer)
     {
         SgEngine.MultiSpanCompositeBeam** result = (SgEngine.MultiSpanCompositeBeam**)buffer;
         return result;
@@ -1354,13 +1354,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.SingleSpanCompositeBeam** AsSingleSpanBeamPointerPointer(std.anq* buffer)
+    internal static unsafe SgEngine.SingleSpanCompositeBeam** AsSingleSpanBeamPointerPointer(std.SingleSpanBeamBufferBase* buffer)
     {
         SgEngine.SingleSpanCompositeBeam** result = (SgEngine.SingleSpanCompositeBeam**)buffer;
         return result;
     }
 
-    internal static unsafe void ResetSingleSpanBuffer(std.anq* buffer)
+    internal static unsafe void ResetSingleSpanBuffer(std.SingleSpanBeamBufferBase* buffer)
     {
     }
 
@@ -1379,19 +1379,19 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointer(std.anr* buffer)
+    internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointer(std.IntMinMaxBufferBase* buffer)
     {
         SgEngine.IntMinMax** result = (SgEngine.IntMinMax**)buffer;
         return result;
     }
 
-    internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointerAlt(std.anr* buffer)
+    internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointerAlt(std.IntMinMaxBufferBase* buffer)
     {
         SgEngine.IntMinMax** result = (SgEngine.IntMinMax**)buffer;
         return result;
     }
 
-    internal static unsafe void ResetIntMinMaxBuffer(std.anr* buffer)
+    internal static unsafe void ResetIntMinMaxBuffer(std.IntMinMaxBufferBase* buffer)
     {
     }
 
@@ -1406,25 +1406,25 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointer(std.ans* buffer)
+    internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointer(std.BeamDirectionBufferBase* buffer)
     {
         SgEngine.BeamDirection** result = (SgEngine.BeamDirection**)buffer;
         return result;
     }
 
-    internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointerAlt(std.ans* buffer)
+    internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointerAlt(std.BeamDirectionBufferBase* buffer)
     {
         SgEngine.BeamDirection** result = (SgEngine.BeamDirection**)buffer;
         return result;
     }
 
-    internal static unsafe std.BeamDirectionAllocator* AsBeamDirectionAllocator(std.ans* buffer)
+    internal static unsafe std.BeamDirectionAllocator* AsBeamDirectionAllocator(std.BeamDirectionBufferBase* buffer)
     {
         std.BeamDirectionAllocator* result = (std.BeamDirectionAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe void ResetBeamDirectionBuffer(std.ans* buffer)
+    internal static unsafe void ResetBeamDirectionBuffer(std.BeamDirectionBufferBase* buffer)
     {
     }
 
@@ -1452,35 +1452,35 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.DoubleBuffer** AsHePointerPointer(std.jy* buffer)
+    internal static unsafe std.DoubleBuffer** AsHePointerPointer(std.DoubleTableBase* buffer)
     {
         std.DoubleBuffer** result = (std.DoubleBuffer**)buffer;
         return result;
     }
 
-    internal static unsafe double** AsDoublePointerPointer(std.ka* buffer)
+    internal static unsafe double** AsDoublePointerPointer(std.DoubleBufferBase* buffer)
     {
         double** result = (double**)buffer;
         return result;
     }
 
-    internal static unsafe void ResetDoubleBuffer(std.ka* buffer)
+    internal static unsafe void ResetDoubleBuffer(std.DoubleBufferBase* buffer)
     {
     }
 
-    internal static unsafe SgEngine.SlabType** AsSlabTypePointerPointer(std.kc* buffer)
+    internal static unsafe SgEngine.SlabType** AsSlabTypePointerPointer(std.SlabTypeBufferBase* buffer)
     {
         SgEngine.SlabType** result = (SgEngine.SlabType**)buffer;
         return result;
     }
 
-    internal static unsafe SgEngine.TopfloorType** AsTopfloorTypePointerPointer(std.kd* buffer)
+    internal static unsafe SgEngine.TopfloorType** AsTopfloorTypePointerPointer(std.TopfloorTypeBufferBase* buffer)
     {
         SgEngine.TopfloorType** result = (SgEngine.TopfloorType**)buffer;
         return result;
     }
 
-    internal static unsafe SgEngine.ProfileType** AsProfileTypePointerPointer(std.kf* buffer)
+    internal static unsafe SgEngine.ProfileType** AsProfileTypePointerPointer(std.ProfileTypeBufferBase* buffer)
     {
         SgEngine.ProfileType** result = (SgEngine.ProfileType**)buffer;
         return result;
@@ -1497,7 +1497,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe SgEngine.SteelType** AsSteelTypePointerPointer(std.kg* buffer)
+    internal static unsafe SgEngine.SteelType** AsSteelTypePointerPointer(std.SteelTypeBufferBase* buffer)
     {
         SgEngine.SteelType** result = (SgEngine.SteelType**)buffer;
         return result;
@@ -1525,13 +1525,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.ColumnDesignValueBuffer** AsSlabPointerPointer(std.iz* buffer)
+    internal static unsafe std.ColumnDesignValueBuffer** AsSlabPointerPointer(std.ColumnDesignValueTableBase* buffer)
     {
         std.ColumnDesignValueBuffer** result = (std.ColumnDesignValueBuffer**)buffer;
         return result;
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsAnmFromIz(std.iz* buffer)
+    internal static unsafe std.ColumnDesignAllocRebind* AsAnmFromIz(std.ColumnDesignValueTableBase* buffer)
     {
         std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
         return result;

@@ -152,7 +152,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double* GetDoubleAt(std.DoubleBuffer* self, ulong _Pos) => (double*)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ReleaseStringPair(std.ii* self)
+    internal static unsafe void ReleaseStringPair(std.ByteStringPair* self)
     {
     }
 
@@ -160,91 +160,91 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ReleaseStringValue(std.ir* self)
+    internal static unsafe void ReleaseStringValue(std.ByteStringValue* self)
     {
     }
 
     internal static unsafe ColumnDesignValue** ColumnDesignValueFirstPtr(std.ColumnDesignValuePtrAllocator* self) => (ColumnDesignValue**)self;
 
-    internal static unsafe GeneString** GeneStringFirstPtr(std.iv* self) => (GeneString**)self;
+    internal static unsafe GeneString** GeneStringFirstPtr(std.GeneStringBufferBase* self) => (GeneString**)self;
 
     internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantAllocator* self) => (StringVariant**)self;
 
-    internal static unsafe std.ColumnDesignValueBuffer** ColumnDesignAllocFirstPtr(std.iz* self) => (std.ColumnDesignValueBuffer**)self;
+    internal static unsafe std.ColumnDesignValueBuffer** ColumnDesignAllocFirstPtr(std.ColumnDesignValueTableBase* self) => (std.ColumnDesignValueBuffer**)self;
 
-    internal static unsafe GeoBar** GeoBarFirstPtr(std.ja* self) => (GeoBar**)self;
+    internal static unsafe GeoBar** GeoBarFirstPtr(std.GeoBarBufferBase* self) => (GeoBar**)self;
 
-    internal static unsafe GeoBar** GeoBarFirstPtrAlt(std.ja* self) => (GeoBar**)self;
+    internal static unsafe GeoBar** GeoBarFirstPtrAlt(std.GeoBarBufferBase* self) => (GeoBar**)self;
 
-    internal static unsafe GeoBarVariant** GeoBarVariantFirstPtr(std.jb* self) => (GeoBarVariant**)self;
+    internal static unsafe GeoBarVariant** GeoBarVariantFirstPtr(std.GeoBarVariantBufferBase* self) => (GeoBarVariant**)self;
 
     internal static unsafe std.IntPtrTag* InitIntAllocator(std.IntPtrTag* self, std.IntPtrTag* _Al) => self;
 
-    internal static unsafe int** IntFirstPtr(std.je* self) => (int**)self;
+    internal static unsafe int** IntFirstPtr(std.IntBufferBase* self) => (int**)self;
 
-    internal static unsafe int** IntFirstPtrAlt(std.je* self) => (int**)self;
+    internal static unsafe int** IntFirstPtrAlt(std.IntBufferBase* self) => (int**)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.je* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.IntBufferBase* self) => (std.IntPtrTag*)self;
 
     internal static unsafe std.SteelColumnPtrAllocator* InitSteelColumnAllocator(std.SteelColumnPtrAllocator* self, std.SteelColumnPtrAllocator* _Al) => self;
 
-    internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.jh* self) => (SteelColumn***)self;
+    internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.SteelColumnPtrBufferBase* self) => (SteelColumn***)self;
 
-    internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.jh* self) => (SteelColumn***)self;
+    internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.SteelColumnPtrBufferBase* self) => (SteelColumn***)self;
 
-    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPair(std.jh* self) => (std.SteelColumnPtrAllocator*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPair(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
 
     internal static unsafe std.MultiSpanBeamPtrAllocator* InitMultiSpanBeamAllocator(std.MultiSpanBeamPtrAllocator* self, std.MultiSpanBeamPtrAllocator* _Al) => self;
 
-    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.jk* self) => (MultiSpanCompositeBeam***)self;
+    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.MultiSpanBeamPtrBufferBase* self) => (MultiSpanCompositeBeam***)self;
 
-    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.jk* self) => (MultiSpanCompositeBeam***)self;
+    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.MultiSpanBeamPtrBufferBase* self) => (MultiSpanCompositeBeam***)self;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPair(std.jk* self) => (std.MultiSpanBeamPtrAllocator*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPair(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe std.SingleSpanBeamPtrAllocator* InitSingleSpanBeamAllocator(std.SingleSpanBeamPtrAllocator* self, std.SingleSpanBeamPtrAllocator* _Al) => self;
 
-    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.jn* self) => (SingleSpanCompositeBeam***)self;
+    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.SingleSpanBeamPtrBufferBase* self) => (SingleSpanCompositeBeam***)self;
 
-    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.jn* self) => (SingleSpanCompositeBeam***)self;
+    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.SingleSpanBeamPtrBufferBase* self) => (SingleSpanCompositeBeam***)self;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPair(std.jn* self) => (std.SingleSpanBeamPtrAllocator*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPair(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe std.SteelTypePtrAllocator* InitSteelTypeAllocator(std.SteelTypePtrAllocator* self, std.SteelTypePtrAllocator* _Al) => self;
 
-    internal static unsafe SteelType*** SteelTypeFirstPtr(std.jq* self) => (SteelType***)self;
+    internal static unsafe SteelType*** SteelTypeFirstPtr(std.SteelTypePtrBufferBase* self) => (SteelType***)self;
 
-    internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.jq* self) => (SteelType***)self;
+    internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.SteelTypePtrBufferBase* self) => (SteelType***)self;
 
-    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPair(std.jq* self) => (std.SteelTypePtrAllocator*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPair(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe std.ProfileTypePtrAllocator* InitProfileTypeAllocator(std.ProfileTypePtrAllocator* self, std.ProfileTypePtrAllocator* _Al) => self;
 
-    internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.jt* self) => (ProfileType***)self;
+    internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.ProfileTypePtrBufferBase* self) => (ProfileType***)self;
 
-    internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.jt* self) => (ProfileType***)self;
+    internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.ProfileTypePtrBufferBase* self) => (ProfileType***)self;
 
-    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPair(std.jt* self) => (std.ProfileTypePtrAllocator*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPair(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
 
-    internal static unsafe double** DoubleFirstPtr(std.ka* self) => (double**)self;
+    internal static unsafe double** DoubleFirstPtr(std.DoubleBufferBase* self) => (double**)self;
 
-    internal static unsafe std.kb* DoubleAllocatorFromPair(std.ka* self) => (std.kb*)self;
+    internal static unsafe std.kb* DoubleAllocatorFromPair(std.DoubleBufferBase* self) => (std.kb*)self;
 
-    internal static unsafe void ReleaseBxty(std.ir._Bxty* self)
+    internal static unsafe void ReleaseBxty(std.ByteStringValue._Bxty* self)
     {
     }
 
-    internal static unsafe std.kl* InitByteAllocator(std.kl* self, std.kl* _Al) => self;
+    internal static unsafe std.ByteAllocator* InitByteAllocator(std.ByteAllocator* self, std.ByteAllocator* _Al) => self;
 
-    internal static unsafe std.ir* StringValueFromPair(std.ii* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromPair(std.ByteStringPair* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.ir* StringValueFromPairAlt(std.ii* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromPairAlt(std.ByteStringPair* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromPair(std.ii* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromPair(std.ByteStringPair* self) => (std.ByteAllocator*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromPairAlt(std.ii* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromPairAlt(std.ByteStringPair* self) => (std.ByteAllocator*)self;
 
-    internal static unsafe void NoOpStringPair(std.ii* self)
+    internal static unsafe void NoOpStringPair(std.ByteStringPair* self)
     {
     }
 
@@ -262,9 +262,9 @@ internal partial class Module1
     /// <summary>
     /// The element size passed here (1) must match the one later passed to DeallocateStorage in DeallocateBytes.
     /// </summary>
-    internal static unsafe sbyte* AllocateBytes(std.kl* self, ulong _Count) => (sbyte*)AllocateStorage(_Count, 1uL, true);
+    internal static unsafe sbyte* AllocateBytes(std.ByteAllocator* self, ulong _Count) => (sbyte*)AllocateStorage(_Count, 1uL, true);
 
-    internal static unsafe void DeallocateBytes(std.kl* self, sbyte* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBytes(std.ByteAllocator* self, sbyte* _Ptr, ulong _Count)
     {
         // _Count and the element size must be the same values that were used when this block was
         // allocated.
@@ -273,27 +273,27 @@ internal partial class Module1
 
     internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBase(std.ColumnDesignValuePtrAllocator* self) => (std.AllocatorOwnerBase*)self;
 
-    internal static unsafe std.kp* GeneStringPairBase(std.iv* self) => (std.kp*)self;
+    internal static unsafe std.GeneStringBufferData* GeneStringPairBase(std.GeneStringBufferBase* self) => (std.GeneStringBufferData*)self;
 
-    internal static unsafe std.kq* StringVariantPairBase(std.StringVariantAllocator* self) => (std.kq*)self;
+    internal static unsafe std.StringVariantBufferData* StringVariantPairBase(std.StringVariantAllocator* self) => (std.StringVariantBufferData*)self;
 
-    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBase(std.iz* self) => (std.AllocatorRebindBase*)self;
+    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBase(std.ColumnDesignValueTableBase* self) => (std.AllocatorRebindBase*)self;
 
-    internal static unsafe std.ks* GeoBarPairBase(std.ja* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBase(std.GeoBarBufferBase* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ks* GeoBarPairBaseAlt(std.ja* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBaseAlt(std.GeoBarBufferBase* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBase(std.jb* self) => (std.ObjectAllocatorBase*)self;
+    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBase(std.GeoBarVariantBufferBase* self) => (std.ObjectAllocatorBase*)self;
 
     internal static unsafe std.IntPtrTag* IntAllocatorFromBlock(std.Block24AP* self) => (std.IntPtrTag*)self;
 
-    internal static unsafe std.kv* IntPairBase(std.je* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBase(std.IntBufferBase* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.kv* IntPairBaseAlt(std.je* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBaseAlt(std.IntBufferBase* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromPairAlt(std.je* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntPtrTag* IntAllocatorFromPairAlt(std.IntBufferBase* self) => (std.IntPtrTag*)self;
 
-    internal static unsafe void NoOpIntPair(std.je* self)
+    internal static unsafe void NoOpIntPair(std.IntBufferBase* self)
     {
     }
 
@@ -320,13 +320,13 @@ internal partial class Module1
 
     internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe std.kx* SteelColumnPairBase(std.jh* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBase(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.kx* SteelColumnPairBaseAlt(std.jh* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPairAlt(std.jh* self) => (std.SteelColumnPtrAllocator*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPairAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe void NoOpSteelColumnPair(std.jh* self)
+    internal static unsafe void NoOpSteelColumnPair(std.SteelColumnPtrBufferBase* self)
     {
     }
 
@@ -354,13 +354,13 @@ internal partial class Module1
 
     internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBase(std.jk* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBase(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBaseAlt(std.jk* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPairAlt(std.jk* self) => (std.MultiSpanBeamPtrAllocator*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPairAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe void NoOpMultiSpanBeamPair(std.jk* self)
+    internal static unsafe void NoOpMultiSpanBeamPair(std.MultiSpanBeamPtrBufferBase* self)
     {
     }
 
@@ -379,13 +379,13 @@ internal partial class Module1
 
     internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBase(std.jn* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBase(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBaseAlt(std.jn* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPairAlt(std.jn* self) => (std.SingleSpanBeamPtrAllocator*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPairAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe void NoOpSingleSpanBeamPair(std.jn* self)
+    internal static unsafe void NoOpSingleSpanBeamPair(std.SingleSpanBeamPtrBufferBase* self)
     {
     }
 
@@ -404,13 +404,13 @@ internal partial class Module1
 
     internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe std.ld* SteelTypePairBase(std.jq* self) => (std.ld*)self;
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBase(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.ld* SteelTypePairBaseAlt(std.jq* self) => (std.ld*)self;
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPairAlt(std.jq* self) => (std.SteelTypePtrAllocator*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPairAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe void NoOpSteelTypePair(std.jq* self)
+    internal static unsafe void NoOpSteelTypePair(std.SteelTypePtrBufferBase* self)
     {
     }
 
@@ -429,13 +429,13 @@ internal partial class Module1
 
     internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
-    internal static unsafe std.lf* ProfileTypePairBase(std.jt* self) => (std.lf*)self;
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBase(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.lf* ProfileTypePairBaseAlt(std.jt* self) => (std.lf*)self;
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPairAlt(std.jt* self) => (std.ProfileTypePtrAllocator*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPairAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
 
-    internal static unsafe void NoOpProfileTypePair(std.jt* self)
+    internal static unsafe void NoOpProfileTypePair(std.ProfileTypePtrBufferBase* self)
     {
     }
 
@@ -454,36 +454,36 @@ internal partial class Module1
 
     internal static unsafe std.kb* DoubleAllocatorFromBlock(std.Block24AM* self) => (std.kb*)self;
 
-    internal static unsafe std.ir* StringValueFromBlock(std.Block32Z* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromBlock(std.Block32Z* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.ir* StringValueFromBlockAlt(std.Block32Z* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromBlockAlt(std.Block32Z* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromBlock(std.Block32Z* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromBlock(std.Block32Z* self) => (std.ByteAllocator*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromBlockAlt(std.Block32Z* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromBlockAlt(std.Block32Z* self) => (std.ByteAllocator*)self;
 
     /// <summary>
     /// Byte storage has element size 1, so the full unsigned range is reported.
     /// </summary>
-    internal static unsafe ulong MaxByteCount(std.kl* allocator) => ulong.MaxValue;
+    internal static unsafe ulong MaxByteCount(std.ByteAllocator* allocator) => ulong.MaxValue;
 
     internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBaseFromBlock(std.Block24V* self) => (std.AllocatorOwnerBase*)self;
 
-    internal static unsafe std.kp* GeneStringPairBaseFromBlock(std.Block24AV* self) => (std.kp*)self;
+    internal static unsafe std.GeneStringBufferData* GeneStringPairBaseFromBlock(std.Block24AV* self) => (std.GeneStringBufferData*)self;
 
-    internal static unsafe std.kq* StringVariantPairBaseFromBlock(std.Block24AL* self) => (std.kq*)self;
+    internal static unsafe std.StringVariantBufferData* StringVariantPairBaseFromBlock(std.Block24AL* self) => (std.StringVariantBufferData*)self;
 
     internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBaseFromBlock(std.Block24AS* self) => (std.AllocatorRebindBase*)self;
 
-    internal static unsafe std.ks* GeoBarPairBaseFromBlock(std.Block24W* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBaseFromBlock(std.Block24W* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ks* GeoBarPairBaseFromBlockAlt(std.Block24W* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBaseFromBlockAlt(std.Block24W* self) => (std.GeoBarBufferData*)self;
 
     internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBaseFromBlock(std.Block24X* self) => (std.ObjectAllocatorBase*)self;
 
-    internal static unsafe std.kv* IntPairBaseFromBlock(std.Block24AP* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBaseFromBlock(std.Block24AP* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.kv* IntPairBaseFromBlockAlt(std.Block24AP* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBaseFromBlockAlt(std.Block24AP* self) => (std.IntBufferData*)self;
 
     internal static unsafe std.IntPtrTag* IntAllocatorFromBlockAlt(std.Block24AP* self) => (std.IntPtrTag*)self;
 
@@ -492,9 +492,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxIntCountAlt(std.IntPtrTag* allocator) => 4611686018427387903uL;
 
-    internal static unsafe std.kx* SteelColumnPairBaseFromBlock(std.Block24AG* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseFromBlock(std.Block24AG* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.kx* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrBufferData*)self;
 
     internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
@@ -503,33 +503,33 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxSteelColumnCount(std.SteelColumnPtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlock(std.Block24Z* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
     internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe ulong MaxMultiSpanBeamCount(std.MultiSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlock(std.Block24AD* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
     internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe ulong MaxSingleSpanBeamCount(std.SingleSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.ld* SteelTypePairBaseFromBlock(std.Block24AI* self) => (std.ld*)self;
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseFromBlock(std.Block24AI* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.ld* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.ld*)self;
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrBufferData*)self;
 
     internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe ulong MaxSteelTypeCount(std.SteelTypePtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.lf* ProfileTypePairBaseFromBlock(std.Block24AB* self) => (std.lf*)self;
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseFromBlock(std.Block24AB* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.lf* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.lf*)self;
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrBufferData*)self;
 
     internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
@@ -552,14 +552,14 @@ internal partial class Module1
 
     internal static unsafe sbyte** IdentityByteHandle(sbyte** _Val) => _Val;
 
-    internal static unsafe void NoOpByteHandle(std.kl* allocator, sbyte** _Ptr)
+    internal static unsafe void NoOpByteHandle(std.ByteAllocator* allocator, sbyte** _Ptr)
     {
     }
 
     /// <summary>
     /// Only the pointer value is copied. The bytes it points at are shared, not duplicated.
     /// </summary>
-    internal static unsafe void CopyByteHandle(std.kl* allocator, sbyte** _Ptr, sbyte** value)
+    internal static unsafe void CopyByteHandle(std.ByteAllocator* allocator, sbyte** _Ptr, sbyte** value)
     {
         *(long*)_Ptr = *(long*)value;
     }
@@ -594,7 +594,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ir._Bxty* IdentityBxty(std.ir._Bxty* self) => self;
+    internal static unsafe std.ByteStringValue._Bxty* IdentityBxty(std.ByteStringValue._Bxty* self) => self;
 
     internal static unsafe std.IntPtrTag* IdentityIntAllocator(std.IntPtrTag* _Arg) => _Arg;
 
@@ -608,7 +608,7 @@ internal partial class Module1
 
     internal static unsafe std.ProfileTypePtrAllocator* IdentityProfileTypeAllocator(std.ProfileTypePtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.kl* IdentityByteAllocator(std.kl* _Arg) => _Arg;
+    internal static unsafe std.ByteAllocator* IdentityByteAllocator(std.ByteAllocator* _Arg) => _Arg;
 
     internal static unsafe sbyte** IdentityByteHandleArg(sbyte** _Arg) => _Arg;
 

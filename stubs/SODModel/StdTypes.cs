@@ -13,25 +13,16 @@ namespace std
     internal struct AllocatorRebindBase { }
     internal struct AllocatorRefBase { }
     internal struct AllocatorTag { }
-    internal struct ann { }
-    internal struct ano { }
-    internal struct anp { }
-    internal struct anq { }
-    internal struct anr { }
-    internal struct ans { }
     internal struct ao { internal struct __l2 { internal struct aml { } } }
     internal struct aox { }
     internal struct aph { }
     internal struct aq { internal struct __l2 { internal struct ane { } } }
     internal struct aqc { }
     internal struct ar { internal struct __l2 { internal struct cu { } } }
-    internal struct ari { }
-    internal struct arj { }
-    internal struct ark { }
-    internal struct arm { }
     internal struct at { internal struct __l2 { internal struct amz { } } }
     internal struct BeamDirectionAllocator { }
     internal struct BeamDirectionBuffer { }
+    internal struct BeamDirectionBufferBase { }
     internal struct Block01 { internal struct NativeBlock01 { } }
     internal struct Block02 { internal struct NativeBlock02 { } }
     internal struct Block03 { internal struct NativeBlock03 { } }
@@ -65,34 +56,51 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24X { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Block24Z { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct Block32Z { }
+    internal struct ByteAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ByteString { }
     internal struct ByteStringAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ByteStringBuffer { }
+    internal struct ByteStringBufferBase { }
+    internal struct ByteStringBufferData { }
     internal struct ByteStringEqualTo { }
     internal struct ByteStringHash { }
+    internal struct ByteStringPair { }
+    internal struct ByteStringValue { internal struct _Bxty { } }
     internal struct ColumnDesignAllocRebind { }
     internal struct ColumnDesignValueAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueBuffer { }
     internal struct ColumnDesignValuePtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueTable { }
+    internal struct ColumnDesignValueTableBase { }
     internal struct cz { }
     internal struct DefaultTagSuffix { }
     internal struct DoubleAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleBuffer { }
     internal struct DoubleBufferAllocator { }
+    internal struct DoubleBufferBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleTable { }
     internal struct DoubleTableAllocator { }
+    internal struct DoubleTableBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct DoubleTableBuffer { }
+    internal struct DoubleTableBufferBase { }
+    internal struct DoubleTableBufferData { }
+    internal struct DoubleTableData { }
     internal struct ew { }
     internal struct exception_ptr { }
     internal struct FloorTypeBuffer { }
+    internal struct FloorTypeBufferBase { }
     internal struct forward_iterator_tag { }
     internal struct GeneStringAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeneStringBuffer { }
+    internal struct GeneStringBufferBase { }
+    internal struct GeneStringBufferData { }
     internal struct GeoBarAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeoBarBuffer { }
+    internal struct GeoBarBufferBase { }
+    internal struct GeoBarBufferData { }
     internal struct GeoBarVariantAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeoBarVariantBuffer { }
+    internal struct GeoBarVariantBufferBase { }
     internal struct gn { }
     internal struct gz { }
     internal struct ha { }
@@ -100,48 +108,19 @@ namespace std
     internal struct hj { }
     internal struct ia { internal struct _Sentry_base { } internal struct sentry { } }
     internal struct ih { }
-    internal struct ii { }
     internal struct il { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct IntBuffer { }
+    internal struct IntBufferBase { }
+    internal struct IntBufferData { }
     internal struct IntConstIterator { }
     internal struct IntIterator { }
     internal struct IntMinMaxAllocator { }
     internal struct IntMinMaxBuffer { }
+    internal struct IntMinMaxBufferBase { }
     internal struct IntPtrTag { }
-    internal struct iq { internal struct _Bxty { } }
-    internal struct ir { internal struct _Bxty { } }
-    internal struct iv { }
-    internal struct iz { }
-    internal struct ja { }
-    internal struct jb { }
-    internal struct je { }
-    internal struct jh { }
-    internal struct jk { }
-    internal struct jn { }
-    internal struct jq { }
-    internal struct jt { }
-    internal struct jw { }
-    internal struct jy { }
-    internal struct ka { }
     internal struct kb { }
-    internal struct kc { }
-    internal struct kd { }
     internal struct ke { }
-    internal struct kf { }
-    internal struct kg { }
-    internal struct kl { }
-    internal struct kp { }
-    internal struct kq { }
-    internal struct ks { }
-    internal struct kv { }
-    internal struct kx { }
-    internal struct kz { }
-    internal struct lb { }
-    internal struct ld { }
-    internal struct lf { }
     internal struct lg { }
-    internal struct lh { }
-    internal struct li { }
     internal struct lo { }
     internal struct lp { }
     internal struct lq { }
@@ -157,29 +136,50 @@ namespace std
     internal struct mt19937_64 { }
     internal struct MultiSpanBeamAllocator { }
     internal struct MultiSpanBeamBuffer { }
+    internal struct MultiSpanBeamBufferBase { }
     internal struct MultiSpanBeamPtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct MultiSpanBeamPtrBuffer { }
+    internal struct MultiSpanBeamPtrBufferBase { }
+    internal struct MultiSpanBeamPtrBufferData { }
     internal struct ObjectAllocatorBase { }
     internal struct ProfileTypeBuffer { }
+    internal struct ProfileTypeBufferBase { }
     internal struct ProfileTypePtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ProfileTypePtrBuffer { }
+    internal struct ProfileTypePtrBufferBase { }
+    internal struct ProfileTypePtrBufferData { }
     internal struct random_access_iterator_tag { }
     internal struct SingleSpanBeamAllocator { }
     internal struct SingleSpanBeamBuffer { }
+    internal struct SingleSpanBeamBufferBase { }
     internal struct SingleSpanBeamPtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SingleSpanBeamPtrBuffer { }
+    internal struct SingleSpanBeamPtrBufferBase { }
+    internal struct SingleSpanBeamPtrBufferData { }
     internal struct SlabTypeBuffer { }
+    internal struct SlabTypeBufferBase { }
     internal struct SteelColumnAllocator { }
     internal struct SteelColumnBuffer { }
+    internal struct SteelColumnBufferBase { }
     internal struct SteelColumnPtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SteelColumnPtrBuffer { }
+    internal struct SteelColumnPtrBufferBase { }
+    internal struct SteelColumnPtrBufferData { }
     internal struct SteelTypeBuffer { }
+    internal struct SteelTypeBufferBase { }
     internal struct SteelTypePtrAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct SteelTypePtrBuffer { }
+    internal struct SteelTypePtrBufferBase { }
+    internal struct SteelTypePtrBufferData { }
     internal struct StringVariantAllocator { }
     internal struct StringVariantAllocatorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct StringVariantBuffer { }
+    internal struct StringVariantBufferData { }
     internal struct TopfloorTypeBuffer { }
+    internal struct TopfloorTypeBufferBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct UIntBuffer { }
+    internal struct UIntBufferBase { }
+    internal struct UIntBufferData { }
     internal struct WideCharAllocator { }
+    internal struct WideStringValue { internal struct _Bxty { } }
 }
