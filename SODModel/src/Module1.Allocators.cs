@@ -36,7 +36,7 @@ internal partial class Module1
     	return (_Dest);
     }
     
-    internal static unsafe ColumnDesignValueBuffer* IdentityGcPointer(ColumnDesignValueBuffer* _Val)
+    internal static unsafe ColumnDesignValueBuffer* IdentityColumnDesignValueBufferPtr(ColumnDesignValueBuffer* _Val)
     {
     	return (_Val);
     }
@@ -47,7 +47,7 @@ internal partial class Module1
         AssignColumnDesignValueRange(self, _First, _Last, ignored);
     }
     
-    internal static unsafe void NoOpAnfSwap(ColumnDesignValueAllocator* _Left, ColumnDesignValueAllocator* _Right)
+    internal static unsafe void NoOpColumnDesignValueAllocatorSwap(ColumnDesignValueAllocator* _Left, ColumnDesignValueAllocator* _Right)
     {
     }
     
@@ -75,32 +75,32 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe void ReleaseGe(std.GeoBarVariantBuffer* self)
+    internal static unsafe void ReleaseGeoBarVariantBuffer(std.GeoBarVariantBuffer* self)
     {
     	TidyGeoBarVariantBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnh(std.SteelColumnBuffer* self)
+    internal static unsafe void ReleaseSteelColumnBuffer(std.SteelColumnBuffer* self)
     {
     	TidySteelColumnBuffer(self);
     }
     
-    internal static unsafe void ReleaseAni(std.MultiSpanBeamBuffer* self)
+    internal static unsafe void ReleaseMultiSpanBeamBuffer(std.MultiSpanBeamBuffer* self)
     {
     	TidyMultiSpanBeamBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnj(std.SingleSpanBeamBuffer* self)
+    internal static unsafe void ReleaseSingleSpanBeamBuffer(std.SingleSpanBeamBuffer* self)
     {
     	TidySingleSpanBeamBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnk(std.IntMinMaxBuffer* self)
+    internal static unsafe void ReleaseIntMinMaxBuffer(std.IntMinMaxBuffer* self)
     {
     	TidyIntMinMaxBuffer(self);
     }
     
-    internal static unsafe void ReleaseAnl(std.BeamDirectionBuffer* self)
+    internal static unsafe void ReleaseBeamDirectionBuffer(std.BeamDirectionBuffer* self)
     {
     	TidyBeamDirectionBuffer(self);
     }
@@ -110,7 +110,7 @@ internal partial class Module1
     	TidyUIntBuffer((std.UIntBuffer*)(self));
     }
     
-    internal static unsafe ColumnDesignValueAllocator* PassThroughAnfAllocator(ColumnDesignValueAllocator* self, ColumnDesignValueAllocator* _Al)
+    internal static unsafe ColumnDesignValueAllocator* PassThroughColumnDesignValueAllocator(ColumnDesignValueAllocator* self, ColumnDesignValueAllocator* _Al)
     {
     	return (self);
     }
@@ -138,7 +138,7 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe ColumnDesignValueBuffer* IdentityGc(ColumnDesignValueBuffer* _Arg)
+    internal static unsafe ColumnDesignValueBuffer* IdentityColumnDesignValueBuffer(ColumnDesignValueBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -211,7 +211,7 @@ internal partial class Module1
     	return (_Src);
     }
     
-    internal static unsafe void NoOpAnfSwapWithTag(ColumnDesignValueAllocator* left, ColumnDesignValueAllocator* right, AllocatorTag tag)
+    internal static unsafe void NoOpColumnDesignValueAllocatorSwapWithTag(ColumnDesignValueAllocator* left, ColumnDesignValueAllocator* right, AllocatorTag tag)
     {
     }
     
@@ -231,179 +231,179 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe GeoBarVariantAllocator* IdentityAny(GeoBarVariantAllocator* self)
+    internal static unsafe GeoBarVariantAllocator* IdentityGeoBarVariantAllocator(GeoBarVariantAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe SteelColumnAllocator* IdentityAoa(SteelColumnAllocator* self)
+    internal static unsafe SteelColumnAllocator* IdentitySteelColumnAllocator(SteelColumnAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe MultiSpanBeamAllocator* IdentityAoc(MultiSpanBeamAllocator* self)
+    internal static unsafe MultiSpanBeamAllocator* IdentityMultiSpanBeamAllocator(MultiSpanBeamAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe SingleSpanBeamAllocator* IdentityAoe(SingleSpanBeamAllocator* self)
+    internal static unsafe SingleSpanBeamAllocator* IdentitySingleSpanBeamAllocator(SingleSpanBeamAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe IntMinMaxAllocator* IdentityAoh(IntMinMaxAllocator* self)
+    internal static unsafe IntMinMaxAllocator* IdentityIntMinMaxAllocator(IntMinMaxAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe BeamDirectionAllocator* IdentityAnt(BeamDirectionAllocator* self)
+    internal static unsafe BeamDirectionAllocator* IdentityBeamDirectionAllocator(BeamDirectionAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.SteelColumnPtrAllocator* IdentityJg(std.SteelColumnPtrAllocator* self)
+    internal static unsafe std.SteelColumnPtrAllocator* IdentitySteelColumnPtrAllocatorAlt(std.SteelColumnPtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityJj(std.MultiSpanBeamPtrAllocator* self)
+    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityMultiSpanBeamPtrAllocatorAlt(std.MultiSpanBeamPtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentityJm(std.SingleSpanBeamPtrAllocator* self)
+    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentitySingleSpanBeamPtrAllocatorAlt(std.SingleSpanBeamPtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.SteelTypePtrAllocator* IdentityJp(std.SteelTypePtrAllocator* self)
+    internal static unsafe std.SteelTypePtrAllocator* IdentitySteelTypePtrAllocatorAlt(std.SteelTypePtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe std.ProfileTypePtrAllocator* IdentityJs(std.ProfileTypePtrAllocator* self)
+    internal static unsafe std.ProfileTypePtrAllocator* IdentityProfileTypePtrAllocatorAlt(std.ProfileTypePtrAllocator* self)
     {// return pointer for operator->
     	return (self);
     }
     
-    internal static unsafe void DestroyHd(std.DoubleTable* self)
+    internal static unsafe void DestroyDoubleTable(std.DoubleTable* self)
     {
     	TidyDoubleTable(self);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* PassThroughAozAllocator(std.DoubleBufferAllocator* self, std.DoubleBufferAllocator* _Al)
+    internal static unsafe std.DoubleBufferAllocator* PassThroughDoubleBufferAllocator(std.DoubleBufferAllocator* self, std.DoubleBufferAllocator* _Al)
     {
     	return (self);
     }
     
-    internal static unsafe std.DoubleBuffer** ReinterpretJyAsHe(std.DoubleTableBase* self)
+    internal static unsafe std.DoubleBuffer** DoubleBufferFirstPtr(std.DoubleTableBase* self)
     {
         return (std.DoubleBuffer**)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAoz(std.DoubleTableBase* self)
+    internal static unsafe std.DoubleBufferAllocator* DoubleBufferAllocatorFromBase(std.DoubleTableBase* self)
     {
     	return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe DoubleAllocator* PassThroughLkAllocator(DoubleAllocator* self, DoubleAllocator* _Al)
+    internal static unsafe DoubleAllocator* PassThroughDoubleAllocator(DoubleAllocator* self, DoubleAllocator* _Al)
     {
     	return (self);
     }
     
-    internal static unsafe void NoOpJbAssign(std.GeoBarVariantBufferBase* self, std.GeoBarVariantBufferBase* _Right)
+    internal static unsafe void NoOpGeoBarVariantBufferBaseAssign(std.GeoBarVariantBufferBase* self, std.GeoBarVariantBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnoAssign(std.SteelColumnBufferBase* self, std.SteelColumnBufferBase* _Right)
+    internal static unsafe void NoOpSteelColumnBufferBaseAssign(std.SteelColumnBufferBase* self, std.SteelColumnBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnpAssign(std.MultiSpanBeamBufferBase* self, std.MultiSpanBeamBufferBase* _Right)
+    internal static unsafe void NoOpMultiSpanBeamBufferBaseAssign(std.MultiSpanBeamBufferBase* self, std.MultiSpanBeamBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnqAssign(std.SingleSpanBeamBufferBase* self, std.SingleSpanBeamBufferBase* _Right)
+    internal static unsafe void NoOpSingleSpanBeamBufferBaseAssign(std.SingleSpanBeamBufferBase* self, std.SingleSpanBeamBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnrAssign(std.IntMinMaxBufferBase* self, std.IntMinMaxBufferBase* _Right)
+    internal static unsafe void NoOpIntMinMaxBufferBaseAssign(std.IntMinMaxBufferBase* self, std.IntMinMaxBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpAnsAssign(std.BeamDirectionBufferBase* self, std.BeamDirectionBufferBase* _Right)
+    internal static unsafe void NoOpBeamDirectionBufferBaseAssign(std.BeamDirectionBufferBase* self, std.BeamDirectionBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJhAssign(std.SteelColumnPtrBufferBase* self, std.SteelColumnPtrBufferBase* _Right)
+    internal static unsafe void NoOpSteelColumnPtrBufferBaseAssign(std.SteelColumnPtrBufferBase* self, std.SteelColumnPtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJkAssign(std.MultiSpanBeamPtrBufferBase* self, std.MultiSpanBeamPtrBufferBase* _Right)
+    internal static unsafe void NoOpMultiSpanBeamPtrBufferBaseAssign(std.MultiSpanBeamPtrBufferBase* self, std.MultiSpanBeamPtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJnAssign(std.SingleSpanBeamPtrBufferBase* self, std.SingleSpanBeamPtrBufferBase* _Right)
+    internal static unsafe void NoOpSingleSpanBeamPtrBufferBaseAssign(std.SingleSpanBeamPtrBufferBase* self, std.SingleSpanBeamPtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJqAssign(std.SteelTypePtrBufferBase* self, std.SteelTypePtrBufferBase* _Right)
+    internal static unsafe void NoOpSteelTypePtrBufferBaseAssign(std.SteelTypePtrBufferBase* self, std.SteelTypePtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe void NoOpJtAssign(std.ProfileTypePtrBufferBase* self, std.ProfileTypePtrBufferBase* _Right)
+    internal static unsafe void NoOpProfileTypePtrBufferBaseAssign(std.ProfileTypePtrBufferBase* self, std.ProfileTypePtrBufferBase* _Right)
     {
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ReinterpretMgAsAoz(Block24AT* self)
+    internal static unsafe std.DoubleBufferAllocator* DoubleBufferAllocatorFromBlock(Block24AT* self)
     {
     	return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe std.DoubleTableData* ReinterpretJyAsLi(std.DoubleTableBase* self)
+    internal static unsafe std.DoubleTableData* DoubleTableDataFromBase(std.DoubleTableBase* self)
     {
         return (std.DoubleTableData*)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ReinterpretJyAsAozView(std.DoubleTableBase* self)
+    internal static unsafe std.DoubleBufferAllocator* DoubleBufferAllocatorFromBaseAlt(std.DoubleTableBase* self)
     {
         return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe void NoOpJyRelease(std.DoubleTableBase* self)
+    internal static unsafe void NoOpDoubleTableBaseRelease(std.DoubleTableBase* self)
     {
     }
     
-    internal static unsafe void NoOpKaAssign(std.DoubleBufferBase* self, std.DoubleBufferBase* _Right)
+    internal static unsafe void NoOpDoubleBufferBaseAssign(std.DoubleBufferBase* self, std.DoubleBufferBase* _Right)
     {
     }
     
-    internal static unsafe ulong MaxHdCount(std.DoubleTable* self)
+    internal static unsafe ulong MaxDoubleBufferCount(std.DoubleTable* self)
     {	// return maximum possible length of sequence
     	return (768614336404564650UL);
     }
     
-    internal static unsafe std.DoubleBuffer* AllocateHeBlock(std.DoubleBufferAllocator* self, ulong _Count)
+    internal static unsafe std.DoubleBuffer* AllocateDoubleBuffers(std.DoubleBufferAllocator* self, ulong _Count)
     {	// attempt to allocate storage for _Count elements
     	return (std.DoubleBuffer*)(AllocateStorage(_Count, 24ul, true));
     }
     
-    internal static unsafe void DeallocateHeBlock(std.DoubleBufferAllocator* self, std.DoubleBuffer* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateDoubleBuffers(std.DoubleBufferAllocator* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// deallocate storage for _Count elements at _Ptr
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
-    internal static unsafe std.DoubleTableData* ReinterpretMgAsLi(Block24AT* self)
+    internal static unsafe std.DoubleTableData* DoubleTableDataFromBlock(Block24AT* self)
     {
         return (std.DoubleTableData*)((std.DoubleBufferAllocator*)self);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ReinterpretMgAsAozView(Block24AT* self)
+    internal static unsafe std.DoubleBufferAllocator* DoubleBufferAllocatorFromBlockAlt(Block24AT* self)
     {
         return ((std.DoubleBufferAllocator*)(self));
     }
     
-    internal static unsafe ulong MaxAozCount(std.DoubleBufferAllocator* allocator)
+    internal static unsafe ulong MaxDoubleBufferCountAlt(std.DoubleBufferAllocator* allocator)
     {	// return maximum possible length of sequence
     	return (768614336404564650UL);
     }
@@ -428,132 +428,132 @@ internal partial class Module1
     	return (_Arg);
     }
     
-    internal static unsafe ColumnDesignValueAllocator* ForwardAnf(ColumnDesignValueAllocator* _Arg)
+    internal static unsafe ColumnDesignValueAllocator* ForwardColumnDesignValueAllocator(ColumnDesignValueAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe GeoBarVariantAllocator* ForwardAny(GeoBarVariantAllocator* _Arg)
+    internal static unsafe GeoBarVariantAllocator* ForwardGeoBarVariantAllocator(GeoBarVariantAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.GeoBarVariantBuffer* ForwardGe(std.GeoBarVariantBuffer* _Arg)
+    internal static unsafe std.GeoBarVariantBuffer* ForwardGeoBarVariantBuffer(std.GeoBarVariantBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe SteelColumnAllocator* ForwardAoa(SteelColumnAllocator* _Arg)
+    internal static unsafe SteelColumnAllocator* ForwardSteelColumnAllocator(SteelColumnAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SteelColumnBuffer* ForwardAnh(std.SteelColumnBuffer* _Arg)
+    internal static unsafe std.SteelColumnBuffer* ForwardSteelColumnBuffer(std.SteelColumnBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe MultiSpanBeamAllocator* ForwardAoc(MultiSpanBeamAllocator* _Arg)
+    internal static unsafe MultiSpanBeamAllocator* ForwardMultiSpanBeamAllocator(MultiSpanBeamAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.MultiSpanBeamBuffer* ForwardAni(std.MultiSpanBeamBuffer* _Arg)
+    internal static unsafe std.MultiSpanBeamBuffer* ForwardMultiSpanBeamBuffer(std.MultiSpanBeamBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe SingleSpanBeamAllocator* ForwardAoe(SingleSpanBeamAllocator* _Arg)
+    internal static unsafe SingleSpanBeamAllocator* ForwardSingleSpanBeamAllocator(SingleSpanBeamAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SingleSpanBeamBuffer* ForwardAnj(std.SingleSpanBeamBuffer* _Arg)
+    internal static unsafe std.SingleSpanBeamBuffer* ForwardSingleSpanBeamBuffer(std.SingleSpanBeamBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe IntMinMaxAllocator* ForwardAoh(IntMinMaxAllocator* _Arg)
+    internal static unsafe IntMinMaxAllocator* ForwardIntMinMaxAllocator(IntMinMaxAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.IntMinMaxBuffer* ForwardAnk(std.IntMinMaxBuffer* _Arg)
+    internal static unsafe std.IntMinMaxBuffer* ForwardIntMinMaxBuffer(std.IntMinMaxBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe BeamDirectionAllocator* ForwardAnt(BeamDirectionAllocator* _Arg)
+    internal static unsafe BeamDirectionAllocator* ForwardBeamDirectionAllocator(BeamDirectionAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.BeamDirectionBuffer* ForwardAnl(std.BeamDirectionBuffer* _Arg)
+    internal static unsafe std.BeamDirectionBuffer* ForwardBeamDirectionBuffer(std.BeamDirectionBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SteelColumnPtrAllocator* ForwardJg(std.SteelColumnPtrAllocator* _Arg)
+    internal static unsafe std.SteelColumnPtrAllocator* ForwardSteelColumnPtrAllocator(std.SteelColumnPtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SteelColumnPtrBuffer* ForwardGg(std.SteelColumnPtrBuffer* _Arg)
+    internal static unsafe std.SteelColumnPtrBuffer* ForwardSteelColumnPtrBuffer(std.SteelColumnPtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.MultiSpanBeamPtrAllocator* ForwardJj(std.MultiSpanBeamPtrAllocator* _Arg)
+    internal static unsafe std.MultiSpanBeamPtrAllocator* ForwardMultiSpanBeamPtrAllocator(std.MultiSpanBeamPtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.MultiSpanBeamPtrBuffer* ForwardGh(std.MultiSpanBeamPtrBuffer* _Arg)
+    internal static unsafe std.MultiSpanBeamPtrBuffer* ForwardMultiSpanBeamPtrBuffer(std.MultiSpanBeamPtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SingleSpanBeamPtrAllocator* ForwardJm(std.SingleSpanBeamPtrAllocator* _Arg)
+    internal static unsafe std.SingleSpanBeamPtrAllocator* ForwardSingleSpanBeamPtrAllocator(std.SingleSpanBeamPtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SingleSpanBeamPtrBuffer* ForwardGi(std.SingleSpanBeamPtrBuffer* _Arg)
+    internal static unsafe std.SingleSpanBeamPtrBuffer* ForwardSingleSpanBeamPtrBuffer(std.SingleSpanBeamPtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SteelTypePtrAllocator* ForwardJp(std.SteelTypePtrAllocator* _Arg)
+    internal static unsafe std.SteelTypePtrAllocator* ForwardSteelTypePtrAllocator(std.SteelTypePtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.SteelTypePtrBuffer* ForwardGj(std.SteelTypePtrBuffer* _Arg)
+    internal static unsafe std.SteelTypePtrBuffer* ForwardSteelTypePtrBuffer(std.SteelTypePtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.ProfileTypePtrAllocator* ForwardJs(std.ProfileTypePtrAllocator* _Arg)
+    internal static unsafe std.ProfileTypePtrAllocator* ForwardProfileTypePtrAllocator(std.ProfileTypePtrAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.ProfileTypePtrBuffer* ForwardGk(std.ProfileTypePtrBuffer* _Arg)
+    internal static unsafe std.ProfileTypePtrBuffer* ForwardProfileTypePtrBuffer(std.ProfileTypePtrBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.DoubleBuffer* MoveHeRangeWithAlloc(std.DoubleTable* self, std.DoubleBuffer* _First, std.DoubleBuffer* _Last, std.DoubleBuffer* _Dest)
+    internal static unsafe std.DoubleBuffer* MoveDoubleBufferRange(std.DoubleTable* self, std.DoubleBuffer* _First, std.DoubleBuffer* _Last, std.DoubleBuffer* _Dest)
     {// copy [_First, _Last) to raw array at _Dest
     	return (UninitializedMoveDoubleBuffers(_First, _Last, _Dest, (std.DoubleBufferAllocator*)self));
     }
     
-    internal static unsafe DoubleAllocator* ForwardLk(DoubleAllocator* _Arg)
+    internal static unsafe DoubleAllocator* ForwardDoubleAllocator(DoubleAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.DoubleBuffer* ForwardHe(std.DoubleBuffer* _Arg)
+    internal static unsafe std.DoubleBuffer* ForwardDoubleBuffer(std.DoubleBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -574,42 +574,42 @@ internal partial class Module1
     	return (_Dest);
     }
     
-    internal static unsafe GeoBarVariantAllocator* ForwardAnyRef(GeoBarVariantAllocator* _Arg)
+    internal static unsafe GeoBarVariantAllocator* ForwardGeoBarVariantAllocatorRef(GeoBarVariantAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe SteelColumnAllocator* ForwardAoaRef(SteelColumnAllocator* _Arg)
+    internal static unsafe SteelColumnAllocator* ForwardSteelColumnAllocatorRef(SteelColumnAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe MultiSpanBeamAllocator* ForwardAocRef(MultiSpanBeamAllocator* _Arg)
+    internal static unsafe MultiSpanBeamAllocator* ForwardMultiSpanBeamAllocatorRef(MultiSpanBeamAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe SingleSpanBeamAllocator* ForwardAoeRef(SingleSpanBeamAllocator* _Arg)
+    internal static unsafe SingleSpanBeamAllocator* ForwardSingleSpanBeamAllocatorRef(SingleSpanBeamAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe IntMinMaxAllocator* ForwardAohRef(IntMinMaxAllocator* _Arg)
+    internal static unsafe IntMinMaxAllocator* ForwardIntMinMaxAllocatorRef(IntMinMaxAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe BeamDirectionAllocator* ForwardAntRef(BeamDirectionAllocator* _Arg)
+    internal static unsafe BeamDirectionAllocator* ForwardBeamDirectionAllocatorRef(BeamDirectionAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.DoubleBufferAllocator* ForwardAozRef(std.DoubleBufferAllocator* _Arg)
+    internal static unsafe std.DoubleBufferAllocator* ForwardDoubleBufferAllocatorRef(std.DoubleBufferAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe DoubleAllocator* ForwardLkRef2(DoubleAllocator* _Arg)
+    internal static unsafe DoubleAllocator* ForwardDoubleAllocatorRefAlt(DoubleAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -619,17 +619,17 @@ internal partial class Module1
     	*_Where += _Off;
     }
     
-    internal static unsafe std.DoubleBuffer* ForwardHeSource(std.DoubleBuffer* _Src)
+    internal static unsafe std.DoubleBuffer* ForwardDoubleBufferSource(std.DoubleBuffer* _Src)
     {	// convert pointer to _Src
     	return (_Src);
     }
     
-    internal static unsafe std.DoubleBuffer* ForwardHePtr(std.DoubleBuffer* _Ptr)
+    internal static unsafe std.DoubleBuffer* ForwardDoubleBufferPtr(std.DoubleBuffer* _Ptr)
     {// convert pointer to _Ptr
     	return (_Ptr);
     }
     
-    internal static unsafe std.DoubleBuffer** AssignHePointer(std.DoubleBuffer** _Dest, std.DoubleBuffer* _Src)
+    internal static unsafe std.DoubleBuffer** AssignDoubleBufferPointer(std.DoubleBuffer** _Dest, std.DoubleBuffer* _Src)
     {
     	*_Dest = _Src;
     	return (_Dest);
@@ -640,12 +640,12 @@ internal partial class Module1
         return tag; 
     }
     
-    internal static unsafe void DestroyHeElement(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr)
+    internal static unsafe void DestroyDoubleBufferElement(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr)
     {// destroy a Value
     	TidyDoubleBuffer(_Ptr);
     }
     
-    internal static unsafe void* DeleteHeBlock(std.DoubleBuffer* self, uint flags)
+    internal static unsafe void* DeleteDoubleBuffer(std.DoubleBuffer* self, uint flags)
     {
     	TidyDoubleBuffer(self);
         if ((flags & 1) != 0)
@@ -653,7 +653,7 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe void CopyHeElements(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
+    internal static unsafe void CopyDoubleBufferElement(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
     {// construct an element from source
     	std.DoubleBuffer* p = _Ptr;
     	try
@@ -668,7 +668,7 @@ internal partial class Module1
     	}
     }
     
-    internal static unsafe std.DoubleBuffer* ForwardHeTarget(std.DoubleBuffer* _Arg)
+    internal static unsafe std.DoubleBuffer* ForwardDoubleBufferTarget(std.DoubleBuffer* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -803,7 +803,7 @@ internal partial class Module1
     {// do nothing at all
     }
     
-    internal static unsafe void NoOpIqRelease(std.WideStringValue* self)
+    internal static unsafe void NoOpWideStringValueRelease(std.WideStringValue* self)
     {// do nothing at all
     }
     
@@ -823,11 +823,11 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe void NoOpBxtyRelease(std.WideStringValue._Bxty* self)
+    internal static unsafe void NoOpWideStringBxtyRelease(std.WideStringValue._Bxty* self)
     {// do nothing at all
     }
     
-    internal static unsafe std.WideStringValue* ReinterpretIhAsIq(std.ih* self)
+    internal static unsafe std.WideStringValue* ReinterpretIhAsWideStringValue(std.ih* self)
     {// return pointer for operator->
     	return ((std.WideStringValue*)(self));
     }
@@ -868,27 +868,27 @@ internal partial class Module1
     	return (!ByteStringsEqual(_Keyval1,_Keyval2));
     }
     
-    internal static unsafe std.WideStringValue* ReinterpretIlAsIq(std.il* self)
+    internal static unsafe std.WideStringValue* ReinterpretIlAsWideStringValue(std.il* self)
     {// return pointer for operator->
     	return ((std.WideStringValue*)(self));
     }
     
-    internal static unsafe std.WideCharAllocator* PassThroughLwAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
+    internal static unsafe std.WideCharAllocator* PassThroughWideCharAllocator(std.WideCharAllocator* self, std.WideCharAllocator* _Al)
     {	// copy constructor
     	return (self);
     }
     
-    internal static unsafe std.WideStringValue* ReinterpretIhAsIqAlt(std.ih* self)
+    internal static unsafe std.WideStringValue* ReinterpretIhAsWideStringValueAlt(std.ih* self)
     {
         return ((std.WideStringValue*)(self));
     }
     
-    internal static unsafe std.WideCharAllocator* ReinterpretIhAsLw(std.ih* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIhAsWideCharAllocator(std.ih* self)
     {
         return ((std.WideCharAllocator*)(self));
     }
     
-    internal static unsafe std.WideCharAllocator* ReinterpretIhAsLwAlt(std.ih* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIhAsWideCharAllocatorAlt(std.ih* self)
     {
         return ((std.WideCharAllocator*)(self));
     }
@@ -913,7 +913,7 @@ internal partial class Module1
     	DeallocateStorage(_Ptr, _Count, 2ul);
     }
     
-    internal static unsafe std.lp* ReinterpretMjAsLp(Block16D* self)
+    internal static unsafe std.lp* ReinterpretBlock16DAsLp(Block16D* self)
     {// return pointer to operator->
     	return (((std.lp*)self));
     }
@@ -929,7 +929,7 @@ internal partial class Module1
     	return to;
     }
     
-    internal static unsafe std.ByteStringEqualTo* ReinterpretLsAsMk(std.ls* self)
+    internal static unsafe std.ByteStringEqualTo* ReinterpretLsAsByteStringEqualTo(std.ls* self)
     {
     	return ((std.ByteStringEqualTo*)self);
     }
@@ -939,22 +939,22 @@ internal partial class Module1
     	return HashByteString((std.ByteStringHash*)self, _Keyval);
     }
     
-    internal static unsafe bool KeyEqualsMk(std.ByteStringEqualTo* self, std.ByteString* _Left, std.ByteString* _Right)
+    internal static unsafe bool KeyEqualsWithEqualTo(std.ByteStringEqualTo* self, std.ByteString* _Left, std.ByteString* _Right)
     {
     	return (ByteStringsEqual(_Left,_Right));
     }
     
-    internal static unsafe std.WideStringValue* ReinterpretIlAsIqAlt(std.il* self)
+    internal static unsafe std.WideStringValue* ReinterpretIlAsWideStringValueAlt(std.il* self)
     {
         return (std.WideStringValue*)((std.ih*)self);
     }
     
-    internal static unsafe std.WideCharAllocator* ReinterpretIlAsLw(std.il* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIlAsWideCharAllocator(std.il* self)
     {
         return ((std.WideCharAllocator*)(self));
     }
     
-    internal static unsafe std.WideCharAllocator* ReinterpretIlAsLwAlt(std.il* self)
+    internal static unsafe std.WideCharAllocator* ReinterpretIlAsWideCharAllocatorAlt(std.il* self)
     {
         return ((std.WideCharAllocator*)(self));
     }
@@ -997,17 +997,17 @@ internal partial class Module1
     	return (((std.mq*)self));
     }
     
-    internal static unsafe std.ByteStringEqualTo* ReinterpretMqAsMk(std.mq* self)
+    internal static unsafe std.ByteStringEqualTo* ReinterpretMqAsByteStringEqualTo(std.mq* self)
     {// return pointer to operator->
     	return (((std.ByteStringEqualTo*)self));
     }
     
-    internal static unsafe std.ByteStringHash* ReinterpretLsAsMr(std.ls* self)
+    internal static unsafe std.ByteStringHash* ReinterpretLsAsByteStringHash(std.ls* self)
     {// return pointer to operator->
     	return (((std.ByteStringHash*)self));
     }
     
-    internal static unsafe ulong MaxLwCount(std.WideCharAllocator* allocator)
+    internal static unsafe ulong MaxWideCharCount(std.WideCharAllocator* allocator)
     {	// return maximum possible length of sequence
     	return (9223372036854775807UL);
     }
@@ -1017,7 +1017,7 @@ internal partial class Module1
     	return ((std.mo**)(self));
     }
     
-    internal static unsafe std.ByteStringHash* ReinterpretMpAsMr(std.mp* self)
+    internal static unsafe std.ByteStringHash* ReinterpretMpAsByteStringHash(std.mp* self)
     {// return pointer to operator->
     	return (((std.ByteStringHash*)self));
     }
@@ -1027,7 +1027,7 @@ internal partial class Module1
     	return (((std.mt*)self));
     }
     
-    internal static unsafe std.mt* ReinterpretMuAsMt(Block24AQ* self)
+    internal static unsafe std.mt* ReinterpretBlock24AQAsMt(Block24AQ* self)
     {// return pointer to operator->
     	return (((std.mt*)self));
     }
@@ -1046,7 +1046,7 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe std.ByteString* CastHaToEm(std.ha* _Val)
+    internal static unsafe std.ByteString* CastHaToByteString(std.ha* _Val)
     {	// return reference
     	return (((std.ByteString*)_Val));
     }
@@ -1061,11 +1061,11 @@ internal partial class Module1
     	return (_Ptr);
     }
     
-    internal static unsafe void NoOpLwPtrAssign(std.WideCharAllocator* allocator, char** _Ptr)
+    internal static unsafe void NoOpWideCharPtrAssign(std.WideCharAllocator* allocator, char** _Ptr)
     {// destroy a char_type
     }
     
-    internal static unsafe std.ByteStringValue* ForwardIr(std.ByteStringValue* _Val)
+    internal static unsafe std.ByteStringValue* ForwardByteStringValue(std.ByteStringValue* _Val)
     {	// return reference
     	return (_Val);
     }
@@ -1080,22 +1080,22 @@ internal partial class Module1
     	*_Ptr = *source;
     }
     
-    internal static unsafe bool KeyEqualsEm(std.ByteString* _Normal, std.ByteString* _Iterator)
+    internal static unsafe bool KeyEqualsByteString(std.ByteString* _Normal, std.ByteString* _Iterator)
     {
     	return (ByteStringsEqual(_Normal,_Iterator));
     }
     
-    internal static unsafe std.ByteAllocator* ForwardKl(std.ByteAllocator* _Arg)
+    internal static unsafe std.ByteAllocator* ForwardByteAllocator(std.ByteAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.WideStringValue._Bxty* ForwardIqBxty(std.WideStringValue._Bxty* _Arg)
+    internal static unsafe std.WideStringValue._Bxty* ForwardWideStringBxty(std.WideStringValue._Bxty* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
     
-    internal static unsafe std.WideCharAllocator* ForwardLw(std.WideCharAllocator* _Arg)
+    internal static unsafe std.WideCharAllocator* ForwardWideCharAllocator(std.WideCharAllocator* _Arg)
     {// forward _Arg to overloaded function
     	return (_Arg);
     }
@@ -1136,65 +1136,65 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.DoubleTable* NodeAtHd(std.DoubleTableBuffer* self, ulong _Pos)
+    internal static unsafe std.DoubleTable* GetDoubleTableAt(std.DoubleTableBuffer* self, ulong _Pos)
     {// return reference to operator*
     	return ((std.DoubleTable*)(((long)(_Pos * 24) + *(long*)self)));
     }
     
-    internal static unsafe std.DoubleTable* CopyHdRangeFromAqy(NativeBlock12* self, std.DoubleTable* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleTable* CopyDoubleTables(NativeBlock12* self, std.DoubleTable* _Ptr, ulong _Count)
     {
     	std.DoubleTableBuffer* _This = *(std.DoubleTableBuffer**)self;
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)_This, d);
     }
     
-    internal static unsafe NativeBlock12* AssignAqyThis(NativeBlock12* self, std.DoubleTableBuffer* _This)
+    internal static unsafe NativeBlock12* InitDoubleTableBufferIterator(NativeBlock12* self, std.DoubleTableBuffer* _This)
     {
     	*(std.DoubleTableBuffer**)self = _This;
     	return self;
     }
     
-    internal static unsafe void ReleaseAre(std.DoubleTableBuffer* self)
+    internal static unsafe void ReleaseDoubleTableBuffer(std.DoubleTableBuffer* self)
     {
         TidyDoubleTableBuffer(self);
     }
     
-    internal static unsafe std.ByteString* EmAtPos(std.ByteStringBuffer* self, ulong _Pos)
+    internal static unsafe std.ByteString* GetByteStringAt(std.ByteStringBuffer* self, ulong _Pos)
     {// return reference to operator*
     	return ((std.ByteString*)(((long)(_Pos * 32) + *(long*)self)));
     }
     
-    internal static unsafe std.ByteString* CopyEmRangeFromAqz(NativeBlock10* self, std.ByteString* _Ptr, ulong _Count)
+    internal static unsafe std.ByteString* CopyByteStrings(NativeBlock10* self, std.ByteString* _Ptr, ulong _Count)
     {
     	std.ByteStringBuffer* _This = *(std.ByteStringBuffer**)self;
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)_This, d);
     }
     
-    internal static unsafe NativeBlock10* AssignAqzThis(NativeBlock10* self, std.ByteStringBuffer* _This)
+    internal static unsafe NativeBlock10* InitByteStringBufferIterator(NativeBlock10* self, std.ByteStringBuffer* _This)
     {
     	*(std.ByteStringBuffer**)self = _This;
     	return self;
     }
     
-    internal static unsafe void ReleaseArf(std.ByteStringBuffer* self)
+    internal static unsafe void ReleaseByteStringBuffer(std.ByteStringBuffer* self)
     {
         TidyByteStringBuffer(self);
     }
     
-    internal static unsafe std.DoubleBuffer* HeAtPos(std.DoubleTable* self, ulong _Pos)
+    internal static unsafe std.DoubleBuffer* GetDoubleBufferAt(std.DoubleTable* self, ulong _Pos)
     {// return reference to operator*
     	return ((std.DoubleBuffer*)(((long)(_Pos * 24) + *(long*)self)));
     }
     
-    internal static unsafe std.DoubleBuffer* CopyHeRangeFromArb(NativeBlock11* self, std.DoubleBuffer* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleBuffer* CopyDoubleBuffers(NativeBlock11* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {
     	std.DoubleTable* _This = *(std.DoubleTable**)self;
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.DoubleBufferAllocator*)_This, d);
     }
     
-    internal static unsafe NativeBlock11* AssignArbThis(NativeBlock11* self, std.DoubleTable* _This)
+    internal static unsafe NativeBlock11* InitDoubleTableIterator(NativeBlock11* self, std.DoubleTable* _This)
     {
     	*(std.DoubleTable**)self = _This;
     	return self;
@@ -1210,90 +1210,90 @@ internal partial class Module1
     	return (_Val);
     }
     
-    internal static unsafe std.DoubleTable** ReinterpretAriAsHd(std.DoubleTableBufferBase* self)
+    internal static unsafe std.DoubleTable** DoubleTableFirstPtr(std.DoubleTableBufferBase* self)
     {
     	return ((std.DoubleTable**)(self));
     }
     
-    internal static unsafe std.DoubleTable** ReinterpretAriAsHdAlt(std.DoubleTableBufferBase* self)
+    internal static unsafe std.DoubleTable** DoubleTableFirstPtrAlt(std.DoubleTableBufferBase* self)
     {
         return ((std.DoubleTable**)(self));
     }
     
-    internal static unsafe std.ByteString** ReinterpretArjAsEm(std.ByteStringBufferBase* self)
+    internal static unsafe std.ByteString** ByteStringFirstPtr(std.ByteStringBufferBase* self)
     {
     	return ((std.ByteString**)(self));
     }
     
-    internal static unsafe std.DoubleTable* CopyHdRange(std.DoubleTableBuffer* self, std.DoubleTable* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleTable* CopyDoubleTablesAlt(std.DoubleTableBuffer* self, std.DoubleTable* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)self, d);
     }
     
-    internal static unsafe std.ByteString* CopyEmRange(std.ByteStringBuffer* self, std.ByteString* _Ptr, ulong _Count)
+    internal static unsafe std.ByteString* CopyByteStringsAlt(std.ByteStringBuffer* self, std.ByteString* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)self, d);
     }
     
-    internal static unsafe std.DoubleBuffer* FillHeRange(std.DoubleTable* self, std.DoubleBuffer* _First, ulong _Count, std.DoubleBuffer* _Val)
+    internal static unsafe std.DoubleBuffer* FillDoubleBuffers(std.DoubleTable* self, std.DoubleBuffer* _First, ulong _Count, std.DoubleBuffer* _Val)
     {	// copy _Val to [_First, _First + _Count)
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.DoubleBufferAllocator*)self, d);
     }
     
-    internal static unsafe std.DoubleBuffer* CopyHeRangeFromHd(std.DoubleTable* self, std.DoubleBuffer* _Ptr, ulong _Count)
+    internal static unsafe std.DoubleBuffer* CopyDoubleBuffersAlt(std.DoubleTable* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
     	AllocatorTag d = new AllocatorTag();
     	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.DoubleBufferAllocator*)self,d);
     }
     
-    internal static unsafe std.ByteString* AppendCharToEm(std.ByteString* self, sbyte _Ch)
+    internal static unsafe std.ByteString* AppendCharToByteString(std.ByteString* self, sbyte _Ch)
     {
     	PushBackByte(self,_Ch);
     	return (self);
     }
     
-    internal static unsafe std.DoubleTableBufferData* ReinterpretAriAsArk(std.DoubleTableBufferBase* self)
+    internal static unsafe std.DoubleTableBufferData* DoubleTablePairBase(std.DoubleTableBufferBase* self)
     {
     	return ((std.DoubleTableBufferData*)(self));
     }
     
-    internal static unsafe std.DoubleTableBufferData* ReinterpretAriAsArkAlt(std.DoubleTableBufferBase* self)
+    internal static unsafe std.DoubleTableBufferData* DoubleTablePairBaseAlt(std.DoubleTableBufferBase* self)
     {
         return ((std.DoubleTableBufferData*)(self));
     }
     
-    internal static unsafe std.DoubleTableAllocator* ReinterpretAriAsArl(std.DoubleTableBufferBase* self)
+    internal static unsafe std.DoubleTableAllocator* DoubleTableAllocatorFromPair(std.DoubleTableBufferBase* self)
     {
     	return ((std.DoubleTableAllocator*)(self));
     }
     
-    internal static unsafe void NoOpAriRelease(std.DoubleTableBufferBase* self)
+    internal static unsafe void NoOpDoubleTableBufferBaseRelease(std.DoubleTableBufferBase* self)
     {// do nothing at all
     }
     
-    internal static unsafe std.ByteStringBufferData* ReinterpretArjAsArm(std.ByteStringBufferBase* self)
+    internal static unsafe std.ByteStringBufferData* ByteStringPairBase(std.ByteStringBufferBase* self)
     {
     	return ((std.ByteStringBufferData*)(self));
     }
     
-    internal static unsafe std.ByteStringAllocator* ReinterpretArjAsArn(std.ByteStringBufferBase* self)
+    internal static unsafe std.ByteStringAllocator* ByteStringAllocatorFromPair(std.ByteStringBufferBase* self)
     {
     	return ((std.ByteStringAllocator*)(self));
     }
     
-    internal static unsafe void NoOpArjRelease(std.ByteStringBufferBase* self)
+    internal static unsafe void NoOpByteStringBufferBaseRelease(std.ByteStringBufferBase* self)
     {// do nothing at all
     }
     
-    internal static unsafe void DeallocateHdBlock(std.DoubleTableAllocator* self, std.DoubleTable* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateDoubleTables(std.DoubleTableAllocator* self, std.DoubleTable* _Ptr, ulong _Count)
     {// deallocate storage for _Count elements
     	DeallocateStorage(_Ptr, _Count, 24ul);
     }
     
-    internal static unsafe void DeallocateEmBlock(std.ByteStringAllocator* self, std.ByteString* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateByteStrings(std.ByteStringAllocator* self, std.ByteString* _Ptr, ulong _Count)
     {
     	DeallocateStorage(_Ptr, _Count, 32ul);
     }

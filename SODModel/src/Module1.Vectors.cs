@@ -157,7 +157,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromKo(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlock(std.Block24AV* allocator)
     {
         std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
         return result;
@@ -191,31 +191,31 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.UIntBufferData* AsUIntAllocator(std.UIntBufferBase* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntBufferData(std.UIntBufferBase* allocator)
     {
         std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.GeneStringBufferData* AsBufferBaseFromKo(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringBufferData* AsBufferBaseFromBlock(std.Block24AV* allocator)
     {
         std.GeneStringBufferData* result = (std.GeneStringBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.StringVariantBufferData* AsStringVariantBaseFromMb(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBaseFromBlock(std.Block24AL* allocator)
     {
         std.StringVariantBufferData* result = (std.StringVariantBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromMb(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromBlock(std.Block24AL* allocator)
     {
         std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
         return result;
     }
 
-    internal static unsafe std.UIntBufferData* AsUIntAllocatorFromLg(std.lg* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntBufferDataFromLg(std.lg* allocator)
     {
         std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
@@ -367,13 +367,13 @@ internal partial class Module1
         UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromKoAlt(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlockAlt(std.Block24AV* allocator)
     {
         std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
         return result;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromMbAlt(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromBlockAlt(std.Block24AL* allocator)
     {
         std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
         return result;
@@ -564,7 +564,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.IntPtrTag* ForwardJdValue(std.IntPtrTag* value)
+    internal static unsafe std.IntPtrTag* ForwardIntPtrTag(std.IntPtrTag* value)
     {
         std.IntPtrTag* result = value;
         return result;
@@ -574,7 +574,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void SwapJe(std.IntBufferBase* value, std.IntBufferBase* _Right)
+    internal static unsafe void SwapIntBufferBase(std.IntBufferBase* value, std.IntBufferBase* _Right)
     {
     }
 
@@ -602,7 +602,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.IntPtrTag* ForwardJdRef(std.IntPtrTag* _Arg)
+    internal static unsafe std.IntPtrTag* ForwardIntPtrTagRef(std.IntPtrTag* _Arg)
     {
         std.IntPtrTag* result = _Arg;
         return result;
@@ -690,13 +690,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.UIntBufferData* AsLhFromJw(std.UIntBufferBase* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntBufferDataAlt(std.UIntBufferBase* allocator)
     {
         std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromJw(std.UIntBufferBase* allocator)
+    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromBase(std.UIntBufferBase* allocator)
     {
         std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
         return result;
@@ -732,7 +732,7 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.UIntBufferData* AsLhFromLg(std.lg* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntBufferDataFromLgAlt(std.lg* allocator)
     {
         std.UIntBufferData* result = (std.UIntBufferData*)allocator;
         return result;
@@ -1156,35 +1156,35 @@ internal partial class Module1
         PushBackInt(buffer, _Val);
     }
 
-    internal static unsafe std.Block02.NativeBlock02* InitAvIterator(std.Block02.NativeBlock02* iterator, std.SteelColumnPtrBuffer* _This)
+    internal static unsafe std.Block02.NativeBlock02* InitSteelColumnPtrIterator(std.Block02.NativeBlock02* iterator, std.SteelColumnPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block02.NativeBlock02* result = iterator;
         return result;
     }
 
-    internal static unsafe std.at.__l2.amz* InitAtIterator(std.at.__l2.amz* iterator, std.MultiSpanBeamPtrBuffer* _This)
+    internal static unsafe std.at.__l2.amz* InitMultiSpanBeamPtrIterator(std.at.__l2.amz* iterator, std.MultiSpanBeamPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.at.__l2.amz* result = iterator;
         return result;
     }
 
-    internal static unsafe std.Block01.NativeBlock01* InitAuIterator(std.Block01.NativeBlock01* iterator, std.SingleSpanBeamPtrBuffer* _This)
+    internal static unsafe std.Block01.NativeBlock01* InitSingleSpanBeamPtrIterator(std.Block01.NativeBlock01* iterator, std.SingleSpanBeamPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block01.NativeBlock01* result = iterator;
         return result;
     }
 
-    internal static unsafe std.Block04.NativeBlock04* InitAxIterator(std.Block04.NativeBlock04* iterator, std.SteelTypePtrBuffer* _This)
+    internal static unsafe std.Block04.NativeBlock04* InitSteelTypePtrIterator(std.Block04.NativeBlock04* iterator, std.SteelTypePtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block04.NativeBlock04* result = iterator;
         return result;
     }
 
-    internal static unsafe std.Block03.NativeBlock03* InitAwIterator(std.Block03.NativeBlock03* iterator, std.ProfileTypePtrBuffer* _This)
+    internal static unsafe std.Block03.NativeBlock03* InitProfileTypePtrIterator(std.Block03.NativeBlock03* iterator, std.ProfileTypePtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.Block03.NativeBlock03* result = iterator;
@@ -1197,7 +1197,7 @@ internal partial class Module1
         return (uint*)result;
     }
 
-    internal static unsafe std.aq.__l2.ane* InitAqIterator(std.aq.__l2.ane* iterator, std.UIntBuffer* _This)
+    internal static unsafe std.aq.__l2.ane* InitUIntBufferIterator(std.aq.__l2.ane* iterator, std.UIntBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.aq.__l2.ane* result = iterator;
@@ -1226,7 +1226,7 @@ internal partial class Module1
         return (SgEngine.ProfileType*)result;
     }
 
-    internal static unsafe std.ar.__l2.cu* InitCuIterator(std.ar.__l2.cu* iterator, std.DoubleBuffer* _This)
+    internal static unsafe std.ar.__l2.cu* InitDoubleBufferIterator(std.ar.__l2.cu* iterator, std.DoubleBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         std.ar.__l2.cu* result = iterator;
@@ -1238,7 +1238,7 @@ internal partial class Module1
         TidyDoubleBuffer(list);
     }
 
-    internal static unsafe std.DoubleAllocator* ForwardLkRef(std.DoubleAllocator* allocator)
+    internal static unsafe std.DoubleAllocator* ForwardDoubleAllocatorRef(std.DoubleAllocator* allocator)
     {
         std.DoubleAllocator* result = allocator;
         return result;
@@ -1251,13 +1251,13 @@ internal partial class Module1
         return (SgEngine.SteelType*)result;
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsAnmPointer(std.ColumnDesignValueTableBase* buffer)
+    internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebind(std.ColumnDesignValueTableBase* buffer)
     {
         std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
         return result;
     }
 
-    internal static unsafe void ResetIzBuffer(std.ColumnDesignValueTableBase* buffer)
+    internal static unsafe void ResetColumnDesignValueTableBase(std.ColumnDesignValueTableBase* buffer)
     {
     }
 
@@ -1452,7 +1452,7 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.DoubleBuffer** AsHePointerPointer(std.DoubleTableBase* buffer)
+    internal static unsafe std.DoubleBuffer** AsDoubleBufferPointerPointer(std.DoubleTableBase* buffer)
     {
         std.DoubleBuffer** result = (std.DoubleBuffer**)buffer;
         return result;
@@ -1513,7 +1513,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsAnmFromMc(std.Block24AS* allocator)
+    internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebindFromBlock(std.Block24AS* allocator)
     {
         std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)allocator;
         return result;
@@ -1531,7 +1531,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsAnmFromIz(std.ColumnDesignValueTableBase* buffer)
+    internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebindFromBase(std.ColumnDesignValueTableBase* buffer)
     {
         std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
         return result;

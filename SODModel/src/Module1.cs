@@ -97,7 +97,7 @@ internal partial class Module1
     /// The stride is 24 bytes, while the elements reached through the result use a 48-byte stride
     /// (see GetColumnDesignValueAt).
     /// </summary>
-    internal static unsafe std.ColumnDesignValueBuffer* GetGcAt(std.ColumnDesignValueTable* self, ulong _Pos) => (std.ColumnDesignValueBuffer*)((long)(_Pos * 24uL) + *(long*)self);
+    internal static unsafe std.ColumnDesignValueBuffer* GetColumnDesignValueBufferAt(std.ColumnDesignValueTable* self, ulong _Pos) => (std.ColumnDesignValueBuffer*)((long)(_Pos * 24uL) + *(long*)self);
 
     /// <summary>
     /// This buffer uses a 48-byte stride, so _Pos 2 resolves to base + 96. There is no bounds
@@ -186,45 +186,45 @@ internal partial class Module1
 
     internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.IntBufferBase* self) => (std.IntPtrTag*)self;
 
-    internal static unsafe std.SteelColumnPtrAllocator* InitSteelColumnAllocator(std.SteelColumnPtrAllocator* self, std.SteelColumnPtrAllocator* _Al) => self;
+    internal static unsafe std.SteelColumnPtrAllocator* InitSteelColumnPtrAllocator(std.SteelColumnPtrAllocator* self, std.SteelColumnPtrAllocator* _Al) => self;
 
     internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.SteelColumnPtrBufferBase* self) => (SteelColumn***)self;
 
     internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.SteelColumnPtrBufferBase* self) => (SteelColumn***)self;
 
-    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPair(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromPair(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* InitMultiSpanBeamAllocator(std.MultiSpanBeamPtrAllocator* self, std.MultiSpanBeamPtrAllocator* _Al) => self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* InitMultiSpanBeamPtrAllocator(std.MultiSpanBeamPtrAllocator* self, std.MultiSpanBeamPtrAllocator* _Al) => self;
 
     internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.MultiSpanBeamPtrBufferBase* self) => (MultiSpanCompositeBeam***)self;
 
     internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.MultiSpanBeamPtrBufferBase* self) => (MultiSpanCompositeBeam***)self;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPair(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromPair(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* InitSingleSpanBeamAllocator(std.SingleSpanBeamPtrAllocator* self, std.SingleSpanBeamPtrAllocator* _Al) => self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* InitSingleSpanBeamPtrAllocator(std.SingleSpanBeamPtrAllocator* self, std.SingleSpanBeamPtrAllocator* _Al) => self;
 
     internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.SingleSpanBeamPtrBufferBase* self) => (SingleSpanCompositeBeam***)self;
 
     internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.SingleSpanBeamPtrBufferBase* self) => (SingleSpanCompositeBeam***)self;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPair(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromPair(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.SteelTypePtrAllocator* InitSteelTypeAllocator(std.SteelTypePtrAllocator* self, std.SteelTypePtrAllocator* _Al) => self;
+    internal static unsafe std.SteelTypePtrAllocator* InitSteelTypePtrAllocator(std.SteelTypePtrAllocator* self, std.SteelTypePtrAllocator* _Al) => self;
 
     internal static unsafe SteelType*** SteelTypeFirstPtr(std.SteelTypePtrBufferBase* self) => (SteelType***)self;
 
     internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.SteelTypePtrBufferBase* self) => (SteelType***)self;
 
-    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPair(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromPair(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe std.ProfileTypePtrAllocator* InitProfileTypeAllocator(std.ProfileTypePtrAllocator* self, std.ProfileTypePtrAllocator* _Al) => self;
+    internal static unsafe std.ProfileTypePtrAllocator* InitProfileTypePtrAllocator(std.ProfileTypePtrAllocator* self, std.ProfileTypePtrAllocator* _Al) => self;
 
     internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.ProfileTypePtrBufferBase* self) => (ProfileType***)self;
 
     internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.ProfileTypePtrBufferBase* self) => (ProfileType***)self;
 
-    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPair(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromPair(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe double** DoubleFirstPtr(std.DoubleBufferBase* self) => (double**)self;
 
@@ -318,13 +318,13 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromBlock(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
     internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBase(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrBufferData*)self;
 
     internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromPairAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromPairAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
 
     internal static unsafe void NoOpSteelColumnPair(std.SteelColumnPtrBufferBase* self)
     {
@@ -352,13 +352,13 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBase(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
     internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromPairAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromPairAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe void NoOpMultiSpanBeamPair(std.MultiSpanBeamPtrBufferBase* self)
     {
@@ -377,13 +377,13 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBase(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
     internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromPairAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromPairAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe void NoOpSingleSpanBeamPair(std.SingleSpanBeamPtrBufferBase* self)
     {
@@ -402,13 +402,13 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromBlock(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBase(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrBufferData*)self;
 
     internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromPairAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromPairAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe void NoOpSteelTypePair(std.SteelTypePtrBufferBase* self)
     {
@@ -427,13 +427,13 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromBlock(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBase(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrBufferData*)self;
 
     internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromPairAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromPairAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe void NoOpProfileTypePair(std.ProfileTypePtrBufferBase* self)
     {
@@ -496,7 +496,7 @@ internal partial class Module1
 
     internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnAllocatorFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
     /// <summary>
     /// This must stay equal to MaxSteelColumnPtrCount because both bound 8-byte pointer slots.
@@ -507,7 +507,7 @@ internal partial class Module1
 
     internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamAllocatorFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
     internal static unsafe ulong MaxMultiSpanBeamCount(std.MultiSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
@@ -515,7 +515,7 @@ internal partial class Module1
 
     internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamAllocatorFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
     internal static unsafe ulong MaxSingleSpanBeamCount(std.SingleSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
@@ -523,7 +523,7 @@ internal partial class Module1
 
     internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.SteelTypePtrAllocator* SteelTypeAllocatorFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
     internal static unsafe ulong MaxSteelTypeCount(std.SteelTypePtrAllocator* allocator) => 2305843009213693951uL;
 
@@ -531,7 +531,7 @@ internal partial class Module1
 
     internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypeAllocatorFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
     internal static unsafe ulong MaxProfileTypeCount(std.ProfileTypePtrAllocator* allocator) => 2305843009213693951uL;
 
@@ -598,15 +598,15 @@ internal partial class Module1
 
     internal static unsafe std.IntPtrTag* IdentityIntAllocator(std.IntPtrTag* _Arg) => _Arg;
 
-    internal static unsafe std.SteelColumnPtrAllocator* IdentitySteelColumnAllocator(std.SteelColumnPtrAllocator* _Arg) => _Arg;
+    internal static unsafe std.SteelColumnPtrAllocator* IdentitySteelColumnPtrAllocator(std.SteelColumnPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityMultiSpanBeamAllocator(std.MultiSpanBeamPtrAllocator* _Arg) => _Arg;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityMultiSpanBeamPtrAllocator(std.MultiSpanBeamPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentitySingleSpanBeamAllocator(std.SingleSpanBeamPtrAllocator* _Arg) => _Arg;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentitySingleSpanBeamPtrAllocator(std.SingleSpanBeamPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.SteelTypePtrAllocator* IdentitySteelTypeAllocator(std.SteelTypePtrAllocator* _Arg) => _Arg;
+    internal static unsafe std.SteelTypePtrAllocator* IdentitySteelTypePtrAllocator(std.SteelTypePtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.ProfileTypePtrAllocator* IdentityProfileTypeAllocator(std.ProfileTypePtrAllocator* _Arg) => _Arg;
+    internal static unsafe std.ProfileTypePtrAllocator* IdentityProfileTypePtrAllocator(std.ProfileTypePtrAllocator* _Arg) => _Arg;
 
     internal static unsafe std.ByteAllocator* IdentityByteAllocator(std.ByteAllocator* _Arg) => _Arg;
 
