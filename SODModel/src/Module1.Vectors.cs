@@ -18,8 +18,7 @@ internal partial class Module1
     internal static unsafe std.Block05.NativeBlock05* InitRawIterator(std.Block05.NativeBlock05* iterator, std.GeneStringBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block05.NativeBlock05* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe void ReleaseRawBuffer(std.GeneStringBuffer* buffer)
@@ -42,15 +41,13 @@ internal partial class Module1
         // allocator for the copy.
         std.StringVariantBuffer* buffer = (std.StringVariantBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        StringVariant* result = UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
-        return result;
+        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
     }
 
     internal static unsafe std.Block09.NativeBlock09* InitStringVariantIterator(std.Block09.NativeBlock09* iterator, std.StringVariantBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block09.NativeBlock09* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe int* GetIntAt2(std.IntBuffer* buffer, ulong _Pos)
@@ -67,22 +64,19 @@ internal partial class Module1
     internal static unsafe std.IntIterator* CopyIntBufferIterator(std.IntBuffer* buffer, std.IntIterator* iterator)
     {
         *(long*)iterator = *(long*)buffer;
-        std.IntIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.IntConstIterator* CopyIntBufferConstIterator(std.IntBuffer* buffer, std.IntConstIterator* iterator)
     {
         *(long*)iterator = *(long*)buffer;
-        std.IntConstIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.ao.__l2.aml* InitIntBufferIterator(std.ao.__l2.aml* iterator, std.IntBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.ao.__l2.aml* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe uint* GetUIntAt(std.UIntBuffer* buffer, ulong _Pos)
@@ -106,8 +100,7 @@ internal partial class Module1
     internal static unsafe GeneString* CopyGeneStrings(std.GeneStringBuffer* buffer, GeneString* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        GeneString* result = UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
-        return result;
+        return UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
     }
 
     internal static unsafe StringVariant** AsStringVariantPointerPointer(std.StringVariantAllocator* allocator)
@@ -119,36 +112,31 @@ internal partial class Module1
     internal static unsafe StringVariant* CopyStringVariants(std.StringVariantBuffer* buffer, StringVariant* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        StringVariant* result = UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
-        return result;
+        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
     }
 
     internal static unsafe std.IntIterator* AdvanceIntIterator(std.IntIterator* iterator, long _Off)
     {
         *(long*)iterator = *(long*)iterator + _Off * 4L;
-        std.IntIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.IntIterator* InitIntIterator(std.IntIterator* iterator, int* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)iterator = (long)_Parg;
-        std.IntIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.IntConstIterator* AdvanceIntConstIterator(std.IntConstIterator* iterator, long _Off)
     {
         *(long*)iterator = *(long*)iterator + _Off * 4L;
-        std.IntConstIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.IntConstIterator* InitIntConstIterator(std.IntConstIterator* iterator, int* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)iterator = (long)_Parg;
-        std.IntConstIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe uint** AsUIntPointerPointer(std.UIntBufferBase* allocator)
@@ -228,8 +216,7 @@ internal partial class Module1
     internal static unsafe std.IntConstIterator* CopyIntRange(std.IntConstIterator* iterator, std.IntIterator _First, std.IntIterator _Last, std.IntConstIterator _Dest)
     {
         CopyIntElements(iterator, _First, _Last, _Dest);
-        std.IntConstIterator* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static void ResetTag(std.DefaultTagSuffix tag)
@@ -238,28 +225,24 @@ internal partial class Module1
 
     internal static unsafe std.IntBufferData* ForwardValue(std.IntBufferData* _Val)
     {
-        std.IntBufferData* result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static unsafe std.IntBufferData* ForwardValueOther(std.IntBufferData* _Val)
     {
-        std.IntBufferData* result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static unsafe GeneString* FillGeneStrings(GeneString* _First, ulong _Count, std.GeneStringAllocator* _Al)
     {
         std.AllocatorTag tag = default;
-        GeneString* result = UninitializedDefaultFillGeneStrings(_First, _Count, _Al, tag);
-        return result;
+        return UninitializedDefaultFillGeneStrings(_First, _Count, _Al, tag);
     }
 
     internal static unsafe StringVariant* FillStringVariants(StringVariant* _First, ulong _Count, std.StringVariantAllocatorBase* _Al)
     {
         std.AllocatorTag tag = default;
-        StringVariant* result = UninitializedDefaultFillStringVariants(_First, _Count, _Al, tag);
-        return result;
+        return UninitializedDefaultFillStringVariants(_First, _Count, _Al, tag);
     }
 
     /// <summary>
@@ -279,23 +262,19 @@ internal partial class Module1
     {
         // A fixed maximum element count that does not depend on the buffer's contents. Requests
         // above it must be rejected before any allocation is made.
-        ulong result = 768614336404564650uL;
-        return result;
+        return 768614336404564650uL;
     }
 
     internal static unsafe GeneString* AllocateGeneStrings(std.GeneStringAllocator* allocator, ulong _Count)
     {
         // Allocates _Count elements of 24 bytes each. The element size here must match the one
         // passed to DeallocateStorage on release, and the 24-byte stride used when indexing.
-        GeneString* @new = (GeneString*)AllocateStorage(_Count, 24uL, true);
-        GeneString* result = @new;
-        return result;
+        return (GeneString*)AllocateStorage(_Count, 24uL, true);
     }
 
     internal static unsafe std.GeneStringAllocator* ForwardGeneStringAllocator(std.GeneStringAllocator* allocator)
     {
-        std.GeneStringAllocator* result = allocator;
-        return result;
+        return allocator;
     }
 
     internal static unsafe void ConstructStringVariantRange(std.StringVariantBuffer* buffer, StringVariant* first, StringVariant* last)
@@ -309,15 +288,12 @@ internal partial class Module1
 
     internal static unsafe ulong GetStringVariantMaxSize(std.StringVariantBuffer* buffer)
     {
-        ulong result = 768614336404564650uL;
-        return result;
+        return 768614336404564650uL;
     }
 
     internal static unsafe StringVariant* AllocateStringVariants(std.StringVariantAllocatorBase* allocator, ulong _Count)
     {
-        StringVariant* @new = (StringVariant*)AllocateStorage(_Count, 24uL, true);
-        StringVariant* result = @new;
-        return result;
+        return (StringVariant*)AllocateStorage(_Count, 24uL, true);
     }
 
     internal static unsafe void DeallocateStringVariants(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, ulong _Count)
@@ -331,8 +307,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetGeneStringMaxSizeAlt(std.GeneStringAllocator* allocator)
     {
-        ulong result = 768614336404564650uL;
-        return result;
+        return 768614336404564650uL;
     }
 
     internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.GeneStringBufferBase* allocator)
@@ -348,8 +323,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetStringVariantMaxSizeAlt(std.StringVariantAllocatorBase* allocator)
     {
-        ulong result = 768614336404564650uL;
-        return result;
+        return 768614336404564650uL;
     }
 
     internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorAlt(std.StringVariantAllocator* allocator)
@@ -381,14 +355,12 @@ internal partial class Module1
 
     internal static unsafe GeneString* ForwardGeneString(GeneString* _Ptr)
     {
-        GeneString* result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal static unsafe StringVariant* ForwardStringVariant(StringVariant* _Ptr)
     {
-        StringVariant* result = _Ptr;
-        return result;
+        return _Ptr;
     }
 
     internal static unsafe int* DerefIntIterator(std.IntIterator* _Iter)
@@ -406,8 +378,7 @@ internal partial class Module1
     internal static unsafe std.IntConstIterator* AssignIntConstIterator(std.IntConstIterator* _Iter, int* _Right)
     {
         *(long*)_Iter = (long)_Right;
-        std.IntConstIterator* result = _Iter;
-        return result;
+        return _Iter;
     }
 
     internal static unsafe void DestroyGeneString(std.GeneStringAllocator* allocator, GeneString* _Ptr)
@@ -419,40 +390,34 @@ internal partial class Module1
 
     internal static unsafe GeneString* ForwardGeneStringPtr(GeneString* _Src)
     {
-        GeneString* result = _Src;
-        return result;
+        return _Src;
     }
 
     internal static unsafe std._Unused_parameter* ForwardUnusedParameter(std._Unused_parameter* parameter, std.DefaultTagSuffix* tag)
     {
-        std._Unused_parameter* result = parameter;
-        return result;
+        return parameter;
     }
 
     internal static unsafe GeneString** AssignGeneStringPointer(GeneString** _Dest, GeneString* _Src)
     {
         *(long*)_Dest = (long)_Src;
-        GeneString** result = _Dest;
-        return result;
+        return _Dest;
     }
 
     internal static unsafe StringVariant* ForwardStringVariantPtr(StringVariant* _Src)
     {
-        StringVariant* result = _Src;
-        return result;
+        return _Src;
     }
 
     internal static unsafe StringVariant** AssignStringVariantPointer(StringVariant** _Dest, StringVariant* _Src)
     {
         *(long*)_Dest = (long)_Src;
-        StringVariant** result = _Dest;
-        return result;
+        return _Dest;
     }
 
     internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTag(std._Really_trivial_ptr_iterator_tag* tag, int** first, int** last)
     {
-        std._Really_trivial_ptr_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     /// <summary>
@@ -468,8 +433,7 @@ internal partial class Module1
             delete(value, 24uL);
         }
 
-        void* result = value;
-        return result;
+        return value;
     }
 
     internal static unsafe void DestroyGeneStringValue(GeneString* value)
@@ -484,20 +448,17 @@ internal partial class Module1
 
     internal static unsafe GeneString* ForwardGeneStringArg(GeneString* _Arg)
     {
-        GeneString* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe StringVariant* ForwardStringVariantArg(StringVariant* _Arg)
     {
-        StringVariant* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTagAlt(std._Really_trivial_ptr_iterator_tag* tag, int** first, int** last)
     {
-        std._Really_trivial_ptr_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe void DestroyStringVariant(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr)
@@ -531,8 +492,7 @@ internal partial class Module1
             delete(value, 24uL);
         }
 
-        void* result = value;
-        return result;
+        return value;
     }
 
     /// <summary>
@@ -542,15 +502,13 @@ internal partial class Module1
     internal static unsafe GeneString* AssignGeneString(GeneString* target, GeneString* source)
     {
         MoveStringVariantBuffer((std.StringVariantBuffer*)target, (std.StringVariantBuffer*)source);
-        GeneString* result = target;
-        return result;
+        return target;
     }
 
     internal static unsafe StringVariant* AssignStringVariant(StringVariant* target, StringVariant* source)
     {
         MoveIntBuffer((std.IntBuffer*)target, (std.IntBuffer*)source);
-        StringVariant* result = target;
-        return result;
+        return target;
     }
 
     internal static unsafe void DestroyStringVariantRef(StringVariant* value)
@@ -560,14 +518,12 @@ internal partial class Module1
 
     internal static unsafe std.StringVariantAllocatorBase* ForwardStringVariantAllocator(std.StringVariantAllocatorBase* allocator)
     {
-        std.StringVariantAllocatorBase* result = allocator;
-        return result;
+        return allocator;
     }
 
     internal static unsafe std.IntPtrTag* ForwardIntPtrTag(std.IntPtrTag* value)
     {
-        std.IntPtrTag* result = value;
-        return result;
+        return value;
     }
 
     internal static unsafe void SwapStringVariantAllocator(std.StringVariantAllocator* allocator, std.StringVariantAllocator* _Right)
@@ -580,44 +536,37 @@ internal partial class Module1
 
     internal static unsafe GeneString* ForwardGeneStringRef(GeneString* _Arg)
     {
-        GeneString* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe StringVariant* ForwardStringVariantRef(StringVariant* _Arg)
     {
-        StringVariant* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std.StringVariantAllocatorBase* ForwardAllocatorRef(std.StringVariantAllocatorBase* _Arg)
     {
-        std.StringVariantAllocatorBase* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std.StringVariantBuffer* ForwardBufferRef(std.StringVariantBuffer* _Arg)
     {
-        std.StringVariantBuffer* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std.IntPtrTag* ForwardIntPtrTagRef(std.IntPtrTag* _Arg)
     {
-        std.IntPtrTag* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std.IntBuffer* ForwardIntBufferRef(std.IntBuffer* _Arg)
     {
-        std.IntBuffer* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std.StringVariantAllocatorBase* ForwardAllocatorRefAlt(std.StringVariantAllocatorBase* _Arg)
     {
-        std.StringVariantAllocatorBase* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -641,8 +590,7 @@ internal partial class Module1
             delete(individual, 88uL);
         }
 
-        void* result = individual;
-        return result;
+        return individual;
     }
 
     /// <summary>
@@ -657,8 +605,7 @@ internal partial class Module1
             delete(population, 112uL);
         }
 
-        void* result = population;
-        return result;
+        return population;
     }
 
     internal static unsafe void ClearUIntBuffer(std.UIntBuffer* buffer)
@@ -668,8 +615,7 @@ internal partial class Module1
 
     internal static unsafe std.AllocatorRefBase* ForwardUIntAllocator(std.AllocatorRefBase* allocator, std.AllocatorRefBase* _Al)
     {
-        std.AllocatorRefBase* result = allocator;
-        return result;
+        return allocator;
     }
 
     internal static unsafe uint** AsUIntPointerPointerAlt(std.UIntBufferBase* allocator)
@@ -714,17 +660,14 @@ internal partial class Module1
     {
         // Fixed maximum count for 4-byte elements. Like the 24-byte limits, it is not derived from
         // the buffer at run time.
-        ulong result = 4611686018427387903uL;
-        return result;
+        return 4611686018427387903uL;
     }
 
     internal static unsafe uint* AllocateUInts(std.AllocatorRefBase* allocator, ulong _Count)
     {
         // Allocates _Count elements of 4 bytes each. The same count and size must be passed to
         // DeallocateUInts.
-        uint* @new = (uint*)AllocateStorage(_Count, 4uL, true);
-        uint* result = @new;
-        return result;
+        return (uint*)AllocateStorage(_Count, 4uL, true);
     }
 
     internal static unsafe void DeallocateUInts(std.AllocatorRefBase* allocator, uint* _Ptr, ulong _Count)
@@ -746,8 +689,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetUIntAllocatorMaxSize(std.AllocatorRefBase* allocator)
     {
-        ulong result = 4611686018427387903uL;
-        return result;
+        return 4611686018427387903uL;
     }
 
     internal static unsafe void ConstructUIntRangeWithAllocator(uint* _First, uint* _Last, std.AllocatorRefBase* _Al)
@@ -756,20 +698,17 @@ internal partial class Module1
 
     internal static unsafe GAIndividual** ForwardIndividualPointer(GAIndividual** _Src)
     {
-        GAIndividual** result = _Src;
-        return result;
+        return _Src;
     }
 
     internal static unsafe uint* ForwardUIntPointer(uint* _Src)
     {
-        uint* result = _Src;
-        return result;
+        return _Src;
     }
 
     internal static unsafe std.AllocatorRefBase* ForwardUIntAllocatorRef(std.AllocatorRefBase* _Arg)
     {
-        std.AllocatorRefBase* result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe void ConstructUIntRangeTagged(uint* first, uint* last, std.AllocatorRefBase* allocator, std.DefaultTagSuffix tag)
@@ -778,15 +717,13 @@ internal partial class Module1
 
     internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTagUInt(std._Really_trivial_ptr_iterator_tag* tag, uint** first, uint** last)
     {
-        std._Really_trivial_ptr_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     internal static unsafe uint** AssignUIntPointer(uint** _Dest, uint* _Src)
     {
         *(long*)_Dest = (long)_Src;
-        uint** result = _Dest;
-        return result;
+        return _Dest;
     }
 
     internal static unsafe void SwapIndividualPointers(GAIndividual** _Left, GAIndividual** _Right)
@@ -800,8 +737,7 @@ internal partial class Module1
 
     internal static unsafe GAIndividual** ForwardIndividualPointerRef(GAIndividual** _Arg)
     {
-        GAIndividual** result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe void SwapIndividualPointersAlt(GAIndividual** _Left, GAIndividual** _Right)
@@ -813,14 +749,12 @@ internal partial class Module1
 
     internal static unsafe GAIndividual*** ForwardIndividualPointerPointer(GAIndividual*** _Arg)
     {
-        GAIndividual*** result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardIteratorTagIndividual(std._Really_trivial_ptr_iterator_tag* tag, GAIndividual*** first, GAIndividual*** last)
     {
-        std._Really_trivial_ptr_iterator_tag* result = tag;
-        return result;
+        return tag;
     }
 
     /// <summary>
@@ -846,8 +780,7 @@ internal partial class Module1
     internal static unsafe long GetCurrentTime(long* _Time)
     {
         // Returns seconds as a 64-bit time value. A non-null _Time also receives the value.
-        long result = _time64(_Time);
-        return result;
+        return _time64(_Time);
     }
 
     internal static unsafe void SeedRandom(std.mt19937_64* engine, ulong _X0)
@@ -869,8 +802,7 @@ internal partial class Module1
             delete(beam, 4832uL);
         }
 
-        void* result = beam;
-        return result;
+        return beam;
     }
 
     /// <summary>
@@ -882,8 +814,7 @@ internal partial class Module1
 
     internal static ulong ForwardLength(ulong _Len)
     {
-        ulong result = _Len;
-        return result;
+        return _Len;
     }
 
     internal static unsafe SgEngine.TopfloorType* GetTopfloorAt(SgEngine.SgTopfloorList* list, int index)
@@ -992,23 +923,20 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignValueAllocator* ForwardColumnDesignValue(std.ColumnDesignValueAllocator* value)
     {
-        std.ColumnDesignValueAllocator* result = value;
-        return result;
+        return value;
     }
 
     internal static unsafe SgEngine.GeoBar* CopyGeoBars(std.Block06.NativeBlock06* iterator, SgEngine.GeoBar* _Dest, ulong _Count)
     {
         std.GeoBarBuffer* list = (std.GeoBarBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.GeoBar* result = UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
     }
 
     internal static unsafe std.Block06.NativeBlock06* InitGeoBarIterator(std.Block06.NativeBlock06* iterator, std.GeoBarBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block06.NativeBlock06* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe void ReleaseGeoBarList(std.GeoBarBuffer* list)
@@ -1025,8 +953,7 @@ internal partial class Module1
     internal static unsafe std.Block16.NativeBlock16* InitFloorTypeIterator(std.Block16.NativeBlock16* iterator, std.FloorTypeBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block16.NativeBlock16* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe void ReleaseFloorTypes(std.FloorTypeBuffer* list)
@@ -1038,15 +965,13 @@ internal partial class Module1
     {
         std.GeoBarVariantBuffer* list = (std.GeoBarVariantBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.GeoBarVariant* result = UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
     }
 
     internal static unsafe std.Block07.NativeBlock07* InitGeoBarVariantIterator(std.Block07.NativeBlock07* iterator, std.GeoBarVariantBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block07.NativeBlock07* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe SgEngine.SteelColumn* GetSteelColumnAt(std.SteelColumnBuffer* list, ulong _Pos)
@@ -1060,15 +985,13 @@ internal partial class Module1
     {
         std.SteelColumnBuffer* list = (std.SteelColumnBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.SteelColumn* result = UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
     }
 
     internal static unsafe std.Block15.NativeBlock15* InitSteelColumnIterator(std.Block15.NativeBlock15* iterator, std.SteelColumnBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block15.NativeBlock15* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam* GetMultiSpanBeamAt(std.MultiSpanBeamBuffer* list, ulong _Pos)
@@ -1082,15 +1005,13 @@ internal partial class Module1
     {
         std.MultiSpanBeamBuffer* list = (std.MultiSpanBeamBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.MultiSpanCompositeBeam* result = UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
     }
 
     internal static unsafe std.Block13.NativeBlock13* InitMultiSpanBeamIterator(std.Block13.NativeBlock13* iterator, std.MultiSpanBeamBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block13.NativeBlock13* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam* GetSingleSpanBeamAt(std.SingleSpanBeamBuffer* list, ulong _Pos)
@@ -1104,15 +1025,13 @@ internal partial class Module1
     {
         std.SingleSpanBeamBuffer* list = (std.SingleSpanBeamBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.SingleSpanCompositeBeam* result = UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
     }
 
     internal static unsafe std.Block14.NativeBlock14* InitSingleSpanBeamIterator(std.Block14.NativeBlock14* iterator, std.SingleSpanBeamBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block14.NativeBlock14* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe SgEngine.IntMinMax* GetIntMinMaxAt(std.IntMinMaxBuffer* list, ulong _Pos)
@@ -1126,15 +1045,13 @@ internal partial class Module1
     {
         std.IntMinMaxBuffer* list = (std.IntMinMaxBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        SgEngine.IntMinMax* result = UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
     }
 
     internal static unsafe std.Block08.NativeBlock08* InitIntMinMaxIterator(std.Block08.NativeBlock08* iterator, std.IntMinMaxBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block08.NativeBlock08* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe SgEngine.BeamDirection* GetBeamDirectionAt(std.BeamDirectionBuffer* list, ulong _Pos)
@@ -1159,36 +1076,31 @@ internal partial class Module1
     internal static unsafe std.Block02.NativeBlock02* InitSteelColumnPtrIterator(std.Block02.NativeBlock02* iterator, std.SteelColumnPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block02.NativeBlock02* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.at.__l2.amz* InitMultiSpanBeamPtrIterator(std.at.__l2.amz* iterator, std.MultiSpanBeamPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.at.__l2.amz* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.Block01.NativeBlock01* InitSingleSpanBeamPtrIterator(std.Block01.NativeBlock01* iterator, std.SingleSpanBeamPtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block01.NativeBlock01* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.Block04.NativeBlock04* InitSteelTypePtrIterator(std.Block04.NativeBlock04* iterator, std.SteelTypePtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block04.NativeBlock04* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe std.Block03.NativeBlock03* InitProfileTypePtrIterator(std.Block03.NativeBlock03* iterator, std.ProfileTypePtrBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.Block03.NativeBlock03* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe uint* GetUIntAtAlt(std.UIntBuffer* buffer, ulong _Pos)
@@ -1200,8 +1112,7 @@ internal partial class Module1
     internal static unsafe std.aq.__l2.ane* InitUIntBufferIterator(std.aq.__l2.ane* iterator, std.UIntBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.aq.__l2.ane* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe SgEngine.SlabType* GetSlabTypeAt(std.SlabTypeBuffer* list, ulong _Pos)
@@ -1229,8 +1140,7 @@ internal partial class Module1
     internal static unsafe std.ar.__l2.cu* InitDoubleBufferIterator(std.ar.__l2.cu* iterator, std.DoubleBuffer* _This)
     {
         *(long*)iterator = (long)_This;
-        std.ar.__l2.cu* result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe void ReleaseDoubleList(std.DoubleBuffer* list)
@@ -1240,8 +1150,7 @@ internal partial class Module1
 
     internal static unsafe std.DoubleAllocator* ForwardDoubleAllocatorRef(std.DoubleAllocator* allocator)
     {
-        std.DoubleAllocator* result = allocator;
-        return result;
+        return allocator;
     }
 
     internal static unsafe SgEngine.SteelType* GetSteelTypeAt(std.SteelTypeBuffer* list, ulong _Pos)
@@ -1265,14 +1174,12 @@ internal partial class Module1
     {
         std.AllocatorTag tag = default;
         // Fills _Count slots with copies of *_Val, using the list as the allocator.
-        std.ColumnDesignValueBuffer* result = UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
-        return result;
+        return UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
     }
 
     internal static unsafe ulong GetSlabMaxSize(std.ColumnDesignValueTable* list)
     {
-        ulong result = 768614336404564650uL;
-        return result;
+        return 768614336404564650uL;
     }
 
     internal static unsafe void DeallocateSlabs(std.ColumnDesignAllocRebind* allocator, std.ColumnDesignValueBuffer* _Ptr, ulong _Count)
@@ -1284,15 +1191,13 @@ internal partial class Module1
     internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueBuffer* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.ColumnDesignValue* result = UninitializedDefaultFillColumnDesignValues(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillColumnDesignValues(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.GeoBar* CopyGeoBarsAlt(std.GeoBarBuffer* list, SgEngine.GeoBar* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.GeoBar* result = UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointer(std.FloorTypeBufferBase* buffer)
@@ -1318,8 +1223,7 @@ internal partial class Module1
     internal static unsafe SgEngine.GeoBarVariant* FillGeoBarVariants(std.GeoBarVariantBuffer* list, SgEngine.GeoBarVariant* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.GeoBarVariant* result = UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.SteelColumn** AsSteelColumnPointerPointer(std.SteelColumnBufferBase* buffer)
@@ -1331,8 +1235,7 @@ internal partial class Module1
     internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.SteelColumnBuffer* list, SgEngine.SteelColumn* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.SteelColumn* result = UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointer(std.MultiSpanBeamBufferBase* buffer)
@@ -1350,8 +1253,7 @@ internal partial class Module1
     internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.MultiSpanBeamBuffer* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.MultiSpanCompositeBeam* result = UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam** AsSingleSpanBeamPointerPointer(std.SingleSpanBeamBufferBase* buffer)
@@ -1367,16 +1269,14 @@ internal partial class Module1
     internal static unsafe SgEngine.SingleSpanCompositeBeam* FillSingleSpanBeams(std.SingleSpanBeamBuffer* list, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.SingleSpanCompositeBeam* result = UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
     }
 
     internal static unsafe ulong GetSingleSpanMaxSize(std.SingleSpanBeamBuffer* list)
     {
         // A fixed maximum count for single-span beams. It is smaller than the other limits because
         // each element is larger.
-        ulong result = 21154523020309118uL;
-        return result;
+        return 21154523020309118uL;
     }
 
     internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointer(std.IntMinMaxBufferBase* buffer)
@@ -1402,8 +1302,7 @@ internal partial class Module1
     internal static unsafe SgEngine.IntMinMax* FillIntMinMaxs(std.IntMinMaxBuffer* list, SgEngine.IntMinMax* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        SgEngine.IntMinMax* result = UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
-        return result;
+        return UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointer(std.BeamDirectionBufferBase* buffer)
@@ -1434,17 +1333,14 @@ internal partial class Module1
 
     internal static unsafe ulong GetBeamDirectionMaxSize(std.BeamDirectionBuffer* list)
     {
-        ulong result = 4611686018427387903uL;
-        return result;
+        return 4611686018427387903uL;
     }
 
     internal static unsafe SgEngine.BeamDirection* AllocateBeamDirections(std.BeamDirectionAllocator* allocator, ulong _Count)
     {
         // Beam directions are stored as 4-byte elements. Allocation and release must use the same
         // count and size.
-        SgEngine.BeamDirection* @new = (SgEngine.BeamDirection*)AllocateStorage(_Count, 4uL, true);
-        SgEngine.BeamDirection* result = @new;
-        return result;
+        return (SgEngine.BeamDirection*)AllocateStorage(_Count, 4uL, true);
     }
 
     internal static unsafe void DeallocateBeamDirections(std.BeamDirectionAllocator* allocator, SgEngine.BeamDirection* _Ptr, ulong _Count)
@@ -1493,8 +1389,7 @@ internal partial class Module1
     internal static unsafe double* FillDoubles(std.DoubleBuffer* list, double* _Dest, ulong _Count, double* _Val)
     {
         std.AllocatorTag tag = default;
-        double* result = UninitializedFillDoubles(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
-        return result;
+        return UninitializedFillDoubles(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
     }
 
     internal static unsafe SgEngine.SteelType** AsSteelTypePointerPointer(std.SteelTypeBufferBase* buffer)
@@ -1521,8 +1416,7 @@ internal partial class Module1
 
     internal static unsafe ulong GetSlabMaxSizeAlt(std.ColumnDesignAllocRebind* allocator)
     {
-        ulong result = 768614336404564650uL;
-        return result;
+        return 768614336404564650uL;
     }
 
     internal static unsafe std.ColumnDesignValueBuffer** AsSlabPointerPointer(std.ColumnDesignValueTableBase* buffer)
@@ -1539,9 +1433,7 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignValueBuffer* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
     {
-        std.ColumnDesignValueBuffer* @new = (std.ColumnDesignValueBuffer*)AllocateStorage(_Count, 24uL, true);
-        std.ColumnDesignValueBuffer* result = @new;
-        return result;
+        return (std.ColumnDesignValueBuffer*)AllocateStorage(_Count, 24uL, true);
     }
 
     internal static unsafe void ConstructColumnDesignRange(std.ColumnDesignValueBuffer* list, SgEngine.ColumnDesignValue* _First, SgEngine.ColumnDesignValue* _Last)
