@@ -31,8 +31,8 @@ internal partial class Module1
         // Each buffer stores its data pointer in its first 8 bytes, and element _Pos lies _Pos *
         // stride bytes past it. With a stride of 24, _Pos = 3 gives base + 72. No bounds check is
         // made here, so callers must keep _Pos below the element count.
-        long result = (long)(_Pos * 24uL) + *(long*)buffer;
-        return (StringVariant*)result;
+        long address = (long)(_Pos * 24uL) + *(long*)buffer;
+        return (StringVariant*)address;
     }
 
     internal static unsafe StringVariant* CopyStringVariantsN(std.Block09.NativeBlock09* iterator, StringVariant* _Dest, ulong _Count)
@@ -53,8 +53,8 @@ internal partial class Module1
     internal static unsafe int* GetIntAt2(std.IntBuffer* buffer, ulong _Pos)
     {
         // Element size 4: for example, _Pos = 5 gives base + 20.
-        long result = (long)(_Pos * 4uL) + *(long*)buffer;
-        return (int*)result;
+        long address = (long)(_Pos * 4uL) + *(long*)buffer;
+        return (int*)address;
     }
 
     /// <summary>
@@ -81,8 +81,8 @@ internal partial class Module1
 
     internal static unsafe uint* GetUIntAt(std.UIntBuffer* buffer, ulong _Pos)
     {
-        long result = (long)(_Pos * 4uL) + *(long*)buffer;
-        return (uint*)result;
+        long address = (long)(_Pos * 4uL) + *(long*)buffer;
+        return (uint*)address;
     }
 
     internal static unsafe GeneString** AsGeneStringPointerPointer(std.GeneStringBufferBase* allocator)
@@ -821,15 +821,15 @@ internal partial class Module1
     {
         // Index is an int and the top-floor stride is 72 bytes, so index 2 gives base + 144. The
         // multiply is done in long, so large indices do not overflow 32 bits.
-        long result = index * 72L + *(long*)list;
-        return (SgEngine.TopfloorType*)result;
+        long address = index * 72L + *(long*)list;
+        return (SgEngine.TopfloorType*)address;
     }
 
     internal static unsafe SgEngine.SlabType* GetSlabAt(SgEngine.SgCompositeSlabList* list, int index)
     {
         // Slab stride is 112 bytes: index 3 gives base + 336.
-        long result = index * 112L + *(long*)list;
-        return (SgEngine.SlabType*)result;
+        long address = index * 112L + *(long*)list;
+        return (SgEngine.SlabType*)address;
     }
 
     /// <summary>
@@ -946,8 +946,8 @@ internal partial class Module1
 
     internal static unsafe SgEngine.FloorType* GetFloorTypeAt(std.FloorTypeBuffer* list, ulong _Pos)
     {
-        long result = (long)(_Pos * 4uL) + *(long*)list;
-        return (SgEngine.FloorType*)result;
+        long address = (long)(_Pos * 4uL) + *(long*)list;
+        return (SgEngine.FloorType*)address;
     }
 
     internal static unsafe std.Block16.NativeBlock16* InitFloorTypeIterator(std.Block16.NativeBlock16* iterator, std.FloorTypeBuffer* _This)
@@ -977,8 +977,8 @@ internal partial class Module1
     internal static unsafe SgEngine.SteelColumn* GetSteelColumnAt(std.SteelColumnBuffer* list, ulong _Pos)
     {
         // Steel column stride is 136 bytes: _Pos = 2 gives base + 272.
-        long result = (long)(_Pos * 136uL) + *(long*)list;
-        return (SgEngine.SteelColumn*)result;
+        long address = (long)(_Pos * 136uL) + *(long*)list;
+        return (SgEngine.SteelColumn*)address;
     }
 
     internal static unsafe SgEngine.SteelColumn* CopySteelColumns(std.Block15.NativeBlock15* iterator, SgEngine.SteelColumn* _Dest, ulong _Count)
@@ -997,8 +997,8 @@ internal partial class Module1
     internal static unsafe SgEngine.MultiSpanCompositeBeam* GetMultiSpanBeamAt(std.MultiSpanBeamBuffer* list, ulong _Pos)
     {
         // Multi-span beam stride is 4832 bytes, the same size DeleteMultiSpanBeam frees.
-        long result = (long)(_Pos * 4832uL) + *(long*)list;
-        return (SgEngine.MultiSpanCompositeBeam*)result;
+        long address = (long)(_Pos * 4832uL) + *(long*)list;
+        return (SgEngine.MultiSpanCompositeBeam*)address;
     }
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam* CopyMultiSpanBeams(std.Block13.NativeBlock13* iterator, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
@@ -1017,8 +1017,8 @@ internal partial class Module1
     internal static unsafe SgEngine.SingleSpanCompositeBeam* GetSingleSpanBeamAt(std.SingleSpanBeamBuffer* list, ulong _Pos)
     {
         // Single-span beam stride is 872 bytes: _Pos = 1 gives base + 872.
-        long result = (long)(_Pos * 872uL) + *(long*)list;
-        return (SgEngine.SingleSpanCompositeBeam*)result;
+        long address = (long)(_Pos * 872uL) + *(long*)list;
+        return (SgEngine.SingleSpanCompositeBeam*)address;
     }
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam* CopySingleSpanBeams(std.Block14.NativeBlock14* iterator, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
@@ -1037,8 +1037,8 @@ internal partial class Module1
     internal static unsafe SgEngine.IntMinMax* GetIntMinMaxAt(std.IntMinMaxBuffer* list, ulong _Pos)
     {
         // IntMinMax stride is 8 bytes, which holds a pair of ints.
-        long result = (long)(_Pos * 8uL) + *(long*)list;
-        return (SgEngine.IntMinMax*)result;
+        long address = (long)(_Pos * 8uL) + *(long*)list;
+        return (SgEngine.IntMinMax*)address;
     }
 
     internal static unsafe SgEngine.IntMinMax* CopyIntMinMaxs(std.Block08.NativeBlock08* iterator, SgEngine.IntMinMax* _Dest, ulong _Count)
@@ -1056,8 +1056,8 @@ internal partial class Module1
 
     internal static unsafe SgEngine.BeamDirection* GetBeamDirectionAt(std.BeamDirectionBuffer* list, ulong _Pos)
     {
-        long result = (long)(_Pos * 4uL) + *(long*)list;
-        return (SgEngine.BeamDirection*)result;
+        long address = (long)(_Pos * 4uL) + *(long*)list;
+        return (SgEngine.BeamDirection*)address;
     }
 
     internal static unsafe void AddBeamDirection(std.BeamDirectionBuffer* list, SgEngine.BeamDirection* _Val)
@@ -1105,8 +1105,8 @@ internal partial class Module1
 
     internal static unsafe uint* GetUIntAtAlt(std.UIntBuffer* buffer, ulong _Pos)
     {
-        long result = (long)(_Pos * 4uL) + *(long*)buffer;
-        return (uint*)result;
+        long address = (long)(_Pos * 4uL) + *(long*)buffer;
+        return (uint*)address;
     }
 
     internal static unsafe std.aq.__l2.ane* InitUIntBufferIterator(std.aq.__l2.ane* iterator, std.UIntBuffer* _This)
@@ -1118,23 +1118,23 @@ internal partial class Module1
     internal static unsafe SgEngine.SlabType* GetSlabTypeAt(std.SlabTypeBuffer* list, ulong _Pos)
     {
         // Repeats the 112-byte slab stride used by GetSlabAt.
-        long result = (long)(_Pos * 112uL) + *(long*)list;
-        return (SgEngine.SlabType*)result;
+        long address = (long)(_Pos * 112uL) + *(long*)list;
+        return (SgEngine.SlabType*)address;
     }
 
     internal static unsafe SgEngine.TopfloorType* GetTopfloorTypeAt(std.TopfloorTypeBuffer* list, ulong _Pos)
     {
         // Repeats the 72-byte top-floor stride used by GetTopfloorAt, so both must change
         // together.
-        long result = (long)(_Pos * 72uL) + *(long*)list;
-        return (SgEngine.TopfloorType*)result;
+        long address = (long)(_Pos * 72uL) + *(long*)list;
+        return (SgEngine.TopfloorType*)address;
     }
 
     internal static unsafe SgEngine.ProfileType* GetProfileTypeAt(std.ProfileTypeBuffer* list, ulong _Pos)
     {
         // Profile stride is 320 bytes: _Pos = 2 gives base + 640.
-        long result = (long)(_Pos * 320uL) + *(long*)list;
-        return (SgEngine.ProfileType*)result;
+        long address = (long)(_Pos * 320uL) + *(long*)list;
+        return (SgEngine.ProfileType*)address;
     }
 
     internal static unsafe std.ar.__l2.cu* InitDoubleBufferIterator(std.ar.__l2.cu* iterator, std.DoubleBuffer* _This)
@@ -1156,8 +1156,8 @@ internal partial class Module1
     internal static unsafe SgEngine.SteelType* GetSteelTypeAt(std.SteelTypeBuffer* list, ulong _Pos)
     {
         // Steel type stride is 48 bytes.
-        long result = (long)(_Pos * 48uL) + *(long*)list;
-        return (SgEngine.SteelType*)result;
+        long address = (long)(_Pos * 48uL) + *(long*)list;
+        return (SgEngine.SteelType*)address;
     }
 
     internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebind(std.ColumnDesignValueTableBase* buffer)
