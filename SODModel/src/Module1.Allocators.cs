@@ -55,7 +55,7 @@ internal partial class Module1
     {
     	TidyColumnDesignValueBuffer(self);
     	if ((flags & 1) != 0)
-    		delete((void*)self, 24ul);
+    		delete(self, 24ul);
         return self; 
     }
     
@@ -63,7 +63,7 @@ internal partial class Module1
     {
     	DestroySingleSpanBeam(self);
     	if ((flags & 1) != 0)
-    		delete((void*)self, 872ul);
+    		delete(self, 872ul);
         return self; 
     }
     
@@ -71,7 +71,7 @@ internal partial class Module1
     {
         DestroyGeoBar(self);
         if ((flags & 1) != 0)
-            delete((void*)self, 456ul);
+            delete(self, 456ul);
         return self; 
     }
     
@@ -187,7 +187,7 @@ internal partial class Module1
     	}
     	catch
     	{	// release partially constructed object, and rethrow exception
-    		delete((void*)p, (void*)_Ptr);
+    		delete(p, _Ptr);
     		throw;
     	}
     }
@@ -201,7 +201,7 @@ internal partial class Module1
     	}
     	catch
     	{// release partially constructed object, and rethrow exception
-    		delete((void*)p, (void*)_Ptr);
+    		delete(p, _Ptr);
     		throw;
     	}
     }
@@ -219,7 +219,7 @@ internal partial class Module1
     {
         DestroyGeoBarVariant(self);
         if ((flags & 1) != 0)
-            delete((void*)self, 272ul);
+            delete(self, 272ul);
         return self; 
     }
     
@@ -227,7 +227,7 @@ internal partial class Module1
     {
     	DestroySteelColumn(self);
     	if ((flags & 1) != 0)
-    		delete((void*)self, 136ul);
+    		delete(self, 136ul);
         return self; 
     }
     
@@ -649,7 +649,7 @@ internal partial class Module1
     {
     	TidyDoubleBuffer(self);
         if ((flags & 1) != 0)
-            delete((void*)self, 24ul);
+            delete(self, 24ul);
         return self; 
     }
     
@@ -663,7 +663,7 @@ internal partial class Module1
     	catch
     	{
     		// release partially constructed object, and rethrow exception
-    		delete((void*)p, (void*)_Ptr);
+    		delete(p, _Ptr);
     		throw;
     	}
     }
@@ -759,7 +759,7 @@ internal partial class Module1
     {
         DestroySgDatabaseContents(self);
         if ((flags & 1) != 0)
-            delete((void*)self, 8ul);
+            delete(self, 8ul);
         return self;
     }
     
@@ -767,7 +767,7 @@ internal partial class Module1
     {
         DestroyGaMasterContents(self);
         if ((flags & 1) != 0)
-            delete((void*)self, 192ul);
+            delete(self, 192ul);
         return self;
     }
     
@@ -775,7 +775,7 @@ internal partial class Module1
     {
         DestroyGaCustomOperation(self);
         if ((flags & 1) != 0)
-            delete((void*)self, 248ul);
+            delete(self, 248ul);
         return self;
     }
     
@@ -1124,7 +1124,7 @@ internal partial class Module1
     	{
     		pointer = (SgEngine.CodeTables*)num;
     		DestroyCodeTables(pointer);
-    		delete((void*)pointer, 520ul);
+    		delete(pointer, 520ul);
     	}
     }
     
@@ -1132,7 +1132,7 @@ internal partial class Module1
     {
     	DestroyCodeTables(self);
     	if ((flags & 1) != 0)
-    		delete((void*)self, 520ul);
+    		delete(self, 520ul);
         return self;
     }
 

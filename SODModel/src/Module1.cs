@@ -16,7 +16,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self)
     {
-        __ExceptionPtrDestroy((void*)self);
+        __ExceptionPtrDestroy(self);
     }
 
     /// <summary>
@@ -26,7 +26,7 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)self, (void*)_Rhs);
+        __ExceptionPtrCopy(self, _Rhs);
         return self;
     }
 
