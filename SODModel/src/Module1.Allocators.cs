@@ -695,9 +695,7 @@ internal partial class Module1
     
     internal static unsafe int ReadMetaOrEof(int* _Meta)
     {	// convert eof to int_type
-    	int e = ((int)(*_Meta));
-    	int retval = (((e) == -1) ? (0) : (e));
-    	return (retval);
+    	return *_Meta == -1 ? 0 : *_Meta;
     }
     
     internal static unsafe bool ReadByteFromFile(sbyte* _Byte, _iobuf* _File)
@@ -1118,11 +1116,9 @@ internal partial class Module1
     
     internal static unsafe void DestroySgDatabaseContents(SgEngine.SgDatabase* self)
     {
-    	SgEngine.CodeTables* pointer;
-    	ulong num = (ulong)*(long*)self;
-    	if (num != 0L)
+    	SgEngine.CodeTables* pointer = *(SgEngine.CodeTables**)self;
+    	if (pointer != null)
     	{
-    		pointer = (SgEngine.CodeTables*)num;
     		DestroyCodeTables(pointer);
     		delete(pointer, 520ul);
     	}

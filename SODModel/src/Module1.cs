@@ -48,7 +48,7 @@ internal partial class Module1
     /// native callers.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreIntsEqual(int* _Left, int* _Right) => *_Left == *_Right ? true : false;
+    internal static unsafe bool AreIntsEqual(int* _Left, int* _Right) => *_Left == *_Right;
 
     internal static int NegativeOneInt() => -1;
 
