@@ -1162,8 +1162,7 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebind(std.ColumnDesignValueTableBase* buffer)
     {
-        std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
-        return result;
+        return (std.ColumnDesignAllocRebind*)buffer;
     }
 
     internal static unsafe void ResetColumnDesignValueTableBase(std.ColumnDesignValueTableBase* buffer)
@@ -1202,14 +1201,12 @@ internal partial class Module1
 
     internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointer(std.FloorTypeBufferBase* buffer)
     {
-        SgEngine.FloorType** result = (SgEngine.FloorType**)buffer;
-        return result;
+        return (SgEngine.FloorType**)buffer;
     }
 
     internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointerAlt(std.FloorTypeBufferBase* buffer)
     {
-        SgEngine.FloorType** result = (SgEngine.FloorType**)buffer;
-        return result;
+        return (SgEngine.FloorType**)buffer;
     }
 
     internal static unsafe void ResetFloorTypeBuffer(std.FloorTypeBufferBase* buffer)
@@ -1228,8 +1225,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SteelColumn** AsSteelColumnPointerPointer(std.SteelColumnBufferBase* buffer)
     {
-        SgEngine.SteelColumn** result = (SgEngine.SteelColumn**)buffer;
-        return result;
+        return (SgEngine.SteelColumn**)buffer;
     }
 
     internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.SteelColumnBuffer* list, SgEngine.SteelColumn* _Dest, ulong _Count)
@@ -1240,14 +1236,12 @@ internal partial class Module1
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointer(std.MultiSpanBeamBufferBase* buffer)
     {
-        SgEngine.MultiSpanCompositeBeam** result = (SgEngine.MultiSpanCompositeBeam**)buffer;
-        return result;
+        return (SgEngine.MultiSpanCompositeBeam**)buffer;
     }
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointerAlt(std.MultiSpanBeamBufferBase* buffer)
     {
-        SgEngine.MultiSpanCompositeBeam** result = (SgEngine.MultiSpanCompositeBeam**)buffer;
-        return result;
+        return (SgEngine.MultiSpanCompositeBeam**)buffer;
     }
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.MultiSpanBeamBuffer* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
@@ -1258,8 +1252,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam** AsSingleSpanBeamPointerPointer(std.SingleSpanBeamBufferBase* buffer)
     {
-        SgEngine.SingleSpanCompositeBeam** result = (SgEngine.SingleSpanCompositeBeam**)buffer;
-        return result;
+        return (SgEngine.SingleSpanCompositeBeam**)buffer;
     }
 
     internal static unsafe void ResetSingleSpanBuffer(std.SingleSpanBeamBufferBase* buffer)
@@ -1281,14 +1274,12 @@ internal partial class Module1
 
     internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointer(std.IntMinMaxBufferBase* buffer)
     {
-        SgEngine.IntMinMax** result = (SgEngine.IntMinMax**)buffer;
-        return result;
+        return (SgEngine.IntMinMax**)buffer;
     }
 
     internal static unsafe SgEngine.IntMinMax** AsIntMinMaxPointerPointerAlt(std.IntMinMaxBufferBase* buffer)
     {
-        SgEngine.IntMinMax** result = (SgEngine.IntMinMax**)buffer;
-        return result;
+        return (SgEngine.IntMinMax**)buffer;
     }
 
     internal static unsafe void ResetIntMinMaxBuffer(std.IntMinMaxBufferBase* buffer)
@@ -1307,20 +1298,17 @@ internal partial class Module1
 
     internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointer(std.BeamDirectionBufferBase* buffer)
     {
-        SgEngine.BeamDirection** result = (SgEngine.BeamDirection**)buffer;
-        return result;
+        return (SgEngine.BeamDirection**)buffer;
     }
 
     internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointerAlt(std.BeamDirectionBufferBase* buffer)
     {
-        SgEngine.BeamDirection** result = (SgEngine.BeamDirection**)buffer;
-        return result;
+        return (SgEngine.BeamDirection**)buffer;
     }
 
     internal static unsafe std.BeamDirectionAllocator* AsBeamDirectionAllocator(std.BeamDirectionBufferBase* buffer)
     {
-        std.BeamDirectionAllocator* result = (std.BeamDirectionAllocator*)buffer;
-        return result;
+        return (std.BeamDirectionAllocator*)buffer;
     }
 
     internal static unsafe void ResetBeamDirectionBuffer(std.BeamDirectionBufferBase* buffer)
@@ -1350,14 +1338,12 @@ internal partial class Module1
 
     internal static unsafe std.DoubleBuffer** AsDoubleBufferPointerPointer(std.DoubleTableBase* buffer)
     {
-        std.DoubleBuffer** result = (std.DoubleBuffer**)buffer;
-        return result;
+        return (std.DoubleBuffer**)buffer;
     }
 
     internal static unsafe double** AsDoublePointerPointer(std.DoubleBufferBase* buffer)
     {
-        double** result = (double**)buffer;
-        return result;
+        return (double**)buffer;
     }
 
     internal static unsafe void ResetDoubleBuffer(std.DoubleBufferBase* buffer)
@@ -1366,20 +1352,17 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SlabType** AsSlabTypePointerPointer(std.SlabTypeBufferBase* buffer)
     {
-        SgEngine.SlabType** result = (SgEngine.SlabType**)buffer;
-        return result;
+        return (SgEngine.SlabType**)buffer;
     }
 
     internal static unsafe SgEngine.TopfloorType** AsTopfloorTypePointerPointer(std.TopfloorTypeBufferBase* buffer)
     {
-        SgEngine.TopfloorType** result = (SgEngine.TopfloorType**)buffer;
-        return result;
+        return (SgEngine.TopfloorType**)buffer;
     }
 
     internal static unsafe SgEngine.ProfileType** AsProfileTypePointerPointer(std.ProfileTypeBufferBase* buffer)
     {
-        SgEngine.ProfileType** result = (SgEngine.ProfileType**)buffer;
-        return result;
+        return (SgEngine.ProfileType**)buffer;
     }
 
     internal static unsafe void ConstructDoubleRange(std.DoubleBuffer* list, double* _First, double* _Last)
@@ -1394,14 +1377,12 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SteelType** AsSteelTypePointerPointer(std.SteelTypeBufferBase* buffer)
     {
-        SgEngine.SteelType** result = (SgEngine.SteelType**)buffer;
-        return result;
+        return (SgEngine.SteelType**)buffer;
     }
 
     internal static unsafe std.ColumnDesignValueAllocator* AsColumnDesignValuePointer(std.ColumnDesignValuePtrAllocator* allocator)
     {
-        std.ColumnDesignValueAllocator* result = (std.ColumnDesignValueAllocator*)allocator;
-        return result;
+        return (std.ColumnDesignValueAllocator*)allocator;
     }
 
     internal static unsafe void ResetColumnDesignBuffer(std.ColumnDesignValuePtrAllocator* allocator)
@@ -1410,8 +1391,7 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebindFromBlock(std.Block24AS* allocator)
     {
-        std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)allocator;
-        return result;
+        return (std.ColumnDesignAllocRebind*)allocator;
     }
 
     internal static unsafe ulong GetSlabMaxSizeAlt(std.ColumnDesignAllocRebind* allocator)
@@ -1421,14 +1401,12 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignValueBuffer** AsSlabPointerPointer(std.ColumnDesignValueTableBase* buffer)
     {
-        std.ColumnDesignValueBuffer** result = (std.ColumnDesignValueBuffer**)buffer;
-        return result;
+        return (std.ColumnDesignValueBuffer**)buffer;
     }
 
     internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebindFromBase(std.ColumnDesignValueTableBase* buffer)
     {
-        std.ColumnDesignAllocRebind* result = (std.ColumnDesignAllocRebind*)buffer;
-        return result;
+        return (std.ColumnDesignAllocRebind*)buffer;
     }
 
     internal static unsafe std.ColumnDesignValueBuffer* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
