@@ -41,7 +41,7 @@ internal partial class Module1
         // allocator for the copy.
         std.StringVariantBuffer* buffer = (std.StringVariantBuffer*)*(long*)iterator;
         std.AllocatorTag tag = default;
-        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
+        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocator*)buffer, tag);
     }
 
     internal static unsafe std.Block09.NativeBlock09* InitStringVariantIterator(std.Block09.NativeBlock09* iterator, std.StringVariantBuffer* _This)
@@ -85,15 +85,15 @@ internal partial class Module1
         return (uint*)address;
     }
 
-    internal static unsafe GeneString** AsGeneStringPointerPointer(std.GeneStringBufferBase* allocator)
+    internal static unsafe GeneString** AsGeneStringPointerPointer(std.GeneStringBufferBase* buffer)
     {
-        GeneString** result = (GeneString**)allocator;
+        GeneString** result = (GeneString**)buffer;
         return result;
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocator(std.GeneStringBufferBase* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocator(std.GeneStringBufferBase* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
         return result;
     }
 
@@ -103,16 +103,16 @@ internal partial class Module1
         return UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
     }
 
-    internal static unsafe StringVariant** AsStringVariantPointerPointer(std.StringVariantAllocator* allocator)
+    internal static unsafe StringVariant** AsStringVariantPointerPointer(std.StringVariantBufferBase* buffer)
     {
-        StringVariant** result = (StringVariant**)allocator;
+        StringVariant** result = (StringVariant**)buffer;
         return result;
     }
 
     internal static unsafe StringVariant* CopyStringVariants(std.StringVariantBuffer* buffer, StringVariant* _Dest, ulong _Count)
     {
         std.AllocatorTag tag = default;
-        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocatorBase*)buffer, tag);
+        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocator*)buffer, tag);
     }
 
     internal static unsafe std.IntIterator* AdvanceIntIterator(std.IntIterator* iterator, long _Off)
@@ -139,25 +139,25 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe uint** AsUIntPointerPointer(std.UIntBufferBase* allocator)
+    internal static unsafe uint** AsUIntPointerPointer(std.UIntBufferBase* buffer)
     {
-        uint** result = (uint**)allocator;
+        uint** result = (uint**)buffer;
         return result;
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlock(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlock(std.Block24AV* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe std.GeneStringBufferData* AsBufferBase(std.GeneStringBufferBase* allocator)
+    internal static unsafe std.GeneStringBufferData* AsBufferBase(std.GeneStringBufferBase* buffer)
     {
-        std.GeneStringBufferData* result = (std.GeneStringBufferData*)allocator;
+        std.GeneStringBufferData* result = (std.GeneStringBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe void ResetGeneStringAllocator(std.GeneStringBufferBase* allocator)
+    internal static unsafe void ResetGeneStringAllocator(std.GeneStringBufferBase* buffer)
     {
     }
 
@@ -167,39 +167,39 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
-    internal static unsafe std.StringVariantBufferData* AsStringVariantBase(std.StringVariantAllocator* allocator)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBase(std.StringVariantBufferBase* buffer)
     {
-        std.StringVariantBufferData* result = (std.StringVariantBufferData*)allocator;
+        std.StringVariantBufferData* result = (std.StringVariantBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocator(std.StringVariantAllocator* allocator)
+    internal static unsafe std.StringVariantAllocator* AsStringVariantAllocator(std.StringVariantBufferBase* buffer)
     {
-        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe std.UIntBufferData* AsUIntBufferData(std.UIntBufferBase* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntBufferData(std.UIntBufferBase* buffer)
     {
-        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
+        std.UIntBufferData* result = (std.UIntBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe std.GeneStringBufferData* AsBufferBaseFromBlock(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringBufferData* AsBufferBaseFromBlock(std.Block24AV* buffer)
     {
-        std.GeneStringBufferData* result = (std.GeneStringBufferData*)allocator;
+        std.GeneStringBufferData* result = (std.GeneStringBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe std.StringVariantBufferData* AsStringVariantBaseFromBlock(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBaseFromBlock(std.Block24AL* buffer)
     {
-        std.StringVariantBufferData* result = (std.StringVariantBufferData*)allocator;
+        std.StringVariantBufferData* result = (std.StringVariantBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromBlock(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantAllocator* AsStringVariantAllocatorFromBlock(std.Block24AL* buffer)
     {
-        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
         return result;
     }
 
@@ -239,7 +239,7 @@ internal partial class Module1
         return UninitializedDefaultFillGeneStrings(_First, _Count, _Al, tag);
     }
 
-    internal static unsafe StringVariant* FillStringVariants(StringVariant* _First, ulong _Count, std.StringVariantAllocatorBase* _Al)
+    internal static unsafe StringVariant* FillStringVariants(StringVariant* _First, ulong _Count, std.StringVariantAllocator* _Al)
     {
         std.AllocatorTag tag = default;
         return UninitializedDefaultFillStringVariants(_First, _Count, _Al, tag);
@@ -283,7 +283,7 @@ internal partial class Module1
 
     internal static unsafe void CopyStringVariantRange(std.StringVariantBuffer* buffer, StringVariant* _First, StringVariant* _Last, StringVariant* _Dest)
     {
-        UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
+        UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocator*)buffer);
     }
 
     internal static unsafe ulong GetStringVariantMaxSize(std.StringVariantBuffer* buffer)
@@ -291,12 +291,12 @@ internal partial class Module1
         return 768614336404564650uL;
     }
 
-    internal static unsafe StringVariant* AllocateStringVariants(std.StringVariantAllocatorBase* allocator, ulong _Count)
+    internal static unsafe StringVariant* AllocateStringVariants(std.StringVariantAllocator* allocator, ulong _Count)
     {
         return (StringVariant*)AllocateStorage(_Count, 24uL, true);
     }
 
-    internal static unsafe void DeallocateStringVariants(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateStringVariants(std.StringVariantAllocator* allocator, StringVariant* _Ptr, ulong _Count)
     {
         DeallocateStorage(_Ptr, _Count, 24uL);
     }
@@ -310,9 +310,9 @@ internal partial class Module1
         return 768614336404564650uL;
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.GeneStringBufferBase* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.GeneStringBufferBase* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
         return result;
     }
 
@@ -321,35 +321,35 @@ internal partial class Module1
         UninitializedCopyGeneStrings(_First, _Last, _Dest, (std.GeneStringAllocator*)buffer);
     }
 
-    internal static unsafe ulong GetStringVariantMaxSizeAlt(std.StringVariantAllocatorBase* allocator)
+    internal static unsafe ulong GetStringVariantMaxSizeAlt(std.StringVariantAllocator* allocator)
     {
         return 768614336404564650uL;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorAlt(std.StringVariantAllocator* allocator)
+    internal static unsafe std.StringVariantAllocator* AsStringVariantAllocatorAlt(std.StringVariantBufferBase* buffer)
     {
-        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe void ResetStringVariantAllocator(std.StringVariantAllocator* allocator)
+    internal static unsafe void ResetStringVariantAllocator(std.StringVariantBufferBase* buffer)
     {
     }
 
     internal static unsafe void CopyStringVariantRangeTagged(std.StringVariantBuffer* buffer, StringVariant* _First, StringVariant* _Last, StringVariant* _Dest, std.DefaultTagSuffix tag)
     {
-        UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocatorBase*)buffer);
+        UninitializedCopyStringVariants(_First, _Last, _Dest, (std.StringVariantAllocator*)buffer);
     }
 
-    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlockAlt(std.Block24AV* allocator)
+    internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlockAlt(std.Block24AV* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)allocator;
+        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* AsStringVariantAllocatorFromBlockAlt(std.Block24AL* allocator)
+    internal static unsafe std.StringVariantAllocator* AsStringVariantAllocatorFromBlockAlt(std.Block24AL* buffer)
     {
-        std.StringVariantAllocatorBase* result = (std.StringVariantAllocatorBase*)allocator;
+        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
         return result;
     }
 
@@ -461,7 +461,7 @@ internal partial class Module1
         return tag;
     }
 
-    internal static unsafe void DestroyStringVariant(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr)
+    internal static unsafe void DestroyStringVariant(std.StringVariantAllocator* allocator, StringVariant* _Ptr)
     {
         // StringVariant destruction reinterprets the element as an IntBuffer, so the two must
         // share a leading layout.
@@ -475,7 +475,7 @@ internal partial class Module1
         MoveStringVariantBuffer((std.StringVariantBuffer*)_Ptr, (std.StringVariantBuffer*)source);
     }
 
-    internal static unsafe void MoveStringVariant(std.StringVariantAllocatorBase* allocator, StringVariant* _Ptr, StringVariant* source)
+    internal static unsafe void MoveStringVariant(std.StringVariantAllocator* allocator, StringVariant* _Ptr, StringVariant* source)
     {
         MoveIntBuffer((std.IntBuffer*)_Ptr, (std.IntBuffer*)source);
     }
@@ -516,17 +516,17 @@ internal partial class Module1
         TidyIntBuffer((std.IntBuffer*)value);
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* ForwardStringVariantAllocator(std.StringVariantAllocatorBase* allocator)
+    internal static unsafe std.StringVariantAllocator* ForwardStringVariantAllocator(std.StringVariantAllocator* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe std.IntPtrTag* ForwardIntPtrTag(std.IntPtrTag* value)
+    internal static unsafe std.IntAllocator* ForwardIntAllocator(std.IntAllocator* value)
     {
         return value;
     }
 
-    internal static unsafe void SwapStringVariantAllocator(std.StringVariantAllocator* allocator, std.StringVariantAllocator* _Right)
+    internal static unsafe void SwapStringVariantAllocator(std.StringVariantBufferBase* allocator, std.StringVariantBufferBase* _Right)
     {
     }
 
@@ -544,7 +544,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* ForwardAllocatorRef(std.StringVariantAllocatorBase* _Arg)
+    internal static unsafe std.StringVariantAllocator* ForwardAllocatorRef(std.StringVariantAllocator* _Arg)
     {
         return _Arg;
     }
@@ -554,7 +554,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.IntPtrTag* ForwardIntPtrTagRef(std.IntPtrTag* _Arg)
+    internal static unsafe std.IntAllocator* ForwardIntAllocatorRef(std.IntAllocator* _Arg)
     {
         return _Arg;
     }
@@ -564,7 +564,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.StringVariantAllocatorBase* ForwardAllocatorRefAlt(std.StringVariantAllocatorBase* _Arg)
+    internal static unsafe std.StringVariantAllocator* ForwardAllocatorRefAlt(std.StringVariantAllocator* _Arg)
     {
         return _Arg;
     }
@@ -613,42 +613,42 @@ internal partial class Module1
         TidyUIntBuffer(buffer);
     }
 
-    internal static unsafe std.AllocatorRefBase* ForwardUIntAllocator(std.AllocatorRefBase* allocator, std.AllocatorRefBase* _Al)
+    internal static unsafe std.UIntAllocator* ForwardUIntAllocator(std.UIntAllocator* allocator, std.UIntAllocator* _Al)
     {
         return allocator;
     }
 
-    internal static unsafe uint** AsUIntPointerPointerAlt(std.UIntBufferBase* allocator)
+    internal static unsafe uint** AsUIntPointerPointerAlt(std.UIntBufferBase* buffer)
     {
-        uint** result = (uint**)allocator;
+        uint** result = (uint**)buffer;
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorAlt(std.UIntBufferBase* allocator)
+    internal static unsafe std.UIntAllocator* AsUIntAllocatorAlt(std.UIntBufferBase* buffer)
     {
-        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        std.UIntAllocator* result = (std.UIntAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromLgAlt(std.lg* allocator)
+    internal static unsafe std.UIntAllocator* AsUIntAllocatorFromLgAlt(std.lg* allocator)
     {
-        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        std.UIntAllocator* result = (std.UIntAllocator*)allocator;
         return result;
     }
 
-    internal static unsafe std.UIntBufferData* AsUIntBufferDataAlt(std.UIntBufferBase* allocator)
+    internal static unsafe std.UIntBufferData* AsUIntBufferDataAlt(std.UIntBufferBase* buffer)
     {
-        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
+        std.UIntBufferData* result = (std.UIntBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromBase(std.UIntBufferBase* allocator)
+    internal static unsafe std.UIntAllocator* AsUIntAllocatorFromBase(std.UIntBufferBase* buffer)
     {
-        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        std.UIntAllocator* result = (std.UIntAllocator*)buffer;
         return result;
     }
 
-    internal static unsafe void ResetUIntAllocator(std.UIntBufferBase* allocator)
+    internal static unsafe void ResetUIntAllocator(std.UIntBufferBase* buffer)
     {
     }
 
@@ -663,14 +663,14 @@ internal partial class Module1
         return 4611686018427387903uL;
     }
 
-    internal static unsafe uint* AllocateUInts(std.AllocatorRefBase* allocator, ulong _Count)
+    internal static unsafe uint* AllocateUInts(std.UIntAllocator* allocator, ulong _Count)
     {
         // Allocates _Count elements of 4 bytes each. The same count and size must be passed to
         // DeallocateUInts.
         return (uint*)AllocateStorage(_Count, 4uL, true);
     }
 
-    internal static unsafe void DeallocateUInts(std.AllocatorRefBase* allocator, uint* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateUInts(std.UIntAllocator* allocator, uint* _Ptr, ulong _Count)
     {
         DeallocateStorage(_Ptr, _Count, 4uL);
     }
@@ -681,18 +681,18 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.AllocatorRefBase* AsUIntAllocatorFromLgBase(std.lg* allocator)
+    internal static unsafe std.UIntAllocator* AsUIntAllocatorFromLgBase(std.lg* allocator)
     {
-        std.AllocatorRefBase* result = (std.AllocatorRefBase*)allocator;
+        std.UIntAllocator* result = (std.UIntAllocator*)allocator;
         return result;
     }
 
-    internal static unsafe ulong GetUIntAllocatorMaxSize(std.AllocatorRefBase* allocator)
+    internal static unsafe ulong GetUIntAllocatorMaxSize(std.UIntAllocator* allocator)
     {
         return 4611686018427387903uL;
     }
 
-    internal static unsafe void ConstructUIntRangeWithAllocator(uint* _First, uint* _Last, std.AllocatorRefBase* _Al)
+    internal static unsafe void ConstructUIntRangeWithAllocator(uint* _First, uint* _Last, std.UIntAllocator* _Al)
     {
     }
 
@@ -706,12 +706,12 @@ internal partial class Module1
         return _Src;
     }
 
-    internal static unsafe std.AllocatorRefBase* ForwardUIntAllocatorRef(std.AllocatorRefBase* _Arg)
+    internal static unsafe std.UIntAllocator* ForwardUIntAllocatorRef(std.UIntAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void ConstructUIntRangeTagged(uint* first, uint* last, std.AllocatorRefBase* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void ConstructUIntRangeTagged(uint* first, uint* last, std.UIntAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
@@ -730,9 +730,9 @@ internal partial class Module1
     {
         // Only the two pointers are exchanged; the individuals they refer to are never moved or
         // copied.
-        long num = *(long*)_Left;
+        long saved = *(long*)_Left;
         *(long*)_Left = *(long*)_Right;
-        *(long*)_Right = num;
+        *(long*)_Right = saved;
     }
 
     internal static unsafe GAIndividual** ForwardIndividualPointerRef(GAIndividual** _Arg)
@@ -742,9 +742,9 @@ internal partial class Module1
 
     internal static unsafe void SwapIndividualPointersAlt(GAIndividual** _Left, GAIndividual** _Right)
     {
-        long num = *(long*)_Left;
+        long saved = *(long*)_Left;
         *(long*)_Left = *(long*)_Right;
-        *(long*)_Right = num;
+        *(long*)_Right = saved;
     }
 
     internal static unsafe GAIndividual*** ForwardIndividualPointerPointer(GAIndividual*** _Arg)
@@ -911,12 +911,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ReleaseTopfloorList(std.ColumnDesignValueTable* list)
+    internal static unsafe void ReleaseColumnDesignValueTable(std.ColumnDesignValueTable* list)
     {
         TidyColumnDesignValueTable(list);
     }
 
-    internal static unsafe void ReleaseSlabList(std.ColumnDesignValueBuffer* list)
+    internal static unsafe void ReleaseColumnDesignValueBuffer(std.ColumnDesignValueBuffer* list)
     {
         TidyColumnDesignValueBuffer(list);
     }
@@ -1160,30 +1160,30 @@ internal partial class Module1
         return (SgEngine.SteelType*)address;
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebind(std.ColumnDesignValueTableBase* buffer)
+    internal static unsafe std.ColumnDesignValueBufferAllocator* AsColumnDesignValueBufferAllocator(std.ColumnDesignValueTableBase* buffer)
     {
-        return (std.ColumnDesignAllocRebind*)buffer;
+        return (std.ColumnDesignValueBufferAllocator*)buffer;
     }
 
     internal static unsafe void ResetColumnDesignValueTableBase(std.ColumnDesignValueTableBase* buffer)
     {
     }
 
-    internal static unsafe std.ColumnDesignValueBuffer* FillSlabs(std.ColumnDesignValueTable* list, std.ColumnDesignValueBuffer* _Dest, ulong _Count, std.ColumnDesignValueBuffer* _Val)
+    internal static unsafe std.ColumnDesignValueBuffer* FillColumnDesignValueBuffers(std.ColumnDesignValueTable* list, std.ColumnDesignValueBuffer* _Dest, ulong _Count, std.ColumnDesignValueBuffer* _Val)
     {
         std.AllocatorTag tag = default;
         // Fills _Count slots with copies of *_Val, using the list as the allocator.
-        return UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignAllocRebind*)list, tag);
+        return UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignValueBufferAllocator*)list, tag);
     }
 
-    internal static unsafe ulong GetSlabMaxSize(std.ColumnDesignValueTable* list)
+    internal static unsafe ulong GetColumnDesignValueBufferMaxSize(std.ColumnDesignValueTable* list)
     {
         return 768614336404564650uL;
     }
 
-    internal static unsafe void DeallocateSlabs(std.ColumnDesignAllocRebind* allocator, std.ColumnDesignValueBuffer* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateColumnDesignValueBuffers(std.ColumnDesignValueBufferAllocator* allocator, std.ColumnDesignValueBuffer* _Ptr, ulong _Count)
     {
-        // These elements are 24 bytes each, matching AllocateSlabs.
+        // These elements are 24 bytes each, matching AllocateColumnDesignValueBuffers.
         DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
@@ -1380,36 +1380,36 @@ internal partial class Module1
         return (SgEngine.SteelType**)buffer;
     }
 
-    internal static unsafe std.ColumnDesignValueAllocator* AsColumnDesignValuePointer(std.ColumnDesignValuePtrAllocator* allocator)
+    internal static unsafe std.ColumnDesignValueAllocator* AsColumnDesignValueAllocator(std.ColumnDesignValueBufferBase* buffer)
     {
-        return (std.ColumnDesignValueAllocator*)allocator;
+        return (std.ColumnDesignValueAllocator*)buffer;
     }
 
-    internal static unsafe void ResetColumnDesignBuffer(std.ColumnDesignValuePtrAllocator* allocator)
+    internal static unsafe void ResetColumnDesignBuffer(std.ColumnDesignValueBufferBase* buffer)
     {
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebindFromBlock(std.Block24AS* allocator)
+    internal static unsafe std.ColumnDesignValueBufferAllocator* AsColumnDesignValueBufferAllocatorFromBlock(std.Block24AS* buffer)
     {
-        return (std.ColumnDesignAllocRebind*)allocator;
+        return (std.ColumnDesignValueBufferAllocator*)buffer;
     }
 
-    internal static unsafe ulong GetSlabMaxSizeAlt(std.ColumnDesignAllocRebind* allocator)
+    internal static unsafe ulong GetColumnDesignValueBufferMaxSizeAlt(std.ColumnDesignValueBufferAllocator* allocator)
     {
         return 768614336404564650uL;
     }
 
-    internal static unsafe std.ColumnDesignValueBuffer** AsSlabPointerPointer(std.ColumnDesignValueTableBase* buffer)
+    internal static unsafe std.ColumnDesignValueBuffer** AsColumnDesignValueBufferPointerPointer(std.ColumnDesignValueTableBase* buffer)
     {
         return (std.ColumnDesignValueBuffer**)buffer;
     }
 
-    internal static unsafe std.ColumnDesignAllocRebind* AsColumnDesignAllocRebindFromBase(std.ColumnDesignValueTableBase* buffer)
+    internal static unsafe std.ColumnDesignValueBufferAllocator* AsColumnDesignValueBufferAllocatorFromBase(std.ColumnDesignValueTableBase* buffer)
     {
-        return (std.ColumnDesignAllocRebind*)buffer;
+        return (std.ColumnDesignValueBufferAllocator*)buffer;
     }
 
-    internal static unsafe std.ColumnDesignValueBuffer* AllocateSlabs(std.ColumnDesignAllocRebind* allocator, ulong _Count)
+    internal static unsafe std.ColumnDesignValueBuffer* AllocateColumnDesignValueBuffers(std.ColumnDesignValueBufferAllocator* allocator, ulong _Count)
     {
         return (std.ColumnDesignValueBuffer*)AllocateStorage(_Count, 24uL, true);
     }

@@ -164,13 +164,13 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe ColumnDesignValue** ColumnDesignValueFirstPtr(std.ColumnDesignValuePtrAllocator* self) => (ColumnDesignValue**)self;
+    internal static unsafe ColumnDesignValue** ColumnDesignValueFirstPtr(std.ColumnDesignValueBufferBase* self) => (ColumnDesignValue**)self;
 
     internal static unsafe GeneString** GeneStringFirstPtr(std.GeneStringBufferBase* self) => (GeneString**)self;
 
-    internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantAllocator* self) => (StringVariant**)self;
+    internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantBufferBase* self) => (StringVariant**)self;
 
-    internal static unsafe std.ColumnDesignValueBuffer** ColumnDesignAllocFirstPtr(std.ColumnDesignValueTableBase* self) => (std.ColumnDesignValueBuffer**)self;
+    internal static unsafe std.ColumnDesignValueBuffer** ColumnDesignValueBufferFirstPtr(std.ColumnDesignValueTableBase* self) => (std.ColumnDesignValueBuffer**)self;
 
     internal static unsafe GeoBar** GeoBarFirstPtr(std.GeoBarBufferBase* self) => (GeoBar**)self;
 
@@ -178,13 +178,13 @@ internal partial class Module1
 
     internal static unsafe GeoBarVariant** GeoBarVariantFirstPtr(std.GeoBarVariantBufferBase* self) => (GeoBarVariant**)self;
 
-    internal static unsafe std.IntPtrTag* InitIntAllocator(std.IntPtrTag* self, std.IntPtrTag* _Al) => self;
+    internal static unsafe std.IntAllocator* InitIntAllocator(std.IntAllocator* self, std.IntAllocator* _Al) => self;
 
     internal static unsafe int** IntFirstPtr(std.IntBufferBase* self) => (int**)self;
 
     internal static unsafe int** IntFirstPtrAlt(std.IntBufferBase* self) => (int**)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.IntBufferBase* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromPair(std.IntBufferBase* self) => (std.IntAllocator*)self;
 
     internal static unsafe std.SteelColumnPtrAllocator* InitSteelColumnPtrAllocator(std.SteelColumnPtrAllocator* self, std.SteelColumnPtrAllocator* _Al) => self;
 
@@ -271,27 +271,27 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 1uL);
     }
 
-    internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBase(std.ColumnDesignValuePtrAllocator* self) => (std.AllocatorOwnerBase*)self;
+    internal static unsafe std.ColumnDesignValueBufferData* ColumnDesignValuePairBase(std.ColumnDesignValueBufferBase* self) => (std.ColumnDesignValueBufferData*)self;
 
     internal static unsafe std.GeneStringBufferData* GeneStringPairBase(std.GeneStringBufferBase* self) => (std.GeneStringBufferData*)self;
 
-    internal static unsafe std.StringVariantBufferData* StringVariantPairBase(std.StringVariantAllocator* self) => (std.StringVariantBufferData*)self;
+    internal static unsafe std.StringVariantBufferData* StringVariantPairBase(std.StringVariantBufferBase* self) => (std.StringVariantBufferData*)self;
 
-    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBase(std.ColumnDesignValueTableBase* self) => (std.AllocatorRebindBase*)self;
+    internal static unsafe std.ColumnDesignValueTableData* ColumnDesignValueTablePairBase(std.ColumnDesignValueTableBase* self) => (std.ColumnDesignValueTableData*)self;
 
     internal static unsafe std.GeoBarBufferData* GeoBarPairBase(std.GeoBarBufferBase* self) => (std.GeoBarBufferData*)self;
 
     internal static unsafe std.GeoBarBufferData* GeoBarPairBaseAlt(std.GeoBarBufferBase* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBase(std.GeoBarVariantBufferBase* self) => (std.ObjectAllocatorBase*)self;
+    internal static unsafe std.GeoBarVariantBufferData* GeoBarVariantPairBase(std.GeoBarVariantBufferBase* self) => (std.GeoBarVariantBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromBlock(std.Block24AP* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromBlock(std.Block24AP* self) => (std.IntAllocator*)self;
 
     internal static unsafe std.IntBufferData* IntPairBase(std.IntBufferBase* self) => (std.IntBufferData*)self;
 
     internal static unsafe std.IntBufferData* IntPairBaseAlt(std.IntBufferBase* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromPairAlt(std.IntBufferBase* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromPairAlt(std.IntBufferBase* self) => (std.IntAllocator*)self;
 
     internal static unsafe void NoOpIntPair(std.IntBufferBase* self)
     {
@@ -310,9 +310,9 @@ internal partial class Module1
     /// <summary>
     /// The element size 4 is sizeof(int), and it must match DeallocateInts.
     /// </summary>
-    internal static unsafe int* AllocateInts(std.IntPtrTag* self, ulong _Count) => (int*)AllocateStorage(_Count, 4uL, true);
+    internal static unsafe int* AllocateInts(std.IntAllocator* self, ulong _Count) => (int*)AllocateStorage(_Count, 4uL, true);
 
-    internal static unsafe void DeallocateInts(std.IntPtrTag* self, int* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateInts(std.IntAllocator* self, int* _Ptr, ulong _Count)
     {
         // The size 4 must match the size used when this block was allocated in AllocateInts.
         DeallocateStorage(_Ptr, _Count, 4uL);
@@ -467,30 +467,30 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong MaxByteCount(std.ByteAllocator* allocator) => ulong.MaxValue;
 
-    internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBaseFromBlock(std.Block24V* self) => (std.AllocatorOwnerBase*)self;
+    internal static unsafe std.ColumnDesignValueBufferData* ColumnDesignValuePairBaseFromBlock(std.Block24V* self) => (std.ColumnDesignValueBufferData*)self;
 
     internal static unsafe std.GeneStringBufferData* GeneStringPairBaseFromBlock(std.Block24AV* self) => (std.GeneStringBufferData*)self;
 
     internal static unsafe std.StringVariantBufferData* StringVariantPairBaseFromBlock(std.Block24AL* self) => (std.StringVariantBufferData*)self;
 
-    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBaseFromBlock(std.Block24AS* self) => (std.AllocatorRebindBase*)self;
+    internal static unsafe std.ColumnDesignValueTableData* ColumnDesignValueTablePairBaseFromBlock(std.Block24AS* self) => (std.ColumnDesignValueTableData*)self;
 
     internal static unsafe std.GeoBarBufferData* GeoBarPairBaseFromBlock(std.Block24W* self) => (std.GeoBarBufferData*)self;
 
     internal static unsafe std.GeoBarBufferData* GeoBarPairBaseFromBlockAlt(std.Block24W* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBaseFromBlock(std.Block24X* self) => (std.ObjectAllocatorBase*)self;
+    internal static unsafe std.GeoBarVariantBufferData* GeoBarVariantPairBaseFromBlock(std.Block24X* self) => (std.GeoBarVariantBufferData*)self;
 
     internal static unsafe std.IntBufferData* IntPairBaseFromBlock(std.Block24AP* self) => (std.IntBufferData*)self;
 
     internal static unsafe std.IntBufferData* IntPairBaseFromBlockAlt(std.Block24AP* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromBlockAlt(std.Block24AP* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromBlockAlt(std.Block24AP* self) => (std.IntAllocator*)self;
 
     /// <summary>
     /// This must stay equal to MaxIntCount because both bound the same 4-byte int storage.
     /// </summary>
-    internal static unsafe ulong MaxIntCountAlt(std.IntPtrTag* allocator) => 4611686018427387903uL;
+    internal static unsafe ulong MaxIntCountAlt(std.IntAllocator* allocator) => 4611686018427387903uL;
 
     internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseFromBlock(std.Block24AG* self) => (std.SteelColumnPtrBufferData*)self;
 
@@ -567,7 +567,7 @@ internal partial class Module1
     /// <summary>
     /// Ints have no destructors, so there is nothing to run over the range.
     /// </summary>
-    internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.IntPtrTag* _Al)
+    internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.IntAllocator* _Al)
     {
     }
 
@@ -596,7 +596,7 @@ internal partial class Module1
 
     internal static unsafe std.ByteStringValue._Bxty* IdentityBxty(std.ByteStringValue._Bxty* self) => self;
 
-    internal static unsafe std.IntPtrTag* IdentityIntAllocator(std.IntPtrTag* _Arg) => _Arg;
+    internal static unsafe std.IntAllocator* IdentityIntAllocator(std.IntAllocator* _Arg) => _Arg;
 
     internal static unsafe std.SteelColumnPtrAllocator* IdentitySteelColumnPtrAllocator(std.SteelColumnPtrAllocator* _Arg) => _Arg;
 
@@ -612,7 +612,7 @@ internal partial class Module1
 
     internal static unsafe sbyte** IdentityByteHandleArg(sbyte** _Arg) => _Arg;
 
-    internal static unsafe void UninitializedCopyInts(int* first, int* last, std.IntPtrTag* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopyInts(int* first, int* last, std.IntAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 

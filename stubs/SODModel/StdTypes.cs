@@ -9,9 +9,6 @@ namespace std
     internal struct _Iterator_base12 { }
     internal struct _Really_trivial_ptr_iterator_tag { }
     internal struct _Unused_parameter { }
-    internal struct AllocatorOwnerBase { }
-    internal struct AllocatorRebindBase { }
-    internal struct AllocatorRefBase { }
     internal struct AllocatorTag { }
     internal struct ao { internal struct __l2 { internal struct aml { } } }
     internal struct aox { }
@@ -66,12 +63,14 @@ namespace std
     internal struct ByteStringHash { }
     internal struct ByteStringPair { }
     internal struct ByteStringValue { internal struct _Bxty { } }
-    internal struct ColumnDesignAllocRebind { }
     internal struct ColumnDesignValueAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueBuffer { }
-    internal struct ColumnDesignValuePtrAllocator { }
+    internal struct ColumnDesignValueBufferAllocator { }
+    internal struct ColumnDesignValueBufferBase { }
+    internal struct ColumnDesignValueBufferData { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ColumnDesignValueTable { }
     internal struct ColumnDesignValueTableBase { }
+    internal struct ColumnDesignValueTableData { }
     internal struct cz { }
     internal struct DefaultTagSuffix { }
     internal struct DoubleAllocator { }
@@ -101,6 +100,7 @@ namespace std
     internal struct GeoBarVariantAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct GeoBarVariantBuffer { }
     internal struct GeoBarVariantBufferBase { }
+    internal struct GeoBarVariantBufferData { }
     internal struct gn { }
     internal struct gz { }
     internal struct ha { }
@@ -109,6 +109,7 @@ namespace std
     internal struct ia { internal struct _Sentry_base { } internal struct sentry { } }
     internal struct ih { }
     internal struct il { }
+    internal struct IntAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct IntBuffer { }
     internal struct IntBufferBase { }
     internal struct IntBufferData { }
@@ -117,7 +118,6 @@ namespace std
     internal struct IntMinMaxAllocator { }
     internal struct IntMinMaxBuffer { }
     internal struct IntMinMaxBufferBase { }
-    internal struct IntPtrTag { }
     internal struct kb { }
     internal struct ke { }
     internal struct lg { }
@@ -141,7 +141,6 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct MultiSpanBeamPtrBuffer { }
     internal struct MultiSpanBeamPtrBufferBase { }
     internal struct MultiSpanBeamPtrBufferData { }
-    internal struct ObjectAllocatorBase { }
     internal struct ProfileTypeBuffer { }
     internal struct ProfileTypeBufferBase { }
     internal struct ProfileTypePtrAllocator { }
@@ -172,11 +171,12 @@ namespace std
     internal struct SteelTypePtrBufferBase { }
     internal struct SteelTypePtrBufferData { }
     internal struct StringVariantAllocator { }
-    internal struct StringVariantAllocatorBase { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct StringVariantBuffer { }
+    internal struct StringVariantBufferBase { }
     internal struct StringVariantBufferData { }
     internal struct TopfloorTypeBuffer { }
     internal struct TopfloorTypeBufferBase { }
+    internal struct UIntAllocator { }
     [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct UIntBuffer { }
     internal struct UIntBufferBase { }
     internal struct UIntBufferData { }
