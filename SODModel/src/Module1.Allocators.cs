@@ -168,17 +168,17 @@ internal partial class Module1
     	DestroyMultiSpanBeam(_Ptr);
     }
     
-    internal static unsafe void CopyGeoBarRange(GeoBarAllocator* allocator, SgEngine.GeoBar* _Ptr, SgEngine.GeoBar* source)
+    internal static unsafe void ConstructGeoBar(GeoBarAllocator* allocator, SgEngine.GeoBar* _Ptr, SgEngine.GeoBar* source)
     {// construct a GeoBar from source
     	CopyGeoBar(_Ptr, source);
     }
     
-    internal static unsafe void CopyGeoBarVariantRange(GeoBarVariantAllocator* allocator, SgEngine.GeoBarVariant* _Ptr, SgEngine.GeoBarVariant* source)
+    internal static unsafe void ConstructGeoBarVariant(GeoBarVariantAllocator* allocator, SgEngine.GeoBarVariant* _Ptr, SgEngine.GeoBarVariant* source)
     {// construct a GeoBarVariant from source
     	CopyGeoBarVariant(_Ptr, source);
     }
     
-    internal static unsafe void CopySteelColumnRange(SteelColumnAllocator* allocator, SgEngine.SteelColumn* _Ptr, SgEngine.SteelColumn* source)
+    internal static unsafe void ConstructSteelColumn(SteelColumnAllocator* allocator, SgEngine.SteelColumn* _Ptr, SgEngine.SteelColumn* source)
     {// construct a SteelColumn from source
     	SgEngine.SteelColumn* p = _Ptr;
     	try
@@ -192,7 +192,7 @@ internal partial class Module1
     	}
     }
     
-    internal static unsafe void CopyMultiSpanBeamRange(MultiSpanBeamAllocator* allocator, SgEngine.MultiSpanCompositeBeam* _Ptr, SgEngine.MultiSpanCompositeBeam* source)
+    internal static unsafe void ConstructMultiSpanBeam(MultiSpanBeamAllocator* allocator, SgEngine.MultiSpanCompositeBeam* _Ptr, SgEngine.MultiSpanCompositeBeam* source)
     {// construct a MultiSpanCompositeBeam from source
     	SgEngine.MultiSpanCompositeBeam* p = _Ptr;
     	try
@@ -653,7 +653,7 @@ internal partial class Module1
         return self; 
     }
     
-    internal static unsafe void CopyDoubleBufferElement(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
+    internal static unsafe void ConstructDoubleBuffer(std.DoubleBufferAllocator* allocator, std.DoubleBuffer* _Ptr, std.DoubleBuffer* source)
     {// construct an element from source
     	std.DoubleBuffer* p = _Ptr;
     	try
