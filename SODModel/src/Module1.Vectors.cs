@@ -365,14 +365,12 @@ internal partial class Module1
 
     internal static unsafe int* DerefIntIterator(std.IntIterator* _Iter)
     {
-        int* result = (int*)*(long*)_Iter;
-        return result;
+        return (int*)*(long*)_Iter;
     }
 
     internal static unsafe int* DerefIntConstIterator(std.IntConstIterator* _Iter)
     {
-        int* result = (int*)*(long*)_Iter;
-        return result;
+        return (int*)*(long*)_Iter;
     }
 
     internal static unsafe std.IntConstIterator* AssignIntConstIterator(std.IntConstIterator* _Iter, int* _Right)
@@ -763,8 +761,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int* MinIntPointer(int* _Left, int* _Right)
     {
-        int* result = (*_Right >= *_Left) ? _Left : _Right;
-        return result;
+        return (*_Right >= *_Left) ? _Left : _Right;
     }
 
     /// <summary>
@@ -773,8 +770,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int* MaxIntPointer(int* _Left, int* _Right)
     {
-        int* result = (*_Left >= *_Right) ? _Left : _Right;
-        return result;
+        return (*_Left >= *_Right) ? _Left : _Right;
     }
 
     internal static unsafe long GetCurrentTime(long* _Time)
@@ -877,8 +873,7 @@ internal partial class Module1
         // fyk is compared for exact equality, so a grade such as 460.0000001 falls to the non-460
         // value. b = 0 makes h / b infinite (or NaN when h is also 0). Infinity counts as above
         // 1.2, while NaN fails the comparison and takes the at-or-below branch.
-        double result = (!(h / b > 1.2)) ? ((!(fyk == 460.0)) ? 0.34 : 0.21) : ((!(fyk == 460.0)) ? 0.21 : 0.13);
-        return result;
+        return (!(h / b > 1.2)) ? ((!(fyk == 460.0)) ? 0.34 : 0.21) : ((!(fyk == 460.0)) ? 0.21 : 0.13);
     }
 
     /// <summary>
@@ -891,9 +886,8 @@ internal partial class Module1
         // The limit is the float 1.2 widened to double (1.2000000476837158), slightly above the
         // double 1.2. A ratio of exactly 1.2, or one a hair above it, therefore stays in the first
         // branch here too. For example, h = 240, b = 200 gives 1.2 and returns 0.49 for fyk 355.
-        double result = (!(h / b > (double)1.2000000476837158f)) ? ((!(fyk == 460.0)) ? 0.49000000953674316 : 0.20999999344348907)
+        return (!(h / b > (double)1.2000000476837158f)) ? ((!(fyk == 460.0)) ? 0.49000000953674316 : 0.20999999344348907)
             : ((!(fyk == 460.0)) ? 0.3400000035762787 : 0.12999999523162842);
-        return result;
     }
 
     /// <summary>
@@ -903,8 +897,7 @@ internal partial class Module1
     /// </summary>
     internal static double GetSimpleShearFactor(double h, double b)
     {
-        double result = (!(h / b > 2.0)) ? 0.20999999344348907 : 0.3400000035762787;
-        return result;
+        return (!(h / b > 2.0)) ? 0.20999999344348907 : 0.3400000035762787;
     }
 
     internal static unsafe void ResetBuildingDecoder(SgEngine.SgBuildingDecoder* decoder)
