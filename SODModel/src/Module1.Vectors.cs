@@ -15,18 +15,18 @@ internal partial class Module1
     /// Iterator wrappers in this file hold a single 8-byte field. Initialising one stores the
     /// container's address, not its data pointer, so the container must outlive the iterator.
     /// </summary>
-    internal static unsafe std.Block05.NativeBlock05* InitRawIterator(std.Block05.NativeBlock05* iterator, std.GeneStringBuffer* _This)
+    internal static unsafe std.Block05.NativeBlock05* InitGeneStringIterator(std.Block05.NativeBlock05* iterator, std.GeneStringBuffer* _This)
     {
         *(long*)iterator = (long)_This;
         return iterator;
     }
 
-    internal static unsafe void ReleaseRawBuffer(std.GeneStringBuffer* buffer)
+    internal static unsafe void ReleaseGeneStringBuffer(std.GeneStringBuffer* buffer)
     {
         TidyGeneStringBuffer(buffer);
     }
 
-    internal static unsafe StringVariant* GetStringVariantAt2(std.StringVariantBuffer* buffer, ulong _Pos)
+    internal static unsafe StringVariant* GetStringVariantAtAlt(std.StringVariantBuffer* buffer, ulong _Pos)
     {
         // Each buffer stores its data pointer in its first 8 bytes, and element _Pos lies _Pos *
         // stride bytes past it. With a stride of 24, _Pos = 3 gives base + 72. No bounds check is
@@ -50,7 +50,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe int* GetIntAt2(std.IntBuffer* buffer, ulong _Pos)
+    internal static unsafe int* GetIntAtAlt(std.IntBuffer* buffer, ulong _Pos)
     {
         // Element size 4: for example, _Pos = 5 gives base + 20.
         long address = (long)(_Pos * 4uL) + *(long*)buffer;
@@ -151,7 +151,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.GeneStringBufferData* AsBufferBase(std.GeneStringBufferBase* buffer)
+    internal static unsafe std.GeneStringBufferData* AsGeneStringBufferData(std.GeneStringBufferBase* buffer)
     {
         std.GeneStringBufferData* result = (std.GeneStringBufferData*)buffer;
         return result;
@@ -167,7 +167,7 @@ internal partial class Module1
         DeallocateStorage(_Ptr, _Count, 24uL);
     }
 
-    internal static unsafe std.StringVariantBufferData* AsStringVariantBase(std.StringVariantBufferBase* buffer)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBufferData(std.StringVariantBufferBase* buffer)
     {
         std.StringVariantBufferData* result = (std.StringVariantBufferData*)buffer;
         return result;
@@ -185,13 +185,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.GeneStringBufferData* AsBufferBaseFromBlock(std.Block24AV* buffer)
+    internal static unsafe std.GeneStringBufferData* AsGeneStringBufferDataFromBlock(std.Block24AV* buffer)
     {
         std.GeneStringBufferData* result = (std.GeneStringBufferData*)buffer;
         return result;
     }
 
-    internal static unsafe std.StringVariantBufferData* AsStringVariantBaseFromBlock(std.Block24AL* buffer)
+    internal static unsafe std.StringVariantBufferData* AsStringVariantBufferDataFromBlock(std.Block24AL* buffer)
     {
         std.StringVariantBufferData* result = (std.StringVariantBufferData*)buffer;
         return result;
@@ -223,12 +223,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.IntBufferData* ForwardValue(std.IntBufferData* _Val)
+    internal static unsafe std.IntBufferData* ForwardIntBufferData(std.IntBufferData* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.IntBufferData* ForwardValueOther(std.IntBufferData* _Val)
+    internal static unsafe std.IntBufferData* ForwardIntBufferDataAlt(std.IntBufferData* _Val)
     {
         return _Val;
     }
@@ -542,12 +542,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.StringVariantAllocator* ForwardAllocatorRef(std.StringVariantAllocator* _Arg)
+    internal static unsafe std.StringVariantAllocator* ForwardStringVariantAllocatorRef(std.StringVariantAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.StringVariantBuffer* ForwardBufferRef(std.StringVariantBuffer* _Arg)
+    internal static unsafe std.StringVariantBuffer* ForwardStringVariantBufferRef(std.StringVariantBuffer* _Arg)
     {
         return _Arg;
     }
@@ -562,7 +562,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.StringVariantAllocator* ForwardAllocatorRefAlt(std.StringVariantAllocator* _Arg)
+    internal static unsafe std.StringVariantAllocator* ForwardStringVariantAllocatorRefAlt(std.StringVariantAllocator* _Arg)
     {
         return _Arg;
     }
