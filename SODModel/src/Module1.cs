@@ -16,7 +16,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self)
     {
-        __ExceptionPtrDestroy((void*)self);
+        __ExceptionPtrDestroy(self);
     }
 
     /// <summary>
@@ -26,7 +26,7 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)self, (void*)_Rhs);
+        __ExceptionPtrCopy(self, _Rhs);
         return self;
     }
 
@@ -48,7 +48,7 @@ internal partial class Module1
     /// native callers.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreIntsEqual(int* _Left, int* _Right) => *_Left == *_Right ? true : false;
+    internal static unsafe bool AreIntsEqual(int* _Left, int* _Right) => *_Left == *_Right;
 
     internal static int NegativeOneInt() => -1;
 
@@ -97,62 +97,62 @@ internal partial class Module1
     /// The stride is 24 bytes, while the elements reached through the result use a 48-byte stride
     /// (see GetColumnDesignValueAt).
     /// </summary>
-    internal static unsafe std.ColumnDesignValueAllocBase* GetGcAt(std.gb* self, ulong _Pos) => (std.ColumnDesignValueAllocBase*)((long)(_Pos * 24uL) + *(long*)self);
+    internal static unsafe std.ColumnDesignValueBuffer* GetColumnDesignValueBufferAt(std.ColumnDesignValueTable* self, ulong _Pos) => (std.ColumnDesignValueBuffer*)((long)(_Pos * 24uL) + *(long*)self);
 
     /// <summary>
     /// This buffer uses a 48-byte stride, so _Pos 2 resolves to base + 96. There is no bounds
     /// check.
     /// </summary>
-    internal static unsafe ColumnDesignValue* GetColumnDesignValueAt(std.ColumnDesignValueAllocBase* self, ulong _Pos) => (ColumnDesignValue*)((long)(_Pos * 48uL) + *(long*)self);
+    internal static unsafe ColumnDesignValue* GetColumnDesignValueAt(std.ColumnDesignValueBuffer* self, ulong _Pos) => (ColumnDesignValue*)((long)(_Pos * 48uL) + *(long*)self);
 
     /// <summary>
     /// GeoBar elements are 456 bytes apart, so _Pos 1 resolves to base + 456. The stride must stay
     /// in step with the native layout of GeoBar.
     /// </summary>
-    internal static unsafe GeoBar* GetGeoBarAt(std.gd* self, ulong _Pos) => (GeoBar*)((long)(_Pos * 456uL) + *(long*)self);
+    internal static unsafe GeoBar* GetGeoBarAt(std.GeoBarBuffer* self, ulong _Pos) => (GeoBar*)((long)(_Pos * 456uL) + *(long*)self);
 
     /// <summary>
     /// GeoBarVariant elements are 272 bytes apart, so _Pos 2 resolves to base + 544.
     /// </summary>
-    internal static unsafe GeoBarVariant* GetGeoBarVariantAt(std.ge* self, ulong _Pos) => (GeoBarVariant*)((long)(_Pos * 272uL) + *(long*)self);
+    internal static unsafe GeoBarVariant* GetGeoBarVariantAt(std.GeoBarVariantBuffer* self, ulong _Pos) => (GeoBarVariant*)((long)(_Pos * 272uL) + *(long*)self);
 
     /// <summary>
     /// Ints use a 4-byte stride, so _Pos 5 resolves to base + 20.
     /// </summary>
     internal static unsafe int* GetIntAt(std.IntBuffer* self, ulong _Pos) => (int*)((long)(_Pos * 4uL) + *(long*)self);
 
-    internal static unsafe void ClearIntStorage(std.IntBuffer* self) => erp(self);
+    internal static unsafe void ClearIntStorage(std.IntBuffer* self) => TidyIntBuffer(self);
 
     /// <summary>
     /// These buffers store pointers, not objects, so the stride is 8 bytes. The result points at
     /// the slot holding the pointer, not at the SteelColumn itself.
     /// </summary>
-    internal static unsafe SteelColumn** GetSteelColumnPtrAt(std.gg* self, ulong _Pos) => (SteelColumn**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe SteelColumn** GetSteelColumnPtrAt(std.SteelColumnPtrBuffer* self, ulong _Pos) => (SteelColumn**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSteelColumnStorage(std.gg* self) => erv(self);
+    internal static unsafe void ClearSteelColumnStorage(std.SteelColumnPtrBuffer* self) => TidySteelColumnPtrBuffer(self);
 
-    internal static unsafe MultiSpanCompositeBeam** GetMultiSpanBeamPtrAt(std.gh* self, ulong _Pos) => (MultiSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe MultiSpanCompositeBeam** GetMultiSpanBeamPtrAt(std.MultiSpanBeamPtrBuffer* self, ulong _Pos) => (MultiSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearMultiSpanBeamStorage(std.gh* self) => esc(self);
+    internal static unsafe void ClearMultiSpanBeamStorage(std.MultiSpanBeamPtrBuffer* self) => TidyMultiSpanBeamPtrBuffer(self);
 
-    internal static unsafe SingleSpanCompositeBeam** GetSingleSpanBeamPtrAt(std.gi* self, ulong _Pos) => (SingleSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe SingleSpanCompositeBeam** GetSingleSpanBeamPtrAt(std.SingleSpanBeamPtrBuffer* self, ulong _Pos) => (SingleSpanCompositeBeam**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSingleSpanBeamStorage(std.gi* self) => esj(self);
+    internal static unsafe void ClearSingleSpanBeamStorage(std.SingleSpanBeamPtrBuffer* self) => TidySingleSpanBeamPtrBuffer(self);
 
-    internal static unsafe SteelType** GetSteelTypePtrAt(std.gj* self, ulong _Pos) => (SteelType**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe SteelType** GetSteelTypePtrAt(std.SteelTypePtrBuffer* self, ulong _Pos) => (SteelType**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearSteelTypeStorage(std.gj* self) => esq(self);
+    internal static unsafe void ClearSteelTypeStorage(std.SteelTypePtrBuffer* self) => TidySteelTypePtrBuffer(self);
 
-    internal static unsafe ProfileType** GetProfileTypePtrAt(std.gk* self, ulong _Pos) => (ProfileType**)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe ProfileType** GetProfileTypePtrAt(std.ProfileTypePtrBuffer* self, ulong _Pos) => (ProfileType**)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ClearProfileTypeStorage(std.gk* self) => esx(self);
+    internal static unsafe void ClearProfileTypeStorage(std.ProfileTypePtrBuffer* self) => TidyProfileTypePtrBuffer(self);
 
     /// <summary>
     /// Doubles use an 8-byte stride, so _Pos 4 resolves to base + 32.
     /// </summary>
-    internal static unsafe double* GetDoubleAt(std.he* self, ulong _Pos) => (double*)((long)(_Pos * 8uL) + *(long*)self);
+    internal static unsafe double* GetDoubleAt(std.DoubleBuffer* self, ulong _Pos) => (double*)((long)(_Pos * 8uL) + *(long*)self);
 
-    internal static unsafe void ReleaseStringPair(std.ii* self)
+    internal static unsafe void ReleaseStringPair(std.ByteStringPair* self)
     {
     }
 
@@ -160,91 +160,91 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ReleaseStringValue(std.ir* self)
+    internal static unsafe void ReleaseStringValue(std.ByteStringValue* self)
     {
     }
 
-    internal static unsafe ColumnDesignValue** ColumnDesignValueFirstPtr(std.ColumnDesignValuePtrAllocator* self) => (ColumnDesignValue**)self;
+    internal static unsafe ColumnDesignValue** ColumnDesignValueFirstPtr(std.ColumnDesignValueBufferBase* self) => (ColumnDesignValue**)self;
 
-    internal static unsafe GeneString** GeneStringFirstPtr(std.iv* self) => (GeneString**)self;
+    internal static unsafe GeneString** GeneStringFirstPtr(std.GeneStringBufferBase* self) => (GeneString**)self;
 
-    internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantAllocator* self) => (StringVariant**)self;
+    internal static unsafe StringVariant** StringVariantFirstPtr(std.StringVariantBufferBase* self) => (StringVariant**)self;
 
-    internal static unsafe std.ColumnDesignValueAllocBase** ColumnDesignAllocFirstPtr(std.iz* self) => (std.ColumnDesignValueAllocBase**)self;
+    internal static unsafe std.ColumnDesignValueBuffer** ColumnDesignValueBufferFirstPtr(std.ColumnDesignValueTableBase* self) => (std.ColumnDesignValueBuffer**)self;
 
-    internal static unsafe GeoBar** GeoBarFirstPtr(std.ja* self) => (GeoBar**)self;
+    internal static unsafe GeoBar** GeoBarFirstPtr(std.GeoBarBufferBase* self) => (GeoBar**)self;
 
-    internal static unsafe GeoBar** GeoBarFirstPtrAlt(std.ja* self) => (GeoBar**)self;
+    internal static unsafe GeoBar** GeoBarFirstPtrAlt(std.GeoBarBufferBase* self) => (GeoBar**)self;
 
-    internal static unsafe GeoBarVariant** GeoBarVariantFirstPtr(std.jb* self) => (GeoBarVariant**)self;
+    internal static unsafe GeoBarVariant** GeoBarVariantFirstPtr(std.GeoBarVariantBufferBase* self) => (GeoBarVariant**)self;
 
-    internal static unsafe std.IntPtrTag* InitIntAllocator(std.IntPtrTag* self, std.IntPtrTag* _Al) => self;
+    internal static unsafe std.IntAllocator* InitIntAllocator(std.IntAllocator* self, std.IntAllocator* _Al) => self;
 
-    internal static unsafe int** IntFirstPtr(std.je* self) => (int**)self;
+    internal static unsafe int** IntFirstPtr(std.IntBufferBase* self) => (int**)self;
 
-    internal static unsafe int** IntFirstPtrAlt(std.je* self) => (int**)self;
+    internal static unsafe int** IntFirstPtrAlt(std.IntBufferBase* self) => (int**)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromPair(std.je* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromPair(std.IntBufferBase* self) => (std.IntAllocator*)self;
 
-    internal static unsafe std.jg* InitSteelColumnAllocator(std.jg* self, std.jg* _Al) => self;
+    internal static unsafe std.SteelColumnPtrAllocator* InitSteelColumnPtrAllocator(std.SteelColumnPtrAllocator* self, std.SteelColumnPtrAllocator* _Al) => self;
 
-    internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.jh* self) => (SteelColumn***)self;
+    internal static unsafe SteelColumn*** SteelColumnFirstPtr(std.SteelColumnPtrBufferBase* self) => (SteelColumn***)self;
 
-    internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.jh* self) => (SteelColumn***)self;
+    internal static unsafe SteelColumn*** SteelColumnFirstPtrAlt(std.SteelColumnPtrBufferBase* self) => (SteelColumn***)self;
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromPair(std.jh* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromPair(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe std.jj* InitMultiSpanBeamAllocator(std.jj* self, std.jj* _Al) => self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* InitMultiSpanBeamPtrAllocator(std.MultiSpanBeamPtrAllocator* self, std.MultiSpanBeamPtrAllocator* _Al) => self;
 
-    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.jk* self) => (MultiSpanCompositeBeam***)self;
+    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtr(std.MultiSpanBeamPtrBufferBase* self) => (MultiSpanCompositeBeam***)self;
 
-    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.jk* self) => (MultiSpanCompositeBeam***)self;
+    internal static unsafe MultiSpanCompositeBeam*** MultiSpanBeamFirstPtrAlt(std.MultiSpanBeamPtrBufferBase* self) => (MultiSpanCompositeBeam***)self;
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromPair(std.jk* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromPair(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.jm* InitSingleSpanBeamAllocator(std.jm* self, std.jm* _Al) => self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* InitSingleSpanBeamPtrAllocator(std.SingleSpanBeamPtrAllocator* self, std.SingleSpanBeamPtrAllocator* _Al) => self;
 
-    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.jn* self) => (SingleSpanCompositeBeam***)self;
+    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtr(std.SingleSpanBeamPtrBufferBase* self) => (SingleSpanCompositeBeam***)self;
 
-    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.jn* self) => (SingleSpanCompositeBeam***)self;
+    internal static unsafe SingleSpanCompositeBeam*** SingleSpanBeamFirstPtrAlt(std.SingleSpanBeamPtrBufferBase* self) => (SingleSpanCompositeBeam***)self;
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromPair(std.jn* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromPair(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.jp* InitSteelTypeAllocator(std.jp* self, std.jp* _Al) => self;
+    internal static unsafe std.SteelTypePtrAllocator* InitSteelTypePtrAllocator(std.SteelTypePtrAllocator* self, std.SteelTypePtrAllocator* _Al) => self;
 
-    internal static unsafe SteelType*** SteelTypeFirstPtr(std.jq* self) => (SteelType***)self;
+    internal static unsafe SteelType*** SteelTypeFirstPtr(std.SteelTypePtrBufferBase* self) => (SteelType***)self;
 
-    internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.jq* self) => (SteelType***)self;
+    internal static unsafe SteelType*** SteelTypeFirstPtrAlt(std.SteelTypePtrBufferBase* self) => (SteelType***)self;
 
-    internal static unsafe std.jp* SteelTypeAllocatorFromPair(std.jq* self) => (std.jp*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromPair(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe std.js* InitProfileTypeAllocator(std.js* self, std.js* _Al) => self;
+    internal static unsafe std.ProfileTypePtrAllocator* InitProfileTypePtrAllocator(std.ProfileTypePtrAllocator* self, std.ProfileTypePtrAllocator* _Al) => self;
 
-    internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.jt* self) => (ProfileType***)self;
+    internal static unsafe ProfileType*** ProfileTypeFirstPtr(std.ProfileTypePtrBufferBase* self) => (ProfileType***)self;
 
-    internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.jt* self) => (ProfileType***)self;
+    internal static unsafe ProfileType*** ProfileTypeFirstPtrAlt(std.ProfileTypePtrBufferBase* self) => (ProfileType***)self;
 
-    internal static unsafe std.js* ProfileTypeAllocatorFromPair(std.jt* self) => (std.js*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromPair(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
 
-    internal static unsafe double** DoubleFirstPtr(std.ka* self) => (double**)self;
+    internal static unsafe double** DoubleFirstPtr(std.DoubleBufferBase* self) => (double**)self;
 
-    internal static unsafe std.kb* DoubleAllocatorFromPair(std.ka* self) => (std.kb*)self;
+    internal static unsafe std.kb* DoubleAllocatorFromPair(std.DoubleBufferBase* self) => (std.kb*)self;
 
-    internal static unsafe void ReleaseBxty(std.ir._Bxty* self)
+    internal static unsafe void ReleaseBxty(std.ByteStringValue._Bxty* self)
     {
     }
 
-    internal static unsafe std.kl* InitByteAllocator(std.kl* self, std.kl* _Al) => self;
+    internal static unsafe std.ByteAllocator* InitByteAllocator(std.ByteAllocator* self, std.ByteAllocator* _Al) => self;
 
-    internal static unsafe std.ir* StringValueFromPair(std.ii* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromPair(std.ByteStringPair* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.ir* StringValueFromPairAlt(std.ii* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromPairAlt(std.ByteStringPair* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromPair(std.ii* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromPair(std.ByteStringPair* self) => (std.ByteAllocator*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromPairAlt(std.ii* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromPairAlt(std.ByteStringPair* self) => (std.ByteAllocator*)self;
 
-    internal static unsafe void NoOpStringPair(std.ii* self)
+    internal static unsafe void NoOpStringPair(std.ByteStringPair* self)
     {
     }
 
@@ -252,7 +252,7 @@ internal partial class Module1
     /// This bound is 2^63 − 1, the largest value of a signed 64-bit integer, rather than the
     /// unsigned maximum.
     /// </summary>
-    internal static unsafe ulong MaxUlongSizeValue(std.em* self) => 9223372036854775807uL;
+    internal static unsafe ulong MaxUlongSizeValue(std.ByteString* self) => 9223372036854775807uL;
 
     /// <summary>
     /// If the two values are equal, _Left is returned.
@@ -260,40 +260,40 @@ internal partial class Module1
     internal static unsafe ulong* MaxUlongPtrAlt(ulong* _Left, ulong* _Right) => *_Left >= *_Right ? _Left : _Right;
 
     /// <summary>
-    /// The element size passed here (1) must match the one later passed to enw in DeallocateBytes.
+    /// The element size passed here (1) must match the one later passed to DeallocateStorage in DeallocateBytes.
     /// </summary>
-    internal static unsafe sbyte* AllocateBytes(std.kl* self, ulong _Count) => (sbyte*)env(_Count, 1uL, true);
+    internal static unsafe sbyte* AllocateBytes(std.ByteAllocator* self, ulong _Count) => (sbyte*)AllocateStorage(_Count, 1uL, true);
 
-    internal static unsafe void DeallocateBytes(std.kl* self, sbyte* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBytes(std.ByteAllocator* self, sbyte* _Ptr, ulong _Count)
     {
         // _Count and the element size must be the same values that were used when this block was
         // allocated.
-        enw(_Ptr, _Count, 1uL);
+        DeallocateStorage(_Ptr, _Count, 1uL);
     }
 
-    internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBase(std.ColumnDesignValuePtrAllocator* self) => (std.AllocatorOwnerBase*)self;
+    internal static unsafe std.ColumnDesignValueBufferData* ColumnDesignValuePairBase(std.ColumnDesignValueBufferBase* self) => (std.ColumnDesignValueBufferData*)self;
 
-    internal static unsafe std.kp* GeneStringPairBase(std.iv* self) => (std.kp*)self;
+    internal static unsafe std.GeneStringBufferData* GeneStringPairBase(std.GeneStringBufferBase* self) => (std.GeneStringBufferData*)self;
 
-    internal static unsafe std.kq* StringVariantPairBase(std.StringVariantAllocator* self) => (std.kq*)self;
+    internal static unsafe std.StringVariantBufferData* StringVariantPairBase(std.StringVariantBufferBase* self) => (std.StringVariantBufferData*)self;
 
-    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBase(std.iz* self) => (std.AllocatorRebindBase*)self;
+    internal static unsafe std.ColumnDesignValueTableData* ColumnDesignValueTablePairBase(std.ColumnDesignValueTableBase* self) => (std.ColumnDesignValueTableData*)self;
 
-    internal static unsafe std.ks* GeoBarPairBase(std.ja* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBase(std.GeoBarBufferBase* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ks* GeoBarPairBaseAlt(std.ja* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBaseAlt(std.GeoBarBufferBase* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBase(std.jb* self) => (std.ObjectAllocatorBase*)self;
+    internal static unsafe std.GeoBarVariantBufferData* GeoBarVariantPairBase(std.GeoBarVariantBufferBase* self) => (std.GeoBarVariantBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromBlock(std.Block24AP* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromBlock(std.Block24AP* self) => (std.IntAllocator*)self;
 
-    internal static unsafe std.kv* IntPairBase(std.je* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBase(std.IntBufferBase* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.kv* IntPairBaseAlt(std.je* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBaseAlt(std.IntBufferBase* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromPairAlt(std.je* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromPairAlt(std.IntBufferBase* self) => (std.IntAllocator*)self;
 
-    internal static unsafe void NoOpIntPair(std.je* self)
+    internal static unsafe void NoOpIntPair(std.IntBufferBase* self)
     {
     }
 
@@ -310,27 +310,27 @@ internal partial class Module1
     /// <summary>
     /// The element size 4 is sizeof(int), and it must match DeallocateInts.
     /// </summary>
-    internal static unsafe int* AllocateInts(std.IntPtrTag* self, ulong _Count) => (int*)env(_Count, 4uL, true);
+    internal static unsafe int* AllocateInts(std.IntAllocator* self, ulong _Count) => (int*)AllocateStorage(_Count, 4uL, true);
 
-    internal static unsafe void DeallocateInts(std.IntPtrTag* self, int* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateInts(std.IntAllocator* self, int* _Ptr, ulong _Count)
     {
         // The size 4 must match the size used when this block was allocated in AllocateInts.
-        enw(_Ptr, _Count, 4uL);
+        DeallocateStorage(_Ptr, _Count, 4uL);
     }
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromBlock(std.Block24AG* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromBlock(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe std.kx* SteelColumnPairBase(std.jh* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBase(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.kx* SteelColumnPairBaseAlt(std.jh* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromPairAlt(std.jh* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromPairAlt(std.SteelColumnPtrBufferBase* self) => (std.SteelColumnPtrAllocator*)self;
 
-    internal static unsafe void NoOpSteelColumnPair(std.jh* self)
+    internal static unsafe void NoOpSteelColumnPair(std.SteelColumnPtrBufferBase* self)
     {
     }
 
-    internal static unsafe void DestroySteelColumnBufferRange(std.gg* self, SteelColumn** _First, SteelColumn** _Last)
+    internal static unsafe void DestroySteelColumnBufferRange(std.SteelColumnPtrBuffer* self, SteelColumn** _First, SteelColumn** _Last)
     {
     }
 
@@ -338,202 +338,202 @@ internal partial class Module1
     /// This is (2^63 − 1) / 8 rounded down, so count × 8 bytes of pointer storage stays within the
     /// signed 64-bit range.
     /// </summary>
-    internal static unsafe ulong MaxSteelColumnPtrCount(std.gg* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelColumnPtrCount(std.SteelColumnPtrBuffer* self) => 2305843009213693951uL;
 
     /// <summary>
     /// Each slot holds one 8-byte pointer. The same count and size must be handed back to
     /// DeallocateSteelColumnPtrs.
     /// </summary>
-    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.jg* self, ulong _Count) => (SteelColumn**)env(_Count, 8uL, true);
+    internal static unsafe SteelColumn** AllocateSteelColumnPtrs(std.SteelColumnPtrAllocator* self, ulong _Count) => (SteelColumn**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateSteelColumnPtrs(std.jg* self, SteelColumn** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateSteelColumnPtrs(std.SteelColumnPtrAllocator* self, SteelColumn** _Ptr, ulong _Count)
     {
         // The count and the element size 8 must match the values used in AllocateSteelColumnPtrs.
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlock(std.Block24Z* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBase(std.jk* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBase(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBaseAlt(std.jk* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromPairAlt(std.jk* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromPairAlt(std.MultiSpanBeamPtrBufferBase* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe void NoOpMultiSpanBeamPair(std.jk* self)
+    internal static unsafe void NoOpMultiSpanBeamPair(std.MultiSpanBeamPtrBufferBase* self)
     {
     }
 
-    internal static unsafe void DestroyMultiSpanBeamBufferRange(std.gh* self, MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last)
+    internal static unsafe void DestroyMultiSpanBeamBufferRange(std.MultiSpanBeamPtrBuffer* self, MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last)
     {
     }
 
-    internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.gh* self) => 2305843009213693951uL;
+    internal static unsafe ulong MaxMultiSpanBeamPtrCount(std.MultiSpanBeamPtrBuffer* self) => 2305843009213693951uL;
 
-    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.jj* self, ulong _Count) => (MultiSpanCompositeBeam**)env(_Count, 8uL, true);
+    internal static unsafe MultiSpanCompositeBeam** AllocateMultiSpanBeamPtrs(std.MultiSpanBeamPtrAllocator* self, ulong _Count) => (MultiSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
 
-    internal static unsafe void DeallocateMultiSpanBeamPtrs(std.jj* self, MultiSpanCompositeBeam** _Ptr, ulong _Count)
+    internal static unsafe void DeallocateMultiSpanBeamPtrs(std.MultiSpanBeamPtrAllocator* self, MultiSpanCompositeBeam** _Ptr, ulong _Count)
     {
-        enw(_Ptr, _Count, 8uL);
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlock(std.Block24AD* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBase(std.jn* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBase(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBaseAlt(std.jn* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromPairAlt(std.jn* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromPairAlt(std.SingleSpanBeamPtrBufferBase* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe void NoOpSingleSpanBeamPair(std.jn* self)
-    {
-    }
-
-    internal static unsafe void DestroySingleSpanBeamBufferRange(std.gi* self, SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last)
+    internal static unsafe void NoOpSingleSpanBeamPair(std.SingleSpanBeamPtrBufferBase* self)
     {
     }
 
-    internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.gi* self) => 2305843009213693951uL;
-
-    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.jm* self, ulong _Count) => (SingleSpanCompositeBeam**)env(_Count, 8uL, true);
-
-    internal static unsafe void DeallocateSingleSpanBeamPtrs(std.jm* self, SingleSpanCompositeBeam** _Ptr, ulong _Count)
-    {
-        enw(_Ptr, _Count, 8uL);
-    }
-
-    internal static unsafe std.jp* SteelTypeAllocatorFromBlock(std.Block24AI* self) => (std.jp*)self;
-
-    internal static unsafe std.ld* SteelTypePairBase(std.jq* self) => (std.ld*)self;
-
-    internal static unsafe std.ld* SteelTypePairBaseAlt(std.jq* self) => (std.ld*)self;
-
-    internal static unsafe std.jp* SteelTypeAllocatorFromPairAlt(std.jq* self) => (std.jp*)self;
-
-    internal static unsafe void NoOpSteelTypePair(std.jq* self)
+    internal static unsafe void DestroySingleSpanBeamBufferRange(std.SingleSpanBeamPtrBuffer* self, SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last)
     {
     }
 
-    internal static unsafe void DestroySteelTypeBufferRange(std.gj* self, SteelType** _First, SteelType** _Last)
+    internal static unsafe ulong MaxSingleSpanBeamPtrCount(std.SingleSpanBeamPtrBuffer* self) => 2305843009213693951uL;
+
+    internal static unsafe SingleSpanCompositeBeam** AllocateSingleSpanBeamPtrs(std.SingleSpanBeamPtrAllocator* self, ulong _Count) => (SingleSpanCompositeBeam**)AllocateStorage(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateSingleSpanBeamPtrs(std.SingleSpanBeamPtrAllocator* self, SingleSpanCompositeBeam** _Ptr, ulong _Count)
+    {
+        DeallocateStorage(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromBlock(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
+
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBase(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrBufferData*)self;
+
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrBufferData*)self;
+
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromPairAlt(std.SteelTypePtrBufferBase* self) => (std.SteelTypePtrAllocator*)self;
+
+    internal static unsafe void NoOpSteelTypePair(std.SteelTypePtrBufferBase* self)
     {
     }
 
-    internal static unsafe ulong MaxSteelTypePtrCount(std.gj* self) => 2305843009213693951uL;
-
-    internal static unsafe SteelType** AllocateSteelTypePtrs(std.jp* self, ulong _Count) => (SteelType**)env(_Count, 8uL, true);
-
-    internal static unsafe void DeallocateSteelTypePtrs(std.jp* self, SteelType** _Ptr, ulong _Count)
-    {
-        enw(_Ptr, _Count, 8uL);
-    }
-
-    internal static unsafe std.js* ProfileTypeAllocatorFromBlock(std.Block24AB* self) => (std.js*)self;
-
-    internal static unsafe std.lf* ProfileTypePairBase(std.jt* self) => (std.lf*)self;
-
-    internal static unsafe std.lf* ProfileTypePairBaseAlt(std.jt* self) => (std.lf*)self;
-
-    internal static unsafe std.js* ProfileTypeAllocatorFromPairAlt(std.jt* self) => (std.js*)self;
-
-    internal static unsafe void NoOpProfileTypePair(std.jt* self)
+    internal static unsafe void DestroySteelTypeBufferRange(std.SteelTypePtrBuffer* self, SteelType** _First, SteelType** _Last)
     {
     }
 
-    internal static unsafe void DestroyProfileTypeBufferRange(std.gk* self, ProfileType** _First, ProfileType** _Last)
+    internal static unsafe ulong MaxSteelTypePtrCount(std.SteelTypePtrBuffer* self) => 2305843009213693951uL;
+
+    internal static unsafe SteelType** AllocateSteelTypePtrs(std.SteelTypePtrAllocator* self, ulong _Count) => (SteelType**)AllocateStorage(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateSteelTypePtrs(std.SteelTypePtrAllocator* self, SteelType** _Ptr, ulong _Count)
+    {
+        DeallocateStorage(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromBlock(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
+
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBase(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrBufferData*)self;
+
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrBufferData*)self;
+
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromPairAlt(std.ProfileTypePtrBufferBase* self) => (std.ProfileTypePtrAllocator*)self;
+
+    internal static unsafe void NoOpProfileTypePair(std.ProfileTypePtrBufferBase* self)
     {
     }
 
-    internal static unsafe ulong MaxProfileTypePtrCount(std.gk* self) => 2305843009213693951uL;
-
-    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.js* self, ulong _Count) => (ProfileType**)env(_Count, 8uL, true);
-
-    internal static unsafe void DeallocateProfileTypePtrs(std.js* self, ProfileType** _Ptr, ulong _Count)
+    internal static unsafe void DestroyProfileTypeBufferRange(std.ProfileTypePtrBuffer* self, ProfileType** _First, ProfileType** _Last)
     {
-        enw(_Ptr, _Count, 8uL);
+    }
+
+    internal static unsafe ulong MaxProfileTypePtrCount(std.ProfileTypePtrBuffer* self) => 2305843009213693951uL;
+
+    internal static unsafe ProfileType** AllocateProfileTypePtrs(std.ProfileTypePtrAllocator* self, ulong _Count) => (ProfileType**)AllocateStorage(_Count, 8uL, true);
+
+    internal static unsafe void DeallocateProfileTypePtrs(std.ProfileTypePtrAllocator* self, ProfileType** _Ptr, ulong _Count)
+    {
+        DeallocateStorage(_Ptr, _Count, 8uL);
     }
 
     internal static unsafe std.kb* DoubleAllocatorFromBlock(std.Block24AM* self) => (std.kb*)self;
 
-    internal static unsafe std.ir* StringValueFromBlock(std.Block32Z* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromBlock(std.Block32Z* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.ir* StringValueFromBlockAlt(std.Block32Z* self) => (std.ir*)self;
+    internal static unsafe std.ByteStringValue* StringValueFromBlockAlt(std.Block32Z* self) => (std.ByteStringValue*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromBlock(std.Block32Z* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromBlock(std.Block32Z* self) => (std.ByteAllocator*)self;
 
-    internal static unsafe std.kl* ByteAllocatorFromBlockAlt(std.Block32Z* self) => (std.kl*)self;
+    internal static unsafe std.ByteAllocator* ByteAllocatorFromBlockAlt(std.Block32Z* self) => (std.ByteAllocator*)self;
 
     /// <summary>
     /// Byte storage has element size 1, so the full unsigned range is reported.
     /// </summary>
-    internal static unsafe ulong MaxByteCount(std.kl* allocator) => ulong.MaxValue;
+    internal static unsafe ulong MaxByteCount(std.ByteAllocator* allocator) => ulong.MaxValue;
 
-    internal static unsafe std.AllocatorOwnerBase* ColumnDesignValuePairBaseFromBlock(std.Block24V* self) => (std.AllocatorOwnerBase*)self;
+    internal static unsafe std.ColumnDesignValueBufferData* ColumnDesignValuePairBaseFromBlock(std.Block24V* self) => (std.ColumnDesignValueBufferData*)self;
 
-    internal static unsafe std.kp* GeneStringPairBaseFromBlock(std.Block24AV* self) => (std.kp*)self;
+    internal static unsafe std.GeneStringBufferData* GeneStringPairBaseFromBlock(std.Block24AV* self) => (std.GeneStringBufferData*)self;
 
-    internal static unsafe std.kq* StringVariantPairBaseFromBlock(std.Block24AL* self) => (std.kq*)self;
+    internal static unsafe std.StringVariantBufferData* StringVariantPairBaseFromBlock(std.Block24AL* self) => (std.StringVariantBufferData*)self;
 
-    internal static unsafe std.AllocatorRebindBase* ColumnDesignAllocPairBaseFromBlock(std.Block24AS* self) => (std.AllocatorRebindBase*)self;
+    internal static unsafe std.ColumnDesignValueTableData* ColumnDesignValueTablePairBaseFromBlock(std.Block24AS* self) => (std.ColumnDesignValueTableData*)self;
 
-    internal static unsafe std.ks* GeoBarPairBaseFromBlock(std.Block24W* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBaseFromBlock(std.Block24W* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ks* GeoBarPairBaseFromBlockAlt(std.Block24W* self) => (std.ks*)self;
+    internal static unsafe std.GeoBarBufferData* GeoBarPairBaseFromBlockAlt(std.Block24W* self) => (std.GeoBarBufferData*)self;
 
-    internal static unsafe std.ObjectAllocatorBase* GeoBarVariantPairBaseFromBlock(std.Block24X* self) => (std.ObjectAllocatorBase*)self;
+    internal static unsafe std.GeoBarVariantBufferData* GeoBarVariantPairBaseFromBlock(std.Block24X* self) => (std.GeoBarVariantBufferData*)self;
 
-    internal static unsafe std.kv* IntPairBaseFromBlock(std.Block24AP* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBaseFromBlock(std.Block24AP* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.kv* IntPairBaseFromBlockAlt(std.Block24AP* self) => (std.kv*)self;
+    internal static unsafe std.IntBufferData* IntPairBaseFromBlockAlt(std.Block24AP* self) => (std.IntBufferData*)self;
 
-    internal static unsafe std.IntPtrTag* IntAllocatorFromBlockAlt(std.Block24AP* self) => (std.IntPtrTag*)self;
+    internal static unsafe std.IntAllocator* IntAllocatorFromBlockAlt(std.Block24AP* self) => (std.IntAllocator*)self;
 
     /// <summary>
     /// This must stay equal to MaxIntCount because both bound the same 4-byte int storage.
     /// </summary>
-    internal static unsafe ulong MaxIntCountAlt(std.IntPtrTag* allocator) => 4611686018427387903uL;
+    internal static unsafe ulong MaxIntCountAlt(std.IntAllocator* allocator) => 4611686018427387903uL;
 
-    internal static unsafe std.kx* SteelColumnPairBaseFromBlock(std.Block24AG* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseFromBlock(std.Block24AG* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.kx* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.kx*)self;
+    internal static unsafe std.SteelColumnPtrBufferData* SteelColumnPairBaseFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrBufferData*)self;
 
-    internal static unsafe std.jg* SteelColumnAllocatorFromBlockAlt(std.Block24AG* self) => (std.jg*)self;
+    internal static unsafe std.SteelColumnPtrAllocator* SteelColumnPtrAllocatorFromBlockAlt(std.Block24AG* self) => (std.SteelColumnPtrAllocator*)self;
 
     /// <summary>
     /// This must stay equal to MaxSteelColumnPtrCount because both bound 8-byte pointer slots.
     /// </summary>
-    internal static unsafe ulong MaxSteelColumnCount(std.jg* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelColumnCount(std.SteelColumnPtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlock(std.Block24Z* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseFromBlock(std.Block24Z* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.kz* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.kz*)self;
+    internal static unsafe std.MultiSpanBeamPtrBufferData* MultiSpanBeamPairBaseFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.jj* MultiSpanBeamAllocatorFromBlockAlt(std.Block24Z* self) => (std.jj*)self;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* MultiSpanBeamPtrAllocatorFromBlockAlt(std.Block24Z* self) => (std.MultiSpanBeamPtrAllocator*)self;
 
-    internal static unsafe ulong MaxMultiSpanBeamCount(std.jj* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxMultiSpanBeamCount(std.MultiSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlock(std.Block24AD* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseFromBlock(std.Block24AD* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.lb* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.lb*)self;
+    internal static unsafe std.SingleSpanBeamPtrBufferData* SingleSpanBeamPairBaseFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrBufferData*)self;
 
-    internal static unsafe std.jm* SingleSpanBeamAllocatorFromBlockAlt(std.Block24AD* self) => (std.jm*)self;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* SingleSpanBeamPtrAllocatorFromBlockAlt(std.Block24AD* self) => (std.SingleSpanBeamPtrAllocator*)self;
 
-    internal static unsafe ulong MaxSingleSpanBeamCount(std.jm* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSingleSpanBeamCount(std.SingleSpanBeamPtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.ld* SteelTypePairBaseFromBlock(std.Block24AI* self) => (std.ld*)self;
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseFromBlock(std.Block24AI* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.ld* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.ld*)self;
+    internal static unsafe std.SteelTypePtrBufferData* SteelTypePairBaseFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrBufferData*)self;
 
-    internal static unsafe std.jp* SteelTypeAllocatorFromBlockAlt(std.Block24AI* self) => (std.jp*)self;
+    internal static unsafe std.SteelTypePtrAllocator* SteelTypePtrAllocatorFromBlockAlt(std.Block24AI* self) => (std.SteelTypePtrAllocator*)self;
 
-    internal static unsafe ulong MaxSteelTypeCount(std.jp* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxSteelTypeCount(std.SteelTypePtrAllocator* allocator) => 2305843009213693951uL;
 
-    internal static unsafe std.lf* ProfileTypePairBaseFromBlock(std.Block24AB* self) => (std.lf*)self;
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseFromBlock(std.Block24AB* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.lf* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.lf*)self;
+    internal static unsafe std.ProfileTypePtrBufferData* ProfileTypePairBaseFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrBufferData*)self;
 
-    internal static unsafe std.js* ProfileTypeAllocatorFromBlockAlt(std.Block24AB* self) => (std.js*)self;
+    internal static unsafe std.ProfileTypePtrAllocator* ProfileTypePtrAllocatorFromBlockAlt(std.Block24AB* self) => (std.ProfileTypePtrAllocator*)self;
 
-    internal static unsafe ulong MaxProfileTypeCount(std.js* allocator) => 2305843009213693951uL;
+    internal static unsafe ulong MaxProfileTypeCount(std.ProfileTypePtrAllocator* allocator) => 2305843009213693951uL;
 
     /// <summary>
     /// If the two values are equal, _Left is returned. Any comparison with NaN is false, so _Left
@@ -552,14 +552,14 @@ internal partial class Module1
 
     internal static unsafe sbyte** IdentityByteHandle(sbyte** _Val) => _Val;
 
-    internal static unsafe void NoOpByteHandle(std.kl* allocator, sbyte** _Ptr)
+    internal static unsafe void NoOpByteHandle(std.ByteAllocator* allocator, sbyte** _Ptr)
     {
     }
 
     /// <summary>
     /// Only the pointer value is copied. The bytes it points at are shared, not duplicated.
     /// </summary>
-    internal static unsafe void CopyByteHandle(std.kl* allocator, sbyte** _Ptr, sbyte** value)
+    internal static unsafe void CopyByteHandle(std.ByteAllocator* allocator, sbyte** _Ptr, sbyte** value)
     {
         *(long*)_Ptr = *(long*)value;
     }
@@ -567,72 +567,72 @@ internal partial class Module1
     /// <summary>
     /// Ints have no destructors, so there is nothing to run over the range.
     /// </summary>
-    internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.IntPtrTag* _Al)
+    internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.IntAllocator* _Al)
     {
     }
 
     /// <summary>
     /// The range holds raw pointers. Destroying a slot does not free the SteelColumn it points to.
     /// </summary>
-    internal static unsafe void DestroySteelColumnRange(SteelColumn** _First, SteelColumn** _Last, std.jg* _Al)
+    internal static unsafe void DestroySteelColumnRange(SteelColumn** _First, SteelColumn** _Last, std.SteelColumnPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyMultiSpanBeamRange(MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last, std.jj* _Al)
+    internal static unsafe void DestroyMultiSpanBeamRange(MultiSpanCompositeBeam** _First, MultiSpanCompositeBeam** _Last, std.MultiSpanBeamPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroySingleSpanBeamRange(SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last, std.jm* _Al)
+    internal static unsafe void DestroySingleSpanBeamRange(SingleSpanCompositeBeam** _First, SingleSpanCompositeBeam** _Last, std.SingleSpanBeamPtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroySteelTypeRange(SteelType** _First, SteelType** _Last, std.jp* _Al)
+    internal static unsafe void DestroySteelTypeRange(SteelType** _First, SteelType** _Last, std.SteelTypePtrAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyProfileTypeRange(ProfileType** _First, ProfileType** _Last, std.js* _Al)
+    internal static unsafe void DestroyProfileTypeRange(ProfileType** _First, ProfileType** _Last, std.ProfileTypePtrAllocator* _Al)
     {
     }
 
-    internal static unsafe std.ir._Bxty* IdentityBxty(std.ir._Bxty* self) => self;
+    internal static unsafe std.ByteStringValue._Bxty* IdentityBxty(std.ByteStringValue._Bxty* self) => self;
 
-    internal static unsafe std.IntPtrTag* IdentityIntAllocator(std.IntPtrTag* _Arg) => _Arg;
+    internal static unsafe std.IntAllocator* IdentityIntAllocator(std.IntAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jg* IdentitySteelColumnAllocator(std.jg* _Arg) => _Arg;
+    internal static unsafe std.SteelColumnPtrAllocator* IdentitySteelColumnPtrAllocator(std.SteelColumnPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jj* IdentityMultiSpanBeamAllocator(std.jj* _Arg) => _Arg;
+    internal static unsafe std.MultiSpanBeamPtrAllocator* IdentityMultiSpanBeamPtrAllocator(std.MultiSpanBeamPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jm* IdentitySingleSpanBeamAllocator(std.jm* _Arg) => _Arg;
+    internal static unsafe std.SingleSpanBeamPtrAllocator* IdentitySingleSpanBeamPtrAllocator(std.SingleSpanBeamPtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.jp* IdentitySteelTypeAllocator(std.jp* _Arg) => _Arg;
+    internal static unsafe std.SteelTypePtrAllocator* IdentitySteelTypePtrAllocator(std.SteelTypePtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.js* IdentityProfileTypeAllocator(std.js* _Arg) => _Arg;
+    internal static unsafe std.ProfileTypePtrAllocator* IdentityProfileTypePtrAllocator(std.ProfileTypePtrAllocator* _Arg) => _Arg;
 
-    internal static unsafe std.kl* IdentityByteAllocator(std.kl* _Arg) => _Arg;
+    internal static unsafe std.ByteAllocator* IdentityByteAllocator(std.ByteAllocator* _Arg) => _Arg;
 
     internal static unsafe sbyte** IdentityByteHandleArg(sbyte** _Arg) => _Arg;
 
-    internal static unsafe void UninitializedCopyInts(int* first, int* last, std.IntPtrTag* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopyInts(int* first, int* last, std.IntAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopySteelColumns(SteelColumn** first, SteelColumn** last, std.jg* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopySteelColumns(SteelColumn** first, SteelColumn** last, std.SteelColumnPtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopyMultiSpanBeams(MultiSpanCompositeBeam** first, MultiSpanCompositeBeam** last, std.jj* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopyMultiSpanBeams(MultiSpanCompositeBeam** first, MultiSpanCompositeBeam** last, std.MultiSpanBeamPtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopySingleSpanBeams(SingleSpanCompositeBeam** first, SingleSpanCompositeBeam** last, std.jm* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopySingleSpanBeams(SingleSpanCompositeBeam** first, SingleSpanCompositeBeam** last, std.SingleSpanBeamPtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopySteelTypes(SteelType** first, SteelType** last, std.jp* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopySteelTypes(SteelType** first, SteelType** last, std.SteelTypePtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
-    internal static unsafe void UninitializedCopyProfileTypes(ProfileType** first, ProfileType** last, std.js* allocator, std.DefaultTagSuffix tag)
+    internal static unsafe void UninitializedCopyProfileTypes(ProfileType** first, ProfileType** last, std.ProfileTypePtrAllocator* allocator, std.DefaultTagSuffix tag)
     {
     }
 
@@ -644,7 +644,7 @@ internal partial class Module1
 
     internal static ulong ZeroUlong() => 0uL;
 
-    internal static unsafe double ComputeExtendedPrecisionDouble(std.nb* _Gx)
+    internal static unsafe double ComputeExtendedPrecisionDouble(std.mt19937_64* _Gx)
     {
         // Each draw is scaled by 2^64 (1.8446744073709552E+19), so log2 gives 64 bits per draw.
         // Dividing the 53 mantissa bits of a double by 64 and rounding up gives 1, so a single
@@ -656,9 +656,9 @@ internal partial class Module1
         double factor = 1.0;
         for (int remaining = count; remaining > 0; --remaining)
         {
-            // Each new draw from fad is scaled by the weight reached so far and added to the
+            // Each new draw from NextRandom is scaled by the weight reached so far and added to the
             // running sum. Draws are therefore packed from the lowest 64-bit word upward.
-            sum = (fad((std.ns*)_Gx) - 0.0) * factor + sum;
+            sum = (NextRandom((std.mersenne_twister*)_Gx) - 0.0) * factor + sum;
             // After n draws, factor equals 2^(64·n), which is exactly one past the largest value
             // the sum can reach.
             factor *= 1.8446744073709552E+19;
@@ -786,10 +786,10 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe Eigen.aal* CopyAalState(Eigen.aal* self, Eigen.aal* other)
     {
-        // Both objects are viewed through the same acc layout, and fcd performs the member-wise
+        // Both objects are viewed through the same acc layout, and AssignAcc performs the member-wise
         // copy.
         Eigen.@internal.acc* target = (Eigen.@internal.acc*)self;
-        fcd(target, (Eigen.@internal.acc*)other);
+        AssignAcc(target, (Eigen.@internal.acc*)other);
         return self;
     }
 
@@ -797,16 +797,16 @@ internal partial class Module1
     internal static unsafe Eigen.abt* CopyAbtState(Eigen.abt* self, Eigen.abt* other)
     {
         Eigen.@internal.acc* target = (Eigen.@internal.acc*)self;
-        fcd(target, (Eigen.@internal.acc*)other);
+        AssignAcc(target, (Eigen.@internal.acc*)other);
         return self;
     }
 
     [SpecialName]
     internal static unsafe Eigen.aat* CopyAatState(Eigen.aat* self, Eigen.aat* other)
     {
-        // Both objects are viewed as ace, and fcg performs the copy.
+        // Both objects are viewed as ace, and AssignAce performs the copy.
         Eigen.@internal.ace* target = (Eigen.@internal.ace*)self;
-        fcg(target, (Eigen.@internal.ace*)other);
+        AssignAce(target, (Eigen.@internal.ace*)other);
         return self;
     }
 
@@ -814,7 +814,7 @@ internal partial class Module1
     internal static unsafe Eigen.abw* CopyAbwState(Eigen.abw* self, Eigen.abw* other)
     {
         Eigen.@internal.ace* target = (Eigen.@internal.ace*)self;
-        fcg(target, (Eigen.@internal.ace*)other);
+        AssignAce(target, (Eigen.@internal.ace*)other);
         return self;
     }
 
@@ -830,11 +830,10 @@ internal partial class Module1
 
     internal static unsafe GeneString* CopyGeneStrings(std.Block05.NativeBlock05* self, GeneString* _Dest, ulong _Count)
     {
-        // The first field of self points to the GeneString buffer that serves as the source.
+        // The first field of self points to the GeneString buffer whose allocator is used.
         std.GeneStringBuffer* buffer = *(std.GeneStringBuffer**)self;
-        // A default tag is passed so that fgl skips its bounds handling. _Count must already fit
-        // within the source.
+        // _Count GeneStrings are default-constructed at _Dest; the tag only selects the overload.
         std.AllocatorTag _Ignore_bounds = default(std.AllocatorTag);
-        return fgl(_Dest, _Count, (std.GeneStringAllocator*)buffer, _Ignore_bounds);
+        return UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, _Ignore_bounds);
     }
 }

@@ -1,11 +1,11 @@
-// Aliases for the std stand-in types that Module1.3.cs names without the std prefix.
+// Aliases for the std stand-in types that Module1.Allocators.cs names without the std prefix.
 global using AllocatorTag = std.AllocatorTag;
 global using BeamDirectionAllocator = std.BeamDirectionAllocator;
 global using Block16D = std.Block16D;
 global using Block24AQ = std.Block24AQ;
 global using Block24AT = std.Block24AT;
-global using ColumnDesignValueAllocBase = std.ColumnDesignValueAllocBase;
 global using ColumnDesignValueAllocator = std.ColumnDesignValueAllocator;
+global using ColumnDesignValueBuffer = std.ColumnDesignValueBuffer;
 global using DoubleAllocator = std.DoubleAllocator;
 global using GeoBarAllocator = std.GeoBarAllocator;
 global using GeoBarVariantAllocator = std.GeoBarVariantAllocator;
