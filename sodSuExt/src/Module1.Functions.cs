@@ -24,10 +24,9 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
 
-    // Ruby method IDs of the host's Length and Point3d API, set by InternRubyIds on start:
-    // ajn "to_mm", ajv "x", ajt "y", ajl "distance", ajj "mm"; apn/apm the receiver and
-    // method of InvokeRubyMethod.
-    internal static ulong ajn, ajv, ajt, ajl, ajj, apn, apm;
+    // Ruby method IDs of the host's Length and Point3d API, set by InternRubyIds on start;
+    // invokeReceiver and invokeMethodId are the receiver and method of InvokeRubyMethod.
+    internal static ulong rubyIdToMm, rubyIdX, rubyIdY, rubyIdDistance, rubyIdMm, invokeReceiver, invokeMethodId;
 
     /// <summary>
     /// The filename and line arguments are ignored; the VALUE is returned unchanged so the call can
@@ -40,35 +39,35 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Calls method ajv on the point and then ajn on that result, each with no arguments; raises a
+    /// Calls x on the point and then to_mm on that result, each with no arguments; raises a
     /// Ruby TypeError if the final result is not Numeric.
     /// </summary>
-    internal static double ToDoubleViaMethods(ulong point)
+    internal static double GetPointXMm(ulong point)
     {
-        return rb_num2dbl(rb_funcall(rb_funcall(point, ajv, 0), ajn, 0));
+        return rb_num2dbl(rb_funcall(rb_funcall(point, rubyIdX, 0), rubyIdToMm, 0));
     }
 
-    internal static double ToDoubleViaAlternateMethods(ulong point)
+    internal static double GetPointYMm(ulong point)
     {
-        return rb_num2dbl(rb_funcall(rb_funcall(point, ajt, 0), ajn, 0));
+        return rb_num2dbl(rb_funcall(rb_funcall(point, rubyIdY, 0), rubyIdToMm, 0));
     }
 
     /// <summary>
-    /// Single-step conversion: ajn is called on the length object itself, so it must respond to ajn
+    /// Single-step conversion: to_mm is called on the length object itself, so it must respond to to_mm
     /// with a Numeric.
     /// </summary>
     internal static double LengthToDouble(ulong length)
     {
-        return rb_num2dbl(rb_funcall(length, ajn, 0));
+        return rb_num2dbl(rb_funcall(length, rubyIdToMm, 0));
     }
 
     /// <summary>
     /// Reverses LengthToDouble: the double is first boxed as a Ruby Float, then converted by method
-    /// ajj, so the result is whatever Ruby object ajj returns.
+    /// mm, so the result is whatever Ruby object mm returns.
     /// </summary>
     internal static ulong DoubleToLength(double dbl)
     {
-        return rb_funcall(rb_float_new(dbl), ajj, 0);
+        return rb_funcall(rb_float_new(dbl), rubyIdMm, 0);
     }
 
     /// <summary>
@@ -90,12 +89,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Calls ajl on p0 with p1 as its only argument, converts the result with ajn and scales it by
+    /// Calls distance on point with other as its only argument, converts the result with to_mm and scales it by
     /// 0.001; e.g. a raw 2500 returns 2.5.
     /// </summary>
-    internal static double get_distance_m(ulong p0, ulong p1)
+    internal static double get_distance_m(ulong point, ulong other)
     {
-        return rb_num2dbl(rb_funcall(rb_funcall(p0, ajl, 1, p1), ajn, 0)) * 0.001;
+        return rb_num2dbl(rb_funcall(rb_funcall(point, rubyIdDistance, 1, other), rubyIdToMm, 0)) * 0.001;
     }
 
     /// <summary>
@@ -162,7 +161,7 @@ internal partial class Module1
 
     /// <summary>
     /// Stores the Ruby wrapper VALUE in the first eight bytes of self, then prepares the thread and
-    /// assembly resolution before atw runs.
+    /// assembly resolution before CreateWindowAccess runs.
     /// </summary>
     internal static unsafe SODMain* InitializeSodMain(SODMain* self, ulong _SOD_DLL_WRAPPER)
     {
@@ -170,10 +169,10 @@ internal partial class Module1
         // Fixes number formatting on this thread to a "." decimal separator and "," grouping, so
         // parsing and printing of doubles do not depend on the user's regional settings.
         Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-        // Must run before atw, since atw may touch the plugin assemblies that only this handler
-        // can locate.
+        // Must run before CreateWindowAccess, since it may touch the plugin assemblies that only
+        // this handler can locate.
         ResolveAssembly();
-        atw(self);
+        CreateWindowAccess(self);
         return self;
     }
 
@@ -187,18 +186,18 @@ internal partial class Module1
 
     internal static void InternRubyIds()
     {
-        ajn = InternRubyId("to_mm");
-        ajv = InternRubyId("x");
-        ajt = InternRubyId("y");
-        ajl = InternRubyId("distance");
-        ajj = InternRubyId("mm");
+        rubyIdToMm = InternRubyId("to_mm");
+        rubyIdX = InternRubyId("x");
+        rubyIdY = InternRubyId("y");
+        rubyIdDistance = InternRubyId("distance");
+        rubyIdMm = InternRubyId("mm");
     }
 
     /// <summary>
     /// Creates the window access object (which starts the window thread) and keeps it through the
     /// GCHandle at offset 8 of self.
     /// </summary>
-    internal static unsafe void atw(SODMain* self)
+    internal static unsafe void CreateWindowAccess(SODMain* self)
     {
         ManagedHandle* access = (ManagedHandle*)((byte*)self + 8);
         AllocAccessHandle(access);
@@ -2513,23 +2512,24 @@ internal partial class Module1
     internal static unsafe void InvokeRubyMethod(void* ptr)
     {
         ulong address = rb_ll2inum((long)ptr);
-        rb_funcall(apn, apm, 1, address);
+        rb_funcall(invokeReceiver, invokeMethodId, 1, address);
     }
 
-    internal static unsafe void DisposeSodMain(SODMain* arg1)
+    internal static unsafe void DisposeSodMain(SODMain* sodMain)
     {
-        // Null is accepted and ignored; otherwise atv runs before the 16-byte block is released.
-        if (arg1 != null)
+        // Null is accepted and ignored; otherwise ReleaseWindowAccess runs before the 16-byte block
+        // is released.
+        if (sodMain != null)
         {
-            atv(arg1);
-            delete((void*)arg1, 16UL);
+            ReleaseWindowAccess(sodMain);
+            delete(sodMain, 16UL);
         }
     }
 
     /// <summary>
     /// Shuts the window thread down and frees the GCHandle at offset 8 of self.
     /// </summary>
-    internal static unsafe void atv(SODMain* self)
+    internal static unsafe void ReleaseWindowAccess(SODMain* self)
     {
         ManagedHandle* access = (ManagedHandle*)((byte*)self + 8);
         GetAccessFromHandle(access)?.Shutdown();
