@@ -331,7 +331,7 @@ internal partial class Module1
     internal static unsafe ulong GetMaxSize(std.fa* self)
     {
         // 2^63 - 1, the largest value a signed 64-bit size can hold.
-        return 9223372036854775807UL;
+        return long.MaxValue;
     }
 
     internal static unsafe std.gl* RebindAllocatorGb(std.gb* self)
@@ -2585,14 +2585,14 @@ internal partial class Module1
     [return:MarshalAs(UnmanagedType.U1)]
     internal static bool IsLoaderReady()
     {
-        return aqz;
+        return loaderReady;
     }
 
     [SecuritySafeCritical]
     internal static unsafe void InitializeDefaultAppDomain(ModuleLoader.LanguageSupport* self)
     {
         SetErrorMessage((MessageHandle*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dwf();
+        InitializeDefaultAppDomainCore();
     }
 
     [DebuggerStepThrough]
@@ -2617,13 +2617,13 @@ internal partial class Module1
         // Order matters: the exit callback runs first, then the flags are cleared, so a re-entrant
         // check during the callback still sees the module as loaded.
         arb = false;
-        if (arf)
+        if (startedNativeRuntime)
         {
             // Native runtime shutdown runs only if this module started it, and the state is reset
             // so a later load starts clean.
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            arf = false;
+            startedNativeRuntime = false;
         }
 
         ari = false;
@@ -2637,15 +2637,15 @@ internal partial class Module1
     {
         // The exchange makes the body run at most once per AppDomain even if unload is signalled
         // twice.
-        if (ard != 0 && Interlocked.Exchange(ref aqx, 1) == 0)
+        if (ard != 0 && Interlocked.Exchange(ref unloadStarted, 1) == 0)
         {
             // The counter is decremented before the exit callback, but native cleanup runs only
             // after that callback and only when this was the last reference.
-            bool lastReference = Interlocked.Decrement(ref arc) == 0;
+            bool lastReference = Interlocked.Decrement(ref moduleReferenceCount) == 0;
             RunAppExitCallback();
             if (lastReference)
             {
-                dwp();
+                UninitializeNative();
             }
         }
     }
@@ -2658,11 +2658,11 @@ internal partial class Module1
         try
         {
             // Mirrors OnDomainUnload so a failed load releases the reference it took.
-            bool flag = Interlocked.Decrement(ref arc) == 0;
+            bool lastReference = Interlocked.Decrement(ref moduleReferenceCount) == 0;
             RunAppExitCallback();
-            if (flag)
+            if (lastReference)
             {
-                dwp();
+                UninitializeNative();
             }
         }
         catch (Exception ex)
@@ -2694,7 +2694,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void LoadModuleSafely(ModuleLoader.LanguageSupport* self)
     {
-        bool flag = false;
+        bool referenceTaken = false;
         // Prepares the handlers ahead of time so they can run even under out-of-memory or thread
         // abort.
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -2709,18 +2709,18 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref arc);
-                flag = true;
+                Interlocked.Increment(ref moduleReferenceCount);
+                referenceTaken = true;
             }
 
-            // Any exception from dwm reaches the handlers below with the error text set above.
-            dwm(self);
+            // Any exception from LoadModule reaches the handlers below with the error text set above.
+            LoadModule(self);
         }
         catch (Exception ex)
         {
             // Undo only happens if the increment ran, otherwise the reference count would go below
             // its true value.
-            if (flag)
+            if (referenceTaken)
             {
                 HandleUnloadFailure(self, ex);
             }
@@ -2729,7 +2729,7 @@ internal partial class Module1
         }
         catch
         {
-            if (flag)
+            if (referenceTaken)
             {
                 HandleUnloadFailure(self, null);
             }
@@ -2780,9 +2780,9 @@ internal partial class Module1
     internal static unsafe ValueType GetStoredValue()
     {
         // A zero slot means nothing is stored, and null is returned.
-        if (arr != 0L)
+        if (storedValueHandle != 0L)
         {
-            IntPtr value = new IntPtr(arr);
+            IntPtr value = new IntPtr(storedValueHandle);
             return (ValueType)GCHandle.FromIntPtr(value);
         }
         return null;
@@ -2792,8 +2792,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void SetStoredValue(object value)
     {
-        arr = 0L;
-        dxc(value);
+        storedValueHandle = 0L;
+        AllocStoredValueHandle(value);
     }
 
     [SecurityCritical]
@@ -2801,7 +2801,7 @@ internal partial class Module1
     [return:MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredValue()
     {
-        return dxd() != null;
+        return GetStoredObject() != null;
     }
 
     [DebuggerStepThrough]
@@ -2813,20 +2813,20 @@ internal partial class Module1
         if (!HasStoredValue())
         {
             SetStoredValue(new object());
-            ars = 0;
+            startupScopeDepth = 0;
         }
-        ars += 1;
+        startupScopeDepth += 1;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitStartupScope()
     {
-        // When the depth reaches zero, dxe tears down what EnterStartupScope created.
-        ars += -1;
-        if (ars == 0)
+        // When the depth reaches zero, FreeStoredValue tears down what EnterStartupScope created.
+        startupScopeDepth += -1;
+        if (startupScopeDepth == 0)
         {
-            dxe();
+            FreeStoredValue();
         }
     }
 
@@ -2854,12 +2854,12 @@ internal partial class Module1
         {
             // 256 bytes hold 32 function pointers of 8 bytes, matching the capacity of 32 set
             // below.
-            IntPtr intPtr = Marshal.AllocHGlobal(256);
+            IntPtr exitList = Marshal.AllocHGlobal(256);
             // Stored encoded; the begin and end pointers start equal, which means the list is
             // empty.
-            arp = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            art = arp;
-            arq = 32UL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(exitList.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32UL;
             return 1;
         }
 
@@ -2874,8 +2874,8 @@ internal partial class Module1
     {
         if (TryEnterStartup())
         {
-            IntPtr intPtr = Marshal.AllocHGlobal(256);
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            IntPtr exitList = Marshal.AllocHGlobal(256);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(exitList.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32UL;
         }

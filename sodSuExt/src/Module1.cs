@@ -492,7 +492,7 @@ internal partial class Module1
     /// </summary>
     internal static void ResetSentinel()
     {
-        akg = 9223372036854775807L;
+        sentinel = long.MaxValue;
     }
 
     /// <summary>
