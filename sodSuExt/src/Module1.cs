@@ -48,7 +48,7 @@ internal partial class Module1
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* dxn(ulong p0);
+    internal static extern unsafe void* newArray(ulong p0);
 
     /// <summary>
     /// Looks up constant p1 (an ID from rb_intern, not a string) under module p0 and raises a Ruby
@@ -154,7 +154,7 @@ internal partial class Module1
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void dxo(void* p0);
+    internal static extern unsafe void deleteArray(void* p0);
 
     /// <summary>
     /// Paired with __CxxRegisterExceptionObject; every successful register must be matched by
@@ -222,7 +222,7 @@ internal partial class Module1
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void dxo(void* p0, ulong p1);
+    internal static extern unsafe void deleteArray(void* p0, ulong p1);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]

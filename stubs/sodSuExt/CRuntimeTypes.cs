@@ -1,7 +1,7 @@
-// Stand-ins for the C runtime, C++/CLI start-up (ModuleLoader) and marshal-context types of the extension's native code: declared only.
+// Stand-ins for the C runtime, C++/CLI start-up (ModuleLoader) and marshal-library (msclr) types of the extension's native code: declared only.
 namespace msclr.interop.details
 {
-    internal struct fw { }
+    internal struct char_buffer { }
 }
 
 namespace ModuleLoader
