@@ -295,7 +295,7 @@ internal partial class Module1
     {
         // Passes the element count and an 8-byte element size, so DeallocateBlock receives the same
         // arguments the allocation used; a mismatch would corrupt a sized free.
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe std.gd* RebindAllocatorGc(std.gc* self)
@@ -305,7 +305,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateFq(std.gd* self, boost.geometry.model.fq* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 48UL);
+        DeallocateBlock(_Ptr, _Count, 48UL);
     }
 
     internal static unsafe void DisposeGe(std.ge* self)
@@ -358,12 +358,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateGg(std.gp* self, std.gg* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 64UL);
+        DeallocateBlock(_Ptr, _Count, 64UL);
     }
 
     internal static unsafe void DeallocateGo(std.gr* self, std.go* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 40UL);
+        DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
     internal static unsafe void DestroyElementsFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
@@ -379,7 +379,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateFk(std.gl* self, boost.geometry.model.d2.fk* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 16UL);
+        DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
     internal static unsafe std.gs* ConstructIteratorGs(std.gs* self, std.go* _Pnode, std.gq* _Plist)
@@ -444,7 +444,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateFm(std.gu* self, boost.geometry.model.fm* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 24UL);
+        DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
     internal static unsafe std.bl* CopyIteratorBl(std.fj* self, std.bl* target)
@@ -506,7 +506,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateHy(std.ih* self, boost.geometry.hy* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe std.ij* RebindAllocatorIi(std.ii* self)
@@ -516,12 +516,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateHs(std.ij* self, boost.geometry.model.hs* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 16UL);
+        DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
     internal static unsafe void DeallocateRobustOriginal(std.il* self, boost.geometry.detail.buffer.hg.robust_original* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 88UL);
+        DeallocateBlock(_Ptr, _Count, 88UL);
     }
 
     internal static unsafe std.iq* RebindAllocatorIo(std.io* self)
@@ -531,17 +531,17 @@ internal partial class Module1
 
     internal static unsafe void DeallocateIa(std.iq* self, boost.geometry.detail.buffer.ia* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 32UL);
+        DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
     internal static unsafe void DeallocatePiece(std.iu* self, boost.geometry.detail.buffer.hg.piece* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 264UL);
+        DeallocateBlock(_Ptr, _Count, 264UL);
     }
 
     internal static unsafe void DeallocateDk(std.ir* self, boost.geometry.detail.buffer.dk* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 544UL);
+        DeallocateBlock(_Ptr, _Count, 544UL);
     }
 
     internal static unsafe std.cu* ConstructIteratorCu(std.cu* self, boost.geometry.model.fm* _Parg, std._Container_base0* _Pvector)
@@ -552,7 +552,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeIvAlt(std.ie* self, std.iv* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 72UL);
+        DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
     internal static unsafe std.cw* CopyIteratorCw(std.ht* self, std.cw* target)
@@ -571,12 +571,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRobustTurn(std.iy* self, boost.geometry.detail.buffer.hg.robust_turn* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 96UL);
+        DeallocateBlock(_Ptr, _Count, 96UL);
     }
 
     internal static unsafe void DeallocateIv(std.ja* self, std.iv* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 72UL);
+        DeallocateBlock(_Ptr, _Count, 72UL);
     }
 
     internal static unsafe std.ci* ConstructIteratorCi(std.ci* self, boost.geometry.model.hs* _Parg, std._Container_base0* _Pvector)
@@ -714,7 +714,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRingIdentifier(std.kk* self, boost.geometry.ring_identifier* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 24UL);
+        DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
     internal static unsafe std.la* CopyIteratorLa(std.jy* self, std.la* target)
@@ -731,27 +731,27 @@ internal partial class Module1
 
     internal static unsafe void DeallocateKb(std.ld* self, std.kb* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 80UL);
+        DeallocateBlock(_Ptr, _Count, 80UL);
     }
 
     internal static unsafe void DeallocateKt(std.lf* self, std.kt* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 152UL);
+        DeallocateBlock(_Ptr, _Count, 152UL);
     }
 
     internal static unsafe void DeallocateKw(std.lg* self, std.kw* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 72UL);
+        DeallocateBlock(_Ptr, _Count, 72UL);
     }
 
     internal static unsafe void DeallocateKz(std.lj* self, std.kz* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 64UL);
+        DeallocateBlock(_Ptr, _Count, 64UL);
     }
 
     internal static unsafe void DeallocateLb(std.lk* self, std.lb* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 32UL);
+        DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
     internal static unsafe std.kv* ConstructIteratorKv(std.kv* self, std.kw* _Pnode, std.kx* _Plist)
@@ -898,7 +898,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateTurnOperationIndex(std.nl* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 16UL);
+        DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
     internal static unsafe void FreeProxyNr(std.nr* self)
@@ -915,7 +915,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateMr(std.nu* self, boost.geometry.detail.overlay.mr* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 40UL);
+        DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
     internal static unsafe void DisposeJf(std.jf* self)
@@ -938,22 +938,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateCp(std.oa* self, std.cp* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe void DeallocateIb(std.ob* self, std.ib* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe void DeallocateCq(std.oc* self, std.cq* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe void DeallocateMp(std.od* self, boost.geometry.detail.overlay.sort_by_side.mp* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe std.of* CopyIteratorOf(std.ms* self, std.of* target)
@@ -990,7 +990,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateEm(std.oi* self, boost.geometry.detail.overlay.em* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 200UL);
+        DeallocateBlock(_Ptr, _Count, 200UL);
     }
 
     internal static unsafe std.cq* ConstructIteratorCq(std.cq* self, boost.geometry.hy* _Parg, std._Container_base0* _Pvector)
@@ -1025,7 +1025,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateOe(std.om* self, std.oe* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 104UL);
+        DeallocateBlock(_Ptr, _Count, 104UL);
     }
 
     internal static unsafe std.nm* ConstructIteratorNm(std.nm* self, std.nn* _Pnode, std.no* _Plist)
@@ -1036,22 +1036,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNn(std.oo* self, std.nn* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 96UL);
+        DeallocateBlock(_Ptr, _Count, 96UL);
     }
 
     internal static unsafe void DeallocateOg(std.os* self, std.og* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 64UL);
+        DeallocateBlock(_Ptr, _Count, 64UL);
     }
 
     internal static unsafe void DeallocateKj(std.ku* self, boost.geometry.kj* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe void DeallocateOj(std.ou* self, std.oj* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 48UL);
+        DeallocateBlock(_Ptr, _Count, 48UL);
     }
 
     internal static unsafe std.ov* ConstructIteratorOv(std.ov* self, std.oe* _Pnode, std.ol* _Plist)
@@ -1278,7 +1278,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateQq(std.qz* self, boost.geometry.qq* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 32UL);
+        DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
     internal static unsafe void FreeAndClearQv(std.qv* self)
@@ -1289,7 +1289,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateIk(std.rb* self, std.ik* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     /// <summary>
@@ -1321,7 +1321,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateQs(std.rc* self, std.qs* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 80UL);
+        DeallocateBlock(_Ptr, _Count, 80UL);
     }
 
     /// <summary>
@@ -1544,7 +1544,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRp(std.rx* self, boost.geometry.detail.overlay.rp* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 40UL);
+        DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
     internal static unsafe void MoveRangeIk(std.SocketHandle* self, std.ik* _First, std.ik* _Last, std.ik* _Dest)
@@ -1556,7 +1556,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRy(std.rz* self, boost.geometry.ry* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe std.ea* ConstructIteratorEa(std.ea* self, boost.geometry.kj* _Parg, std._Container_base0* _Pvector)
@@ -1641,7 +1641,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeKt(std.ki* self, std.kt* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 152UL);
+        DeallocateBlock(_Pnode, 1UL, 152UL);
     }
 
     internal static unsafe std.ik* CopyIteratorIk(std.ho* self, std.ik* target)
@@ -1652,17 +1652,17 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeKw(std.km* self, std.kw* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 72UL);
+        DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
     internal static unsafe void DeallocateNodeKz(std.ko* self, std.kz* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 64UL);
+        DeallocateBlock(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe void DeallocateNewNodeKz(std.jy* self, std.kz* _Newnode)
     {
-        DeallocateBlock((void*)_Newnode, 1UL, 64UL);
+        DeallocateBlock(_Newnode, 1UL, 64UL);
     }
 
     internal static unsafe void MoveRangeQq(std.pr* self, boost.geometry.qq* _First, boost.geometry.qq* _Last, boost.geometry.qq* _Dest)
@@ -1689,7 +1689,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateQc(std.sz* self, std.qc* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe std.qc* ConstructIteratorQc(std.qc* self, boost.geometry.detail.overlay.qd* _Parg, std._Container_base0* _Pvector)
@@ -1712,7 +1712,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRankWithRings(std.td* self, boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 24UL);
+        DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
     internal static unsafe boost.geometry.model.hs* UnfancyHs(boost.geometry.model.hs* _Ptr)
@@ -1903,22 +1903,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeNn(std.np* self, std.nn* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 96UL);
+        DeallocateBlock(_Pnode, 1UL, 96UL);
     }
 
     internal static unsafe void DeallocateNodeLb(std.kq* self, std.lb* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 32UL);
+        DeallocateBlock(_Pnode, 1UL, 32UL);
     }
 
     internal static unsafe void DeallocateNodeKb(std.kd* self, std.kb* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 80UL);
+        DeallocateBlock(_Pnode, 1UL, 80UL);
     }
 
     internal static unsafe void DeallocateNodeGo(std.gj* self, std.go* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 40UL);
+        DeallocateBlock(_Pnode, 1UL, 40UL);
     }
 
     internal static unsafe void MoveRangeQc(std.AudioChannel* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
@@ -1955,7 +1955,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateEh(std.tw* self, std.eh* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe int WithinCountDouble(boost.geometry.model.d2.fk* point, boost.geometry.model.d2.fk* seg1, boost.geometry.model.d2.fk* seg2, boost.geometry.strategy.within.na.counter* state, bool* eq1, bool* eq2)
@@ -2097,22 +2097,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeOj(std.nz* self, std.oj* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 48UL);
+        DeallocateBlock(_Pnode, 1UL, 48UL);
     }
 
     internal static unsafe void DeallocateNewNodeOjAlt(std.ni* self, std.oj* _Newnode)
     {
-        DeallocateBlock((void*)_Newnode, 1UL, 48UL);
+        DeallocateBlock(_Newnode, 1UL, 48UL);
     }
 
     internal static unsafe void DeallocateNodeOg(std.nr* self, std.og* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 64UL);
+        DeallocateBlock(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe void DeallocateNewNodeOg(std.mx* self, std.og* _Newnode)
     {
-        DeallocateBlock((void*)_Newnode, 1UL, 64UL);
+        DeallocateBlock(_Newnode, 1UL, 64UL);
     }
 
     internal static unsafe std.ea* CopyIteratorEa(std.jf* self, std.ea* target)
@@ -2123,7 +2123,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeIv(std.ie* self, std.iv* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 72UL);
+        DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
     internal static unsafe void MoveRangeEh(std.InputMapping* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
@@ -2226,17 +2226,17 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeQs(std.qu* self, std.qs* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 80UL);
+        DeallocateBlock(_Pnode, 1UL, 80UL);
     }
 
     internal static unsafe void DeallocateNodeOe(std.nj* self, std.oe* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 104UL);
+        DeallocateBlock(_Pnode, 1UL, 104UL);
     }
 
     internal static unsafe void DeallocateNewNodeOe(std.ms* self, std.oe* _Newnode)
     {
-        DeallocateBlock((void*)_Newnode, 1UL, 104UL);
+        DeallocateBlock(_Newnode, 1UL, 104UL);
     }
 
     internal static unsafe void InitializeEk(std.ek* self, std._Nil nil)
@@ -2429,12 +2429,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeGg(std.gi* self, std.gg* _Pnode)
     {
-        DeallocateBlock((void*)_Pnode, 1UL, 64UL);
+        DeallocateBlock(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe void DeallocateEa(std.vm* self, std.ea* _Ptr, ulong _Count)
     {
-        DeallocateBlock((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe long IteratorDistance(boost.iterators.sc* lhs, boost.iterators.sc* rhs)
