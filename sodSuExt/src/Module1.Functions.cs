@@ -231,19 +231,19 @@ internal partial class Module1
         awl((std.ft*)self);
     }
 
-    internal static unsafe void DisposeFg(boost.geometry.model.fg* self)
+    internal static unsafe void DisposeMultiPolygon(boost.geometry.model.multi_polygon* self)
     {
-        axb((std.fo*)self);
+        axb((std.PolygonBuffer*)self);
     }
 
-    internal static unsafe void DisposeNetworkPacket(std.NetworkPacket* self)
+    internal static unsafe void DisposeOpaqueObject(std.OpaqueObject* self)
     {
         awv(self);
     }
 
     internal static unsafe void DisposeFr(std.fr* self)
     {
-        ayh((std.TimerSlot*)self);
+        ayh((std.FrGeBase*)self);
     }
 
     [SecuritySafeCritical]
@@ -298,19 +298,19 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe std.gd* RebindAllocatorGc(std.gc* self)
+    internal static unsafe std.PolygonAllocator* RebindAllocatorGc(std.gc* self)
     {
-        return (std.gd*)self;
+        return (std.PolygonAllocator*)self;
     }
 
-    internal static unsafe void DeallocateFq(std.gd* self, boost.geometry.model.fq* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePolygon(std.PolygonAllocator* self, boost.geometry.model.polygon* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 48UL);
     }
 
     internal static unsafe void DisposeGe(std.ge* self)
     {
-        ayh((std.TimerSlot*)self);
+        ayh((std.FrGeBase*)self);
     }
 
     internal static unsafe void FreeProxyGi(std.gi* self)
@@ -334,18 +334,18 @@ internal partial class Module1
         return long.MaxValue;
     }
 
-    internal static unsafe std.gl* RebindAllocatorGb(std.gb* self)
+    internal static unsafe std.PointXyAllocator* RebindAllocatorGb(std.gb* self)
     {
-        return (std.gl*)self;
+        return (std.PointXyAllocator*)self;
     }
 
-    internal static unsafe std.bf* ConstructIteratorBf(std.bf* self, boost.geometry.model.fq* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.PolygonIterator* ConstructPolygonIterator(std.PolygonIterator* self, boost.geometry.model.polygon* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe void DisposeTimerSlot(std.TimerSlot* self)
+    internal static unsafe void DisposeFrGeBase(std.FrGeBase* self)
     {
         ayh(self);
     }
@@ -366,18 +366,18 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
-    internal static unsafe void DestroyElementsFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
+    internal static unsafe void DestroyElementsPointXy(std.PointXyBuffer* self, boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last)
     {
     }
 
-    internal static unsafe ulong GetMaxElementCount(std.fj* self)
+    internal static unsafe ulong GetMaxElementCount(std.PointXyBuffer* self)
     {
         // 1152921504606846975 is 2^60 - 1, i.e. (2^64 - 1) / 16, the element count that keeps a
         // byte count of 16-byte elements within 64 bits.
         return 1152921504606846975UL;
     }
 
-    internal static unsafe void DeallocateFk(std.gl* self, boost.geometry.model.d2.fk* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePointXy(std.PointXyAllocator* self, boost.geometry.model.d2.point_xy* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 16UL);
     }
@@ -397,17 +397,17 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe boost.geometry.model.fq* UnfancyFq(boost.geometry.model.fq* _Ptr)
+    internal static unsafe boost.geometry.model.polygon* UnfancyPolygon(boost.geometry.model.polygon* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe boost.geometry.model.d2.fk* UnfancyFk(boost.geometry.model.d2.fk* _Ptr)
+    internal static unsafe boost.geometry.model.d2.point_xy* UnfancyPointXy(boost.geometry.model.d2.point_xy* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyFk(std.gl* allocator, boost.geometry.model.d2.fk* _Ptr)
+    internal static unsafe void DestroyPointXy(std.PointXyAllocator* allocator, boost.geometry.model.d2.point_xy* _Ptr)
     {
     }
 
@@ -415,45 +415,45 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeFk(boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last, std.gl* _Al)
+    internal static unsafe void DestroyRangePointXy(boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last, std.PointXyAllocator* _Al)
     {
     }
 
-    internal static unsafe boost.geometry.model.fm* AssignFm(boost.geometry.model.fm* self, boost.geometry.model.fm* other)
+    internal static unsafe boost.geometry.model.ring* AssignRing(boost.geometry.model.ring* self, boost.geometry.model.ring* other)
     {
         // Copies the container state from other into self through bad; self is returned so
         // assignments can be chained.
-        bad((std.fj*)self, (std.fj*)other);
+        bad((std.PointXyBuffer*)self, (std.PointXyBuffer*)other);
         return self;
     }
 
-    internal static unsafe void DisposeFm(boost.geometry.model.fm* self)
+    internal static unsafe void DisposeRing(boost.geometry.model.ring* self)
     {
-        bai((std.fj*)self);
+        bai((std.PointXyBuffer*)self);
     }
 
-    internal static unsafe void DisposeFj(std.fj* self)
+    internal static unsafe void DisposePointXyBuffer(std.PointXyBuffer* self)
     {
         bai(self);
     }
 
-    internal static unsafe std.gu* RebindAllocatorGa(std.ga* self)
+    internal static unsafe std.RingAllocator* RebindAllocatorGa(std.ga* self)
     {
-        return (std.gu*)self;
+        return (std.RingAllocator*)self;
     }
 
-    internal static unsafe void DeallocateFm(std.gu* self, boost.geometry.model.fm* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRing(std.RingAllocator* self, boost.geometry.model.ring* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
-    internal static unsafe std.bl* CopyIteratorBl(std.fj* self, std.bl* target)
+    internal static unsafe std.PointXyIterator* CopyPointXyIterator(std.PointXyBuffer* self, std.PointXyIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.bl* ConstructIteratorBl(std.bl* self, boost.geometry.model.d2.fk* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.PointXyIterator* ConstructPointXyIterator(std.PointXyIterator* self, boost.geometry.model.d2.point_xy* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -464,14 +464,14 @@ internal partial class Module1
         bck((std.hp*)self);
     }
 
-    internal static unsafe void DisposeHi(boost.geometry.model.hi* self)
+    internal static unsafe void DisposeRobustRing(boost.geometry.model.robust_ring* self)
     {
-        bci((std.hn*)self);
+        bci((std.RobustPointBuffer*)self);
     }
 
     internal static unsafe void DisposeHj(boost.geometry.detail.buffer.hj* self)
     {
-        bak((std.fl*)self);
+        bak((std.RingBuffer*)self);
     }
 
     internal static unsafe void DisposeHk(boost.geometry.hk* self)
@@ -484,17 +484,17 @@ internal partial class Module1
         bcg((std.ht*)self);
     }
 
-    internal static unsafe void DisposeHo(std.ho* self)
+    internal static unsafe void DisposeRobustOriginalBuffer(std.RobustOriginalBuffer* self)
     {
         bcj(self);
     }
 
-    internal static unsafe void DisposeHq(std.hq* self)
+    internal static unsafe void DisposePieceBuffer(std.PieceBuffer* self)
     {
         bcl(self);
     }
 
-    internal static unsafe void DisposeHr(std.hr* self)
+    internal static unsafe void DisposeBufferTurnInfoBuffer(std.BufferTurnInfoBuffer* self)
     {
         bcm(self);
     }
@@ -509,17 +509,17 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
-    internal static unsafe std.ij* RebindAllocatorIi(std.ii* self)
+    internal static unsafe std.RobustPointAllocator* RebindAllocatorIi(std.ii* self)
     {
-        return (std.ij*)self;
+        return (std.RobustPointAllocator*)self;
     }
 
-    internal static unsafe void DeallocateHs(std.ij* self, boost.geometry.model.hs* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustPoint(std.RobustPointAllocator* self, boost.geometry.model.robust_point* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
-    internal static unsafe void DeallocateRobustOriginal(std.il* self, boost.geometry.detail.buffer.hg.robust_original* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustOriginal(std.il* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 88UL);
     }
@@ -534,17 +534,17 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
-    internal static unsafe void DeallocatePiece(std.iu* self, boost.geometry.detail.buffer.hg.piece* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePiece(std.iu* self, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 264UL);
     }
 
-    internal static unsafe void DeallocateDk(std.ir* self, boost.geometry.detail.buffer.dk* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferTurnInfo(std.ir* self, boost.geometry.detail.buffer.buffer_turn_info* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 544UL);
     }
 
-    internal static unsafe std.cu* ConstructIteratorCu(std.cu* self, boost.geometry.model.fm* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RingIterator* ConstructRingIterator(std.RingIterator* self, boost.geometry.model.ring* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -561,7 +561,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void MoveRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, boost.geometry.detail.buffer.hg.robust_turn* _Dest)
+    internal static unsafe void MoveRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
         // Both locals are empty tag values used only to select the overload of bjs.
         std._Unused_parameter unusedArgs = default;
@@ -569,7 +569,7 @@ internal partial class Module1
         bjs(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void DeallocateRobustTurn(std.iy* self, boost.geometry.detail.buffer.hg.robust_turn* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustTurn(std.iy* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 96UL);
     }
@@ -579,13 +579,13 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 72UL);
     }
 
-    internal static unsafe std.ci* ConstructIteratorCi(std.ci* self, boost.geometry.model.hs* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RobustPointIterator* ConstructRobustPointIterator(std.RobustPointIterator* self, boost.geometry.model.robust_point* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.ik* ConstructIteratorIk(std.ik* self, boost.geometry.detail.buffer.hg.robust_original* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RobustOriginalIterator* ConstructRobustOriginalIterator(std.RobustOriginalIterator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -597,27 +597,27 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe boost.geometry.model.fm* UnfancyFm(boost.geometry.model.fm* _Ptr)
+    internal static unsafe boost.geometry.model.ring* UnfancyRing(boost.geometry.model.ring* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyFm(std.gu* allocator, boost.geometry.model.fm* _Ptr)
+    internal static unsafe void DestroyRing(std.RingAllocator* allocator, boost.geometry.model.ring* _Ptr)
     {
-        bai((std.fj*)_Ptr);
+        bai((std.PointXyBuffer*)_Ptr);
     }
 
-    internal static unsafe void ComputeDistanceStrategy(boost.geometry.model.hs* geometry1, boost.geometry.model.d2.fk* geometry2, boost.geometry.detail.gx* strategy)
+    internal static unsafe void ComputeDistanceStrategy(boost.geometry.model.robust_point* geometry1, boost.geometry.model.d2.point_xy* geometry2, boost.geometry.detail.gx* strategy)
     {
         bjn(geometry1, geometry2, strategy);
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.robust_turn* UnfancyRobustTurn(boost.geometry.detail.buffer.hg.robust_turn* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* UnfancyRobustTurn(boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyRobustTurn(std.iy* allocator, boost.geometry.detail.buffer.hg.robust_turn* _Ptr)
+    internal static unsafe void DestroyRobustTurn(std.iy* allocator, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr)
     {
     }
 
@@ -625,11 +625,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeDk(boost.geometry.detail.buffer.dk* _First, boost.geometry.detail.buffer.dk* _Last, std.ir* _Al)
+    internal static unsafe void DestroyRangeBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, std.ir* _Al)
     {
     }
 
-    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, std.iy* _Al)
+    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, std.iy* _Al)
     {
     }
 
@@ -659,7 +659,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.bf* CopyIteratorBf(std.fo* self, std.bf* target)
+    internal static unsafe std.PolygonIterator* CopyPolygonIterator(std.PolygonBuffer* self, std.PolygonIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -778,7 +778,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int WithinPointGeometry(boost.geometry.model.hs* point, boost.geometry.model.hi* geometry, boost.geometry.strategy.within.jn* strategy)
+    internal static unsafe int WithinPointGeometry(boost.geometry.model.robust_point* point, boost.geometry.model.robust_ring* geometry, boost.geometry.strategy.within.jn* strategy)
     {
         return brd(point, geometry, strategy);
     }
@@ -819,17 +819,17 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DisposeTextureBuffer(std.TextureBuffer* self)
+    internal static unsafe void DisposePieceIteratorBuffer(std.PieceIteratorBuffer* self)
     {
         blo(self);
     }
 
-    internal static unsafe void DisposeRenderState(std.RenderState* self)
+    internal static unsafe void DisposeBufferTurnInfoIteratorBuffer(std.BufferTurnInfoIteratorBuffer* self)
     {
         blp(self);
     }
 
-    internal static unsafe void DisposeFileCursor(std.FileCursor* self)
+    internal static unsafe void DisposeCqBuffer(std.CqBuffer* self)
     {
         blq(self);
     }
@@ -857,13 +857,13 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.cz* CopyIteratorCz(std.hq* self, std.cz* target)
+    internal static unsafe std.cz* CopyIteratorCz(std.PieceBuffer* self, std.cz* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.ic* CopyIteratorIc(std.hr* self, std.ic* target)
+    internal static unsafe std.ic* CopyIteratorIc(std.BufferTurnInfoBuffer* self, std.ic* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -936,12 +936,12 @@ internal partial class Module1
         DeallocateBlock((void*)*(long*)self, 1UL, 48UL);
     }
 
-    internal static unsafe void DeallocateCp(std.oa* self, std.cp* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePieceIterator(std.PieceIteratorAllocator* self, std.PieceIterator* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe void DeallocateIb(std.ob* self, std.ib* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferTurnInfoIterator(std.BufferTurnInfoIteratorAllocator* self, std.BufferTurnInfoIterator* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 8UL);
     }
@@ -1005,13 +1005,13 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ib* ConstructIteratorIb(std.ib* self, boost.geometry.detail.buffer.dk* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.BufferTurnInfoIterator* ConstructBufferTurnInfoIterator(std.BufferTurnInfoIterator* self, boost.geometry.detail.buffer.buffer_turn_info* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.cp* ConstructIteratorCp(std.cp* self, boost.geometry.detail.buffer.hg.piece* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.PieceIterator* ConstructPieceIterator(std.PieceIterator* self, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -1072,17 +1072,17 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.robust_original* UnfancyRobustOriginal(boost.geometry.detail.buffer.hg.robust_original* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_original* UnfancyRobustOriginal(boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.piece* UnfancyPiece(boost.geometry.detail.buffer.hg.piece* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.piece* UnfancyPiece(boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyPiece(std.iu* allocator, boost.geometry.detail.buffer.hg.piece* _Ptr)
+    internal static unsafe void DestroyPiece(std.iu* allocator, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr)
     {
         bst(_Ptr);
     }
@@ -1105,11 +1105,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeCp(std.cp* _First, std.cp* _Last, std.oa* _Al)
+    internal static unsafe void DestroyRangePieceIterator(std.PieceIterator* _First, std.PieceIterator* _Last, std.PieceIteratorAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyRangeIb(std.ib* _First, std.ib* _Last, std.ob* _Al)
+    internal static unsafe void DestroyRangeBufferTurnInfoIterator(std.BufferTurnInfoIterator* _First, std.BufferTurnInfoIterator* _Last, std.BufferTurnInfoIteratorAllocator* _Al)
     {
     }
 
@@ -1171,7 +1171,7 @@ internal partial class Module1
         buw(self);
     }
 
-    internal static unsafe void DisposeSocketHandle(std.SocketHandle* self)
+    internal static unsafe void DisposeRobustOriginalIteratorBuffer(std.RobustOriginalIteratorBuffer* self)
     {
         buy(self);
     }
@@ -1197,7 +1197,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.cu* CopyIteratorCu(std.fl* self, std.cu* target)
+    internal static unsafe std.RingIterator* CopyRingIterator(std.RingBuffer* self, std.RingIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1218,21 +1218,21 @@ internal partial class Module1
         DeallocateBlock((void*)*(long*)self, 1UL, 80UL);
     }
 
-    internal static unsafe void MoveRangeCp(std.TextureBuffer* self, std.cp* _First, std.cp* _Last, std.cp* _Dest)
+    internal static unsafe void MoveRangePieceIterator(std.PieceIteratorBuffer* self, std.PieceIterator* _First, std.PieceIterator* _Last, std.PieceIterator* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        chu(_First, _Last, _Dest, (std.oa*)self, iteratorTag, unusedArgs);
+        chu(_First, _Last, _Dest, (std.PieceIteratorAllocator*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void MoveRangeIb(std.RenderState* self, std.ib* _First, std.ib* _Last, std.ib* _Dest)
+    internal static unsafe void MoveRangeBufferTurnInfoIterator(std.BufferTurnInfoIteratorBuffer* self, std.BufferTurnInfoIterator* _First, std.BufferTurnInfoIterator* _Last, std.BufferTurnInfoIterator* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        chv(_First, _Last, _Dest, (std.ob*)self, iteratorTag, unusedArgs);
+        chv(_First, _Last, _Dest, (std.BufferTurnInfoIteratorAllocator*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void MoveRangeCq(std.FileCursor* self, std.cq* _First, std.cq* _Last, std.cq* _Dest)
+    internal static unsafe void MoveRangeCq(std.CqBuffer* self, std.cq* _First, std.cq* _Last, std.cq* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
@@ -1287,7 +1287,7 @@ internal partial class Module1
         *(long*)self = 0L;
     }
 
-    internal static unsafe void DeallocateIk(std.rb* self, std.ik* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustOriginalIterator(std.RobustOriginalIteratorAllocator* self, std.RobustOriginalIterator* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 8UL);
     }
@@ -1329,7 +1329,7 @@ internal partial class Module1
     /// coordinate: 0 when cbr already settled it, 1 or -1 when the point lies level with one
     /// endpoint, 2 or -2 for a full crossing in either direction.
     /// </summary>
-    internal static unsafe int WithinCount(boost.geometry.model.hs* point, boost.geometry.model.hs* seg1, boost.geometry.model.hs* seg2, boost.geometry.strategy.within.jn.counter* state, bool* eq1, bool* eq2)
+    internal static unsafe int WithinCount(boost.geometry.model.robust_point* point, boost.geometry.model.robust_point* seg1, boost.geometry.model.robust_point* seg2, boost.geometry.strategy.within.jn.counter* state, bool* eq1, bool* eq2)
     {
         if (cbr(point, seg1, seg2, state, eq1, eq2))
         {
@@ -1360,21 +1360,21 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe boost.geometry.model.d2.fk* GetRingFirstPoint(boost.geometry.model.fm* rng)
+    internal static unsafe boost.geometry.model.d2.point_xy* GetRingFirstPoint(boost.geometry.model.ring* rng)
     {
         // The ring's first eight bytes hold its begin pointer, which is the address of the first
         // point.
-        return (boost.geometry.model.d2.fk*)*(long*)rng;
+        return (boost.geometry.model.d2.point_xy*)*(long*)rng;
     }
 
-    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.hh* geometry1, boost.geometry.detail.buffer.hh* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.hh* geometry1, boost.geometry.detail.buffer.hh* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         // Short-circuits: point2 and point3 are tested only while the earlier points succeed, and
         // the middle argument gives each its index 0, 1 or 2.
         return cfs(geometry1, geometry2, seg_id, 0, point1) && cfs(geometry1, geometry2, seg_id, 1, point2) && cfs(geometry1, geometry2, seg_id, 2, point3);
     }
 
-    internal static unsafe bool IsRelateMatrixMatch(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixMatch(boost.geometry.detail.relate.matrix* matrix)
     {
         // True when cgz accepts the matrix or when it is contained or within.
         return cgz(matrix) || IsRelateMatrixTouching(matrix);
@@ -1391,7 +1391,7 @@ internal partial class Module1
     /// Returns 0 when the segment has zero length or p equals segment_b; otherwise -1 when p lies
     /// in the same direction from segment_b as segment_a does, and 1 when it lies the opposite way.
     /// </summary>
-    internal static unsafe int SideOfSegment(boost.geometry.model.d2.fk* segment_a, boost.geometry.model.d2.fk* segment_b, boost.geometry.model.d2.fk* p)
+    internal static unsafe int SideOfSegment(boost.geometry.model.d2.point_xy* segment_a, boost.geometry.model.d2.point_xy* segment_b, boost.geometry.model.d2.point_xy* p)
     {
         int segmentSideX = chm(segment_b, segment_a);
         int segmentSideY = chn(segment_b, segment_a);
@@ -1409,21 +1409,21 @@ internal partial class Module1
         return segmentSideX == pointSideX && segmentSideY == pointSideY ? -1 : 1;
     }
 
-    internal static unsafe std.cp* UnfancyCp(std.cp* _Ptr)
+    internal static unsafe std.PieceIterator* UnfancyPieceIterator(std.PieceIterator* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyCp(std.oa* allocator, std.cp* _Ptr)
+    internal static unsafe void DestroyPieceIterator(std.PieceIteratorAllocator* allocator, std.PieceIterator* _Ptr)
     {
     }
 
-    internal static unsafe std.ib* UnfancyIb(std.ib* _Ptr)
+    internal static unsafe std.BufferTurnInfoIterator* UnfancyBufferTurnInfoIterator(std.BufferTurnInfoIterator* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyIb(std.ob* allocator, std.ib* _Ptr)
+    internal static unsafe void DestroyBufferTurnInfoIterator(std.BufferTurnInfoIteratorAllocator* allocator, std.BufferTurnInfoIterator* _Ptr)
     {
     }
 
@@ -1480,7 +1480,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeIk(std.ik* _First, std.ik* _Last, std.rb* _Al)
+    internal static unsafe void DestroyRangeRobustOriginalIterator(std.RobustOriginalIterator* _First, std.RobustOriginalIterator* _Last, std.RobustOriginalIteratorAllocator* _Al)
     {
     }
 
@@ -1507,19 +1507,19 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.ci* CopyIteratorCi(std.hn* self, std.ci* target)
+    internal static unsafe std.RobustPointIterator* CopyRobustPointIterator(std.RobustPointBuffer* self, std.RobustPointIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.cp* CopyIteratorCp(std.hq* self, std.cp* target)
+    internal static unsafe std.PieceIterator* CopyPieceIterator(std.PieceBuffer* self, std.PieceIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.ib* CopyIteratorIb(std.hr* self, std.ib* target)
+    internal static unsafe std.BufferTurnInfoIterator* CopyBufferTurnInfoIterator(std.BufferTurnInfoBuffer* self, std.BufferTurnInfoIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1528,7 +1528,7 @@ internal partial class Module1
     /// <summary>
     /// The cheap first-coordinate comparison runs first so cdm is only called when it matches.
     /// </summary>
-    internal static unsafe bool AreEqualPoints(boost.geometry.model.hs* left, boost.geometry.model.hs* right)
+    internal static unsafe bool AreEqualPoints(boost.geometry.model.robust_point* left, boost.geometry.model.robust_point* right)
     {
         long leftX = *(long*)left;
         long rightX = *(long*)right;
@@ -1547,11 +1547,11 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
-    internal static unsafe void MoveRangeIk(std.SocketHandle* self, std.ik* _First, std.ik* _Last, std.ik* _Dest)
+    internal static unsafe void MoveRangeRobustOriginalIterator(std.RobustOriginalIteratorBuffer* self, std.RobustOriginalIterator* _First, std.RobustOriginalIterator* _Last, std.RobustOriginalIterator* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        cqj(_First, _Last, _Dest, (std.rb*)self, iteratorTag, unusedArgs);
+        cqj(_First, _Last, _Dest, (std.RobustOriginalIteratorAllocator*)self, iteratorTag, unusedArgs);
     }
 
     internal static unsafe void DeallocateRy(std.rz* self, boost.geometry.ry* _Ptr, ulong _Count)
@@ -1565,7 +1565,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe bool IsRelateMatrixTouching(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixTouching(boost.geometry.detail.relate.matrix* matrix)
     {
         return IsRelateMatrixContained(matrix) || IsRelateMatrixWithin(matrix);
     }
@@ -1581,7 +1581,7 @@ internal partial class Module1
     /// Returns 0 unless all three points are pairwise accepted by bql; otherwise cpx is called with
     /// the points reordered according to cre, so the result does not depend on argument order.
     /// </summary>
-    internal static unsafe double SideOfPoint(boost.geometry.model.d2.fk* p1, boost.geometry.model.d2.fk* p2, boost.geometry.model.d2.fk* p, boost.geometry.strategy.side.jc.jd* epsp)
+    internal static unsafe double SideOfPoint(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2, boost.geometry.model.d2.point_xy* p, boost.geometry.strategy.side.jc.jd* epsp)
     {
         if (bql(p1, p2) && bql(p1, p) && bql(p2, p))
         {
@@ -1611,12 +1611,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ik* UnfancyIk(std.ik* _Ptr)
+    internal static unsafe std.RobustOriginalIterator* UnfancyRobustOriginalIterator(std.RobustOriginalIterator* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyIk(std.rb* allocator, std.ik* _Ptr)
+    internal static unsafe void DestroyRobustOriginalIterator(std.RobustOriginalIteratorAllocator* allocator, std.RobustOriginalIterator* _Ptr)
     {
     }
 
@@ -1628,7 +1628,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DisposeAudioChannel(std.AudioChannel* self)
+    internal static unsafe void DisposeQcBuffer(std.QcBuffer* self)
     {
         ckd(self);
     }
@@ -1644,7 +1644,7 @@ internal partial class Module1
         DeallocateBlock(_Pnode, 1UL, 152UL);
     }
 
-    internal static unsafe std.ik* CopyIteratorIk(std.ho* self, std.ik* target)
+    internal static unsafe std.RobustOriginalIterator* CopyRobustOriginalIterator(std.RobustOriginalBuffer* self, std.RobustOriginalIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1698,7 +1698,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void MoveRangeDk(std.hr* self, boost.geometry.detail.buffer.dk* _First, boost.geometry.detail.buffer.dk* _Last, boost.geometry.detail.buffer.dk* _Dest)
+    internal static unsafe void MoveRangeBufferTurnInfo(std.BufferTurnInfoBuffer* self, boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, boost.geometry.detail.buffer.buffer_turn_info* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
@@ -1715,12 +1715,12 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
-    internal static unsafe boost.geometry.model.hs* UnfancyHs(boost.geometry.model.hs* _Ptr)
+    internal static unsafe boost.geometry.model.robust_point* UnfancyRobustPoint(boost.geometry.model.robust_point* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.fk* penultimate_point, boost.geometry.model.d2.fk* perp_left_point, boost.geometry.model.d2.fk* ultimate_point, boost.geometry.model.d2.fk* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.fi* distance, std.fj* range_out)
+    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.point_xy* penultimate_point, boost.geometry.model.d2.point_xy* perp_left_point, boost.geometry.model.d2.point_xy* ultimate_point, boost.geometry.model.d2.point_xy* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.fi* distance, std.PointXyBuffer* range_out)
     {
         // Both side distances are taken from the same value and made non-negative, so the ordering
         // depends only on the side and sign checks below.
@@ -1760,7 +1760,7 @@ internal partial class Module1
     /// The first eight bytes of seg_id pick the source geometry: 0 uses geometry1, 1 uses
     /// geometry2, and any other value fails at once.
     /// </summary>
-    internal static unsafe bool AreAllPointsInside(boost.geometry.model.fq* geometry1, boost.geometry.model.fq* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    internal static unsafe bool AreAllPointsInside(boost.geometry.model.polygon* geometry1, boost.geometry.model.polygon* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         long sourceIndex = *(long*)seg_id;
         if (sourceIndex != 0L && sourceIndex != 1L)
@@ -1796,7 +1796,7 @@ internal partial class Module1
     /// True when last_point lies on the line through the segment and either equals segment_b or
     /// sits on the opposite side of segment_b from segment_a.
     /// </summary>
-    internal static unsafe bool IsLastPointOnSegment(boost.geometry.model.d2.fk* last_point, boost.geometry.model.d2.fk* segment_a, boost.geometry.model.d2.fk* segment_b)
+    internal static unsafe bool IsLastPointOnSegment(boost.geometry.model.d2.point_xy* last_point, boost.geometry.model.d2.point_xy* segment_a, boost.geometry.model.d2.point_xy* segment_b)
     {
         if (cag(last_point, segment_a, segment_b) == 0)
         {
@@ -1819,7 +1819,7 @@ internal partial class Module1
     /// Integer-coordinate counterpart of IsLastPointOnSegment, using brk, ComparePointsX and cvl in
     /// place of cag, chm and chn.
     /// </summary>
-    internal static unsafe bool IsLastPointOnSegmentInt(boost.geometry.model.hs* last_point, boost.geometry.model.hs* segment_a, boost.geometry.model.hs* segment_b)
+    internal static unsafe bool IsLastPointOnSegmentInt(boost.geometry.model.robust_point* last_point, boost.geometry.model.robust_point* segment_a, boost.geometry.model.robust_point* segment_b)
     {
         if (brk(last_point, segment_a, segment_b) == 0)
         {
@@ -1838,11 +1838,11 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe void ComputeBufferIntersection(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.buffer.dk tp, std.dg* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    internal static unsafe void ComputeBufferIntersection(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.buffer.buffer_turn_info tp, std.dg* @out, boost.geometry.detail.overlay.sk* intersection_info)
     {
     }
 
-    internal static unsafe bool IsRelateMatrixContained(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixContained(boost.geometry.detail.relate.matrix* matrix)
     {
         // 70 is the character code of 'F'; the check passes only when the first matrix cell holds
         // 'F' and cwf also accepts the matrix.
@@ -1858,12 +1858,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe boost.geometry.detail.buffer.dk* UnfancyDk(boost.geometry.detail.buffer.dk* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffer_turn_info* UnfancyBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyDk(std.ir* allocator, boost.geometry.detail.buffer.dk* _Ptr)
+    internal static unsafe void DestroyBufferTurnInfo(std.ir* allocator, boost.geometry.detail.buffer.buffer_turn_info* _Ptr)
     {
     }
 
@@ -1871,7 +1871,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyHs(std.ij* allocator, boost.geometry.model.hs* _Ptr)
+    internal static unsafe void DestroyRobustPoint(std.RobustPointAllocator* allocator, boost.geometry.model.robust_point* _Ptr)
     {
     }
 
@@ -1880,12 +1880,12 @@ internal partial class Module1
         blr((std.mo*)self);
     }
 
-    internal static unsafe void DisposeInputMapping(std.InputMapping* self)
+    internal static unsafe void DisposeEhBuffer(std.EhBuffer* self)
     {
         css(self);
     }
 
-    internal static unsafe void DisposeDk(boost.geometry.detail.buffer.dk* value)
+    internal static unsafe void DisposeBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* value)
     {
     }
 
@@ -1921,20 +1921,20 @@ internal partial class Module1
         DeallocateBlock(_Pnode, 1UL, 40UL);
     }
 
-    internal static unsafe void MoveRangeQc(std.AudioChannel* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
+    internal static unsafe void MoveRangeQc(std.QcBuffer* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
         dee(_First, _Last, _Dest, (std.sz*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe std.ru* ConstructIteratorRu(std.ru* self, std.cp* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.ru* ConstructIteratorRu(std.ru* self, std.PieceIterator* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.rv* ConstructIteratorRv(std.rv* self, std.ib* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.rv* ConstructIteratorRv(std.rv* self, std.BufferTurnInfoIterator* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -1958,7 +1958,7 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe int WithinCountDouble(boost.geometry.model.d2.fk* point, boost.geometry.model.d2.fk* seg1, boost.geometry.model.d2.fk* seg2, boost.geometry.strategy.within.na.counter* state, bool* eq1, bool* eq2)
+    internal static unsafe int WithinCountDouble(boost.geometry.model.d2.point_xy* point, boost.geometry.model.d2.point_xy* seg1, boost.geometry.model.d2.point_xy* seg2, boost.geometry.strategy.within.na.counter* state, bool* eq1, bool* eq2)
     {
         if (cya(point, seg1, seg2, state, eq1, eq2))
         {
@@ -1994,7 +1994,7 @@ internal partial class Module1
     /// <summary>
     /// Three-way comparison of the first 64-bit coordinate: 1, 0 or -1.
     /// </summary>
-    internal static unsafe int ComparePointsX(boost.geometry.model.hs* point1, boost.geometry.model.hs* point2)
+    internal static unsafe int ComparePointsX(boost.geometry.model.robust_point* point1, boost.geometry.model.robust_point* point2)
     {
         long x1 = *(long*)point1;
         long x2 = *(long*)point2;
@@ -2005,7 +2005,7 @@ internal partial class Module1
         return x1 > x2 ? 1 : -1;
     }
 
-    internal static unsafe bool IsRelateMatrixWithin(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixWithin(boost.geometry.detail.relate.matrix* matrix)
     {
         return *(sbyte*)matrix == 70 && ddc(matrix);
     }
@@ -2025,7 +2025,7 @@ internal partial class Module1
     /// only when neither is a point does ddt run the general case.
     /// </summary>
     internal static unsafe boost.tuples.tk* ComputeIntersectionInt(boost.tuples.tk* c, boost.geometry.model.st* a, boost.geometry.model.st* b,
-        boost.geometry.model.hs* robust_a1, boost.geometry.model.hs* robust_a2, boost.geometry.model.hs* robust_b1, boost.geometry.model.hs* robust_b2, bool a_is_point, bool b_is_point)
+        boost.geometry.model.robust_point* robust_a1, boost.geometry.model.robust_point* robust_a2, boost.geometry.model.robust_point* robust_b1, boost.geometry.model.robust_point* robust_b2, bool a_is_point, bool b_is_point)
     {
         if (a_is_point)
         {
@@ -2058,7 +2058,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.robust_turn* CopyRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, boost.geometry.detail.buffer.hg.robust_turn* _Dest)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* CopyRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
@@ -2081,7 +2081,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void AssignRangeFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
+    internal static unsafe void AssignRangePointXy(std.PointXyBuffer* self, boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last)
     {
         std.forward_iterator_tag iteratorTag = default;
         deg(self, _First, _Last, iteratorTag);
@@ -2126,7 +2126,7 @@ internal partial class Module1
         DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
-    internal static unsafe void MoveRangeEh(std.InputMapping* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
+    internal static unsafe void MoveRangeEh(std.EhBuffer* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
@@ -2137,7 +2137,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.sr* ConstructIteratorSr(std.sr* self, std.ik* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.sr* ConstructIteratorSr(std.sr* self, std.RobustOriginalIterator* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -2166,17 +2166,17 @@ internal partial class Module1
         return (long)GreatestCommonDivisorUnsigned((ulong)absFirst, (ulong)absSecond);
     }
 
-    internal static unsafe bool IsRelateMatrixFalse(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse2(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse2(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse3(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse3(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
@@ -2186,20 +2186,20 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe bool AreAllPointsInsideFg(boost.geometry.model.fg* geometry1, boost.geometry.model.fg* geometry2, boost.geometry.segment_identifier* seg_id,
-        boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    internal static unsafe bool AreAllPointsInsideMultiPolygon(boost.geometry.model.multi_polygon* geometry1, boost.geometry.model.multi_polygon* geometry2, boost.geometry.segment_identifier* seg_id,
+        boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         return dhk(geometry1, geometry2, seg_id, 0, point1) && dhk(geometry1, geometry2, seg_id, 1, point2) && dhk(geometry1, geometry2, seg_id, 2, point3);
     }
 
-    internal static unsafe double SquaredDistanceInt(boost.geometry.model.hs* p1, boost.geometry.model.hs* p2)
+    internal static unsafe double SquaredDistanceInt(boost.geometry.model.robust_point* p1, boost.geometry.model.robust_point* p2)
     {
         // Only the first coordinate contributes; e.g. 7 and 3 give 16.
         double delta = (double)(*(long*)p1) - (double)(*(long*)p2);
         return delta * delta + 0d;
     }
 
-    internal static unsafe double SquaredDistanceToGt(boost.geometry.model.hs* p1, boost.geometry.model.gt* p2)
+    internal static unsafe double SquaredDistanceToGt(boost.geometry.model.robust_point* p1, boost.geometry.model.gt* p2)
     {
         double delta = *(long*)p1 - *(double*)p2;
         return delta * delta + 0d;
@@ -2305,8 +2305,8 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe bool AreAllPointsInside(boost.geometry.model.fq* geometry1, boost.geometry.model.fq* geometry2, boost.geometry.segment_identifier* seg_id,
-        boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2)
+    internal static unsafe bool AreAllPointsInside(boost.geometry.model.polygon* geometry1, boost.geometry.model.polygon* geometry2, boost.geometry.segment_identifier* seg_id,
+        boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2)
     {
         long sourceIndex = *(long*)seg_id;
         if (sourceIndex != 0L && sourceIndex != 1L)
@@ -2336,17 +2336,17 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse4(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse4(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse5(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse5(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe void ComputeOverlayIntersectionEo(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.eo tp, std.ej* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    internal static unsafe void ComputeOverlayIntersectionEo(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.eo tp, std.ej* @out, boost.geometry.detail.overlay.sk* intersection_info)
     {
     }
 
@@ -2380,11 +2380,11 @@ internal partial class Module1
         dqi(_First, _Last, _Dest, (std.oi*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void ComputeOverlayIntersection(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.em tp, std.el* @out, boost.geometry.detail.overlay.ux* intersection_info)
+    internal static unsafe void ComputeOverlayIntersection(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.em tp, std.el* @out, boost.geometry.detail.overlay.ux* intersection_info)
     {
     }
 
-    internal static unsafe boost.geometry.model.fm* GetSectionRing(boost.geometry.model.fg* geometry, boost.geometry.hy* section)
+    internal static unsafe boost.geometry.model.ring* GetSectionRing(boost.geometry.model.multi_polygon* geometry, boost.geometry.hy* section)
     {
         return dpa(geometry, section);
     }
@@ -2395,7 +2395,7 @@ internal partial class Module1
         *da = *dx_b * *wy - *dy_b * *wx;
     }
 
-    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.st* a, boost.geometry.model.st* b, boost.geometry.model.d2.fk* robust_a1, boost.geometry.model.d2.fk* robust_a2, boost.geometry.model.d2.fk* robust_b1, boost.geometry.model.d2.fk* robust_b2, bool a_is_point, bool b_is_point)
+    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.st* a, boost.geometry.model.st* b, boost.geometry.model.d2.point_xy* robust_a1, boost.geometry.model.d2.point_xy* robust_a2, boost.geometry.model.d2.point_xy* robust_b1, boost.geometry.model.d2.point_xy* robust_b2, bool a_is_point, bool b_is_point)
     {
         if (a_is_point)
         {
@@ -2413,7 +2413,7 @@ internal partial class Module1
         return c;
     }
 
-    internal static unsafe void DisposePhysicsBody(std.PhysicsBody* self)
+    internal static unsafe void DisposeEaBuffer(std.EaBuffer* self)
     {
         dpj(self);
     }
@@ -2452,20 +2452,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void MoveRangeEa(std.PhysicsBody* self, std.ea* _First, std.ea* _Last, std.ea* _Dest)
+    internal static unsafe void MoveRangeEa(std.EaBuffer* self, std.ea* _First, std.ea* _Last, std.ea* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
         dsh(_First, _Last, _Dest, (std.vm*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.fk* p1, boost.geometry.model.d2.fk* p2)
+    internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
         return delta * delta + 0d;
     }
 
-    internal static unsafe double SquaredDistanceDoubleToGt(boost.geometry.model.d2.fk* p1, boost.geometry.model.gt* p2)
+    internal static unsafe double SquaredDistanceDoubleToGt(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.gt* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
         return delta * delta + 0d;
@@ -2486,7 +2486,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void ComputeOverlayIntersectionEx(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.ex tp, std.ew* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    internal static unsafe void ComputeOverlayIntersectionEx(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.ex tp, std.ew* @out, boost.geometry.detail.overlay.sk* intersection_info)
     {
     }
 
@@ -2500,7 +2500,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe boost.geometry.model.fm* GetSectionRingKj(boost.geometry.model.fg* geometry, boost.geometry.kj* section)
+    internal static unsafe boost.geometry.model.ring* GetSectionRingKj(boost.geometry.model.multi_polygon* geometry, boost.geometry.kj* section)
     {
         return dtv(geometry, section);
     }

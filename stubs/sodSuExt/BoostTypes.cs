@@ -29,8 +29,8 @@ namespace boost.geometry.detail
 
 namespace boost.geometry.detail.buffer
 {
-    internal struct dk { }
-    internal struct hg { internal struct piece { } internal struct robust_original { } internal struct robust_turn { } }
+    internal struct buffer_turn_info { }
+    internal struct buffered_piece_collection { internal struct piece { } internal struct robust_original { } internal struct robust_turn { } }
     internal struct hh { }
     internal struct hj { }
     internal struct ia { }
@@ -63,24 +63,24 @@ namespace boost.geometry.detail.overlay.sort_by_side
 
 namespace boost.geometry.detail.relate
 {
-    internal struct kp { }
+    internal struct matrix { }
 }
 
 namespace boost.geometry.model
 {
-    internal struct fg { }
-    internal struct fm { }
-    internal struct fq { }
     internal struct gt { }
     internal struct gw { }
-    internal struct hi { }
-    internal struct hs { }
+    internal struct multi_polygon { }
+    internal struct polygon { }
+    internal struct ring { }
+    internal struct robust_point { }
+    internal struct robust_ring { }
     internal struct st { }
 }
 
 namespace boost.geometry.model.d2
 {
-    internal struct fk { }
+    internal struct point_xy { }
 }
 
 namespace boost.geometry.strategy.buffer

@@ -7,25 +7,26 @@ namespace std
     internal struct _Iterator_base12 { }
     internal struct _Nil { }
     internal struct _Unused_parameter { }
-    internal struct AudioChannel { }
-    internal struct bf { }
-    internal struct bl { }
     internal struct bm { }
+    internal struct BufferTurnInfoBuffer { }
+    internal struct BufferTurnInfoIterator { }
+    internal struct BufferTurnInfoIteratorAllocator { }
+    internal struct BufferTurnInfoIteratorBuffer { }
     internal struct bx { }
     internal struct cc { }
     internal struct ch { }
-    internal struct ci { }
-    internal struct cp { }
     internal struct cq { }
+    internal struct CqBuffer { }
     internal struct cr { }
-    internal struct cu { }
     internal struct cw { }
     internal struct cz { }
     internal struct dd { }
     internal struct dg { }
     internal struct dz { }
     internal struct ea { }
+    internal struct EaBuffer { }
     internal struct eh { }
+    internal struct EhBuffer { }
     internal struct ej { }
     internal struct ek { }
     internal struct el { }
@@ -34,12 +35,9 @@ namespace std
     internal struct exception { }
     internal struct fa { }
     internal struct fe { }
-    internal struct FileCursor { }
-    internal struct fj { }
-    internal struct fl { }
-    internal struct fo { }
     internal struct forward_iterator_tag { }
     internal struct fr { }
+    internal struct FrGeBase { }
     internal struct ft { }
     internal struct fx { }
     internal struct fy { internal struct _Bxty { } }
@@ -47,40 +45,29 @@ namespace std
     internal struct ga { }
     internal struct gb { }
     internal struct gc { }
-    internal struct gd { }
     internal struct ge { }
     internal struct gf { }
     internal struct gg { }
     internal struct gh { }
     internal struct gi { }
     internal struct gj { }
-    internal struct gl { }
     internal struct gn { }
     internal struct go { }
     internal struct gp { }
     internal struct gq { }
     internal struct gr { }
     internal struct gs { }
-    internal struct gu { }
     internal struct hl { }
     internal struct hm { }
-    internal struct hn { }
-    internal struct ho { }
     internal struct hp { }
-    internal struct hq { }
-    internal struct hr { }
     internal struct ht { }
     internal struct hz { }
-    internal struct ib { }
     internal struct ic { }
     internal struct ie { }
     internal struct ig { }
     internal struct ih { }
     internal struct ii { }
-    internal struct ij { }
-    internal struct ik { }
     internal struct il { }
-    internal struct InputMapping { }
     internal struct io { }
     internal struct iq { }
     internal struct ir { }
@@ -147,7 +134,6 @@ namespace std
     internal struct mx { }
     internal struct nd { }
     internal struct ne { }
-    internal struct NetworkPacket { }
     internal struct nf { }
     internal struct ni { }
     internal struct nj { }
@@ -163,8 +149,6 @@ namespace std
     internal struct nw { }
     internal struct nx { }
     internal struct nz { }
-    internal struct oa { }
-    internal struct ob { }
     internal struct oc { }
     internal struct od { }
     internal struct oe { }
@@ -177,6 +161,7 @@ namespace std
     internal struct ol { }
     internal struct om { }
     internal struct oo { }
+    internal struct OpaqueObject { }
     internal struct oq { }
     internal struct os { }
     internal struct ot { }
@@ -186,12 +171,22 @@ namespace std
     internal struct ox { }
     internal struct pf { }
     internal struct pg { }
-    internal struct PhysicsBody { }
+    internal struct PieceBuffer { }
+    internal struct PieceIterator { }
+    internal struct PieceIteratorAllocator { }
+    internal struct PieceIteratorBuffer { }
     internal struct pl { }
+    internal struct PointXyAllocator { }
+    internal struct PointXyBuffer { }
+    internal struct PointXyIterator { }
+    internal struct PolygonAllocator { }
+    internal struct PolygonBuffer { }
+    internal struct PolygonIterator { }
     internal struct pr { }
     internal struct pv { }
     internal struct py { }
     internal struct qc { }
+    internal struct QcBuffer { }
     internal struct qe { }
     internal struct qf { }
     internal struct qo { }
@@ -202,11 +197,19 @@ namespace std
     internal struct qy { }
     internal struct qz { }
     internal struct ra { }
-    internal struct rb { }
     internal struct rc { }
     internal struct rd { }
     internal struct re { }
-    internal struct RenderState { }
+    internal struct RingAllocator { }
+    internal struct RingBuffer { }
+    internal struct RingIterator { }
+    internal struct RobustOriginalBuffer { }
+    internal struct RobustOriginalIterator { }
+    internal struct RobustOriginalIteratorAllocator { }
+    internal struct RobustOriginalIteratorBuffer { }
+    internal struct RobustPointAllocator { }
+    internal struct RobustPointBuffer { }
+    internal struct RobustPointIterator { }
     internal struct rs { }
     internal struct rt { }
     internal struct ru { }
@@ -214,13 +217,10 @@ namespace std
     internal struct rw { }
     internal struct rx { }
     internal struct rz { }
-    internal struct SocketHandle { }
     internal struct sr { }
     internal struct sz { }
     internal struct tb { }
     internal struct td { }
-    internal struct TextureBuffer { }
-    internal struct TimerSlot { }
     internal struct tw { }
     internal struct uc { }
     internal struct ud { }
