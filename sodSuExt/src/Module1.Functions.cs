@@ -421,9 +421,9 @@ internal partial class Module1
 
     internal static unsafe boost.geometry.model.ring* AssignRing(boost.geometry.model.ring* self, boost.geometry.model.ring* other)
     {
-        // Copies the container state from other into self through bad; self is returned so
+        // Copies the container state from other into self through AssignPointXyBuffer; self is returned so
         // assignments can be chained.
-        bad((std.PointXyBuffer*)self, (std.PointXyBuffer*)other);
+        AssignPointXyBuffer((std.PointXyBuffer*)self, (std.PointXyBuffer*)other);
         return self;
     }
 
@@ -1393,19 +1393,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SideOfSegment(boost.geometry.model.d2.point_xy* segment_a, boost.geometry.model.d2.point_xy* segment_b, boost.geometry.model.d2.point_xy* p)
     {
-        int segmentSideX = chm(segment_b, segment_a);
-        int segmentSideY = chn(segment_b, segment_a);
+        int segmentSideX = ComparePointsXDouble(segment_b, segment_a);
+        int segmentSideY = ComparePointsYDouble(segment_b, segment_a);
         if (segmentSideX == 0 && segmentSideY == 0)
         {
             return 0;
         }
-        int pointSideX = chm(segment_b, p);
-        int pointSideY = chn(segment_b, p);
+        int pointSideX = ComparePointsXDouble(segment_b, p);
+        int pointSideY = ComparePointsYDouble(segment_b, p);
         if (pointSideX == 0 && pointSideY == 0)
         {
             return 0;
         }
-        // Direction is compared per axis as signs from chm and chn; e.g. both (-1, 0) gives -1.
+        // Direction is compared per axis as signs from ComparePointsXDouble and ComparePointsYDouble;
+        // e.g. both (-1, 0) gives -1.
         return segmentSideX == pointSideX && segmentSideY == pointSideY ? -1 : 1;
     }
 
@@ -1741,13 +1742,13 @@ internal partial class Module1
         // winding consistent with the buffer side.
         if (reversed)
         {
-            ayg(range_out, perp_right_point);
-            ayg(range_out, perp_left_point);
+            PushBackPointXy(range_out, perp_right_point);
+            PushBackPointXy(range_out, perp_left_point);
         }
         else
         {
-            ayg(range_out, perp_left_point);
-            ayg(range_out, perp_right_point);
+            PushBackPointXy(range_out, perp_left_point);
+            PushBackPointXy(range_out, perp_right_point);
         }
     }
 
@@ -1798,17 +1799,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool IsLastPointOnSegment(boost.geometry.model.d2.point_xy* last_point, boost.geometry.model.d2.point_xy* segment_a, boost.geometry.model.d2.point_xy* segment_b)
     {
-        if (cag(last_point, segment_a, segment_b) == 0)
+        if (PointSideDouble(last_point, segment_a, segment_b) == 0)
         {
-            int lastSideX = chm(last_point, segment_b);
-            int lastSideY = chn(last_point, segment_b);
+            int lastSideX = ComparePointsXDouble(last_point, segment_b);
+            int lastSideY = ComparePointsYDouble(last_point, segment_b);
             if (lastSideX == 0 && lastSideY == 0)
             {
                 return true;
             }
 
-            int segmentSideX = chm(segment_b, segment_a);
-            int segmentSideY = chn(segment_b, segment_a);
+            int segmentSideX = ComparePointsXDouble(segment_b, segment_a);
+            int segmentSideY = ComparePointsYDouble(segment_b, segment_a);
             return !(lastSideX == segmentSideX && lastSideY == segmentSideY);
         }
 
@@ -1816,22 +1817,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Integer-coordinate counterpart of IsLastPointOnSegment, using brk, ComparePointsX and cvl in
-    /// place of cag, chm and chn.
+    /// Integer-coordinate counterpart of IsLastPointOnSegment, using PointSideInt, ComparePointsX and
+    /// ComparePointsY in place of PointSideDouble, ComparePointsXDouble and ComparePointsYDouble.
     /// </summary>
     internal static unsafe bool IsLastPointOnSegmentInt(boost.geometry.model.robust_point* last_point, boost.geometry.model.robust_point* segment_a, boost.geometry.model.robust_point* segment_b)
     {
-        if (brk(last_point, segment_a, segment_b) == 0)
+        if (PointSideInt(last_point, segment_a, segment_b) == 0)
         {
             int lastSideX = ComparePointsX(last_point, segment_b);
-            int lastSideY = cvl(last_point, segment_b);
+            int lastSideY = ComparePointsY(last_point, segment_b);
             if (lastSideX == 0 && lastSideY == 0)
             {
                 return true;
             }
 
             int segmentSideX = ComparePointsX(segment_b, segment_a);
-            int segmentSideY = cvl(segment_b, segment_a);
+            int segmentSideY = ComparePointsY(segment_b, segment_a);
             return !(lastSideX == segmentSideX && lastSideY == segmentSideY);
         }
 
