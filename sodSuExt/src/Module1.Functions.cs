@@ -291,7 +291,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DeallocateUlongs(std.fz* self, ulong* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateUlongs(std.UlongAllocator* self, ulong* _Ptr, ulong _Count)
     {
         // Passes the element count and an 8-byte element size, so DeallocateBlock receives the same
         // arguments the allocation used; a mismatch would corrupt a sized free.
@@ -393,7 +393,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyUlong(std.fz* allocator, ulong* _Ptr)
+    internal static unsafe void DestroyUlong(std.UlongAllocator* allocator, ulong* _Ptr)
     {
     }
 
@@ -411,7 +411,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeUint(uint* _First, uint* _Last, std.gn* _Al)
+    internal static unsafe void DestroyRangeUint(uint* _First, uint* _Last, std.UintAllocator* _Al)
     {
     }
 
@@ -519,7 +519,7 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
-    internal static unsafe void DeallocateRobustOriginal(std.il* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustOriginal(std.RobustOriginalAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 88UL);
     }
@@ -534,12 +534,12 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
-    internal static unsafe void DeallocatePiece(std.iu* self, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePiece(std.PieceAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 264UL);
     }
 
-    internal static unsafe void DeallocateBufferTurnInfo(std.ir* self, boost.geometry.detail.buffer.buffer_turn_info* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferTurnInfo(std.BufferTurnInfoAllocator* self, boost.geometry.detail.buffer.buffer_turn_info* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 544UL);
     }
@@ -561,15 +561,15 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void MoveRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
+    internal static unsafe void MoveRangeRobustTurn(std.RobustTurnBuffer* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
         // Both locals are empty tag values used only to select the overload of bjs.
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        bjs(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
+        bjs(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void DeallocateRobustTurn(std.iy* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustTurn(std.RobustTurnAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 96UL);
     }
@@ -617,7 +617,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyRobustTurn(std.iy* allocator, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr)
+    internal static unsafe void DestroyRobustTurn(std.RobustTurnAllocator* allocator, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr)
     {
     }
 
@@ -625,11 +625,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, std.ir* _Al)
+    internal static unsafe void DestroyRangeBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, std.BufferTurnInfoAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, std.iy* _Al)
+    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, std.RobustTurnAllocator* _Al)
     {
     }
 
@@ -665,7 +665,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void DisposeJw(std.jw* self)
+    internal static unsafe void DisposeRingIdentifierBuffer(std.RingIdentifierBuffer* self)
     {
         bgb(self);
     }
@@ -712,7 +712,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void DeallocateRingIdentifier(std.kk* self, boost.geometry.ring_identifier* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRingIdentifier(std.RingIdentifierAllocator* self, boost.geometry.ring_identifier* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 24UL);
     }
@@ -787,7 +787,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, std.kk* _Al)
+    internal static unsafe void DestroyRangeRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, std.RingIdentifierAllocator* _Al)
     {
     }
 
@@ -889,14 +889,14 @@ internal partial class Module1
         DeallocateBlock((void*)*(long*)self, 1UL, 96UL);
     }
 
-    internal static unsafe void MoveRangeTurnOperationIndex(std.mw* self, boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, boost.geometry.detail.overlay.turn_operation_index* _Dest)
+    internal static unsafe void MoveRangeTurnOperationIndex(std.TurnOperationIndexBuffer* self, boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, boost.geometry.detail.overlay.turn_operation_index* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        cao(_First, _Last, _Dest, (std.nl*)self, iteratorTag, unusedArgs);
+        cao(_First, _Last, _Dest, (std.TurnOperationIndexAllocator*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void DeallocateTurnOperationIndex(std.nl* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateTurnOperationIndex(std.TurnOperationIndexAllocator* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 16UL);
     }
@@ -1082,7 +1082,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyPiece(std.iu* allocator, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr)
+    internal static unsafe void DestroyPiece(std.PieceAllocator* allocator, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr)
     {
         bst(_Ptr);
     }
@@ -1092,7 +1092,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyTurnOperationIndex(std.nl* allocator, boost.geometry.detail.overlay.turn_operation_index* _Ptr)
+    internal static unsafe void DestroyTurnOperationIndex(std.TurnOperationIndexAllocator* allocator, boost.geometry.detail.overlay.turn_operation_index* _Ptr)
     {
     }
 
@@ -1121,7 +1121,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeTurnOperationIndex(boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, std.nl* _Al)
+    internal static unsafe void DestroyRangeTurnOperationIndex(boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, std.TurnOperationIndexAllocator* _Al)
     {
     }
 
@@ -1186,7 +1186,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void DisposeIg(std.ig* self)
+    internal static unsafe void DisposeRobustTurnBuffer(std.RobustTurnBuffer* self)
     {
         bvq(self);
     }
@@ -1203,7 +1203,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe ulong GetMaxElementCount(std.jw* self)
+    internal static unsafe ulong GetMaxElementCount(std.RingIdentifierBuffer* self)
     {
         // 768614336404564650 is (2^64 - 1) / 24 rounded down, the limit for 24-byte elements.
         return 768614336404564650UL;
@@ -1253,17 +1253,17 @@ internal partial class Module1
         chy(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe std.qo* ConstructRingIdentifierIterator(std.qo* self, boost.geometry.ring_identifier* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RingIdentifierIterator* ConstructRingIdentifierIterator(std.RingIdentifierIterator* self, boost.geometry.ring_identifier* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe void MoveRangeRingIdentifier(std.jw* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
+    internal static unsafe void MoveRangeRingIdentifier(std.RingIdentifierBuffer* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        cia(_First, _Last, _Dest, (std.kk*)self, iteratorTag, unusedArgs);
+        cia(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, iteratorTag, unusedArgs);
     }
 
     internal static unsafe void DisposeQy(std.qy* self)
@@ -1380,11 +1380,11 @@ internal partial class Module1
         return cgz(matrix) || IsRelateMatrixTouching(matrix);
     }
 
-    internal static unsafe boost.geometry.ring_identifier* CopyRangeRingIdentifier(std.jw* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
+    internal static unsafe boost.geometry.ring_identifier* CopyRangeRingIdentifier(std.RingIdentifierBuffer* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        return cpo(_First, _Last, _Dest, (std.kk*)self, iteratorTag, unusedArgs);
+        return cpo(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, iteratorTag, unusedArgs);
     }
 
     /// <summary>
@@ -1460,7 +1460,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyRingIdentifier(std.kk* allocator, boost.geometry.ring_identifier* _Ptr)
+    internal static unsafe void DestroyRingIdentifier(std.RingIdentifierAllocator* allocator, boost.geometry.ring_identifier* _Ptr)
     {
     }
 
@@ -1571,7 +1571,7 @@ internal partial class Module1
         return IsRelateMatrixContained(matrix) || IsRelateMatrixWithin(matrix);
     }
 
-    internal static unsafe boost.geometry.ring_identifier* UninitializedCopyRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest, std.kk* _Al)
+    internal static unsafe boost.geometry.ring_identifier* UninitializedCopyRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest, std.RingIdentifierAllocator* _Al)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
@@ -1703,7 +1703,7 @@ internal partial class Module1
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        cxg(_First, _Last, _Dest, (std.ir*)self, iteratorTag, unusedArgs);
+        cxg(_First, _Last, _Dest, (std.BufferTurnInfoAllocator*)self, iteratorTag, unusedArgs);
     }
 
     internal static unsafe void DisposeTb(std.tb* self)
@@ -1711,7 +1711,7 @@ internal partial class Module1
         cmb(self);
     }
 
-    internal static unsafe void DeallocateRankWithRings(std.td* self, boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRankWithRings(std.RankWithRingsAllocator* self, boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 24UL);
     }
@@ -1864,7 +1864,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyBufferTurnInfo(std.ir* allocator, boost.geometry.detail.buffer.buffer_turn_info* _Ptr)
+    internal static unsafe void DestroyBufferTurnInfo(std.BufferTurnInfoAllocator* allocator, boost.geometry.detail.buffer.buffer_turn_info* _Ptr)
     {
     }
 
@@ -2059,11 +2059,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* CopyRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* CopyRangeRobustTurn(std.RobustTurnBuffer* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
         std._Unused_parameter unusedArgs = default;
         std._General_ptr_iterator_tag iteratorTag = default;
-        return dik(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
+        return dik(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, iteratorTag, unusedArgs);
     }
 
     internal static unsafe boost.geometry.kj* CopyRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)

@@ -8,6 +8,7 @@ namespace std
     internal struct _Nil { }
     internal struct _Unused_parameter { }
     internal struct bm { }
+    internal struct BufferTurnInfoAllocator { }
     internal struct BufferTurnInfoBuffer { }
     internal struct BufferTurnInfoIterator { }
     internal struct BufferTurnInfoIteratorAllocator { }
@@ -41,7 +42,6 @@ namespace std
     internal struct ft { }
     internal struct fx { }
     internal struct fy { internal struct _Bxty { } }
-    internal struct fz { }
     internal struct ga { }
     internal struct gb { }
     internal struct gc { }
@@ -51,7 +51,6 @@ namespace std
     internal struct gh { }
     internal struct gi { }
     internal struct gj { }
-    internal struct gn { }
     internal struct go { }
     internal struct gp { }
     internal struct gq { }
@@ -64,16 +63,11 @@ namespace std
     internal struct hz { }
     internal struct ic { }
     internal struct ie { }
-    internal struct ig { }
     internal struct ih { }
     internal struct ii { }
-    internal struct il { }
     internal struct io { }
     internal struct iq { }
-    internal struct ir { }
-    internal struct iu { }
     internal struct iv { }
-    internal struct iy { }
     internal struct iz { }
     internal struct ja { }
     internal struct jb { }
@@ -85,7 +79,6 @@ namespace std
     internal struct jo { }
     internal struct jq { }
     internal struct jt { }
-    internal struct jw { }
     internal struct jx { }
     internal struct jy { }
     internal struct jz { }
@@ -95,7 +88,6 @@ namespace std
     internal struct kd { }
     internal struct kg { }
     internal struct ki { }
-    internal struct kk { }
     internal struct km { }
     internal struct kn { }
     internal struct ko { }
@@ -130,14 +122,12 @@ namespace std
     internal struct ms { }
     internal struct mu { }
     internal struct mv { }
-    internal struct mw { }
     internal struct mx { }
     internal struct nd { }
     internal struct ne { }
     internal struct nf { }
     internal struct ni { }
     internal struct nj { }
-    internal struct nl { }
     internal struct nm { }
     internal struct nn { }
     internal struct no { }
@@ -171,6 +161,7 @@ namespace std
     internal struct ox { }
     internal struct pf { }
     internal struct pg { }
+    internal struct PieceAllocator { }
     internal struct PieceBuffer { }
     internal struct PieceIterator { }
     internal struct PieceIteratorAllocator { }
@@ -189,7 +180,6 @@ namespace std
     internal struct QcBuffer { }
     internal struct qe { }
     internal struct qf { }
-    internal struct qo { }
     internal struct qs { }
     internal struct qt { }
     internal struct qu { }
@@ -197,12 +187,17 @@ namespace std
     internal struct qy { }
     internal struct qz { }
     internal struct ra { }
+    internal struct RankWithRingsAllocator { }
     internal struct rc { }
     internal struct rd { }
     internal struct re { }
     internal struct RingAllocator { }
     internal struct RingBuffer { }
+    internal struct RingIdentifierAllocator { }
+    internal struct RingIdentifierBuffer { }
+    internal struct RingIdentifierIterator { }
     internal struct RingIterator { }
+    internal struct RobustOriginalAllocator { }
     internal struct RobustOriginalBuffer { }
     internal struct RobustOriginalIterator { }
     internal struct RobustOriginalIteratorAllocator { }
@@ -210,6 +205,8 @@ namespace std
     internal struct RobustPointAllocator { }
     internal struct RobustPointBuffer { }
     internal struct RobustPointIterator { }
+    internal struct RobustTurnAllocator { }
+    internal struct RobustTurnBuffer { }
     internal struct rs { }
     internal struct rt { }
     internal struct ru { }
@@ -220,14 +217,17 @@ namespace std
     internal struct sr { }
     internal struct sz { }
     internal struct tb { }
-    internal struct td { }
+    internal struct TurnOperationIndexAllocator { }
+    internal struct TurnOperationIndexBuffer { }
     internal struct tw { }
     internal struct uc { }
     internal struct ud { }
     internal struct uf { }
     internal struct uh { }
     internal struct ui { }
+    internal struct UintAllocator { }
     internal struct ul { }
+    internal struct UlongAllocator { }
     internal struct ur { }
     internal struct vi { }
     internal struct vk { }
