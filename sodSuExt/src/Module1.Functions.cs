@@ -459,9 +459,9 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void DisposeHh(boost.geometry.detail.buffer.hh* self)
+    internal static unsafe void DisposeBufferedRingCollection(boost.geometry.detail.buffer.buffered_ring_collection* self)
     {
-        bck((std.hp*)self);
+        bck((std.BufferedRingBuffer*)self);
     }
 
     internal static unsafe void DisposeRobustRing(boost.geometry.model.robust_ring* self)
@@ -524,12 +524,12 @@ internal partial class Module1
         DeallocateBlock(_Ptr, _Count, 88UL);
     }
 
-    internal static unsafe std.iq* RebindAllocatorIo(std.io* self)
+    internal static unsafe std.BufferedRingAllocator* RebindAllocatorIo(std.io* self)
     {
-        return (std.iq*)self;
+        return (std.BufferedRingAllocator*)self;
     }
 
-    internal static unsafe void DeallocateIa(std.iq* self, boost.geometry.detail.buffer.ia* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferedRing(std.BufferedRingAllocator* self, boost.geometry.detail.buffer.buffered_ring* _Ptr, ulong _Count)
     {
         DeallocateBlock(_Ptr, _Count, 32UL);
     }
@@ -851,7 +851,7 @@ internal partial class Module1
         bmk(self);
     }
 
-    internal static unsafe std.hz* CopyIteratorHz(std.hp* self, std.hz* target)
+    internal static unsafe std.hz* CopyIteratorHz(std.BufferedRingBuffer* self, std.hz* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -999,7 +999,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.cr* ConstructIteratorCr(std.cr* self, boost.geometry.detail.buffer.ia* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.BufferedRingIterator* ConstructBufferedRingIterator(std.BufferedRingIterator* self, boost.geometry.detail.buffer.buffered_ring* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -1191,7 +1191,7 @@ internal partial class Module1
         bvq(self);
     }
 
-    internal static unsafe std.cr* CopyIteratorCr(std.hp* self, std.cr* target)
+    internal static unsafe std.BufferedRingIterator* CopyBufferedRingIterator(std.BufferedRingBuffer* self, std.BufferedRingIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1367,7 +1367,7 @@ internal partial class Module1
         return (boost.geometry.model.d2.point_xy*)*(long*)rng;
     }
 
-    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.hh* geometry1, boost.geometry.detail.buffer.hh* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
+    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.buffered_ring_collection* geometry1, boost.geometry.detail.buffer.buffered_ring_collection* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         // Short-circuits: point2 and point3 are tested only while the earlier points succeed, and
         // the middle argument gives each its index 0, 1 or 2.
@@ -1582,7 +1582,7 @@ internal partial class Module1
     /// Returns 0 unless all three points are pairwise accepted by bql; otherwise cpx is called with
     /// the points reordered according to cre, so the result does not depend on argument order.
     /// </summary>
-    internal static unsafe double SideOfPoint(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2, boost.geometry.model.d2.point_xy* p, boost.geometry.strategy.side.jc.jd* epsp)
+    internal static unsafe double SideOfPoint(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2, boost.geometry.model.d2.point_xy* p, boost.geometry.strategy.side.side_by_triangle.eps_policy* epsp)
     {
         if (bql(p1, p2) && bql(p1, p) && bql(p2, p))
         {
@@ -1721,7 +1721,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.point_xy* penultimate_point, boost.geometry.model.d2.point_xy* perp_left_point, boost.geometry.model.d2.point_xy* ultimate_point, boost.geometry.model.d2.point_xy* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.fi* distance, std.PointXyBuffer* range_out)
+    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.point_xy* penultimate_point, boost.geometry.model.d2.point_xy* perp_left_point, boost.geometry.model.d2.point_xy* ultimate_point, boost.geometry.model.d2.point_xy* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.distance_symmetric* distance, std.PointXyBuffer* range_out)
     {
         // Both side distances are taken from the same value and made non-negative, so the ordering
         // depends only on the side and sign checks below.
@@ -2025,7 +2025,7 @@ internal partial class Module1
     /// A degenerate segment marked as a point is handled by dds with the point's first coordinate;
     /// only when neither is a point does ddt run the general case.
     /// </summary>
-    internal static unsafe boost.tuples.tk* ComputeIntersectionInt(boost.tuples.tk* c, boost.geometry.model.st* a, boost.geometry.model.st* b,
+    internal static unsafe boost.tuples.tk* ComputeIntersectionInt(boost.tuples.tk* c, boost.geometry.model.segment* a, boost.geometry.model.segment* b,
         boost.geometry.model.robust_point* robust_a1, boost.geometry.model.robust_point* robust_a2, boost.geometry.model.robust_point* robust_b1, boost.geometry.model.robust_point* robust_b2, bool a_is_point, bool b_is_point)
     {
         if (a_is_point)
@@ -2134,7 +2134,7 @@ internal partial class Module1
         din(_First, _Last, _Dest, (std.tw*)self, iteratorTag, unusedArgs);
     }
 
-    internal static unsafe void TraverseQr(boost.geometry.detail.overlay.qr* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.dj* start_op, int start_op_index)
+    internal static unsafe void TraverseQr(boost.geometry.detail.overlay.qr* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.turn_operation* start_op, int start_op_index)
     {
     }
 
@@ -2327,7 +2327,7 @@ internal partial class Module1
         return sourceIndex == 0L ? cys(geometry1, seg_id, 1, point2) : cys(geometry2, seg_id, 1, point2);
     }
 
-    internal static unsafe void TraverseSu(boost.geometry.detail.overlay.su* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.dj* start_op, int start_op_index)
+    internal static unsafe void TraverseSu(boost.geometry.detail.overlay.su* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.turn_operation* start_op, int start_op_index)
     {
     }
 
@@ -2396,7 +2396,7 @@ internal partial class Module1
         *da = *dx_b * *wy - *dy_b * *wx;
     }
 
-    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.st* a, boost.geometry.model.st* b, boost.geometry.model.d2.point_xy* robust_a1, boost.geometry.model.d2.point_xy* robust_a2, boost.geometry.model.d2.point_xy* robust_b1, boost.geometry.model.d2.point_xy* robust_b2, bool a_is_point, bool b_is_point)
+    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.segment* a, boost.geometry.model.segment* b, boost.geometry.model.d2.point_xy* robust_a1, boost.geometry.model.d2.point_xy* robust_a2, boost.geometry.model.d2.point_xy* robust_b1, boost.geometry.model.d2.point_xy* robust_b2, bool a_is_point, bool b_is_point)
     {
         if (a_is_point)
         {

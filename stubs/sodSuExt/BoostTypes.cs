@@ -31,14 +31,13 @@ namespace boost.geometry.detail.buffer
 {
     internal struct buffer_turn_info { }
     internal struct buffered_piece_collection { internal struct piece { } internal struct robust_original { } internal struct robust_turn { } }
-    internal struct hh { }
+    internal struct buffered_ring { }
+    internal struct buffered_ring_collection { }
     internal struct hj { }
-    internal struct ia { }
 }
 
 namespace boost.geometry.detail.overlay
 {
-    internal struct dj { }
     internal struct em { }
     internal struct eo { }
     internal struct ex { }
@@ -48,6 +47,7 @@ namespace boost.geometry.detail.overlay
     internal struct rp { }
     internal struct sk { }
     internal struct su { }
+    internal struct turn_operation { }
     internal struct turn_operation_index { }
     internal struct ux { }
 }
@@ -75,7 +75,7 @@ namespace boost.geometry.model
     internal struct ring { }
     internal struct robust_point { }
     internal struct robust_ring { }
-    internal struct st { }
+    internal struct segment { }
 }
 
 namespace boost.geometry.model.d2
@@ -86,13 +86,13 @@ namespace boost.geometry.model.d2
 namespace boost.geometry.strategy.buffer
 {
     internal enum buffer_side_selector { buffer_side_left, buffer_side_right }
+    internal struct distance_symmetric { }
     internal struct end_flat { }
-    internal struct fi { }
 }
 
 namespace boost.geometry.strategy.side
 {
-    internal struct jc { internal struct jd { } }
+    internal struct side_by_triangle { internal struct eps_policy { } }
 }
 
 namespace boost.geometry.strategy.simplify.detail

@@ -28,7 +28,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bch(std.hm* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bci(std.RobustPointBuffer* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bcj(std.RobustOriginalBuffer* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bck(std.hp* p0);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bck(std.BufferedRingBuffer* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bcl(std.PieceBuffer* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bcm(std.BufferTurnInfoBuffer* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void bff(std.jq* p0);
@@ -64,7 +64,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cbr(robust_point* p0, robust_point* p1, robust_point* p2, jn.counter* p3, bool* p4, bool* p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void ccz(std.rs* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cdm(robust_point* p0, robust_point* p1);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cfs(hh* p0, hh* p1, segment_identifier* p2, int p3, point_xy* p4);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cfs(buffered_ring_collection* p0, buffered_ring_collection* p1, segment_identifier* p2, int p3, point_xy* p4);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cgz(matrix* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe int ComparePointsXDouble(point_xy* p0, point_xy* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe int ComparePointsYDouble(point_xy* p0, point_xy* p1);
@@ -77,7 +77,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void ckd(std.QcBuffer* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void cmb(std.tb* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe ring_identifier* cpo(ring_identifier* p0, ring_identifier* p1, ring_identifier* p2, std.RingIdentifierAllocator* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe double cpx(point_xy* p0, point_xy* p1, point_xy* p2, jc.jd* p3);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe double cpx(point_xy* p0, point_xy* p1, point_xy* p2, side_by_triangle.eps_policy* p3);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void cqi(rp* p0, rp* p1, rp* p2, std.rx* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void cqj(std.RobustOriginalIterator* p0, std.RobustOriginalIterator* p1, std.RobustOriginalIterator* p2, std.RobustOriginalIteratorAllocator* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cre(point_xy* p0, point_xy* p1);
@@ -91,8 +91,8 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cya(point_xy* p0, point_xy* p1, point_xy* p2, na.counter* p3, bool* p4, bool* p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool cys(polygon* p0, segment_identifier* p1, int p2, point_xy* p3);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe bool ddc(matrix* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dds(tk* p0, st* p1, long p2, long p3, long p4, bool p5);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void ddt(tk* p0, st* p1, st* p2, long p3, long p4, long p5, long p6);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dds(tk* p0, segment* p1, long p2, long p3, long p4, bool p5);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void ddt(tk* p0, segment* p1, segment* p2, long p3, long p4, long p5, long p6);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dea(std.bm* p0, std.bm p1, std.bm p2, std.bm p3);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dee(std.qc* p0, std.qc* p1, std.qc* p2, std.sz* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void def(hy* p0, hy* p1, hy* p2, std.ih* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
@@ -106,8 +106,8 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe ring* dpa(multi_polygon* p0, hy* p1);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dpj(std.EaBuffer* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dpk(std.vk* p0);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dqb(vc* p0, st* p1, double p2, double p3, double p4, bool p5);
-    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dqc(vc* p0, st* p1, st* p2, double p3, double p4, double p5, double p6);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dqb(vc* p0, segment* p1, double p2, double p3, double p4, bool p5);
+    [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dqc(vc* p0, segment* p1, segment* p2, double p3, double p4, double p5, double p6);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dqi(em* p0, em* p1, em* p2, std.oi* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe void dsh(std.ea* p0, std.ea* p1, std.ea* p2, std.vm* p3, std._General_ptr_iterator_tag p4, std._Unused_parameter p5);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)] internal static extern unsafe ring* dtv(multi_polygon* p0, kj* p1);

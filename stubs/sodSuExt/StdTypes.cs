@@ -8,6 +8,9 @@ namespace std
     internal struct _Nil { }
     internal struct _Unused_parameter { }
     internal struct bm { }
+    internal struct BufferedRingAllocator { }
+    internal struct BufferedRingBuffer { }
+    internal struct BufferedRingIterator { }
     internal struct BufferTurnInfoAllocator { }
     internal struct BufferTurnInfoBuffer { }
     internal struct BufferTurnInfoIterator { }
@@ -18,7 +21,6 @@ namespace std
     internal struct ch { }
     internal struct cq { }
     internal struct CqBuffer { }
-    internal struct cr { }
     internal struct cw { }
     internal struct cz { }
     internal struct dd { }
@@ -58,7 +60,6 @@ namespace std
     internal struct gs { }
     internal struct hl { }
     internal struct hm { }
-    internal struct hp { }
     internal struct ht { }
     internal struct hz { }
     internal struct ic { }
@@ -66,7 +67,6 @@ namespace std
     internal struct ih { }
     internal struct ii { }
     internal struct io { }
-    internal struct iq { }
     internal struct iv { }
     internal struct iz { }
     internal struct ja { }
