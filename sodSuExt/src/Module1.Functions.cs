@@ -563,10 +563,8 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRobustTurn(std.RobustTurnBuffer* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
-        // Both locals are empty tag values used only to select the overload of bjs.
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        bjs(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, iteratorTag, unusedArgs);
+        // The two default arguments are empty tag values used only to select the overload of bjs.
+        bjs(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, default, default);
     }
 
     internal static unsafe void DeallocateRobustTurn(std.RobustTurnAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr, ulong _Count)
@@ -891,9 +889,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeTurnOperationIndex(std.TurnOperationIndexBuffer* self, boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, boost.geometry.detail.overlay.turn_operation_index* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cao(_First, _Last, _Dest, (std.TurnOperationIndexAllocator*)self, iteratorTag, unusedArgs);
+        cao(_First, _Last, _Dest, (std.TurnOperationIndexAllocator*)self, default, default);
     }
 
     internal static unsafe void DeallocateTurnOperationIndex(std.TurnOperationIndexAllocator* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
@@ -908,9 +904,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeMr(std.lu* self, boost.geometry.detail.overlay.mr* _First, boost.geometry.detail.overlay.mr* _Last, boost.geometry.detail.overlay.mr* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cap(_First, _Last, _Dest, (std.nu*)self, iteratorTag, unusedArgs);
+        cap(_First, _Last, _Dest, (std.nu*)self, default, default);
     }
 
     internal static unsafe void DeallocateMr(std.nu* self, boost.geometry.detail.overlay.mr* _Ptr, ulong _Count)
@@ -1220,37 +1214,27 @@ internal partial class Module1
 
     internal static unsafe void MoveRangePieceIterator(std.PieceIteratorBuffer* self, std.PieceIterator* _First, std.PieceIterator* _Last, std.PieceIterator* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chu(_First, _Last, _Dest, (std.PieceIteratorAllocator*)self, iteratorTag, unusedArgs);
+        chu(_First, _Last, _Dest, (std.PieceIteratorAllocator*)self, default, default);
     }
 
     internal static unsafe void MoveRangeBufferTurnInfoIterator(std.BufferTurnInfoIteratorBuffer* self, std.BufferTurnInfoIterator* _First, std.BufferTurnInfoIterator* _Last, std.BufferTurnInfoIterator* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chv(_First, _Last, _Dest, (std.BufferTurnInfoIteratorAllocator*)self, iteratorTag, unusedArgs);
+        chv(_First, _Last, _Dest, (std.BufferTurnInfoIteratorAllocator*)self, default, default);
     }
 
     internal static unsafe void MoveRangeCq(std.CqBuffer* self, std.cq* _First, std.cq* _Last, std.cq* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chw(_First, _Last, _Dest, (std.oc*)self, iteratorTag, unusedArgs);
+        chw(_First, _Last, _Dest, (std.oc*)self, default, default);
     }
 
     internal static unsafe void MoveRangeMp(std.mo* self, boost.geometry.detail.overlay.sort_by_side.mp* _First, boost.geometry.detail.overlay.sort_by_side.mp* _Last, boost.geometry.detail.overlay.sort_by_side.mp* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chx(_First, _Last, _Dest, (std.od*)self, iteratorTag, unusedArgs);
+        chx(_First, _Last, _Dest, (std.od*)self, default, default);
     }
 
     internal static unsafe void MoveRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chy(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
+        chy(_First, _Last, _Dest, (std.ku*)self, default, default);
     }
 
     internal static unsafe std.RingIdentifierIterator* ConstructRingIdentifierIterator(std.RingIdentifierIterator* self, boost.geometry.ring_identifier* _Parg, std._Container_base0* _Pvector)
@@ -1261,9 +1245,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRingIdentifier(std.RingIdentifierBuffer* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cia(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, iteratorTag, unusedArgs);
+        cia(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, default, default);
     }
 
     internal static unsafe void DisposeQy(std.qy* self)
@@ -1382,9 +1364,7 @@ internal partial class Module1
 
     internal static unsafe boost.geometry.ring_identifier* CopyRangeRingIdentifier(std.RingIdentifierBuffer* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return cpo(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, iteratorTag, unusedArgs);
+        return cpo(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, default, default);
     }
 
     /// <summary>
@@ -1538,9 +1518,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRp(std.re* self, boost.geometry.detail.overlay.rp* _First, boost.geometry.detail.overlay.rp* _Last, boost.geometry.detail.overlay.rp* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cqi(_First, _Last, _Dest, (std.rx*)self, iteratorTag, unusedArgs);
+        cqi(_First, _Last, _Dest, (std.rx*)self, default, default);
     }
 
     internal static unsafe void DeallocateRp(std.rx* self, boost.geometry.detail.overlay.rp* _Ptr, ulong _Count)
@@ -1550,9 +1528,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRobustOriginalIterator(std.RobustOriginalIteratorBuffer* self, std.RobustOriginalIterator* _First, std.RobustOriginalIterator* _Last, std.RobustOriginalIterator* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cqj(_First, _Last, _Dest, (std.RobustOriginalIteratorAllocator*)self, iteratorTag, unusedArgs);
+        cqj(_First, _Last, _Dest, (std.RobustOriginalIteratorAllocator*)self, default, default);
     }
 
     internal static unsafe void DeallocateRy(std.rz* self, boost.geometry.ry* _Ptr, ulong _Count)
@@ -1573,9 +1549,7 @@ internal partial class Module1
 
     internal static unsafe boost.geometry.ring_identifier* UninitializedCopyRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest, std.RingIdentifierAllocator* _Al)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return cpo(_First, _Last, _Dest, _Al, iteratorTag, unusedArgs);
+        return cpo(_First, _Last, _Dest, _Al, default, default);
     }
 
     /// <summary>
@@ -1668,9 +1642,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeQq(std.pr* self, boost.geometry.qq* _First, boost.geometry.qq* _Last, boost.geometry.qq* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cxe(_First, _Last, _Dest, (std.qz*)self, iteratorTag, unusedArgs);
+        cxe(_First, _Last, _Dest, (std.qz*)self, default, default);
     }
 
     internal static unsafe void DisposeSv(boost.geometry.detail.overlay.sort_by_side.sv* self)
@@ -1701,9 +1673,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeBufferTurnInfo(std.BufferTurnInfoBuffer* self, boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, boost.geometry.detail.buffer.buffer_turn_info* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cxg(_First, _Last, _Dest, (std.BufferTurnInfoAllocator*)self, iteratorTag, unusedArgs);
+        cxg(_First, _Last, _Dest, (std.BufferTurnInfoAllocator*)self, default, default);
     }
 
     internal static unsafe void DisposeTb(std.tb* self)
@@ -1924,9 +1894,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeQc(std.QcBuffer* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dee(_First, _Last, _Dest, (std.sz*)self, iteratorTag, unusedArgs);
+        dee(_First, _Last, _Dest, (std.sz*)self, default, default);
     }
 
     internal static unsafe std.ru* ConstructIteratorRu(std.ru* self, std.PieceIterator* _Parg, std._Container_base0* _Pvector)
@@ -1949,9 +1917,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeHy(std.hm* self, boost.geometry.hy* _First, boost.geometry.hy* _Last, boost.geometry.hy* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        def(_First, _Last, _Dest, (std.ih*)self, iteratorTag, unusedArgs);
+        def(_First, _Last, _Dest, (std.ih*)self, default, default);
     }
 
     internal static unsafe void DeallocateEh(std.tw* self, std.eh* _Ptr, ulong _Count)
@@ -2061,16 +2027,12 @@ internal partial class Module1
 
     internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* CopyRangeRobustTurn(std.RobustTurnBuffer* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return dik(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, iteratorTag, unusedArgs);
+        return dik(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, default, default);
     }
 
     internal static unsafe boost.geometry.kj* CopyRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return dil(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
+        return dil(_First, _Last, _Dest, (std.ku*)self, default, default);
     }
 
     internal static unsafe boost.geometry.detail.overlay.sort_by_side.rank_with_rings* UnfancyRankWithRings(boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr)
@@ -2084,8 +2046,7 @@ internal partial class Module1
 
     internal static unsafe void AssignRangePointXy(std.PointXyBuffer* self, boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last)
     {
-        std.forward_iterator_tag iteratorTag = default;
-        deg(self, _First, _Last, iteratorTag);
+        deg(self, _First, _Last, default);
     }
 
     internal static unsafe void DisposeUc(std.uc* self)
@@ -2129,9 +2090,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeEh(std.EhBuffer* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        din(_First, _Last, _Dest, (std.tw*)self, iteratorTag, unusedArgs);
+        din(_First, _Last, _Dest, (std.tw*)self, default, default);
     }
 
     internal static unsafe void TraverseQr(boost.geometry.detail.overlay.qr* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.turn_operation* start_op, int start_op_index)
@@ -2252,9 +2211,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRy(std.rs* self, boost.geometry.ry* _First, boost.geometry.ry* _Last, boost.geometry.ry* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dmn(_First, _Last, _Dest, (std.rz*)self, iteratorTag, unusedArgs);
+        dmn(_First, _Last, _Dest, (std.rz*)self, default, default);
     }
 
     internal static unsafe void ScalePoint(boost.geometry.detail.dv* self, boost.geometry.model.gt* point_dst)
@@ -2376,9 +2333,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeEm(std.nd* self, boost.geometry.detail.overlay.em* _First, boost.geometry.detail.overlay.em* _Last, boost.geometry.detail.overlay.em* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dqi(_First, _Last, _Dest, (std.oi*)self, iteratorTag, unusedArgs);
+        dqi(_First, _Last, _Dest, (std.oi*)self, default, default);
     }
 
     internal static unsafe void ComputeOverlayIntersection(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.em tp, std.el* @out, boost.geometry.detail.overlay.ux* intersection_info)
@@ -2455,9 +2410,7 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeEa(std.EaBuffer* self, std.ea* _First, std.ea* _Last, std.ea* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dsh(_First, _Last, _Dest, (std.vm*)self, iteratorTag, unusedArgs);
+        dsh(_First, _Last, _Dest, (std.vm*)self, default, default);
     }
 
     internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2)
