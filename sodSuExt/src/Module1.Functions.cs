@@ -76,15 +76,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong ToRubyString(string systemString)
     {
-        sbyte* ansiText;
         IntPtr hglobal = Marshal.StringToHGlobalAnsi(systemString);
-        ansiText = (sbyte*)hglobal.ToPointer();
+        sbyte* ansiText = (sbyte*)hglobal.ToPointer();
         // rb_str_new_cstr copies the bytes, which is why the unmanaged buffer can be released
         // right after.
         ulong rubyString = rb_str_new_cstr(ansiText);
         // Freed on the success path only; if rb_str_new_cstr raised a Ruby exception, this line
         // would not run.
-        Marshal.FreeHGlobal((IntPtr)ansiText);
+        Marshal.FreeHGlobal(hglobal);
         return rubyString;
     }
 
@@ -1608,7 +1607,7 @@ internal partial class Module1
         ckd(self);
     }
 
-    internal static unsafe std.rd* CopyIterator(std.qe* self, std.rd* target)
+    internal static unsafe std.rd* CopyIteratorRd(std.qe* self, std.rd* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -2156,13 +2155,13 @@ internal partial class Module1
     {
         // Only the first coordinate contributes; e.g. 7 and 3 give 16.
         double delta = (double)(*(long*)p1) - (double)(*(long*)p2);
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
     internal static unsafe double SquaredDistanceToGt(boost.geometry.model.robust_point* p1, boost.geometry.model.gt* p2)
     {
         double delta = *(long*)p1 - *(double*)p2;
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
     internal static unsafe std.eh* UnfancyEh(std.eh* _Ptr)
@@ -2416,13 +2415,13 @@ internal partial class Module1
     internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
     internal static unsafe double SquaredDistanceDoubleToGt(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.gt* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
     internal static unsafe std.ea* UnfancyEa(std.ea* _Ptr)
