@@ -38,26 +38,26 @@ internal partial class Module1
     internal static extern unsafe void dxm(sbyte* p0);
 
     /// <summary>
-    /// Builds a Ruby Array from p0 values read from p1; p1 must point to at least p0 consecutive
-    /// VALUE words, and an empty array comes back when p0 is zero.
+    /// Builds a Ruby Array from n values read from elts; elts must point to at least n consecutive
+    /// VALUE words, and an empty array comes back when n is zero.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ulong rb_ary_new_from_values(int p0, ulong* p1);
+    internal static extern unsafe ulong rb_ary_new_from_values(int n, ulong* elts);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* newArray(ulong p0);
 
     /// <summary>
-    /// Looks up constant p1 (an ID from rb_intern, not a string) under module p0 and raises a Ruby
+    /// Looks up constant id (an ID from rb_intern, not a string) under module klass and raises a Ruby
     /// NameError when it is not defined.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern ulong rb_const_get(ulong p0, ulong p1);
+    internal static extern ulong rb_const_get(ulong klass, ulong id);
 
     /// <summary>
     /// Takes the VALUE by address because Ruby may replace it with a converted String; it raises
@@ -87,16 +87,16 @@ internal partial class Module1
     internal static extern unsafe ulong rb_intern(sbyte* p0);
 
     /// <summary>
-    /// Variadic in C: each overload binds the same entry with a fixed count, so p2 must equal the
+    /// Variadic in C: each overload binds the same entry with a fixed count, so n must equal the
     /// number of VALUEs that follow it.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", EntryPoint = "rb_funcall", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern ulong rb_funcall(ulong p0, ulong p1, int p2);
+    internal static extern ulong rb_funcall(ulong recv, ulong mid, int n);
 
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", EntryPoint = "rb_funcall", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern ulong rb_funcall(ulong p0, ulong p1, int p2, ulong p3);
+    internal static extern ulong rb_funcall(ulong recv, ulong mid, int n, ulong arg);
 
     /// <summary>
     /// Converts a native integer into a Fixnum or Bignum VALUE; the result is never a raw C
@@ -126,13 +126,13 @@ internal partial class Module1
     internal static extern double rb_num2dbl(ulong p0);
 
     /// <summary>
-    /// Unlike rb_str_new_cstr, the length is given explicitly, so embedded NUL bytes are kept; p1
-    /// must not exceed the readable size of p0.
+    /// Unlike rb_str_new_cstr, the length is given explicitly, so embedded NUL bytes are kept; len
+    /// must not exceed the readable size of ptr.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ulong rb_str_new(sbyte* p0, int p1);
+    internal static extern unsafe ulong rb_str_new(sbyte* ptr, int len);
 
     /// <summary>
     /// Marks an object as not protected by the generational write barrier, so Ruby rescans it on
@@ -144,13 +144,13 @@ internal partial class Module1
     internal static extern void rb_gc_writebarrier_unprotect(ulong p0);
 
     /// <summary>
-    /// Windows UTF-16 to multibyte conversion; with p5 set to zero it returns only the required
+    /// Windows UTF-16 to multibyte conversion; with cbMultiByte set to zero it returns only the required
     /// buffer size and writes nothing.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
+    internal static extern unsafe int WideCharToMultiByte(uint CodePage, uint dwFlags, char* lpWideCharStr, int cchWideChar, sbyte* lpMultiByteStr, int cbMultiByte, sbyte* lpDefaultChar, int* lpUsedDefaultChar);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -186,12 +186,12 @@ internal partial class Module1
     internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
     /// <summary>
-    /// Raises a native C++ exception described by p1; it does not return to the caller.
+    /// Raises a native C++ exception described by pThrowInfo; it does not return to the caller.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
+    internal static extern unsafe void _CxxThrowException(void* pExceptionObject, _s__ThrowInfo* pThrowInfo);
 
     /// <summary>
     /// Reports an invalid argument to the C runtime and terminates; it never returns.
@@ -212,13 +212,13 @@ internal partial class Module1
     internal static extern void dxp();
 
     /// <summary>
-    /// Sized delete: p1 must equal the byte count the block was allocated with, as DisposeSodMain
+    /// Sized delete: size must equal the byte count the block was allocated with, as DisposeSodMain
     /// passes 16 for a 16-byte SODMain.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("msvcrt", EntryPoint = "free", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0, ulong p1);
+    internal static extern unsafe void delete(void* block, ulong size);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -239,13 +239,13 @@ internal partial class Module1
     internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
     /// <summary>
-    /// Unlike memcpy, the source and destination ranges may overlap; p2 is a byte count, not an
+    /// Unlike memcpy, the source and destination ranges may overlap; count is a byte count, not an
     /// element count.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("vcruntime140.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* memmove(void* p0, void* p1, ulong p2);
+    internal static extern unsafe void* memmove(void* dest, void* src, ulong count);
 
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -258,12 +258,12 @@ internal partial class Module1
     internal static extern unsafe ulong rb_define_module(sbyte* p0);
 
     /// <summary>
-    /// Sets class variable p1 (an ID) on class p0; Ruby raises if the receiver is frozen.
+    /// Sets class variable id (an ID) on class klass; Ruby raises if the receiver is frozen.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void rb_cvar_set(ulong p0, ulong p1, ulong p2);
+    internal static extern void rb_cvar_set(ulong klass, ulong id, ulong val);
 
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -390,13 +390,13 @@ internal partial class Module1
     internal static extern unsafe ulong rb_define_class(sbyte* p0, ulong p1);
 
     /// <summary>
-    /// Raises a Ruby TypeError unless p0 has the internal type tag p1; it returns nothing on
+    /// Raises a Ruby TypeError unless x has the internal type tag t; it returns nothing on
     /// success.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("x64-msvcrt-ruby220", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern void rb_check_type(ulong p0, int p1);
+    internal static extern void rb_check_type(ulong x, int t);
 
     [System.Runtime.InteropServices.DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -436,13 +436,13 @@ internal partial class Module1
     internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
     /// <summary>
-    /// Part of thread-safe static initialisation: waits up to p0 milliseconds for another thread
+    /// Part of thread-safe static initialisation: waits up to timeout milliseconds for another thread
     /// that is initialising the same static.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static extern bool _Init_thread_wait(uint p0);
+    internal static extern bool _Init_thread_wait(uint timeout);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
