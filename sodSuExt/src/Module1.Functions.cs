@@ -2158,7 +2158,7 @@ internal partial class Module1
         return delta * delta;
     }
 
-    internal static unsafe double SquaredDistanceToGt(boost.geometry.model.robust_point* p1, boost.geometry.model.gt* p2)
+    internal static unsafe double SquaredDistanceToPoint(boost.geometry.model.robust_point* p1, boost.geometry.model.point* p2)
     {
         double delta = *(long*)p1 - *(double*)p2;
         return delta * delta;
@@ -2213,7 +2213,7 @@ internal partial class Module1
         dmn(_First, _Last, _Dest, (std.rz*)self, default, default);
     }
 
-    internal static unsafe void ScalePoint(boost.geometry.detail.dv* self, boost.geometry.model.gt* point_dst)
+    internal static unsafe void ScalePoint(boost.geometry.detail.dv* self, boost.geometry.model.point* point_dst)
     {
         *(double*)point_dst = *(double*)point_dst * *(double*)self;
     }
@@ -2418,7 +2418,7 @@ internal partial class Module1
         return delta * delta;
     }
 
-    internal static unsafe double SquaredDistanceDoubleToGt(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.gt* p2)
+    internal static unsafe double SquaredDistanceDoubleToPoint(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.point* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
         return delta * delta;

@@ -68,9 +68,9 @@ namespace boost.geometry.detail.relate
 
 namespace boost.geometry.model
 {
-    internal struct gt { }
     internal struct gw { }
     internal struct multi_polygon { }
+    internal struct point { }
     internal struct polygon { }
     internal struct ring { }
     internal struct robust_point { }
