@@ -29,16 +29,15 @@ namespace boost.geometry.detail
 
 namespace boost.geometry.detail.buffer
 {
-    internal struct dk { }
-    internal struct hg { internal struct piece { } internal struct robust_original { } internal struct robust_turn { } }
-    internal struct hh { }
+    internal struct buffer_turn_info { }
+    internal struct buffered_piece_collection { internal struct piece { } internal struct robust_original { } internal struct robust_turn { } }
+    internal struct buffered_ring { }
+    internal struct buffered_ring_collection { }
     internal struct hj { }
-    internal struct ia { }
 }
 
 namespace boost.geometry.detail.overlay
 {
-    internal struct dj { }
     internal struct em { }
     internal struct eo { }
     internal struct ex { }
@@ -48,6 +47,7 @@ namespace boost.geometry.detail.overlay
     internal struct rp { }
     internal struct sk { }
     internal struct su { }
+    internal struct turn_operation { }
     internal struct turn_operation_index { }
     internal struct ux { }
 }
@@ -63,36 +63,36 @@ namespace boost.geometry.detail.overlay.sort_by_side
 
 namespace boost.geometry.detail.relate
 {
-    internal struct kp { }
+    internal struct matrix { }
 }
 
 namespace boost.geometry.model
 {
-    internal struct fg { }
-    internal struct fm { }
-    internal struct fq { }
-    internal struct gt { }
     internal struct gw { }
-    internal struct hi { }
-    internal struct hs { }
-    internal struct st { }
+    internal struct multi_polygon { }
+    internal struct point { }
+    internal struct polygon { }
+    internal struct ring { }
+    internal struct robust_point { }
+    internal struct robust_ring { }
+    internal struct segment { }
 }
 
 namespace boost.geometry.model.d2
 {
-    internal struct fk { }
+    internal struct point_xy { }
 }
 
 namespace boost.geometry.strategy.buffer
 {
     internal enum buffer_side_selector { buffer_side_left, buffer_side_right }
+    internal struct distance_symmetric { }
     internal struct end_flat { }
-    internal struct fi { }
 }
 
 namespace boost.geometry.strategy.side
 {
-    internal struct jc { internal struct jd { } }
+    internal struct side_by_triangle { internal struct eps_policy { } }
 }
 
 namespace boost.geometry.strategy.simplify.detail

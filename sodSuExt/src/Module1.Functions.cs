@@ -24,10 +24,9 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
 
-    // Ruby method IDs of the host's Length and Point3d API, set by InternRubyIds on start:
-    // ajn "to_mm", ajv "x", ajt "y", ajl "distance", ajj "mm"; apn/apm the receiver and
-    // method of InvokeRubyMethod.
-    internal static ulong ajn, ajv, ajt, ajl, ajj, apn, apm;
+    // Ruby method IDs of the host's Length and Point3d API, set by InternRubyIds on start;
+    // invokeReceiver and invokeMethodId are the receiver and method of InvokeRubyMethod.
+    internal static ulong rubyIdToMm, rubyIdX, rubyIdY, rubyIdDistance, rubyIdMm, invokeReceiver, invokeMethodId;
 
     /// <summary>
     /// The filename and line arguments are ignored; the VALUE is returned unchanged so the call can
@@ -40,35 +39,35 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Calls method ajv on the point and then ajn on that result, each with no arguments; raises a
+    /// Calls x on the point and then to_mm on that result, each with no arguments; raises a
     /// Ruby TypeError if the final result is not Numeric.
     /// </summary>
-    internal static double ToDoubleViaMethods(ulong point)
+    internal static double GetPointXMm(ulong point)
     {
-        return rb_num2dbl(rb_funcall(rb_funcall(point, ajv, 0), ajn, 0));
+        return rb_num2dbl(rb_funcall(rb_funcall(point, rubyIdX, 0), rubyIdToMm, 0));
     }
 
-    internal static double ToDoubleViaAlternateMethods(ulong point)
+    internal static double GetPointYMm(ulong point)
     {
-        return rb_num2dbl(rb_funcall(rb_funcall(point, ajt, 0), ajn, 0));
+        return rb_num2dbl(rb_funcall(rb_funcall(point, rubyIdY, 0), rubyIdToMm, 0));
     }
 
     /// <summary>
-    /// Single-step conversion: ajn is called on the length object itself, so it must respond to ajn
+    /// Single-step conversion: to_mm is called on the length object itself, so it must respond to to_mm
     /// with a Numeric.
     /// </summary>
     internal static double LengthToDouble(ulong length)
     {
-        return rb_num2dbl(rb_funcall(length, ajn, 0));
+        return rb_num2dbl(rb_funcall(length, rubyIdToMm, 0));
     }
 
     /// <summary>
     /// Reverses LengthToDouble: the double is first boxed as a Ruby Float, then converted by method
-    /// ajj, so the result is whatever Ruby object ajj returns.
+    /// mm, so the result is whatever Ruby object mm returns.
     /// </summary>
     internal static ulong DoubleToLength(double dbl)
     {
-        return rb_funcall(rb_float_new(dbl), ajj, 0);
+        return rb_funcall(rb_float_new(dbl), rubyIdMm, 0);
     }
 
     /// <summary>
@@ -77,25 +76,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ulong ToRubyString(string systemString)
     {
-        sbyte* ansiText;
         IntPtr hglobal = Marshal.StringToHGlobalAnsi(systemString);
-        ansiText = (sbyte*)hglobal.ToPointer();
+        sbyte* ansiText = (sbyte*)hglobal.ToPointer();
         // rb_str_new_cstr copies the bytes, which is why the unmanaged buffer can be released
         // right after.
         ulong rubyString = rb_str_new_cstr(ansiText);
         // Freed on the success path only; if rb_str_new_cstr raised a Ruby exception, this line
         // would not run.
-        Marshal.FreeHGlobal((IntPtr)ansiText);
+        Marshal.FreeHGlobal(hglobal);
         return rubyString;
     }
 
     /// <summary>
-    /// Calls ajl on p0 with p1 as its only argument, converts the result with ajn and scales it by
+    /// Calls distance on point with other as its only argument, converts the result with to_mm and scales it by
     /// 0.001; e.g. a raw 2500 returns 2.5.
     /// </summary>
-    internal static double get_distance_m(ulong p0, ulong p1)
+    internal static double get_distance_m(ulong point, ulong other)
     {
-        return rb_num2dbl(rb_funcall(rb_funcall(p0, ajl, 1, p1), ajn, 0)) * 0.001;
+        return rb_num2dbl(rb_funcall(rb_funcall(point, rubyIdDistance, 1, other), rubyIdToMm, 0)) * 0.001;
     }
 
     /// <summary>
@@ -162,7 +160,7 @@ internal partial class Module1
 
     /// <summary>
     /// Stores the Ruby wrapper VALUE in the first eight bytes of self, then prepares the thread and
-    /// assembly resolution before atw runs.
+    /// assembly resolution before CreateWindowAccess runs.
     /// </summary>
     internal static unsafe SODMain* InitializeSodMain(SODMain* self, ulong _SOD_DLL_WRAPPER)
     {
@@ -170,10 +168,10 @@ internal partial class Module1
         // Fixes number formatting on this thread to a "." decimal separator and "," grouping, so
         // parsing and printing of doubles do not depend on the user's regional settings.
         Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-        // Must run before atw, since atw may touch the plugin assemblies that only this handler
-        // can locate.
+        // Must run before CreateWindowAccess, since it may touch the plugin assemblies that only
+        // this handler can locate.
         ResolveAssembly();
-        atw(self);
+        CreateWindowAccess(self);
         return self;
     }
 
@@ -187,18 +185,18 @@ internal partial class Module1
 
     internal static void InternRubyIds()
     {
-        ajn = InternRubyId("to_mm");
-        ajv = InternRubyId("x");
-        ajt = InternRubyId("y");
-        ajl = InternRubyId("distance");
-        ajj = InternRubyId("mm");
+        rubyIdToMm = InternRubyId("to_mm");
+        rubyIdX = InternRubyId("x");
+        rubyIdY = InternRubyId("y");
+        rubyIdDistance = InternRubyId("distance");
+        rubyIdMm = InternRubyId("mm");
     }
 
     /// <summary>
     /// Creates the window access object (which starts the window thread) and keeps it through the
     /// GCHandle at offset 8 of self.
     /// </summary>
-    internal static unsafe void atw(SODMain* self)
+    internal static unsafe void CreateWindowAccess(SODMain* self)
     {
         ManagedHandle* access = (ManagedHandle*)((byte*)self + 8);
         AllocAccessHandle(access);
@@ -232,19 +230,19 @@ internal partial class Module1
         awl((std.ft*)self);
     }
 
-    internal static unsafe void DisposeFg(boost.geometry.model.fg* self)
+    internal static unsafe void DisposeMultiPolygon(boost.geometry.model.multi_polygon* self)
     {
-        axb((std.fo*)self);
+        axb((std.PolygonBuffer*)self);
     }
 
-    internal static unsafe void DisposeNetworkPacket(std.NetworkPacket* self)
+    internal static unsafe void DisposeOpaqueObject(std.OpaqueObject* self)
     {
         awv(self);
     }
 
     internal static unsafe void DisposeFr(std.fr* self)
     {
-        ayh((std.TimerSlot*)self);
+        ayh((std.FrGeBase*)self);
     }
 
     [SecuritySafeCritical]
@@ -282,47 +280,47 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void FreeMarshalContext(msclr.interop.details.fw* self)
+    internal static unsafe void DisposeCharBuffer(msclr.interop.details.char_buffer* self)
     {
-        // Releases the block whose address is stored in the first eight bytes of the context.
-        dxo((void*)*(long*)self);
+        // Releases the block whose address is stored in the first eight bytes of the buffer.
+        deleteArray((void*)*(long*)self);
     }
 
     internal static unsafe void DisposeFx(std.fx* self)
     {
     }
 
-    internal static unsafe void DeallocateUlongs(std.fz* self, ulong* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateUlongs(std.UlongAllocator* self, ulong* _Ptr, ulong _Count)
     {
-        // Passes the element count and an 8-byte element size, so asg receives the same arguments
-        // the allocation used; a mismatch would corrupt a sized free.
-        asg((void*)_Ptr, _Count, 8UL);
+        // Passes the element count and an 8-byte element size, so DeallocateBlock receives the same
+        // arguments the allocation used; a mismatch would corrupt a sized free.
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe std.gd* RebindAllocatorGc(std.gc* self)
+    internal static unsafe std.PolygonAllocator* RebindAllocatorGc(std.gc* self)
     {
-        return (std.gd*)self;
+        return (std.PolygonAllocator*)self;
     }
 
-    internal static unsafe void DeallocateFq(std.gd* self, boost.geometry.model.fq* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePolygon(std.PolygonAllocator* self, boost.geometry.model.polygon* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 48UL);
+        DeallocateBlock(_Ptr, _Count, 48UL);
     }
 
     internal static unsafe void DisposeGe(std.ge* self)
     {
-        ayh((std.TimerSlot*)self);
+        ayh((std.FrGeBase*)self);
     }
 
     internal static unsafe void FreeProxyGi(std.gi* self)
     {
         // A proxy is one heap block of 64 bytes; count 1 and size 64 must match its allocation.
-        asg((void*)*(long*)self, 1UL, 64UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 64UL);
     }
 
     internal static unsafe void FreeProxyGj(std.gj* self)
     {
-        asg((void*)*(long*)self, 1UL, 40UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 40UL);
     }
 
     internal static unsafe void DisposeBxty(std.fy._Bxty* self)
@@ -332,21 +330,21 @@ internal partial class Module1
     internal static unsafe ulong GetMaxSize(std.fa* self)
     {
         // 2^63 - 1, the largest value a signed 64-bit size can hold.
-        return 9223372036854775807UL;
+        return long.MaxValue;
     }
 
-    internal static unsafe std.gl* RebindAllocatorGb(std.gb* self)
+    internal static unsafe std.PointXyAllocator* RebindAllocatorGb(std.gb* self)
     {
-        return (std.gl*)self;
+        return (std.PointXyAllocator*)self;
     }
 
-    internal static unsafe std.bf* ConstructIteratorBf(std.bf* self, boost.geometry.model.fq* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.PolygonIterator* ConstructPolygonIterator(std.PolygonIterator* self, boost.geometry.model.polygon* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe void DisposeTimerSlot(std.TimerSlot* self)
+    internal static unsafe void DisposeFrGeBase(std.FrGeBase* self)
     {
         ayh(self);
     }
@@ -359,28 +357,28 @@ internal partial class Module1
 
     internal static unsafe void DeallocateGg(std.gp* self, std.gg* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 64UL);
+        DeallocateBlock(_Ptr, _Count, 64UL);
     }
 
     internal static unsafe void DeallocateGo(std.gr* self, std.go* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 40UL);
+        DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
-    internal static unsafe void DestroyElementsFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
+    internal static unsafe void DestroyElementsPointXy(std.PointXyBuffer* self, boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last)
     {
     }
 
-    internal static unsafe ulong GetMaxElementCount(std.fj* self)
+    internal static unsafe ulong GetMaxElementCount(std.PointXyBuffer* self)
     {
         // 1152921504606846975 is 2^60 - 1, i.e. (2^64 - 1) / 16, the element count that keeps a
         // byte count of 16-byte elements within 64 bits.
         return 1152921504606846975UL;
     }
 
-    internal static unsafe void DeallocateFk(std.gl* self, boost.geometry.model.d2.fk* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePointXy(std.PointXyAllocator* self, boost.geometry.model.d2.point_xy* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 16UL);
+        DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
     internal static unsafe std.gs* ConstructIteratorGs(std.gs* self, std.go* _Pnode, std.gq* _Plist)
@@ -394,85 +392,85 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyUlong(std.fz* allocator, ulong* _Ptr)
+    internal static unsafe void DestroyUlong(std.UlongAllocator* allocator, ulong* _Ptr)
     {
     }
 
-    internal static unsafe boost.geometry.model.fq* UnfancyFq(boost.geometry.model.fq* _Ptr)
+    internal static unsafe boost.geometry.model.polygon* UnfancyPolygon(boost.geometry.model.polygon* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe boost.geometry.model.d2.fk* UnfancyFk(boost.geometry.model.d2.fk* _Ptr)
+    internal static unsafe boost.geometry.model.d2.point_xy* UnfancyPointXy(boost.geometry.model.d2.point_xy* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyFk(std.gl* allocator, boost.geometry.model.d2.fk* _Ptr)
+    internal static unsafe void DestroyPointXy(std.PointXyAllocator* allocator, boost.geometry.model.d2.point_xy* _Ptr)
     {
     }
 
-    internal static unsafe void DestroyRangeUint(uint* _First, uint* _Last, std.gn* _Al)
+    internal static unsafe void DestroyRangeUint(uint* _First, uint* _Last, std.UintAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyRangeFk(boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last, std.gl* _Al)
+    internal static unsafe void DestroyRangePointXy(boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last, std.PointXyAllocator* _Al)
     {
     }
 
-    internal static unsafe boost.geometry.model.fm* AssignFm(boost.geometry.model.fm* self, boost.geometry.model.fm* other)
+    internal static unsafe boost.geometry.model.ring* AssignRing(boost.geometry.model.ring* self, boost.geometry.model.ring* other)
     {
-        // Copies the container state from other into self through bad; self is returned so
+        // Copies the container state from other into self through AssignPointXyBuffer; self is returned so
         // assignments can be chained.
-        bad((std.fj*)self, (std.fj*)other);
+        AssignPointXyBuffer((std.PointXyBuffer*)self, (std.PointXyBuffer*)other);
         return self;
     }
 
-    internal static unsafe void DisposeFm(boost.geometry.model.fm* self)
+    internal static unsafe void DisposeRing(boost.geometry.model.ring* self)
     {
-        bai((std.fj*)self);
+        bai((std.PointXyBuffer*)self);
     }
 
-    internal static unsafe void DisposeFj(std.fj* self)
+    internal static unsafe void DisposePointXyBuffer(std.PointXyBuffer* self)
     {
         bai(self);
     }
 
-    internal static unsafe std.gu* RebindAllocatorGa(std.ga* self)
+    internal static unsafe std.RingAllocator* RebindAllocatorGa(std.ga* self)
     {
-        return (std.gu*)self;
+        return (std.RingAllocator*)self;
     }
 
-    internal static unsafe void DeallocateFm(std.gu* self, boost.geometry.model.fm* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRing(std.RingAllocator* self, boost.geometry.model.ring* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 24UL);
+        DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
-    internal static unsafe std.bl* CopyIteratorBl(std.fj* self, std.bl* target)
+    internal static unsafe std.PointXyIterator* CopyPointXyIterator(std.PointXyBuffer* self, std.PointXyIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.bl* ConstructIteratorBl(std.bl* self, boost.geometry.model.d2.fk* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.PointXyIterator* ConstructPointXyIterator(std.PointXyIterator* self, boost.geometry.model.d2.point_xy* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe void DisposeHh(boost.geometry.detail.buffer.hh* self)
+    internal static unsafe void DisposeBufferedRingCollection(boost.geometry.detail.buffer.buffered_ring_collection* self)
     {
-        bck((std.hp*)self);
+        bck((std.BufferedRingBuffer*)self);
     }
 
-    internal static unsafe void DisposeHi(boost.geometry.model.hi* self)
+    internal static unsafe void DisposeRobustRing(boost.geometry.model.robust_ring* self)
     {
-        bci((std.hn*)self);
+        bci((std.RobustPointBuffer*)self);
     }
 
     internal static unsafe void DisposeHj(boost.geometry.detail.buffer.hj* self)
     {
-        bak((std.fl*)self);
+        bak((std.RingBuffer*)self);
     }
 
     internal static unsafe void DisposeHk(boost.geometry.hk* self)
@@ -485,67 +483,67 @@ internal partial class Module1
         bcg((std.ht*)self);
     }
 
-    internal static unsafe void DisposeHo(std.ho* self)
+    internal static unsafe void DisposeRobustOriginalBuffer(std.RobustOriginalBuffer* self)
     {
         bcj(self);
     }
 
-    internal static unsafe void DisposeHq(std.hq* self)
+    internal static unsafe void DisposePieceBuffer(std.PieceBuffer* self)
     {
         bcl(self);
     }
 
-    internal static unsafe void DisposeHr(std.hr* self)
+    internal static unsafe void DisposeBufferTurnInfoBuffer(std.BufferTurnInfoBuffer* self)
     {
         bcm(self);
     }
 
     internal static unsafe void FreeProxyIe(std.ie* self)
     {
-        asg((void*)*(long*)self, 1UL, 72UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 72UL);
     }
 
     internal static unsafe void DeallocateHy(std.ih* self, boost.geometry.hy* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
-    internal static unsafe std.ij* RebindAllocatorIi(std.ii* self)
+    internal static unsafe std.RobustPointAllocator* RebindAllocatorIi(std.ii* self)
     {
-        return (std.ij*)self;
+        return (std.RobustPointAllocator*)self;
     }
 
-    internal static unsafe void DeallocateHs(std.ij* self, boost.geometry.model.hs* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustPoint(std.RobustPointAllocator* self, boost.geometry.model.robust_point* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 16UL);
+        DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
-    internal static unsafe void DeallocateRobustOriginal(std.il* self, boost.geometry.detail.buffer.hg.robust_original* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustOriginal(std.RobustOriginalAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 88UL);
+        DeallocateBlock(_Ptr, _Count, 88UL);
     }
 
-    internal static unsafe std.iq* RebindAllocatorIo(std.io* self)
+    internal static unsafe std.BufferedRingAllocator* RebindAllocatorIo(std.io* self)
     {
-        return (std.iq*)self;
+        return (std.BufferedRingAllocator*)self;
     }
 
-    internal static unsafe void DeallocateIa(std.iq* self, boost.geometry.detail.buffer.ia* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferedRing(std.BufferedRingAllocator* self, boost.geometry.detail.buffer.buffered_ring* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 32UL);
+        DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
-    internal static unsafe void DeallocatePiece(std.iu* self, boost.geometry.detail.buffer.hg.piece* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePiece(std.PieceAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 264UL);
+        DeallocateBlock(_Ptr, _Count, 264UL);
     }
 
-    internal static unsafe void DeallocateDk(std.ir* self, boost.geometry.detail.buffer.dk* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferTurnInfo(std.BufferTurnInfoAllocator* self, boost.geometry.detail.buffer.buffer_turn_info* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 544UL);
+        DeallocateBlock(_Ptr, _Count, 544UL);
     }
 
-    internal static unsafe std.cu* ConstructIteratorCu(std.cu* self, boost.geometry.model.fm* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RingIterator* ConstructRingIterator(std.RingIterator* self, boost.geometry.model.ring* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -553,7 +551,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeIvAlt(std.ie* self, std.iv* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 72UL);
+        DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
     internal static unsafe std.cw* CopyIteratorCw(std.ht* self, std.cw* target)
@@ -562,31 +560,29 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void MoveRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, boost.geometry.detail.buffer.hg.robust_turn* _Dest)
+    internal static unsafe void MoveRangeRobustTurn(std.RobustTurnBuffer* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
-        // Both locals are empty tag values used only to select the overload of bjs.
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        bjs(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
+        // The two default arguments are empty tag values used only to select the overload of bjs.
+        bjs(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, default, default);
     }
 
-    internal static unsafe void DeallocateRobustTurn(std.iy* self, boost.geometry.detail.buffer.hg.robust_turn* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustTurn(std.RobustTurnAllocator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 96UL);
+        DeallocateBlock(_Ptr, _Count, 96UL);
     }
 
     internal static unsafe void DeallocateIv(std.ja* self, std.iv* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 72UL);
+        DeallocateBlock(_Ptr, _Count, 72UL);
     }
 
-    internal static unsafe std.ci* ConstructIteratorCi(std.ci* self, boost.geometry.model.hs* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RobustPointIterator* ConstructRobustPointIterator(std.RobustPointIterator* self, boost.geometry.model.robust_point* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.ik* ConstructIteratorIk(std.ik* self, boost.geometry.detail.buffer.hg.robust_original* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RobustOriginalIterator* ConstructRobustOriginalIterator(std.RobustOriginalIterator* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -598,27 +594,27 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe boost.geometry.model.fm* UnfancyFm(boost.geometry.model.fm* _Ptr)
+    internal static unsafe boost.geometry.model.ring* UnfancyRing(boost.geometry.model.ring* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyFm(std.gu* allocator, boost.geometry.model.fm* _Ptr)
+    internal static unsafe void DestroyRing(std.RingAllocator* allocator, boost.geometry.model.ring* _Ptr)
     {
-        bai((std.fj*)_Ptr);
+        bai((std.PointXyBuffer*)_Ptr);
     }
 
-    internal static unsafe void ComputeDistanceStrategy(boost.geometry.model.hs* geometry1, boost.geometry.model.d2.fk* geometry2, boost.geometry.detail.gx* strategy)
+    internal static unsafe void ComputeDistanceStrategy(boost.geometry.model.robust_point* geometry1, boost.geometry.model.d2.point_xy* geometry2, boost.geometry.detail.gx* strategy)
     {
         bjn(geometry1, geometry2, strategy);
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.robust_turn* UnfancyRobustTurn(boost.geometry.detail.buffer.hg.robust_turn* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* UnfancyRobustTurn(boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyRobustTurn(std.iy* allocator, boost.geometry.detail.buffer.hg.robust_turn* _Ptr)
+    internal static unsafe void DestroyRobustTurn(std.RobustTurnAllocator* allocator, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Ptr)
     {
     }
 
@@ -626,11 +622,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeDk(boost.geometry.detail.buffer.dk* _First, boost.geometry.detail.buffer.dk* _Last, std.ir* _Al)
+    internal static unsafe void DestroyRangeBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, std.BufferTurnInfoAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, std.iy* _Al)
+    internal static unsafe void DestroyRangeRobustTurn(boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, std.RobustTurnAllocator* _Al)
     {
     }
 
@@ -660,13 +656,13 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.bf* CopyIteratorBf(std.fo* self, std.bf* target)
+    internal static unsafe std.PolygonIterator* CopyPolygonIterator(std.PolygonBuffer* self, std.PolygonIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe void DisposeJw(std.jw* self)
+    internal static unsafe void DisposeRingIdentifierBuffer(std.RingIdentifierBuffer* self)
     {
         bgb(self);
     }
@@ -678,17 +674,17 @@ internal partial class Module1
 
     internal static unsafe void FreeProxyKd(std.kd* self)
     {
-        asg((void*)*(long*)self, 1UL, 80UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 80UL);
     }
 
     internal static unsafe void FreeProxyKi(std.ki* self)
     {
-        asg((void*)*(long*)self, 1UL, 152UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 152UL);
     }
 
     internal static unsafe void FreeProxyKm(std.km* self)
     {
-        asg((void*)*(long*)self, 1UL, 72UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 72UL);
     }
 
     internal static unsafe std.kn* CopyIteratorKn(std.jx* self, std.kn* target)
@@ -699,12 +695,12 @@ internal partial class Module1
 
     internal static unsafe void FreeProxyKo(std.ko* self)
     {
-        asg((void*)*(long*)self, 1UL, 64UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 64UL);
     }
 
     internal static unsafe void FreeProxyKq(std.kq* self)
     {
-        asg((void*)*(long*)self, 1UL, 32UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 32UL);
     }
 
     internal static unsafe std.kg* CopyIteratorKg(std.jt* self, std.kg* target)
@@ -713,9 +709,9 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void DeallocateRingIdentifier(std.kk* self, boost.geometry.ring_identifier* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRingIdentifier(std.RingIdentifierAllocator* self, boost.geometry.ring_identifier* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 24UL);
+        DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
     internal static unsafe std.la* CopyIteratorLa(std.jy* self, std.la* target)
@@ -732,27 +728,27 @@ internal partial class Module1
 
     internal static unsafe void DeallocateKb(std.ld* self, std.kb* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 80UL);
+        DeallocateBlock(_Ptr, _Count, 80UL);
     }
 
     internal static unsafe void DeallocateKt(std.lf* self, std.kt* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 152UL);
+        DeallocateBlock(_Ptr, _Count, 152UL);
     }
 
     internal static unsafe void DeallocateKw(std.lg* self, std.kw* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 72UL);
+        DeallocateBlock(_Ptr, _Count, 72UL);
     }
 
     internal static unsafe void DeallocateKz(std.lj* self, std.kz* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 64UL);
+        DeallocateBlock(_Ptr, _Count, 64UL);
     }
 
     internal static unsafe void DeallocateLb(std.lk* self, std.lb* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 32UL);
+        DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
     internal static unsafe std.kv* ConstructIteratorKv(std.kv* self, std.kw* _Pnode, std.kx* _Plist)
@@ -779,7 +775,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int WithinPointGeometry(boost.geometry.model.hs* point, boost.geometry.model.hi* geometry, boost.geometry.strategy.within.jn* strategy)
+    internal static unsafe int WithinPointGeometry(boost.geometry.model.robust_point* point, boost.geometry.model.robust_ring* geometry, boost.geometry.strategy.within.jn* strategy)
     {
         return brd(point, geometry, strategy);
     }
@@ -788,7 +784,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, std.kk* _Al)
+    internal static unsafe void DestroyRangeRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, std.RingIdentifierAllocator* _Al)
     {
     }
 
@@ -820,17 +816,17 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DisposeTextureBuffer(std.TextureBuffer* self)
+    internal static unsafe void DisposePieceIteratorBuffer(std.PieceIteratorBuffer* self)
     {
         blo(self);
     }
 
-    internal static unsafe void DisposeRenderState(std.RenderState* self)
+    internal static unsafe void DisposeBufferTurnInfoIteratorBuffer(std.BufferTurnInfoIteratorBuffer* self)
     {
         blp(self);
     }
 
-    internal static unsafe void DisposeFileCursor(std.FileCursor* self)
+    internal static unsafe void DisposeCqBuffer(std.CqBuffer* self)
     {
         blq(self);
     }
@@ -852,19 +848,19 @@ internal partial class Module1
         bmk(self);
     }
 
-    internal static unsafe std.hz* CopyIteratorHz(std.hp* self, std.hz* target)
+    internal static unsafe std.hz* CopyIteratorHz(std.BufferedRingBuffer* self, std.hz* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.cz* CopyIteratorCz(std.hq* self, std.cz* target)
+    internal static unsafe std.cz* CopyIteratorCz(std.PieceBuffer* self, std.cz* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.ic* CopyIteratorIc(std.hr* self, std.ic* target)
+    internal static unsafe std.ic* CopyIteratorIc(std.BufferTurnInfoBuffer* self, std.ic* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -882,41 +878,37 @@ internal partial class Module1
 
     internal static unsafe void FreeProxyNj(std.nj* self)
     {
-        asg((void*)*(long*)self, 1UL, 104UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 104UL);
     }
 
     internal static unsafe void FreeProxyNp(std.np* self)
     {
-        asg((void*)*(long*)self, 1UL, 96UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 96UL);
     }
 
-    internal static unsafe void MoveRangeTurnOperationIndex(std.mw* self, boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, boost.geometry.detail.overlay.turn_operation_index* _Dest)
+    internal static unsafe void MoveRangeTurnOperationIndex(std.TurnOperationIndexBuffer* self, boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, boost.geometry.detail.overlay.turn_operation_index* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cao(_First, _Last, _Dest, (std.nl*)self, iteratorTag, unusedArgs);
+        cao(_First, _Last, _Dest, (std.TurnOperationIndexAllocator*)self, default, default);
     }
 
-    internal static unsafe void DeallocateTurnOperationIndex(std.nl* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateTurnOperationIndex(std.TurnOperationIndexAllocator* self, boost.geometry.detail.overlay.turn_operation_index* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 16UL);
+        DeallocateBlock(_Ptr, _Count, 16UL);
     }
 
     internal static unsafe void FreeProxyNr(std.nr* self)
     {
-        asg((void*)*(long*)self, 1UL, 64UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 64UL);
     }
 
     internal static unsafe void MoveRangeMr(std.lu* self, boost.geometry.detail.overlay.mr* _First, boost.geometry.detail.overlay.mr* _Last, boost.geometry.detail.overlay.mr* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cap(_First, _Last, _Dest, (std.nu*)self, iteratorTag, unusedArgs);
+        cap(_First, _Last, _Dest, (std.nu*)self, default, default);
     }
 
     internal static unsafe void DeallocateMr(std.nu* self, boost.geometry.detail.overlay.mr* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 40UL);
+        DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
     internal static unsafe void DisposeJf(std.jf* self)
@@ -934,27 +926,27 @@ internal partial class Module1
 
     internal static unsafe void FreeProxyNz(std.nz* self)
     {
-        asg((void*)*(long*)self, 1UL, 48UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 48UL);
     }
 
-    internal static unsafe void DeallocateCp(std.oa* self, std.cp* _Ptr, ulong _Count)
+    internal static unsafe void DeallocatePieceIterator(std.PieceIteratorAllocator* self, std.PieceIterator* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe void DeallocateIb(std.ob* self, std.ib* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateBufferTurnInfoIterator(std.BufferTurnInfoIteratorAllocator* self, std.BufferTurnInfoIterator* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe void DeallocateCq(std.oc* self, std.cq* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe void DeallocateMp(std.od* self, boost.geometry.detail.overlay.sort_by_side.mp* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe std.of* CopyIteratorOf(std.ms* self, std.of* target)
@@ -972,14 +964,14 @@ internal partial class Module1
     internal static unsafe void FreeAndClearNs(std.ns* self)
     {
         // Releases the single 16-byte block and zeroes the pointer, so a second call passes null
-        // to asg rather than the freed address.
-        asg((void*)*(long*)self, 1UL, 16UL);
+        // to DeallocateBlock rather than the freed address.
+        DeallocateBlock((void*)*(long*)self, 1UL, 16UL);
         *(long*)self = 0L;
     }
 
     internal static unsafe void FreeAndClearNt(std.nt* self)
     {
-        asg((void*)*(long*)self, 1UL, 16UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 16UL);
         *(long*)self = 0L;
     }
 
@@ -991,7 +983,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateEm(std.oi* self, boost.geometry.detail.overlay.em* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 200UL);
+        DeallocateBlock(_Ptr, _Count, 200UL);
     }
 
     internal static unsafe std.cq* ConstructIteratorCq(std.cq* self, boost.geometry.hy* _Parg, std._Container_base0* _Pvector)
@@ -1000,19 +992,19 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.cr* ConstructIteratorCr(std.cr* self, boost.geometry.detail.buffer.ia* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.BufferedRingIterator* ConstructBufferedRingIterator(std.BufferedRingIterator* self, boost.geometry.detail.buffer.buffered_ring* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.ib* ConstructIteratorIb(std.ib* self, boost.geometry.detail.buffer.dk* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.BufferTurnInfoIterator* ConstructBufferTurnInfoIterator(std.BufferTurnInfoIterator* self, boost.geometry.detail.buffer.buffer_turn_info* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.cp* ConstructIteratorCp(std.cp* self, boost.geometry.detail.buffer.hg.piece* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.PieceIterator* ConstructPieceIterator(std.PieceIterator* self, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -1026,7 +1018,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateOe(std.om* self, std.oe* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 104UL);
+        DeallocateBlock(_Ptr, _Count, 104UL);
     }
 
     internal static unsafe std.nm* ConstructIteratorNm(std.nm* self, std.nn* _Pnode, std.no* _Plist)
@@ -1037,22 +1029,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNn(std.oo* self, std.nn* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 96UL);
+        DeallocateBlock(_Ptr, _Count, 96UL);
     }
 
     internal static unsafe void DeallocateOg(std.os* self, std.og* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 64UL);
+        DeallocateBlock(_Ptr, _Count, 64UL);
     }
 
     internal static unsafe void DeallocateKj(std.ku* self, boost.geometry.kj* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe void DeallocateOj(std.ou* self, std.oj* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 48UL);
+        DeallocateBlock(_Ptr, _Count, 48UL);
     }
 
     internal static unsafe std.ov* ConstructIteratorOv(std.ov* self, std.oe* _Pnode, std.ol* _Plist)
@@ -1073,17 +1065,17 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.robust_original* UnfancyRobustOriginal(boost.geometry.detail.buffer.hg.robust_original* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_original* UnfancyRobustOriginal(boost.geometry.detail.buffer.buffered_piece_collection.robust_original* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.piece* UnfancyPiece(boost.geometry.detail.buffer.hg.piece* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.piece* UnfancyPiece(boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyPiece(std.iu* allocator, boost.geometry.detail.buffer.hg.piece* _Ptr)
+    internal static unsafe void DestroyPiece(std.PieceAllocator* allocator, boost.geometry.detail.buffer.buffered_piece_collection.piece* _Ptr)
     {
         bst(_Ptr);
     }
@@ -1093,7 +1085,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyTurnOperationIndex(std.nl* allocator, boost.geometry.detail.overlay.turn_operation_index* _Ptr)
+    internal static unsafe void DestroyTurnOperationIndex(std.TurnOperationIndexAllocator* allocator, boost.geometry.detail.overlay.turn_operation_index* _Ptr)
     {
     }
 
@@ -1106,11 +1098,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeCp(std.cp* _First, std.cp* _Last, std.oa* _Al)
+    internal static unsafe void DestroyRangePieceIterator(std.PieceIterator* _First, std.PieceIterator* _Last, std.PieceIteratorAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyRangeIb(std.ib* _First, std.ib* _Last, std.ob* _Al)
+    internal static unsafe void DestroyRangeBufferTurnInfoIterator(std.BufferTurnInfoIterator* _First, std.BufferTurnInfoIterator* _Last, std.BufferTurnInfoIteratorAllocator* _Al)
     {
     }
 
@@ -1122,7 +1114,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeTurnOperationIndex(boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, std.nl* _Al)
+    internal static unsafe void DestroyRangeTurnOperationIndex(boost.geometry.detail.overlay.turn_operation_index* _First, boost.geometry.detail.overlay.turn_operation_index* _Last, std.TurnOperationIndexAllocator* _Al)
     {
     }
 
@@ -1172,7 +1164,7 @@ internal partial class Module1
         buw(self);
     }
 
-    internal static unsafe void DisposeSocketHandle(std.SocketHandle* self)
+    internal static unsafe void DisposeRobustOriginalIteratorBuffer(std.RobustOriginalIteratorBuffer* self)
     {
         buy(self);
     }
@@ -1187,24 +1179,24 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void DisposeIg(std.ig* self)
+    internal static unsafe void DisposeRobustTurnBuffer(std.RobustTurnBuffer* self)
     {
         bvq(self);
     }
 
-    internal static unsafe std.cr* CopyIteratorCr(std.hp* self, std.cr* target)
+    internal static unsafe std.BufferedRingIterator* CopyBufferedRingIterator(std.BufferedRingBuffer* self, std.BufferedRingIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.cu* CopyIteratorCu(std.fl* self, std.cu* target)
+    internal static unsafe std.RingIterator* CopyRingIterator(std.RingBuffer* self, std.RingIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe ulong GetMaxElementCount(std.jw* self)
+    internal static unsafe ulong GetMaxElementCount(std.RingIdentifierBuffer* self)
     {
         // 768614336404564650 is (2^64 - 1) / 24 rounded down, the limit for 24-byte elements.
         return 768614336404564650UL;
@@ -1216,55 +1208,43 @@ internal partial class Module1
 
     internal static unsafe void FreeProxyQu(std.qu* self)
     {
-        asg((void*)*(long*)self, 1UL, 80UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 80UL);
     }
 
-    internal static unsafe void MoveRangeCp(std.TextureBuffer* self, std.cp* _First, std.cp* _Last, std.cp* _Dest)
+    internal static unsafe void MoveRangePieceIterator(std.PieceIteratorBuffer* self, std.PieceIterator* _First, std.PieceIterator* _Last, std.PieceIterator* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chu(_First, _Last, _Dest, (std.oa*)self, iteratorTag, unusedArgs);
+        chu(_First, _Last, _Dest, (std.PieceIteratorAllocator*)self, default, default);
     }
 
-    internal static unsafe void MoveRangeIb(std.RenderState* self, std.ib* _First, std.ib* _Last, std.ib* _Dest)
+    internal static unsafe void MoveRangeBufferTurnInfoIterator(std.BufferTurnInfoIteratorBuffer* self, std.BufferTurnInfoIterator* _First, std.BufferTurnInfoIterator* _Last, std.BufferTurnInfoIterator* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chv(_First, _Last, _Dest, (std.ob*)self, iteratorTag, unusedArgs);
+        chv(_First, _Last, _Dest, (std.BufferTurnInfoIteratorAllocator*)self, default, default);
     }
 
-    internal static unsafe void MoveRangeCq(std.FileCursor* self, std.cq* _First, std.cq* _Last, std.cq* _Dest)
+    internal static unsafe void MoveRangeCq(std.CqBuffer* self, std.cq* _First, std.cq* _Last, std.cq* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chw(_First, _Last, _Dest, (std.oc*)self, iteratorTag, unusedArgs);
+        chw(_First, _Last, _Dest, (std.oc*)self, default, default);
     }
 
     internal static unsafe void MoveRangeMp(std.mo* self, boost.geometry.detail.overlay.sort_by_side.mp* _First, boost.geometry.detail.overlay.sort_by_side.mp* _Last, boost.geometry.detail.overlay.sort_by_side.mp* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chx(_First, _Last, _Dest, (std.od*)self, iteratorTag, unusedArgs);
+        chx(_First, _Last, _Dest, (std.od*)self, default, default);
     }
 
     internal static unsafe void MoveRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        chy(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
+        chy(_First, _Last, _Dest, (std.ku*)self, default, default);
     }
 
-    internal static unsafe std.qo* ConstructRingIdentifierIterator(std.qo* self, boost.geometry.ring_identifier* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.RingIdentifierIterator* ConstructRingIdentifierIterator(std.RingIdentifierIterator* self, boost.geometry.ring_identifier* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe void MoveRangeRingIdentifier(std.jw* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
+    internal static unsafe void MoveRangeRingIdentifier(std.RingIdentifierBuffer* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cia(_First, _Last, _Dest, (std.kk*)self, iteratorTag, unusedArgs);
+        cia(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, default, default);
     }
 
     internal static unsafe void DisposeQy(std.qy* self)
@@ -1279,18 +1259,18 @@ internal partial class Module1
 
     internal static unsafe void DeallocateQq(std.qz* self, boost.geometry.qq* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 32UL);
+        DeallocateBlock(_Ptr, _Count, 32UL);
     }
 
     internal static unsafe void FreeAndClearQv(std.qv* self)
     {
-        asg((void*)*(long*)self, 1UL, 16UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 16UL);
         *(long*)self = 0L;
     }
 
-    internal static unsafe void DeallocateIk(std.rb* self, std.ik* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRobustOriginalIterator(std.RobustOriginalIteratorAllocator* self, std.RobustOriginalIterator* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     /// <summary>
@@ -1322,7 +1302,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateQs(std.rc* self, std.qs* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 80UL);
+        DeallocateBlock(_Ptr, _Count, 80UL);
     }
 
     /// <summary>
@@ -1330,7 +1310,7 @@ internal partial class Module1
     /// coordinate: 0 when cbr already settled it, 1 or -1 when the point lies level with one
     /// endpoint, 2 or -2 for a full crossing in either direction.
     /// </summary>
-    internal static unsafe int WithinCount(boost.geometry.model.hs* point, boost.geometry.model.hs* seg1, boost.geometry.model.hs* seg2, boost.geometry.strategy.within.jn.counter* state, bool* eq1, bool* eq2)
+    internal static unsafe int WithinCount(boost.geometry.model.robust_point* point, boost.geometry.model.robust_point* seg1, boost.geometry.model.robust_point* seg2, boost.geometry.strategy.within.jn.counter* state, bool* eq1, bool* eq2)
     {
         if (cbr(point, seg1, seg2, state, eq1, eq2))
         {
@@ -1361,70 +1341,69 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe boost.geometry.model.d2.fk* GetRingFirstPoint(boost.geometry.model.fm* rng)
+    internal static unsafe boost.geometry.model.d2.point_xy* GetRingFirstPoint(boost.geometry.model.ring* rng)
     {
         // The ring's first eight bytes hold its begin pointer, which is the address of the first
         // point.
-        return (boost.geometry.model.d2.fk*)*(long*)rng;
+        return (boost.geometry.model.d2.point_xy*)*(long*)rng;
     }
 
-    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.hh* geometry1, boost.geometry.detail.buffer.hh* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    internal static unsafe bool AreAllPointsInsideBuffer(boost.geometry.detail.buffer.buffered_ring_collection* geometry1, boost.geometry.detail.buffer.buffered_ring_collection* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         // Short-circuits: point2 and point3 are tested only while the earlier points succeed, and
         // the middle argument gives each its index 0, 1 or 2.
         return cfs(geometry1, geometry2, seg_id, 0, point1) && cfs(geometry1, geometry2, seg_id, 1, point2) && cfs(geometry1, geometry2, seg_id, 2, point3);
     }
 
-    internal static unsafe bool IsRelateMatrixMatch(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixMatch(boost.geometry.detail.relate.matrix* matrix)
     {
         // True when cgz accepts the matrix or when it is contained or within.
         return cgz(matrix) || IsRelateMatrixTouching(matrix);
     }
 
-    internal static unsafe boost.geometry.ring_identifier* CopyRangeRingIdentifier(std.jw* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
+    internal static unsafe boost.geometry.ring_identifier* CopyRangeRingIdentifier(std.RingIdentifierBuffer* self, boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return cpo(_First, _Last, _Dest, (std.kk*)self, iteratorTag, unusedArgs);
+        return cpo(_First, _Last, _Dest, (std.RingIdentifierAllocator*)self, default, default);
     }
 
     /// <summary>
     /// Returns 0 when the segment has zero length or p equals segment_b; otherwise -1 when p lies
     /// in the same direction from segment_b as segment_a does, and 1 when it lies the opposite way.
     /// </summary>
-    internal static unsafe int SideOfSegment(boost.geometry.model.d2.fk* segment_a, boost.geometry.model.d2.fk* segment_b, boost.geometry.model.d2.fk* p)
+    internal static unsafe int SideOfSegment(boost.geometry.model.d2.point_xy* segment_a, boost.geometry.model.d2.point_xy* segment_b, boost.geometry.model.d2.point_xy* p)
     {
-        int segmentSideX = chm(segment_b, segment_a);
-        int segmentSideY = chn(segment_b, segment_a);
+        int segmentSideX = ComparePointsXDouble(segment_b, segment_a);
+        int segmentSideY = ComparePointsYDouble(segment_b, segment_a);
         if (segmentSideX == 0 && segmentSideY == 0)
         {
             return 0;
         }
-        int pointSideX = chm(segment_b, p);
-        int pointSideY = chn(segment_b, p);
+        int pointSideX = ComparePointsXDouble(segment_b, p);
+        int pointSideY = ComparePointsYDouble(segment_b, p);
         if (pointSideX == 0 && pointSideY == 0)
         {
             return 0;
         }
-        // Direction is compared per axis as signs from chm and chn; e.g. both (-1, 0) gives -1.
+        // Direction is compared per axis as signs from ComparePointsXDouble and ComparePointsYDouble;
+        // e.g. both (-1, 0) gives -1.
         return segmentSideX == pointSideX && segmentSideY == pointSideY ? -1 : 1;
     }
 
-    internal static unsafe std.cp* UnfancyCp(std.cp* _Ptr)
+    internal static unsafe std.PieceIterator* UnfancyPieceIterator(std.PieceIterator* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyCp(std.oa* allocator, std.cp* _Ptr)
+    internal static unsafe void DestroyPieceIterator(std.PieceIteratorAllocator* allocator, std.PieceIterator* _Ptr)
     {
     }
 
-    internal static unsafe std.ib* UnfancyIb(std.ib* _Ptr)
+    internal static unsafe std.BufferTurnInfoIterator* UnfancyBufferTurnInfoIterator(std.BufferTurnInfoIterator* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyIb(std.ob* allocator, std.ib* _Ptr)
+    internal static unsafe void DestroyBufferTurnInfoIterator(std.BufferTurnInfoIteratorAllocator* allocator, std.BufferTurnInfoIterator* _Ptr)
     {
     }
 
@@ -1460,7 +1439,7 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe void DestroyRingIdentifier(std.kk* allocator, boost.geometry.ring_identifier* _Ptr)
+    internal static unsafe void DestroyRingIdentifier(std.RingIdentifierAllocator* allocator, boost.geometry.ring_identifier* _Ptr)
     {
     }
 
@@ -1481,7 +1460,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRangeIk(std.ik* _First, std.ik* _Last, std.rb* _Al)
+    internal static unsafe void DestroyRangeRobustOriginalIterator(std.RobustOriginalIterator* _First, std.RobustOriginalIterator* _Last, std.RobustOriginalIteratorAllocator* _Al)
     {
     }
 
@@ -1508,19 +1487,19 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.ci* CopyIteratorCi(std.hn* self, std.ci* target)
+    internal static unsafe std.RobustPointIterator* CopyRobustPointIterator(std.RobustPointBuffer* self, std.RobustPointIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.cp* CopyIteratorCp(std.hq* self, std.cp* target)
+    internal static unsafe std.PieceIterator* CopyPieceIterator(std.PieceBuffer* self, std.PieceIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
     }
 
-    internal static unsafe std.ib* CopyIteratorIb(std.hr* self, std.ib* target)
+    internal static unsafe std.BufferTurnInfoIterator* CopyBufferTurnInfoIterator(std.BufferTurnInfoBuffer* self, std.BufferTurnInfoIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1529,7 +1508,7 @@ internal partial class Module1
     /// <summary>
     /// The cheap first-coordinate comparison runs first so cdm is only called when it matches.
     /// </summary>
-    internal static unsafe bool AreEqualPoints(boost.geometry.model.hs* left, boost.geometry.model.hs* right)
+    internal static unsafe bool AreEqualPoints(boost.geometry.model.robust_point* left, boost.geometry.model.robust_point* right)
     {
         long leftX = *(long*)left;
         long rightX = *(long*)right;
@@ -1538,26 +1517,22 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRp(std.re* self, boost.geometry.detail.overlay.rp* _First, boost.geometry.detail.overlay.rp* _Last, boost.geometry.detail.overlay.rp* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cqi(_First, _Last, _Dest, (std.rx*)self, iteratorTag, unusedArgs);
+        cqi(_First, _Last, _Dest, (std.rx*)self, default, default);
     }
 
     internal static unsafe void DeallocateRp(std.rx* self, boost.geometry.detail.overlay.rp* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 40UL);
+        DeallocateBlock(_Ptr, _Count, 40UL);
     }
 
-    internal static unsafe void MoveRangeIk(std.SocketHandle* self, std.ik* _First, std.ik* _Last, std.ik* _Dest)
+    internal static unsafe void MoveRangeRobustOriginalIterator(std.RobustOriginalIteratorBuffer* self, std.RobustOriginalIterator* _First, std.RobustOriginalIterator* _Last, std.RobustOriginalIterator* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cqj(_First, _Last, _Dest, (std.rb*)self, iteratorTag, unusedArgs);
+        cqj(_First, _Last, _Dest, (std.RobustOriginalIteratorAllocator*)self, default, default);
     }
 
     internal static unsafe void DeallocateRy(std.rz* self, boost.geometry.ry* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 120UL);
+        DeallocateBlock(_Ptr, _Count, 120UL);
     }
 
     internal static unsafe std.ea* ConstructIteratorEa(std.ea* self, boost.geometry.kj* _Parg, std._Container_base0* _Pvector)
@@ -1566,23 +1541,21 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe bool IsRelateMatrixTouching(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixTouching(boost.geometry.detail.relate.matrix* matrix)
     {
         return IsRelateMatrixContained(matrix) || IsRelateMatrixWithin(matrix);
     }
 
-    internal static unsafe boost.geometry.ring_identifier* UninitializedCopyRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest, std.kk* _Al)
+    internal static unsafe boost.geometry.ring_identifier* UninitializedCopyRingIdentifier(boost.geometry.ring_identifier* _First, boost.geometry.ring_identifier* _Last, boost.geometry.ring_identifier* _Dest, std.RingIdentifierAllocator* _Al)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return cpo(_First, _Last, _Dest, _Al, iteratorTag, unusedArgs);
+        return cpo(_First, _Last, _Dest, _Al, default, default);
     }
 
     /// <summary>
     /// Returns 0 unless all three points are pairwise accepted by bql; otherwise cpx is called with
     /// the points reordered according to cre, so the result does not depend on argument order.
     /// </summary>
-    internal static unsafe double SideOfPoint(boost.geometry.model.d2.fk* p1, boost.geometry.model.d2.fk* p2, boost.geometry.model.d2.fk* p, boost.geometry.strategy.side.jc.jd* epsp)
+    internal static unsafe double SideOfPoint(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2, boost.geometry.model.d2.point_xy* p, boost.geometry.strategy.side.side_by_triangle.eps_policy* epsp)
     {
         if (bql(p1, p2) && bql(p1, p) && bql(p2, p))
         {
@@ -1612,12 +1585,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ik* UnfancyIk(std.ik* _Ptr)
+    internal static unsafe std.RobustOriginalIterator* UnfancyRobustOriginalIterator(std.RobustOriginalIterator* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyIk(std.rb* allocator, std.ik* _Ptr)
+    internal static unsafe void DestroyRobustOriginalIterator(std.RobustOriginalIteratorAllocator* allocator, std.RobustOriginalIterator* _Ptr)
     {
     }
 
@@ -1629,12 +1602,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DisposeAudioChannel(std.AudioChannel* self)
+    internal static unsafe void DisposeQcBuffer(std.QcBuffer* self)
     {
         ckd(self);
     }
 
-    internal static unsafe std.rd* CopyIterator(std.qe* self, std.rd* target)
+    internal static unsafe std.rd* CopyIteratorRd(std.qe* self, std.rd* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1642,10 +1615,10 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeKt(std.ki* self, std.kt* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 152UL);
+        DeallocateBlock(_Pnode, 1UL, 152UL);
     }
 
-    internal static unsafe std.ik* CopyIteratorIk(std.ho* self, std.ik* target)
+    internal static unsafe std.RobustOriginalIterator* CopyRobustOriginalIterator(std.RobustOriginalBuffer* self, std.RobustOriginalIterator* target)
     {
         *(long*)target = *(long*)self;
         return target;
@@ -1653,24 +1626,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeKw(std.km* self, std.kw* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 72UL);
+        DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
     internal static unsafe void DeallocateNodeKz(std.ko* self, std.kz* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 64UL);
+        DeallocateBlock(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe void DeallocateNewNodeKz(std.jy* self, std.kz* _Newnode)
     {
-        asg((void*)_Newnode, 1UL, 64UL);
+        DeallocateBlock(_Newnode, 1UL, 64UL);
     }
 
     internal static unsafe void MoveRangeQq(std.pr* self, boost.geometry.qq* _First, boost.geometry.qq* _Last, boost.geometry.qq* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cxe(_First, _Last, _Dest, (std.qz*)self, iteratorTag, unusedArgs);
+        cxe(_First, _Last, _Dest, (std.qz*)self, default, default);
     }
 
     internal static unsafe void DisposeSv(boost.geometry.detail.overlay.sort_by_side.sv* self)
@@ -1690,7 +1661,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateQc(std.sz* self, std.qc* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe std.qc* ConstructIteratorQc(std.qc* self, boost.geometry.detail.overlay.qd* _Parg, std._Container_base0* _Pvector)
@@ -1699,11 +1670,9 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void MoveRangeDk(std.hr* self, boost.geometry.detail.buffer.dk* _First, boost.geometry.detail.buffer.dk* _Last, boost.geometry.detail.buffer.dk* _Dest)
+    internal static unsafe void MoveRangeBufferTurnInfo(std.BufferTurnInfoBuffer* self, boost.geometry.detail.buffer.buffer_turn_info* _First, boost.geometry.detail.buffer.buffer_turn_info* _Last, boost.geometry.detail.buffer.buffer_turn_info* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        cxg(_First, _Last, _Dest, (std.ir*)self, iteratorTag, unusedArgs);
+        cxg(_First, _Last, _Dest, (std.BufferTurnInfoAllocator*)self, default, default);
     }
 
     internal static unsafe void DisposeTb(std.tb* self)
@@ -1711,17 +1680,17 @@ internal partial class Module1
         cmb(self);
     }
 
-    internal static unsafe void DeallocateRankWithRings(std.td* self, boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr, ulong _Count)
+    internal static unsafe void DeallocateRankWithRings(std.RankWithRingsAllocator* self, boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 24UL);
+        DeallocateBlock(_Ptr, _Count, 24UL);
     }
 
-    internal static unsafe boost.geometry.model.hs* UnfancyHs(boost.geometry.model.hs* _Ptr)
+    internal static unsafe boost.geometry.model.robust_point* UnfancyRobustPoint(boost.geometry.model.robust_point* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.fk* penultimate_point, boost.geometry.model.d2.fk* perp_left_point, boost.geometry.model.d2.fk* ultimate_point, boost.geometry.model.d2.fk* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.fi* distance, std.fj* range_out)
+    internal static unsafe void AddFlatEndPoints(boost.geometry.strategy.buffer.end_flat* self, boost.geometry.model.d2.point_xy* penultimate_point, boost.geometry.model.d2.point_xy* perp_left_point, boost.geometry.model.d2.point_xy* ultimate_point, boost.geometry.model.d2.point_xy* perp_right_point, boost.geometry.strategy.buffer.buffer_side_selector side, boost.geometry.strategy.buffer.distance_symmetric* distance, std.PointXyBuffer* range_out)
     {
         // Both side distances are taken from the same value and made non-negative, so the ordering
         // depends only on the side and sign checks below.
@@ -1742,13 +1711,13 @@ internal partial class Module1
         // winding consistent with the buffer side.
         if (reversed)
         {
-            ayg(range_out, perp_right_point);
-            ayg(range_out, perp_left_point);
+            PushBackPointXy(range_out, perp_right_point);
+            PushBackPointXy(range_out, perp_left_point);
         }
         else
         {
-            ayg(range_out, perp_left_point);
-            ayg(range_out, perp_right_point);
+            PushBackPointXy(range_out, perp_left_point);
+            PushBackPointXy(range_out, perp_right_point);
         }
     }
 
@@ -1761,7 +1730,7 @@ internal partial class Module1
     /// The first eight bytes of seg_id pick the source geometry: 0 uses geometry1, 1 uses
     /// geometry2, and any other value fails at once.
     /// </summary>
-    internal static unsafe bool AreAllPointsInside(boost.geometry.model.fq* geometry1, boost.geometry.model.fq* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    internal static unsafe bool AreAllPointsInside(boost.geometry.model.polygon* geometry1, boost.geometry.model.polygon* geometry2, boost.geometry.segment_identifier* seg_id, boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         long sourceIndex = *(long*)seg_id;
         if (sourceIndex != 0L && sourceIndex != 1L)
@@ -1797,19 +1766,19 @@ internal partial class Module1
     /// True when last_point lies on the line through the segment and either equals segment_b or
     /// sits on the opposite side of segment_b from segment_a.
     /// </summary>
-    internal static unsafe bool IsLastPointOnSegment(boost.geometry.model.d2.fk* last_point, boost.geometry.model.d2.fk* segment_a, boost.geometry.model.d2.fk* segment_b)
+    internal static unsafe bool IsLastPointOnSegment(boost.geometry.model.d2.point_xy* last_point, boost.geometry.model.d2.point_xy* segment_a, boost.geometry.model.d2.point_xy* segment_b)
     {
-        if (cag(last_point, segment_a, segment_b) == 0)
+        if (PointSideDouble(last_point, segment_a, segment_b) == 0)
         {
-            int lastSideX = chm(last_point, segment_b);
-            int lastSideY = chn(last_point, segment_b);
+            int lastSideX = ComparePointsXDouble(last_point, segment_b);
+            int lastSideY = ComparePointsYDouble(last_point, segment_b);
             if (lastSideX == 0 && lastSideY == 0)
             {
                 return true;
             }
 
-            int segmentSideX = chm(segment_b, segment_a);
-            int segmentSideY = chn(segment_b, segment_a);
+            int segmentSideX = ComparePointsXDouble(segment_b, segment_a);
+            int segmentSideY = ComparePointsYDouble(segment_b, segment_a);
             return !(lastSideX == segmentSideX && lastSideY == segmentSideY);
         }
 
@@ -1817,33 +1786,33 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Integer-coordinate counterpart of IsLastPointOnSegment, using brk, ComparePointsX and cvl in
-    /// place of cag, chm and chn.
+    /// Integer-coordinate counterpart of IsLastPointOnSegment, using PointSideInt, ComparePointsX and
+    /// ComparePointsY in place of PointSideDouble, ComparePointsXDouble and ComparePointsYDouble.
     /// </summary>
-    internal static unsafe bool IsLastPointOnSegmentInt(boost.geometry.model.hs* last_point, boost.geometry.model.hs* segment_a, boost.geometry.model.hs* segment_b)
+    internal static unsafe bool IsLastPointOnSegmentInt(boost.geometry.model.robust_point* last_point, boost.geometry.model.robust_point* segment_a, boost.geometry.model.robust_point* segment_b)
     {
-        if (brk(last_point, segment_a, segment_b) == 0)
+        if (PointSideInt(last_point, segment_a, segment_b) == 0)
         {
             int lastSideX = ComparePointsX(last_point, segment_b);
-            int lastSideY = cvl(last_point, segment_b);
+            int lastSideY = ComparePointsY(last_point, segment_b);
             if (lastSideX == 0 && lastSideY == 0)
             {
                 return true;
             }
 
             int segmentSideX = ComparePointsX(segment_b, segment_a);
-            int segmentSideY = cvl(segment_b, segment_a);
+            int segmentSideY = ComparePointsY(segment_b, segment_a);
             return !(lastSideX == segmentSideX && lastSideY == segmentSideY);
         }
 
         return false;
     }
 
-    internal static unsafe void ComputeBufferIntersection(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.buffer.dk tp, std.dg* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    internal static unsafe void ComputeBufferIntersection(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.buffer.buffer_turn_info tp, std.dg* @out, boost.geometry.detail.overlay.sk* intersection_info)
     {
     }
 
-    internal static unsafe bool IsRelateMatrixContained(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixContained(boost.geometry.detail.relate.matrix* matrix)
     {
         // 70 is the character code of 'F'; the check passes only when the first matrix cell holds
         // 'F' and cwf also accepts the matrix.
@@ -1859,12 +1828,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe boost.geometry.detail.buffer.dk* UnfancyDk(boost.geometry.detail.buffer.dk* _Ptr)
+    internal static unsafe boost.geometry.detail.buffer.buffer_turn_info* UnfancyBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* _Ptr)
     {
         return _Ptr;
     }
 
-    internal static unsafe void DestroyDk(std.ir* allocator, boost.geometry.detail.buffer.dk* _Ptr)
+    internal static unsafe void DestroyBufferTurnInfo(std.BufferTurnInfoAllocator* allocator, boost.geometry.detail.buffer.buffer_turn_info* _Ptr)
     {
     }
 
@@ -1872,7 +1841,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyHs(std.ij* allocator, boost.geometry.model.hs* _Ptr)
+    internal static unsafe void DestroyRobustPoint(std.RobustPointAllocator* allocator, boost.geometry.model.robust_point* _Ptr)
     {
     }
 
@@ -1881,12 +1850,12 @@ internal partial class Module1
         blr((std.mo*)self);
     }
 
-    internal static unsafe void DisposeInputMapping(std.InputMapping* self)
+    internal static unsafe void DisposeEhBuffer(std.EhBuffer* self)
     {
         css(self);
     }
 
-    internal static unsafe void DisposeDk(boost.geometry.detail.buffer.dk* value)
+    internal static unsafe void DisposeBufferTurnInfo(boost.geometry.detail.buffer.buffer_turn_info* value)
     {
     }
 
@@ -1904,38 +1873,36 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeNn(std.np* self, std.nn* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 96UL);
+        DeallocateBlock(_Pnode, 1UL, 96UL);
     }
 
     internal static unsafe void DeallocateNodeLb(std.kq* self, std.lb* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 32UL);
+        DeallocateBlock(_Pnode, 1UL, 32UL);
     }
 
     internal static unsafe void DeallocateNodeKb(std.kd* self, std.kb* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 80UL);
+        DeallocateBlock(_Pnode, 1UL, 80UL);
     }
 
     internal static unsafe void DeallocateNodeGo(std.gj* self, std.go* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 40UL);
+        DeallocateBlock(_Pnode, 1UL, 40UL);
     }
 
-    internal static unsafe void MoveRangeQc(std.AudioChannel* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
+    internal static unsafe void MoveRangeQc(std.QcBuffer* self, std.qc* _First, std.qc* _Last, std.qc* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dee(_First, _Last, _Dest, (std.sz*)self, iteratorTag, unusedArgs);
+        dee(_First, _Last, _Dest, (std.sz*)self, default, default);
     }
 
-    internal static unsafe std.ru* ConstructIteratorRu(std.ru* self, std.cp* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.ru* ConstructIteratorRu(std.ru* self, std.PieceIterator* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
     }
 
-    internal static unsafe std.rv* ConstructIteratorRv(std.rv* self, std.ib* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.rv* ConstructIteratorRv(std.rv* self, std.BufferTurnInfoIterator* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -1949,17 +1916,15 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeHy(std.hm* self, boost.geometry.hy* _First, boost.geometry.hy* _Last, boost.geometry.hy* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        def(_First, _Last, _Dest, (std.ih*)self, iteratorTag, unusedArgs);
+        def(_First, _Last, _Dest, (std.ih*)self, default, default);
     }
 
     internal static unsafe void DeallocateEh(std.tw* self, std.eh* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
-    internal static unsafe int WithinCountDouble(boost.geometry.model.d2.fk* point, boost.geometry.model.d2.fk* seg1, boost.geometry.model.d2.fk* seg2, boost.geometry.strategy.within.na.counter* state, bool* eq1, bool* eq2)
+    internal static unsafe int WithinCountDouble(boost.geometry.model.d2.point_xy* point, boost.geometry.model.d2.point_xy* seg1, boost.geometry.model.d2.point_xy* seg2, boost.geometry.strategy.within.na.counter* state, bool* eq1, bool* eq2)
     {
         if (cya(point, seg1, seg2, state, eq1, eq2))
         {
@@ -1995,7 +1960,7 @@ internal partial class Module1
     /// <summary>
     /// Three-way comparison of the first 64-bit coordinate: 1, 0 or -1.
     /// </summary>
-    internal static unsafe int ComparePointsX(boost.geometry.model.hs* point1, boost.geometry.model.hs* point2)
+    internal static unsafe int ComparePointsX(boost.geometry.model.robust_point* point1, boost.geometry.model.robust_point* point2)
     {
         long x1 = *(long*)point1;
         long x2 = *(long*)point2;
@@ -2006,7 +1971,7 @@ internal partial class Module1
         return x1 > x2 ? 1 : -1;
     }
 
-    internal static unsafe bool IsRelateMatrixWithin(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixWithin(boost.geometry.detail.relate.matrix* matrix)
     {
         return *(sbyte*)matrix == 70 && ddc(matrix);
     }
@@ -2025,8 +1990,8 @@ internal partial class Module1
     /// A degenerate segment marked as a point is handled by dds with the point's first coordinate;
     /// only when neither is a point does ddt run the general case.
     /// </summary>
-    internal static unsafe boost.tuples.tk* ComputeIntersectionInt(boost.tuples.tk* c, boost.geometry.model.st* a, boost.geometry.model.st* b,
-        boost.geometry.model.hs* robust_a1, boost.geometry.model.hs* robust_a2, boost.geometry.model.hs* robust_b1, boost.geometry.model.hs* robust_b2, bool a_is_point, bool b_is_point)
+    internal static unsafe boost.tuples.tk* ComputeIntersectionInt(boost.tuples.tk* c, boost.geometry.model.segment* a, boost.geometry.model.segment* b,
+        boost.geometry.model.robust_point* robust_a1, boost.geometry.model.robust_point* robust_a2, boost.geometry.model.robust_point* robust_b1, boost.geometry.model.robust_point* robust_b2, bool a_is_point, bool b_is_point)
     {
         if (a_is_point)
         {
@@ -2059,18 +2024,14 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe boost.geometry.detail.buffer.hg.robust_turn* CopyRangeRobustTurn(std.ig* self, boost.geometry.detail.buffer.hg.robust_turn* _First, boost.geometry.detail.buffer.hg.robust_turn* _Last, boost.geometry.detail.buffer.hg.robust_turn* _Dest)
+    internal static unsafe boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* CopyRangeRobustTurn(std.RobustTurnBuffer* self, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _First, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Last, boost.geometry.detail.buffer.buffered_piece_collection.robust_turn* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return dik(_First, _Last, _Dest, (std.iy*)self, iteratorTag, unusedArgs);
+        return dik(_First, _Last, _Dest, (std.RobustTurnAllocator*)self, default, default);
     }
 
     internal static unsafe boost.geometry.kj* CopyRangeKj(std.jf* self, boost.geometry.kj* _First, boost.geometry.kj* _Last, boost.geometry.kj* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        return dil(_First, _Last, _Dest, (std.ku*)self, iteratorTag, unusedArgs);
+        return dil(_First, _Last, _Dest, (std.ku*)self, default, default);
     }
 
     internal static unsafe boost.geometry.detail.overlay.sort_by_side.rank_with_rings* UnfancyRankWithRings(boost.geometry.detail.overlay.sort_by_side.rank_with_rings* _Ptr)
@@ -2082,10 +2043,9 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void AssignRangeFk(std.fj* self, boost.geometry.model.d2.fk* _First, boost.geometry.model.d2.fk* _Last)
+    internal static unsafe void AssignRangePointXy(std.PointXyBuffer* self, boost.geometry.model.d2.point_xy* _First, boost.geometry.model.d2.point_xy* _Last)
     {
-        std.forward_iterator_tag iteratorTag = default;
-        deg(self, _First, _Last, iteratorTag);
+        deg(self, _First, _Last, default);
     }
 
     internal static unsafe void DisposeUc(std.uc* self)
@@ -2098,22 +2058,22 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeOj(std.nz* self, std.oj* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 48UL);
+        DeallocateBlock(_Pnode, 1UL, 48UL);
     }
 
     internal static unsafe void DeallocateNewNodeOjAlt(std.ni* self, std.oj* _Newnode)
     {
-        asg((void*)_Newnode, 1UL, 48UL);
+        DeallocateBlock(_Newnode, 1UL, 48UL);
     }
 
     internal static unsafe void DeallocateNodeOg(std.nr* self, std.og* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 64UL);
+        DeallocateBlock(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe void DeallocateNewNodeOg(std.mx* self, std.og* _Newnode)
     {
-        asg((void*)_Newnode, 1UL, 64UL);
+        DeallocateBlock(_Newnode, 1UL, 64UL);
     }
 
     internal static unsafe std.ea* CopyIteratorEa(std.jf* self, std.ea* target)
@@ -2124,21 +2084,19 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeIv(std.ie* self, std.iv* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 72UL);
+        DeallocateBlock(_Pnode, 1UL, 72UL);
     }
 
-    internal static unsafe void MoveRangeEh(std.InputMapping* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
+    internal static unsafe void MoveRangeEh(std.EhBuffer* self, std.eh* _First, std.eh* _Last, std.eh* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        din(_First, _Last, _Dest, (std.tw*)self, iteratorTag, unusedArgs);
+        din(_First, _Last, _Dest, (std.tw*)self, default, default);
     }
 
-    internal static unsafe void TraverseQr(boost.geometry.detail.overlay.qr* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.dj* start_op, int start_op_index)
+    internal static unsafe void TraverseQr(boost.geometry.detail.overlay.qr* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.turn_operation* start_op, int start_op_index)
     {
     }
 
-    internal static unsafe std.sr* ConstructIteratorSr(std.sr* self, std.ik* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.sr* ConstructIteratorSr(std.sr* self, std.RobustOriginalIterator* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)self = (long)_Parg;
         return self;
@@ -2150,7 +2108,7 @@ internal partial class Module1
 
     internal static unsafe void FreeAndClearUh(std.uh* self)
     {
-        asg((void*)*(long*)self, 1UL, 16UL);
+        DeallocateBlock((void*)*(long*)self, 1UL, 16UL);
         *(long*)self = 0L;
     }
 
@@ -2164,20 +2122,20 @@ internal partial class Module1
         long firstValue = *first;
         long absFirst = firstValue < 0L ? -firstValue : firstValue;
         long absSecond = secondValue < 0L ? -secondValue : secondValue;
-        return (long)aze((ulong)absFirst, (ulong)absSecond);
+        return (long)GreatestCommonDivisorUnsigned((ulong)absFirst, (ulong)absSecond);
     }
 
-    internal static unsafe bool IsRelateMatrixFalse(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse2(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse2(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse3(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse3(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
@@ -2187,23 +2145,23 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe bool AreAllPointsInsideFg(boost.geometry.model.fg* geometry1, boost.geometry.model.fg* geometry2, boost.geometry.segment_identifier* seg_id,
-        boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2, boost.geometry.model.d2.fk* point3)
+    internal static unsafe bool AreAllPointsInsideMultiPolygon(boost.geometry.model.multi_polygon* geometry1, boost.geometry.model.multi_polygon* geometry2, boost.geometry.segment_identifier* seg_id,
+        boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2, boost.geometry.model.d2.point_xy* point3)
     {
         return dhk(geometry1, geometry2, seg_id, 0, point1) && dhk(geometry1, geometry2, seg_id, 1, point2) && dhk(geometry1, geometry2, seg_id, 2, point3);
     }
 
-    internal static unsafe double SquaredDistanceInt(boost.geometry.model.hs* p1, boost.geometry.model.hs* p2)
+    internal static unsafe double SquaredDistanceInt(boost.geometry.model.robust_point* p1, boost.geometry.model.robust_point* p2)
     {
         // Only the first coordinate contributes; e.g. 7 and 3 give 16.
         double delta = (double)(*(long*)p1) - (double)(*(long*)p2);
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
-    internal static unsafe double SquaredDistanceToGt(boost.geometry.model.hs* p1, boost.geometry.model.gt* p2)
+    internal static unsafe double SquaredDistanceToPoint(boost.geometry.model.robust_point* p1, boost.geometry.model.point* p2)
     {
         double delta = *(long*)p1 - *(double*)p2;
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
     internal static unsafe std.eh* UnfancyEh(std.eh* _Ptr)
@@ -2227,17 +2185,17 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeQs(std.qu* self, std.qs* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 80UL);
+        DeallocateBlock(_Pnode, 1UL, 80UL);
     }
 
     internal static unsafe void DeallocateNodeOe(std.nj* self, std.oe* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 104UL);
+        DeallocateBlock(_Pnode, 1UL, 104UL);
     }
 
     internal static unsafe void DeallocateNewNodeOe(std.ms* self, std.oe* _Newnode)
     {
-        asg((void*)_Newnode, 1UL, 104UL);
+        DeallocateBlock(_Newnode, 1UL, 104UL);
     }
 
     internal static unsafe void InitializeEk(std.ek* self, std._Nil nil)
@@ -2252,12 +2210,10 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeRy(std.rs* self, boost.geometry.ry* _First, boost.geometry.ry* _Last, boost.geometry.ry* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dmn(_First, _Last, _Dest, (std.rz*)self, iteratorTag, unusedArgs);
+        dmn(_First, _Last, _Dest, (std.rz*)self, default, default);
     }
 
-    internal static unsafe void ScalePoint(boost.geometry.detail.dv* self, boost.geometry.model.gt* point_dst)
+    internal static unsafe void ScalePoint(boost.geometry.detail.dv* self, boost.geometry.model.point* point_dst)
     {
         *(double*)point_dst = *(double*)point_dst * *(double*)self;
     }
@@ -2306,8 +2262,8 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe bool AreAllPointsInside(boost.geometry.model.fq* geometry1, boost.geometry.model.fq* geometry2, boost.geometry.segment_identifier* seg_id,
-        boost.geometry.model.d2.fk* point1, boost.geometry.model.d2.fk* point2)
+    internal static unsafe bool AreAllPointsInside(boost.geometry.model.polygon* geometry1, boost.geometry.model.polygon* geometry2, boost.geometry.segment_identifier* seg_id,
+        boost.geometry.model.d2.point_xy* point1, boost.geometry.model.d2.point_xy* point2)
     {
         long sourceIndex = *(long*)seg_id;
         if (sourceIndex != 0L && sourceIndex != 1L)
@@ -2327,7 +2283,7 @@ internal partial class Module1
         return sourceIndex == 0L ? cys(geometry1, seg_id, 1, point2) : cys(geometry2, seg_id, 1, point2);
     }
 
-    internal static unsafe void TraverseSu(boost.geometry.detail.overlay.su* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.dj* start_op, int start_op_index)
+    internal static unsafe void TraverseSu(boost.geometry.detail.overlay.su* self, long* to_vertex_index, boost.geometry.detail.overlay.eo* start_turn, boost.geometry.detail.overlay.turn_operation* start_op, int start_op_index)
     {
     }
 
@@ -2337,17 +2293,17 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse4(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse4(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe bool IsRelateMatrixFalse5(boost.geometry.detail.relate.kp* matrix)
+    internal static unsafe bool IsRelateMatrixFalse5(boost.geometry.detail.relate.matrix* matrix)
     {
         return false;
     }
 
-    internal static unsafe void ComputeOverlayIntersectionEo(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.eo tp, std.ej* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    internal static unsafe void ComputeOverlayIntersectionEo(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.eo tp, std.ej* @out, boost.geometry.detail.overlay.sk* intersection_info)
     {
     }
 
@@ -2376,16 +2332,14 @@ internal partial class Module1
 
     internal static unsafe void MoveRangeEm(std.nd* self, boost.geometry.detail.overlay.em* _First, boost.geometry.detail.overlay.em* _Last, boost.geometry.detail.overlay.em* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dqi(_First, _Last, _Dest, (std.oi*)self, iteratorTag, unusedArgs);
+        dqi(_First, _Last, _Dest, (std.oi*)self, default, default);
     }
 
-    internal static unsafe void ComputeOverlayIntersection(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.em tp, std.el* @out, boost.geometry.detail.overlay.ux* intersection_info)
+    internal static unsafe void ComputeOverlayIntersection(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.em tp, std.el* @out, boost.geometry.detail.overlay.ux* intersection_info)
     {
     }
 
-    internal static unsafe boost.geometry.model.fm* GetSectionRing(boost.geometry.model.fg* geometry, boost.geometry.hy* section)
+    internal static unsafe boost.geometry.model.ring* GetSectionRing(boost.geometry.model.multi_polygon* geometry, boost.geometry.hy* section)
     {
         return dpa(geometry, section);
     }
@@ -2396,7 +2350,7 @@ internal partial class Module1
         *da = *dx_b * *wy - *dy_b * *wx;
     }
 
-    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.st* a, boost.geometry.model.st* b, boost.geometry.model.d2.fk* robust_a1, boost.geometry.model.d2.fk* robust_a2, boost.geometry.model.d2.fk* robust_b1, boost.geometry.model.d2.fk* robust_b2, bool a_is_point, bool b_is_point)
+    internal static unsafe boost.tuples.vc* ComputeIntersectionDouble(boost.tuples.vc* c, boost.geometry.model.segment* a, boost.geometry.model.segment* b, boost.geometry.model.d2.point_xy* robust_a1, boost.geometry.model.d2.point_xy* robust_a2, boost.geometry.model.d2.point_xy* robust_b1, boost.geometry.model.d2.point_xy* robust_b2, bool a_is_point, bool b_is_point)
     {
         if (a_is_point)
         {
@@ -2414,7 +2368,7 @@ internal partial class Module1
         return c;
     }
 
-    internal static unsafe void DisposePhysicsBody(std.PhysicsBody* self)
+    internal static unsafe void DisposeEaBuffer(std.EaBuffer* self)
     {
         dpj(self);
     }
@@ -2430,12 +2384,12 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeGg(std.gi* self, std.gg* _Pnode)
     {
-        asg((void*)_Pnode, 1UL, 64UL);
+        DeallocateBlock(_Pnode, 1UL, 64UL);
     }
 
     internal static unsafe void DeallocateEa(std.vm* self, std.ea* _Ptr, ulong _Count)
     {
-        asg((void*)_Ptr, _Count, 8UL);
+        DeallocateBlock(_Ptr, _Count, 8UL);
     }
 
     internal static unsafe long IteratorDistance(boost.iterators.sc* lhs, boost.iterators.sc* rhs)
@@ -2453,23 +2407,21 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void MoveRangeEa(std.PhysicsBody* self, std.ea* _First, std.ea* _Last, std.ea* _Dest)
+    internal static unsafe void MoveRangeEa(std.EaBuffer* self, std.ea* _First, std.ea* _Last, std.ea* _Dest)
     {
-        std._Unused_parameter unusedArgs = default;
-        std._General_ptr_iterator_tag iteratorTag = default;
-        dsh(_First, _Last, _Dest, (std.vm*)self, iteratorTag, unusedArgs);
+        dsh(_First, _Last, _Dest, (std.vm*)self, default, default);
     }
 
-    internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.fk* p1, boost.geometry.model.d2.fk* p2)
+    internal static unsafe double SquaredDistanceDouble(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.d2.point_xy* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
-    internal static unsafe double SquaredDistanceDoubleToGt(boost.geometry.model.d2.fk* p1, boost.geometry.model.gt* p2)
+    internal static unsafe double SquaredDistanceDoubleToPoint(boost.geometry.model.d2.point_xy* p1, boost.geometry.model.point* p2)
     {
         double delta = *(double*)p1 - *(double*)p2;
-        return delta * delta + 0d;
+        return delta * delta;
     }
 
     internal static unsafe std.ea* UnfancyEa(std.ea* _Ptr)
@@ -2487,7 +2439,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void ComputeOverlayIntersectionEx(boost.geometry.model.d2.fk* pi, boost.geometry.model.d2.fk* qi, boost.geometry.detail.overlay.ex tp, std.ew* @out, boost.geometry.detail.overlay.sk* intersection_info)
+    internal static unsafe void ComputeOverlayIntersectionEx(boost.geometry.model.d2.point_xy* pi, boost.geometry.model.d2.point_xy* qi, boost.geometry.detail.overlay.ex tp, std.ew* @out, boost.geometry.detail.overlay.sk* intersection_info)
     {
     }
 
@@ -2501,7 +2453,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe boost.geometry.model.fm* GetSectionRingKj(boost.geometry.model.fg* geometry, boost.geometry.kj* section)
+    internal static unsafe boost.geometry.model.ring* GetSectionRingKj(boost.geometry.model.multi_polygon* geometry, boost.geometry.kj* section)
     {
         return dtv(geometry, section);
     }
@@ -2513,23 +2465,24 @@ internal partial class Module1
     internal static unsafe void InvokeRubyMethod(void* ptr)
     {
         ulong address = rb_ll2inum((long)ptr);
-        rb_funcall(apn, apm, 1, address);
+        rb_funcall(invokeReceiver, invokeMethodId, 1, address);
     }
 
-    internal static unsafe void DisposeSodMain(SODMain* arg1)
+    internal static unsafe void DisposeSodMain(SODMain* sodMain)
     {
-        // Null is accepted and ignored; otherwise atv runs before the 16-byte block is released.
-        if (arg1 != null)
+        // Null is accepted and ignored; otherwise ReleaseWindowAccess runs before the 16-byte block
+        // is released.
+        if (sodMain != null)
         {
-            atv(arg1);
-            delete((void*)arg1, 16UL);
+            ReleaseWindowAccess(sodMain);
+            delete(sodMain, 16UL);
         }
     }
 
     /// <summary>
     /// Shuts the window thread down and frees the GCHandle at offset 8 of self.
     /// </summary>
-    internal static unsafe void atv(SODMain* self)
+    internal static unsafe void ReleaseWindowAccess(SODMain* self)
     {
         ManagedHandle* access = (ManagedHandle*)((byte*)self + 8);
         GetAccessFromHandle(access)?.Shutdown();
@@ -2585,14 +2538,14 @@ internal partial class Module1
     [return:MarshalAs(UnmanagedType.U1)]
     internal static bool IsLoaderReady()
     {
-        return aqz;
+        return loaderReady;
     }
 
     [SecuritySafeCritical]
     internal static unsafe void InitializeDefaultAppDomain(ModuleLoader.LanguageSupport* self)
     {
         SetErrorMessage((MessageHandle*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        dwf();
+        InitializeDefaultAppDomainCore();
     }
 
     [DebuggerStepThrough]
@@ -2617,13 +2570,13 @@ internal partial class Module1
         // Order matters: the exit callback runs first, then the flags are cleared, so a re-entrant
         // check during the callback still sees the module as loaded.
         arb = false;
-        if (arf)
+        if (startedNativeRuntime)
         {
             // Native runtime shutdown runs only if this module started it, and the state is reset
             // so a later load starts clean.
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            arf = false;
+            startedNativeRuntime = false;
         }
 
         ari = false;
@@ -2637,15 +2590,15 @@ internal partial class Module1
     {
         // The exchange makes the body run at most once per AppDomain even if unload is signalled
         // twice.
-        if (ard != 0 && Interlocked.Exchange(ref aqx, 1) == 0)
+        if (ard != 0 && Interlocked.Exchange(ref unloadStarted, 1) == 0)
         {
             // The counter is decremented before the exit callback, but native cleanup runs only
             // after that callback and only when this was the last reference.
-            bool lastReference = Interlocked.Decrement(ref arc) == 0;
+            bool lastReference = Interlocked.Decrement(ref moduleReferenceCount) == 0;
             RunAppExitCallback();
             if (lastReference)
             {
-                dwp();
+                UninitializeNative();
             }
         }
     }
@@ -2658,11 +2611,11 @@ internal partial class Module1
         try
         {
             // Mirrors OnDomainUnload so a failed load releases the reference it took.
-            bool flag = Interlocked.Decrement(ref arc) == 0;
+            bool lastReference = Interlocked.Decrement(ref moduleReferenceCount) == 0;
             RunAppExitCallback();
-            if (flag)
+            if (lastReference)
             {
-                dwp();
+                UninitializeNative();
             }
         }
         catch (Exception ex)
@@ -2694,7 +2647,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void LoadModuleSafely(ModuleLoader.LanguageSupport* self)
     {
-        bool flag = false;
+        bool referenceTaken = false;
         // Prepares the handlers ahead of time so they can run even under out-of-memory or thread
         // abort.
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -2709,18 +2662,18 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref arc);
-                flag = true;
+                Interlocked.Increment(ref moduleReferenceCount);
+                referenceTaken = true;
             }
 
-            // Any exception from dwm reaches the handlers below with the error text set above.
-            dwm(self);
+            // Any exception from LoadModule reaches the handlers below with the error text set above.
+            LoadModule(self);
         }
         catch (Exception ex)
         {
             // Undo only happens if the increment ran, otherwise the reference count would go below
             // its true value.
-            if (flag)
+            if (referenceTaken)
             {
                 HandleUnloadFailure(self, ex);
             }
@@ -2729,7 +2682,7 @@ internal partial class Module1
         }
         catch
         {
-            if (flag)
+            if (referenceTaken)
             {
                 HandleUnloadFailure(self, null);
             }
@@ -2780,9 +2733,9 @@ internal partial class Module1
     internal static unsafe ValueType GetStoredValue()
     {
         // A zero slot means nothing is stored, and null is returned.
-        if (arr != 0L)
+        if (storedValueHandle != 0L)
         {
-            IntPtr value = new IntPtr(arr);
+            IntPtr value = new IntPtr(storedValueHandle);
             return (ValueType)GCHandle.FromIntPtr(value);
         }
         return null;
@@ -2792,8 +2745,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void SetStoredValue(object value)
     {
-        arr = 0L;
-        dxc(value);
+        storedValueHandle = 0L;
+        AllocStoredValueHandle(value);
     }
 
     [SecurityCritical]
@@ -2801,7 +2754,7 @@ internal partial class Module1
     [return:MarshalAs(UnmanagedType.U1)]
     internal static bool HasStoredValue()
     {
-        return dxd() != null;
+        return GetStoredObject() != null;
     }
 
     [DebuggerStepThrough]
@@ -2813,20 +2766,20 @@ internal partial class Module1
         if (!HasStoredValue())
         {
             SetStoredValue(new object());
-            ars = 0;
+            startupScopeDepth = 0;
         }
-        ars += 1;
+        startupScopeDepth += 1;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitStartupScope()
     {
-        // When the depth reaches zero, dxe tears down what EnterStartupScope created.
-        ars += -1;
-        if (ars == 0)
+        // When the depth reaches zero, FreeStoredValue tears down what EnterStartupScope created.
+        startupScopeDepth += -1;
+        if (startupScopeDepth == 0)
         {
-            dxe();
+            FreeStoredValue();
         }
     }
 
@@ -2854,12 +2807,12 @@ internal partial class Module1
         {
             // 256 bytes hold 32 function pointers of 8 bytes, matching the capacity of 32 set
             // below.
-            IntPtr intPtr = Marshal.AllocHGlobal(256);
+            IntPtr exitList = Marshal.AllocHGlobal(256);
             // Stored encoded; the begin and end pointers start equal, which means the list is
             // empty.
-            arp = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            art = arp;
-            arq = 32UL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(exitList.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32UL;
             return 1;
         }
 
@@ -2874,8 +2827,8 @@ internal partial class Module1
     {
         if (TryEnterStartup())
         {
-            IntPtr intPtr = Marshal.AllocHGlobal(256);
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            IntPtr exitList = Marshal.AllocHGlobal(256);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(exitList.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32UL;
         }
