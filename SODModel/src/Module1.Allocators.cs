@@ -1140,8 +1140,7 @@ internal partial class Module1
     internal static unsafe std.DoubleTable* CopyDoubleTables(NativeBlock12* self, std.DoubleTable* _Ptr, ulong _Count)
     {
     	std.DoubleTableBuffer* _This = *(std.DoubleTableBuffer**)self;
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)_This, d);
+    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)_This, default);
     }
     
     internal static unsafe NativeBlock12* InitDoubleTableBufferIterator(NativeBlock12* self, std.DoubleTableBuffer* _This)
@@ -1163,8 +1162,7 @@ internal partial class Module1
     internal static unsafe std.ByteString* CopyByteStrings(NativeBlock10* self, std.ByteString* _Ptr, ulong _Count)
     {
     	std.ByteStringBuffer* _This = *(std.ByteStringBuffer**)self;
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)_This, d);
+    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)_This, default);
     }
     
     internal static unsafe NativeBlock10* InitByteStringBufferIterator(NativeBlock10* self, std.ByteStringBuffer* _This)
@@ -1186,8 +1184,7 @@ internal partial class Module1
     internal static unsafe std.DoubleBuffer* CopyDoubleBuffers(NativeBlock11* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {
     	std.DoubleTable* _This = *(std.DoubleTable**)self;
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.DoubleBufferAllocator*)_This, d);
+    	return UninitializedDefaultFillDoubleBuffers(_Ptr, _Count, (std.DoubleBufferAllocator*)_This, default);
     }
     
     internal static unsafe NativeBlock11* InitDoubleTableIterator(NativeBlock11* self, std.DoubleTable* _This)
@@ -1223,26 +1220,22 @@ internal partial class Module1
     
     internal static unsafe std.DoubleTable* CopyDoubleTablesAlt(std.DoubleTableBuffer* self, std.DoubleTable* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)self, d);
+    	return UninitializedDefaultFillDoubleTables(_Ptr, _Count, (std.DoubleTableAllocator*)self, default);
     }
     
     internal static unsafe std.ByteString* CopyByteStringsAlt(std.ByteStringBuffer* self, std.ByteString* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)self, d);
+    	return UninitializedDefaultFillByteStrings(_Ptr, _Count, (std.ByteStringAllocator*)self, default);
     }
     
     internal static unsafe std.DoubleBuffer* FillDoubleBuffers(std.DoubleTable* self, std.DoubleBuffer* _First, ulong _Count, std.DoubleBuffer* _Val)
     {	// copy _Val to [_First, _First + _Count)
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.DoubleBufferAllocator*)self, d);
+    	return UninitializedFillDoubleBuffers(_First, _Count, _Val, (std.DoubleBufferAllocator*)self, default);
     }
     
     internal static unsafe std.DoubleBuffer* CopyDoubleBuffersAlt(std.DoubleTable* self, std.DoubleBuffer* _Ptr, ulong _Count)
     {	// copy _Count forward, return past end
-    	AllocatorTag d = new AllocatorTag();
-    	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.DoubleBufferAllocator*)self,d);
+    	return UninitializedDefaultFillDoubleBuffers(_Ptr,_Count,(std.DoubleBufferAllocator*)self,default);
     }
     
     internal static unsafe std.ByteString* AppendCharToByteString(std.ByteString* self, sbyte _Ch)

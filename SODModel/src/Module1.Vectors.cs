@@ -40,8 +40,7 @@ internal partial class Module1
         // The iterator's only field is the buffer address, which is then read back as the
         // allocator for the copy.
         std.StringVariantBuffer* buffer = (std.StringVariantBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocator*)buffer, tag);
+        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocator*)buffer, default);
     }
 
     internal static unsafe std.Block09.NativeBlock09* InitStringVariantIterator(std.Block09.NativeBlock09* iterator, std.StringVariantBuffer* _This)
@@ -87,32 +86,27 @@ internal partial class Module1
 
     internal static unsafe GeneString** AsGeneStringPointerPointer(std.GeneStringBufferBase* buffer)
     {
-        GeneString** result = (GeneString**)buffer;
-        return result;
+        return (GeneString**)buffer;
     }
 
     internal static unsafe std.GeneStringAllocator* AsGeneStringAllocator(std.GeneStringBufferBase* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
-        return result;
+        return (std.GeneStringAllocator*)buffer;
     }
 
     internal static unsafe GeneString* CopyGeneStrings(std.GeneStringBuffer* buffer, GeneString* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, tag);
+        return UninitializedDefaultFillGeneStrings(_Dest, _Count, (std.GeneStringAllocator*)buffer, default);
     }
 
     internal static unsafe StringVariant** AsStringVariantPointerPointer(std.StringVariantBufferBase* buffer)
     {
-        StringVariant** result = (StringVariant**)buffer;
-        return result;
+        return (StringVariant**)buffer;
     }
 
     internal static unsafe StringVariant* CopyStringVariants(std.StringVariantBuffer* buffer, StringVariant* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocator*)buffer, tag);
+        return UninitializedDefaultFillStringVariants(_Dest, _Count, (std.StringVariantAllocator*)buffer, default);
     }
 
     internal static unsafe std.IntIterator* AdvanceIntIterator(std.IntIterator* iterator, long _Off)
@@ -141,20 +135,17 @@ internal partial class Module1
 
     internal static unsafe uint** AsUIntPointerPointer(std.UIntBufferBase* buffer)
     {
-        uint** result = (uint**)buffer;
-        return result;
+        return (uint**)buffer;
     }
 
     internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlock(std.Block24AV* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
-        return result;
+        return (std.GeneStringAllocator*)buffer;
     }
 
     internal static unsafe std.GeneStringBufferData* AsGeneStringBufferData(std.GeneStringBufferBase* buffer)
     {
-        std.GeneStringBufferData* result = (std.GeneStringBufferData*)buffer;
-        return result;
+        return (std.GeneStringBufferData*)buffer;
     }
 
     internal static unsafe void ResetGeneStringAllocator(std.GeneStringBufferBase* buffer)
@@ -169,44 +160,37 @@ internal partial class Module1
 
     internal static unsafe std.StringVariantBufferData* AsStringVariantBufferData(std.StringVariantBufferBase* buffer)
     {
-        std.StringVariantBufferData* result = (std.StringVariantBufferData*)buffer;
-        return result;
+        return (std.StringVariantBufferData*)buffer;
     }
 
     internal static unsafe std.StringVariantAllocator* AsStringVariantAllocator(std.StringVariantBufferBase* buffer)
     {
-        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
-        return result;
+        return (std.StringVariantAllocator*)buffer;
     }
 
     internal static unsafe std.UIntBufferData* AsUIntBufferData(std.UIntBufferBase* buffer)
     {
-        std.UIntBufferData* result = (std.UIntBufferData*)buffer;
-        return result;
+        return (std.UIntBufferData*)buffer;
     }
 
     internal static unsafe std.GeneStringBufferData* AsGeneStringBufferDataFromBlock(std.Block24AV* buffer)
     {
-        std.GeneStringBufferData* result = (std.GeneStringBufferData*)buffer;
-        return result;
+        return (std.GeneStringBufferData*)buffer;
     }
 
     internal static unsafe std.StringVariantBufferData* AsStringVariantBufferDataFromBlock(std.Block24AL* buffer)
     {
-        std.StringVariantBufferData* result = (std.StringVariantBufferData*)buffer;
-        return result;
+        return (std.StringVariantBufferData*)buffer;
     }
 
     internal static unsafe std.StringVariantAllocator* AsStringVariantAllocatorFromBlock(std.Block24AL* buffer)
     {
-        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
-        return result;
+        return (std.StringVariantAllocator*)buffer;
     }
 
     internal static unsafe std.UIntBufferData* AsUIntBufferDataFromLg(std.lg* allocator)
     {
-        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
-        return result;
+        return (std.UIntBufferData*)allocator;
     }
 
     /// <summary>
@@ -235,14 +219,12 @@ internal partial class Module1
 
     internal static unsafe GeneString* FillGeneStrings(GeneString* _First, ulong _Count, std.GeneStringAllocator* _Al)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillGeneStrings(_First, _Count, _Al, tag);
+        return UninitializedDefaultFillGeneStrings(_First, _Count, _Al, default);
     }
 
     internal static unsafe StringVariant* FillStringVariants(StringVariant* _First, ulong _Count, std.StringVariantAllocator* _Al)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillStringVariants(_First, _Count, _Al, tag);
+        return UninitializedDefaultFillStringVariants(_First, _Count, _Al, default);
     }
 
     /// <summary>
@@ -312,8 +294,7 @@ internal partial class Module1
 
     internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorAlt(std.GeneStringBufferBase* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
-        return result;
+        return (std.GeneStringAllocator*)buffer;
     }
 
     internal static unsafe void CopyGeneStringRangeTagged(std.GeneStringBuffer* buffer, GeneString* _First, GeneString* _Last, GeneString* _Dest, std.DefaultTagSuffix tag)
@@ -328,8 +309,7 @@ internal partial class Module1
 
     internal static unsafe std.StringVariantAllocator* AsStringVariantAllocatorAlt(std.StringVariantBufferBase* buffer)
     {
-        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
-        return result;
+        return (std.StringVariantAllocator*)buffer;
     }
 
     internal static unsafe void ResetStringVariantAllocator(std.StringVariantBufferBase* buffer)
@@ -343,14 +323,12 @@ internal partial class Module1
 
     internal static unsafe std.GeneStringAllocator* AsGeneStringAllocatorFromBlockAlt(std.Block24AV* buffer)
     {
-        std.GeneStringAllocator* result = (std.GeneStringAllocator*)buffer;
-        return result;
+        return (std.GeneStringAllocator*)buffer;
     }
 
     internal static unsafe std.StringVariantAllocator* AsStringVariantAllocatorFromBlockAlt(std.Block24AL* buffer)
     {
-        std.StringVariantAllocator* result = (std.StringVariantAllocator*)buffer;
-        return result;
+        return (std.StringVariantAllocator*)buffer;
     }
 
     internal static unsafe GeneString* ForwardGeneString(GeneString* _Ptr)
@@ -618,32 +596,27 @@ internal partial class Module1
 
     internal static unsafe uint** AsUIntPointerPointerAlt(std.UIntBufferBase* buffer)
     {
-        uint** result = (uint**)buffer;
-        return result;
+        return (uint**)buffer;
     }
 
     internal static unsafe std.UIntAllocator* AsUIntAllocatorAlt(std.UIntBufferBase* buffer)
     {
-        std.UIntAllocator* result = (std.UIntAllocator*)buffer;
-        return result;
+        return (std.UIntAllocator*)buffer;
     }
 
     internal static unsafe std.UIntAllocator* AsUIntAllocatorFromLgAlt(std.lg* allocator)
     {
-        std.UIntAllocator* result = (std.UIntAllocator*)allocator;
-        return result;
+        return (std.UIntAllocator*)allocator;
     }
 
     internal static unsafe std.UIntBufferData* AsUIntBufferDataAlt(std.UIntBufferBase* buffer)
     {
-        std.UIntBufferData* result = (std.UIntBufferData*)buffer;
-        return result;
+        return (std.UIntBufferData*)buffer;
     }
 
     internal static unsafe std.UIntAllocator* AsUIntAllocatorFromBase(std.UIntBufferBase* buffer)
     {
-        std.UIntAllocator* result = (std.UIntAllocator*)buffer;
-        return result;
+        return (std.UIntAllocator*)buffer;
     }
 
     internal static unsafe void ResetUIntAllocator(std.UIntBufferBase* buffer)
@@ -675,14 +648,12 @@ internal partial class Module1
 
     internal static unsafe std.UIntBufferData* AsUIntBufferDataFromLgAlt(std.lg* allocator)
     {
-        std.UIntBufferData* result = (std.UIntBufferData*)allocator;
-        return result;
+        return (std.UIntBufferData*)allocator;
     }
 
     internal static unsafe std.UIntAllocator* AsUIntAllocatorFromLgBase(std.lg* allocator)
     {
-        std.UIntAllocator* result = (std.UIntAllocator*)allocator;
-        return result;
+        return (std.UIntAllocator*)allocator;
     }
 
     internal static unsafe ulong GetUIntAllocatorMaxSize(std.UIntAllocator* allocator)
@@ -852,8 +823,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SgEngine.SgSteelProfileList* AsSteelProfileList(SgEngine.CodeTables* tables)
     {
-        SgEngine.SgSteelProfileList* result = (SgEngine.SgSteelProfileList*)tables;
-        return result;
+        return (SgEngine.SgSteelProfileList*)tables;
     }
 
     internal static unsafe void SetBeamCodeTables(SgEngine.MultiSpanCompositeBeam* beam, SgEngine.CodeTables* tables)
@@ -922,8 +892,7 @@ internal partial class Module1
     internal static unsafe SgEngine.GeoBar* CopyGeoBars(std.Block06.NativeBlock06* iterator, SgEngine.GeoBar* _Dest, ulong _Count)
     {
         std.GeoBarBuffer* list = (std.GeoBarBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
+        return UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, default);
     }
 
     internal static unsafe std.Block06.NativeBlock06* InitGeoBarIterator(std.Block06.NativeBlock06* iterator, std.GeoBarBuffer* _This)
@@ -957,8 +926,7 @@ internal partial class Module1
     internal static unsafe SgEngine.GeoBarVariant* CopyGeoBarVariants(std.Block07.NativeBlock07* iterator, SgEngine.GeoBarVariant* _Dest, ulong _Count)
     {
         std.GeoBarVariantBuffer* list = (std.GeoBarVariantBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
+        return UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, default);
     }
 
     internal static unsafe std.Block07.NativeBlock07* InitGeoBarVariantIterator(std.Block07.NativeBlock07* iterator, std.GeoBarVariantBuffer* _This)
@@ -977,8 +945,7 @@ internal partial class Module1
     internal static unsafe SgEngine.SteelColumn* CopySteelColumns(std.Block15.NativeBlock15* iterator, SgEngine.SteelColumn* _Dest, ulong _Count)
     {
         std.SteelColumnBuffer* list = (std.SteelColumnBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
+        return UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, default);
     }
 
     internal static unsafe std.Block15.NativeBlock15* InitSteelColumnIterator(std.Block15.NativeBlock15* iterator, std.SteelColumnBuffer* _This)
@@ -997,8 +964,7 @@ internal partial class Module1
     internal static unsafe SgEngine.MultiSpanCompositeBeam* CopyMultiSpanBeams(std.Block13.NativeBlock13* iterator, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.MultiSpanBeamBuffer* list = (std.MultiSpanBeamBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
+        return UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, default);
     }
 
     internal static unsafe std.Block13.NativeBlock13* InitMultiSpanBeamIterator(std.Block13.NativeBlock13* iterator, std.MultiSpanBeamBuffer* _This)
@@ -1017,8 +983,7 @@ internal partial class Module1
     internal static unsafe SgEngine.SingleSpanCompositeBeam* CopySingleSpanBeams(std.Block14.NativeBlock14* iterator, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
     {
         std.SingleSpanBeamBuffer* list = (std.SingleSpanBeamBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
+        return UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, default);
     }
 
     internal static unsafe std.Block14.NativeBlock14* InitSingleSpanBeamIterator(std.Block14.NativeBlock14* iterator, std.SingleSpanBeamBuffer* _This)
@@ -1037,8 +1002,7 @@ internal partial class Module1
     internal static unsafe SgEngine.IntMinMax* CopyIntMinMaxs(std.Block08.NativeBlock08* iterator, SgEngine.IntMinMax* _Dest, ulong _Count)
     {
         std.IntMinMaxBuffer* list = (std.IntMinMaxBuffer*)*(long*)iterator;
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
+        return UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, default);
     }
 
     internal static unsafe std.Block08.NativeBlock08* InitIntMinMaxIterator(std.Block08.NativeBlock08* iterator, std.IntMinMaxBuffer* _This)
@@ -1164,9 +1128,8 @@ internal partial class Module1
 
     internal static unsafe std.ColumnDesignValueBuffer* FillColumnDesignValueBuffers(std.ColumnDesignValueTable* list, std.ColumnDesignValueBuffer* _Dest, ulong _Count, std.ColumnDesignValueBuffer* _Val)
     {
-        std.AllocatorTag tag = default;
         // Fills _Count slots with copies of *_Val, using the list as the allocator.
-        return UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignValueBufferAllocator*)list, tag);
+        return UninitializedFillColumnDesignValueBuffers(_Dest, _Count, _Val, (std.ColumnDesignValueBufferAllocator*)list, default);
     }
 
     internal static unsafe ulong GetColumnDesignValueBufferMaxSize(std.ColumnDesignValueTable* list)
@@ -1182,14 +1145,12 @@ internal partial class Module1
 
     internal static unsafe SgEngine.ColumnDesignValue* CopyColumnDesignValues(std.ColumnDesignValueBuffer* list, SgEngine.ColumnDesignValue* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillColumnDesignValues(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, tag);
+        return UninitializedDefaultFillColumnDesignValues(_Dest, _Count, (std.ColumnDesignValueAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.GeoBar* CopyGeoBarsAlt(std.GeoBarBuffer* list, SgEngine.GeoBar* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, tag);
+        return UninitializedDefaultFillGeoBars(_Dest, _Count, (std.GeoBarAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.FloorType** AsFloorTypePointerPointer(std.FloorTypeBufferBase* buffer)
@@ -1212,8 +1173,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.GeoBarVariant* FillGeoBarVariants(std.GeoBarVariantBuffer* list, SgEngine.GeoBarVariant* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, tag);
+        return UninitializedDefaultFillGeoBarVariants(_Dest, _Count, (std.GeoBarVariantAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.SteelColumn** AsSteelColumnPointerPointer(std.SteelColumnBufferBase* buffer)
@@ -1223,8 +1183,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SteelColumn* FillSteelColumns(std.SteelColumnBuffer* list, SgEngine.SteelColumn* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, tag);
+        return UninitializedDefaultFillSteelColumns(_Dest, _Count, (std.SteelColumnAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam** AsMultiSpanBeamPointerPointer(std.MultiSpanBeamBufferBase* buffer)
@@ -1239,8 +1198,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.MultiSpanCompositeBeam* FillMultiSpanBeams(std.MultiSpanBeamBuffer* list, SgEngine.MultiSpanCompositeBeam* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, tag);
+        return UninitializedDefaultFillMultiSpanBeams(_Dest, _Count, (std.MultiSpanBeamAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam** AsSingleSpanBeamPointerPointer(std.SingleSpanBeamBufferBase* buffer)
@@ -1254,8 +1212,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.SingleSpanCompositeBeam* FillSingleSpanBeams(std.SingleSpanBeamBuffer* list, SgEngine.SingleSpanCompositeBeam* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, tag);
+        return UninitializedDefaultFillSingleSpanBeams(_Dest, _Count, (std.SingleSpanBeamAllocator*)list, default);
     }
 
     internal static unsafe ulong GetSingleSpanMaxSize(std.SingleSpanBeamBuffer* list)
@@ -1285,8 +1242,7 @@ internal partial class Module1
 
     internal static unsafe SgEngine.IntMinMax* FillIntMinMaxs(std.IntMinMaxBuffer* list, SgEngine.IntMinMax* _Dest, ulong _Count)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, tag);
+        return UninitializedDefaultFillIntMinMaxs(_Dest, _Count, (std.IntMinMaxAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.BeamDirection** AsBeamDirectionPointerPointer(std.BeamDirectionBufferBase* buffer)
@@ -1364,8 +1320,7 @@ internal partial class Module1
 
     internal static unsafe double* FillDoubles(std.DoubleBuffer* list, double* _Dest, ulong _Count, double* _Val)
     {
-        std.AllocatorTag tag = default;
-        return UninitializedFillDoubles(_Dest, _Count, _Val, (std.DoubleAllocator*)list, tag);
+        return UninitializedFillDoubles(_Dest, _Count, _Val, (std.DoubleAllocator*)list, default);
     }
 
     internal static unsafe SgEngine.SteelType** AsSteelTypePointerPointer(std.SteelTypeBufferBase* buffer)
