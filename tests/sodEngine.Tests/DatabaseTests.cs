@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using SgEngine;
 using Xunit;
 
@@ -18,7 +19,8 @@ namespace sodEngine.Tests
             DatabaseCompletedEventArgs completed = Engine.Load(calculator, Path.Combine(Engine.DataFolder, "Database.txt"), progress);
             Assert.Null(completed.Error);
             Assert.True(completed.IsDatabaseReady);
-            Assert.Contains(100, progress);
+            // The thread pool may run the last progress post after the completed one.
+            Assert.True(SpinWait.SpinUntil(() => { lock (progress) return progress.Contains(100); }, 10000));
             ProfGeom ipe = calculator.AllProfGeomByName("IPE 300");
             Assert.Equal(300, ipe.h);
             Assert.Equal(0.0422, ipe.G, 6);

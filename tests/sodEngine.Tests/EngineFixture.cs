@@ -87,7 +87,6 @@ namespace sodEngine.Tests
             calculator.SgCalculateAsync(building);
             if (whileRunning != null) whileRunning();
             Assert.True(done.Wait(120000));
-            calculator.SgProgressChangedEvent -= onProgress;
             calculator.SgCalculateCompletedEvent -= onCompleted;
             return completed;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using SgEngine;
 using SODModel;
 using Xunit;
@@ -21,8 +22,9 @@ namespace sodEngine.Tests
             var completed = Engine.Run(calculator, building, progress, () =>
                 Assert.Throws<ArgumentException>(() => calculator.SgCalculateAsync(building)));
             SgBuildingResult[] results = completed.Results;
-            Assert.NotEmpty(progress);
-            Assert.Equal(100, progress.Max(p => p.ProgressPercentage));
+            // Without a synchronisation context the thread pool may run the last progress post
+            // after the completed one.
+            Assert.True(SpinWait.SpinUntil(() => { lock (progress) return progress.Any(p => p.ProgressPercentage == 100); }, 10000));
             Assert.NotEmpty(results);
             Assert.Equal(results.OrderBy(r => r.r_score_with_penalty).Select(r => r.r_score_with_penalty), results.Select(r => r.r_score_with_penalty));
             SgBuildingResult best = results[0];
